@@ -1,0 +1,2596 @@
+using System;
+using System.Linq;
+
+using Oblelor.McLibs;
+
+namespace Oblelor.Alignment
+{
+    /// <summary>
+    /// Alignment ordering for up to three cameras. A1Info, A2Info and A3Info are always grown in
+    /// lockstep: every step that adds to one camera's list adds the same number of entries to the
+    /// other two. An entry built as CameraViewInfo(-1, -1, 0, y) means that camera does nothing at
+    /// that step and stays parked at Y position y.
+    /// </summary>
+    public class AlignOrderV1 : AlignOrder
+    {
+        // 全てを計測する走査　「オートセットWG１マスタガラス計測位置」
+        public override void MakeMasterGlassMeasurementPositions(AlignMachineType type, OblelorRectD area, bool skip)
+        {
+            // Only three-camera machines are supported, because every row fills all three lists.
+            if (cameraCount != 3) throw new Exception("Cannot Make Align Order with Master Glass Measure Positions");
+
+            ViewRowCount = 1;
+            ViewColumnCount = 3;
+
+            A1Info.Clear();
+            A2Info.Clear();
+            A3Info.Clear();
+            double ya1, ya2, ya3, ya4, my, dx;
+            double xrI, xrH, yrI, yrH;
+            // Per-model constants. ya1 is the X of column 0. xrI..xrH and yrI..yrH form a window
+            // of width area.X and height area.Y centred on the model's table centre. ya2, ya3 and
+            // ya4 are the starting Y values for the three cameras, and my is the Y step between
+            // rows.
+            switch (type)
+            {
+                case AlignMachineType.DXP3512:
+                    ya1 = 675;
+                    xrI = 365 - area.X / 2;
+                    xrH = 365 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 62.25;
+                    ya3 = 206.25;
+                    ya4 = 422.25;
+                    // skip doubles the X pitch so that only every other column is visited.
+                    dx = skip ? 36 : 18;
+                    my = 4.5;
+                    RowCount = 56;
+                    // Example: with dx 18 this gives 612/18 + 1 = 35 columns, and with dx 36 it
+                    // gives 18. x then runs from 675 down to 675 - 612 = 63.
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.DXP3580:
+                    ya1 = 675;
+                    xrI = 365 - area.X / 2;
+                    xrH = 365 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 62.8125;
+                    ya3 = 209.0625;
+                    ya4 = 422.8125;
+                    dx = skip ? 36 : 18;
+                    my = 5.625;
+                    RowCount = 44;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.DXP3580_FINE:
+                    ya1 = 675;
+                    xrI = 365 - area.X / 2;
+                    xrH = 365 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 61.6875;
+                    ya3 = 206.8125;
+                    ya4 = 422.8125;
+                    dx = skip ? 36 : 18;
+                    my = 3.375;
+                    RowCount = 74;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.DXP3900_NOAF:
+                    ya1 = 675;
+                    xrI = 365 - area.X / 2;
+                    xrH = 365 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 61.25;
+                    ya3 = 206.25;
+                    ya4 = 421.25;
+                    dx = skip ? 36 : 18;
+                    my = 2.5;
+                    RowCount = 100;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.DXP3900:
+                    ya1 = 675;
+                    xrI = 365 - area.X / 2;
+                    xrH = 365 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 61.25;
+                    ya3 = 206.25;
+                    ya4 = 401.25;
+                    dx = skip ? 36 : 18;
+                    my = 2.5;
+                    RowCount = 100;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.MMS60: 
+                    ya1 = 741;
+                    xrI = 377 - area.X / 2;
+                    xrH = 377 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 61.6875;
+                    ya3 = 206.8125;
+                    ya4 = 422.8125;
+                    dx = skip ? 36 : 18;
+                    my = 3.375;
+                    RowCount = 74;
+                    // The MMS models span 666 in X instead of 612. With dx 18 that gives 38
+                    // columns; with dx 36 it gives 666/36 + 1 = 19.5, and the int cast truncates
+                    // this to 19.
+                    ColumnCount = (int)(666 / dx + 1.0);
+                    break;
+                case AlignMachineType.MMS80:
+                    ya1 = 741;
+                    xrI = 377 - area.X / 2;
+                    xrH = 377 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 62.25;
+                    ya3 = 206.25;
+                    ya4 = 422.25;
+                    dx = skip ? 36 : 18;
+                    my = 4.5;
+                    RowCount = 56;
+                    ColumnCount = (int)(666 / dx + 1.0);
+                    break;
+                case AlignMachineType.EXTRA12:
+                    ya1 = 682.5;
+                    xrI = 372.5 - area.X / 2;
+                    xrH = 372.5 + area.X / 2;
+                    yrI = 282.5 - area.Y / 2;
+                    yrH = 282.5 + area.Y / 2;
+                    ya2 = 12.83;
+                    ya3 = 158.27;
+                    ya4 = 374.41;
+                    dx = skip ? 36 : 18;
+                    my = 2.02;
+                    RowCount = 124;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.EXTRA15:
+                    ya1 = 682.5;
+                    xrI = 372.5 - area.X / 2;
+                    xrH = 372.5 + area.X / 2;
+                    yrI = 282.5 - area.Y / 2;
+                    yrH = 282.5 + area.Y / 2;
+                    ya2 = 13.525;
+                    ya3 = 159.275;
+                    ya4 = 373.925;
+                    dx = skip ? 36 : 18;
+                    my = 2.65;
+                    RowCount = 92;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.EXTRA18:
+                    ya1 = 682.5;
+                    xrI = 372.5 - area.X / 2;
+                    xrH = 372.5 + area.X / 2;
+                    yrI = 282.5 - area.Y / 2;
+                    yrH = 282.5 + area.Y / 2;
+                    ya2 = 13.75;
+                    ya3 = 158.75;
+                    ya4 = 373.75;
+                    dx = skip ? 36 : 18;
+                    my = 2.5;
+                    RowCount = 100;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                default:
+                    // Any model without constants here is refused, rather than scanning with
+                    // uninitialised values.
+                    throw new Exception("Cannot Make Align Order with Master Glass Measure Positions, Bad Machine Type");
+            }
+            for (int k = 0; k < RowCount; k++)
+            {
+                // Example for DXP3512: the last row, k = 55, puts A1 at 62.25 + 4.5*55 = 309.75,
+                // A2 at 453.75 and A3 at 669.75.
+                double y1 = ya2 + my * k;
+                double y2 = ya3 + my * k;
+                double y3 = ya4 + my * k;
+                // A1 can only reach up to A1Origin.Y + A1Stroke, and rows below the window's lower
+                // edge are skipped. A row that fails this test gets idle entries for A1, so the
+                // lists stay aligned.
+                if (y1 <= (A1Origin.Y + A1Stroke) && yrI <= y1)
+                {
+                    // Every camera move takes two entries: one at the origin X and one shifted by
+                    // CsMeasurePitch.
+                    A1Info.Add(new CameraViewInfo(0, 2, A1Origin.X, y1));
+                    A1Info.Add(new CameraViewInfo(0, 2, A1Origin.X - CsMeasurePitch, y1));
+                }
+                else
+                {
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, 0));
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, 0));
+                }
+                // A2 has no range test here, so it receives a move and a mark on every row and
+                // every in-window column.
+                A2Info.Add(new CameraViewInfo(0, 1, A2Origin.X, y2));
+                A2Info.Add(new CameraViewInfo(0, 1, A2Origin.X - CsMeasurePitch, y2));
+                // A3's limit is its origin Y and the window's upper edge. It has no lower bound in
+                // this check.
+                if (y3 <= (A3Origin.Y) && y3 <= yrH)
+                {
+                    A3Info.Add(new CameraViewInfo(0, 0, A3Origin.X, y3));
+                    A3Info.Add(new CameraViewInfo(0, 0, A3Origin.X - CsMeasurePitch, y3));
+                }
+                else
+                {
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, 0));
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, 0));
+                }
+
+                // Columns outside the X window are skipped for all three cameras together, which
+                // keeps the lists the same length.
+                for (int i = 0; i < ColumnCount; i++)
+                {
+                    double x = ya1 - dx * i;
+                    if (x < xrI || xrH < x)
+                    {
+                        continue;
+                    }
+
+                    if (y1 <= (A1Origin.Y + A1Stroke) && yrI <= y1)
+                    {
+                        // Each in-window column adds exactly one view per camera. It is either a
+                        // single mark with shape id 0, or an idle entry.
+                        A1Info.Add(new CameraViewInfo(0, 2, 0, 0));
+                        A1Info[A1Info.Count - 1].Add(new MarkInfo(0, 0, k, i, x, y1, 0));
+                    }
+                    else
+                    {
+                        A1Info.Add(new CameraViewInfo(-1, -1, 0, 0));
+                    }
+
+                    A2Info.Add(new CameraViewInfo(0, 1, 0, 0));
+                    A2Info[A2Info.Count - 1].Add(new MarkInfo(0, 0, k, i, x, y2, 0));
+
+                    if (y3 <= (A3Origin.Y) && y3 <= yrH)
+                    {
+                        A3Info.Add(new CameraViewInfo(0, 0, 0, 0));
+                        A3Info[A3Info.Count - 1].Add(new MarkInfo(0, 0, k, i, x, y3, 0));
+                    }
+                    else
+                    {
+                        A3Info.Add(new CameraViewInfo(-1, -1, 0, 0));
+                    }
+                }
+            }
+        }
+
+        // プロット間欠走査	「オートセットWGマスタガラス計測位置」
+        public override void MakeMasterGlassPlotPositions(AlignMachineType type, OblelorRectD area, bool skip)
+        {
+            if (CameraCount != 3) throw new Exception("Cannot Make Align Order with Master Glass Plot Positions");
+
+            ViewRowCount = 1;
+            ViewColumnCount = 3;
+
+            A1Info.Clear();
+            A2Info.Clear();
+            A3Info.Clear();
+            OblelorPointD ya;
+            // ya is the grid origin. Its X is the first column and its Y is the first row. Mark
+            // positions are ya plus multiples of dx in X and my in Y.
+            double dx, my;;
+            switch (type)
+            {
+                case AlignMachineType.DXP3512:
+                    ya = new OblelorPointD(45.0, 62.25);
+                    dx = skip ? 36 : 18;
+                    my = 4.5;
+                    break;
+                case AlignMachineType.DXP3580:
+                    ya = new OblelorPointD(45.0, 62.8125);
+                    dx = skip ? 36 : 18;
+                    my = 5.625;
+                    break;
+                case AlignMachineType.DXP3580_FINE:
+                    ya = new OblelorPointD(45.0, 61.6875);
+                    dx =  skip ? 36 : 18;
+                    my = 3.375;
+                    break;
+                case AlignMachineType.DXP3900_NOAF:
+                    ya = new OblelorPointD(45.0, 61.25);
+                    dx =  skip ? 36 : 18;
+                    my = 2.5;
+                    break;
+                case AlignMachineType.DXP3900 :
+                    ya = new OblelorPointD(45.0, 61.25);
+                    dx =  skip ? 36 : 18;
+                    my = 2.5;
+                    break;
+                case AlignMachineType.MMS60:
+                    ya = new OblelorPointD(57.0, 61.6875);
+                    dx = skip ? 36 : 18;
+                    my = 3.375;
+                    break;
+                case AlignMachineType.MMS80:
+                    ya = new OblelorPointD(57.0, 62.25);
+                    dx = skip ? 36 : 18;
+                    my = 4.5;
+                    break;
+                case AlignMachineType.EXTRA12:
+                    ya = new OblelorPointD(52.50, 12.83);
+                    dx =  skip ? 36 : 18;
+                    my = 2.02;
+                    break;
+                case AlignMachineType.EXTRA15:
+                    ya = new OblelorPointD(52.50, 13.525);
+                    dx =  skip ? 36 : 18;
+                    my = 2.65;
+                    break;
+                case AlignMachineType.EXTRA18:
+                    ya = new OblelorPointD(52.50, 13.75);
+                    dx =  skip ? 36 : 18;
+                    my = 2.5;
+                    break;
+                default:
+                    throw new Exception("Cannot Make Master Glass Plot Positions");
+            }
+
+            // If neither search below finds an edge within 500 steps, yr1 and yr2 stay at ya.Y,
+            // which produces a single row.
+            double yr1 = ya.Y;
+            double yr2 = ya.Y;
+            int num = 0;
+            // yr1 is the first grid Y that lies strictly above the lower window edge,
+            // TableCenter.Y - area.Y/2.
+            for (; num < 500; num++)
+            {
+                if (TableCenter.Y - area.Y / 2 < (ya.Y + my * num))
+                {
+                    yr1 = ya.Y + my * num;
+                    break;
+                }
+            }
+            // This search resumes from the index where the first one stopped instead of restarting
+            // at 0, because the upper edge can only lie further up. yr2 is the last grid Y that
+            // does not exceed the upper edge.
+            for (; num < 500; num++)
+            {
+                if (TableCenter.Y + area.Y / 2 < (ya.Y + my * num))
+                {
+                    yr2 = ya.Y + my * (num - 1);
+                    break;
+                }
+            }
+
+            double xr1 = ya.X;
+            double xr2 = ya.X;
+            num = 0;
+            // On the MMS models the X range is measured from ya.X itself, not from TableCenter.
+            // The first column is skipped (xr1 = ya.X + dx), and the last column kept is the last
+            // one within ya.X + area.X.
+            if (type == AlignMachineType.MMS60 || type == AlignMachineType.MMS80)
+            {
+                xr1 += dx;
+                for (; num < 100; num++)
+                {
+                    if (ya.X + area.X < (ya.X + dx * num))
+                    {
+                        xr2 = ya.X + dx * (num - 1);
+                        break;
+                    }
+                }
+            }
+            else
+            {
+                // On the other models the X range follows the same first-inside and last-inside
+                // rule as Y, centred on TableCenter.X and capped at 100 steps.
+                for (; num < 100; num++)
+                {
+                    if (TableCenter.X - area.X / 2 < (ya.X + dx * num))
+                    {
+                        xr1 = ya.X + dx * num;
+                        break;
+                    }
+                }
+                for (; num < 100; num++)
+                {
+                    if (TableCenter.X + area.X / 2 < (ya.X + dx * num))
+                    {
+                        xr2 = ya.X + dx * (num - 1);
+                        break;
+                    }
+                }
+            }
+            // Example: yr1 = 66.75, yr2 = 300.75 and my = 4.5 give (234/4.5) + 1 = 53 rows. The
+            // int cast truncates, so any floating-point residue below a whole number loses a row.
+            RowCount = (int)(((yr2 - yr1) / my) + 1.0);
+            ColumnCount = (int)(((xr2 - xr1) / dx) + 1.0);
+            // The plot grid is a single 1x1 block that holds a RowCount x ColumnCount grid. This
+            // is the same layout that the later Y lookups read through MarkPosition[0, 0].
+            MarkPosition = new OblelorPointD[1, 1][,];
+            MarkShapeId = new int[1, 1][,][];
+            MarkPosition[0, 0] = new OblelorPointD[RowCount, ColumnCount];
+            MarkShapeId[0, 0] = new int[RowCount, ColumnCount][];
+            for (int i = 0; i < RowCount; i++)
+            {
+                for (int j = 0; j < ColumnCount; j++)
+                {
+                    // Coordinates are rounded to 3 decimals so that positions built by repeated
+                    // addition compare consistently.
+                    MarkPosition[0, 0][i, j] = new OblelorPointD(Math.Round(xr1 + dx * j, 3), Math.Round(yr1 + my * i, 3));
+                    MarkShapeId[0, 0][i, j] = new int[1];
+                    // Every plotted cell gets exactly one mark, with shape id 100.
+                    MarkShapeId[0, 0][i, j][0] = 100;
+                }
+            }
+
+            // n is the row stride between cameras. Camera 1 takes row k, camera 2 takes row k+n
+            // and camera 3 takes row k+2n. The search starts at ceil(RowCount / CameraCount), with
+            // a minimum of 1. Example: 53 rows give 17 + 1 = 18.
+            int n = RowCount / CameraCount;
+            if (n == 0)
+            {
+                n = 1;
+            }
+            else if (RowCount % cameraCount != 0)
+            {
+                n++;
+            }
+
+            // The stride is widened until every triple of rows can be served. If no stride fits,
+            // the loop ends with n = RowCount, so every row after the first n rows is never
+            // visited.
+            for (; n < RowCount; n++)
+            {
+                bool flag1 = true;
+                for (int k = 0; k < RowCount; k++)
+                {
+                    double d = 0.0;
+                    for (int l = 0; l < ColumnCount; l++)
+                    {
+                        // A Y of exactly 0.0 is treated as "no mark" throughout. The first
+                        // non-zero Y in a row stands for the whole row.
+                        if (MarkPosition[0, 0][k, l].Y != 0.0)
+                        {
+                            d = MarkPosition[0, 0][k, l].Y;
+                            break;
+                        }
+                    }
+
+                    double d2 = 0.0;
+                    if (k + n < RowCount)
+                    {
+                        for (int m = 0; m < ColumnCount; m++)
+                        {
+                            if (MarkPosition[0, 0][k + n, m].Y != 0.0)
+                            {
+                                d2 = MarkPosition[0, 0][k + n, m].Y;
+                                break;
+                            }
+                        }
+                    }
+
+                    double d3 = 0.0;
+                    if (k + 2 * n < RowCount)
+                    {
+                        for (int m = 0; m < ColumnCount; m++)
+                        {
+                            if (MarkPosition[0, 0][k + 2 * n, m].Y != 0.0)
+                            {
+                                d3 = MarkPosition[0, 0][k + 2 * n, m].Y;
+                                break;
+                            }
+                        }
+                    }
+
+                    // With all three rows present: adjacent cameras must be at least CameraPitch
+                    // apart, A1's row must lie within A1's stroke, and A3's row must lie within
+                    // A3's stroke.
+                    if (d != 0.0 && d2 != 0.0 && d3 != 0.0)
+                    {
+                        double num2 = A1Origin.Y + A1Stroke;
+                        double num3 = A3Origin.Y - A3Stroke;
+                        if (d2 - d < CameraPitch || d3 - d2 < CameraPitch || num2 < d || d3 < num3)
+                        {
+                            flag1 = false;
+                            break;
+                        }
+                    }
+                    else if (d != 0.0 && d2 != 0.0 && d3 == 0.0)
+                    {
+                        double num2 = A1Origin.Y + A1Stroke;
+                        double num3 = A3Origin.Y - A3Stroke;
+                        if (d2 - d < CameraPitch || (num2 < d && d < num3 && num2 < d2 && d2 < num3) || (d < num2 && d2 < num2) || (num3 < d && num3 < d2))
+                        {
+                            flag1 = false;
+                            break;
+                        }
+                    }
+                }
+
+                if (flag1)
+                {
+                    break;
+                }
+            }
+
+            // Only the first n rows are walked. Rows k+n and k+2n are pulled in alongside them, so
+            // each row is visited exactly once.
+            for (int k = 0; k < n; k++)
+            {
+                double[] array = new double[3];
+                // Unlike the stride search, this scan keeps the last non-zero Y in each row, not
+                // the first.
+                for (int l = 0; l < ColumnCount; l++)
+                {
+                    if (MarkPosition[0, 0][k, l].Y != 0.0)
+                    {
+                        array[0] = MarkPosition[0, 0][k, l].Y;
+                    }
+
+                    if (k + n < RowCount && MarkPosition[0, 0][k + n, l].Y != 0.0)
+                    {
+                        array[1] = MarkPosition[0, 0][k + n, l].Y;
+                    }
+
+                    if (k + 2 * n < RowCount && MarkPosition[0, 0][k + 2 * n, l].Y != 0.0)
+                    {
+                        array[2] = MarkPosition[0, 0][k + 2 * n, l].Y;
+                    }
+                }
+
+                if (array[0] != 0.0 && array[1] != 0.0 && array[2] != 0.0)
+                {
+                    // Columns are emitted from the highest index down to 0.
+                    for (int m = ColumnCount - 1; m >= 0; m--)
+                    {
+                        CameraViewInfo cameraViewInfo = null;
+                        CameraViewInfo cameraViewInfo2 = null;
+                        CameraViewInfo cameraViewInfo3 = null;
+                        if (MarkShapeId[0, 0][k, m] != null)
+                        {
+                            // View column 2 goes to camera A1, 1 to A2 and 0 to A3. This matches
+                            // the master-glass scans above.
+                            cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
+                            num = MarkShapeId[0, 0][k, m].Length;
+                            for (int l = 0; l < num; l++)
+                            {
+                                cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                            }
+                        }
+
+                        // When all three rows are present, k + 2n < RowCount, so these indexes
+                        // stay inside the grid.
+                        if (MarkShapeId[0, 0][k + n, m] != null)
+                        {
+                            cameraViewInfo2 = new CameraViewInfo(0, 1, 0, 0);
+                            num = MarkShapeId[0, 0][k + n, m].Length;
+                            for (int l = 0; l < num; l++)
+                            {
+                                cameraViewInfo2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
+                            }
+                        }
+
+                        if (MarkShapeId[0, 0][k + 2 * n, m] != null)
+                        {
+                            cameraViewInfo3 = new CameraViewInfo(0, 0, 0, 0);
+                            num = MarkShapeId[0, 0][k + 2 * n, m].Length;
+                            for (int l = 0; l < num; l++)
+                            {
+                                cameraViewInfo3.Add(new MarkInfo(0, 0, k + 2 * n, m, MarkPosition[0, 0][k + 2 * n, m].X, MarkPosition[0, 0][k + 2 * n, m].Y, MarkShapeId[0, 0][k + 2 * n, m][l]));
+                            }
+                        }
+
+                        addOrder(cameraViewInfo, cameraViewInfo2, cameraViewInfo3);
+                    }
+                }
+                else if (array[0] != 0.0 && array[1] != 0.0 && array[2] == 0.0)
+                {
+                    // Only two rows exist, so selectChannels picks which two cameras serve them.
+                    // It returns 0 for A1+A2, 1 for A1+A3 and anything else for A2+A3. It throws
+                    // if no pair is possible.
+                    int num3 = selectChannels(array[0], array[1]);
+                    for (int m = ColumnCount - 1; m >= 0; m--)
+                    {
+                        CameraViewInfo cameraViewInfo = null;
+                        CameraViewInfo cameraViewInfo2 = null;
+                        switch (num3)
+                        {
+                            case 0:
+                                if (MarkShapeId[0, 0][k, m] != null)
+                                {
+                                    cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
+                                    num = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < num; l++)
+                                    {
+                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                    }
+                                }
+
+                                if (MarkShapeId[0, 0][k + n, m] != null)
+                                {
+                                    cameraViewInfo2 = new CameraViewInfo(0, 1, 0, 0);
+                                    num = MarkShapeId[0, 0][k + n, m].Length;
+                                    for (int l = 0; l < num; l++)
+                                    {
+                                        cameraViewInfo2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
+                                    }
+                                }
+
+                                addOrder(cameraViewInfo, cameraViewInfo2, null);
+                                break;
+                            case 1:
+                                if (MarkShapeId[0, 0][k, m] != null)
+                                {
+                                    cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
+                                    num = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < num; l++)
+                                    {
+                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                    }
+                                }
+
+                                if (MarkShapeId[0, 0][k + n, m] != null)
+                                {
+                                    cameraViewInfo2 = new CameraViewInfo(0, 0, 0, 0);
+                                    num = MarkShapeId[0, 0][k + n, m].Length;
+                                    for (int l = 0; l < num; l++)
+                                    {
+                                        cameraViewInfo2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
+                                    }
+                                }
+
+                                addOrder(cameraViewInfo, null, cameraViewInfo2);
+                                break;
+                            default:
+                                if (MarkShapeId[0, 0][k, m] != null)
+                                {
+                                    cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
+                                    num = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < num; l++)
+                                    {
+                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                    }
+                                }
+
+                                if (MarkShapeId[0, 0][k + n, m] != null)
+                                {
+                                    cameraViewInfo2 = new CameraViewInfo(0, 0, 0, 0);
+                                    num = MarkShapeId[0, 0][k + n, m].Length;
+                                    for (int l = 0; l < num; l++)
+                                    {
+                                        cameraViewInfo2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
+                                    }
+                                }
+
+                                addOrder(null, cameraViewInfo, cameraViewInfo2);
+                                break;
+                        }
+                    }
+                }
+                else
+                {
+                    // A single leftover row goes to whichever camera selectChannel assigns by its
+                    // Y.
+                    int num3 = selectChannel(array[0]);
+                    for (int m = ColumnCount - 1; m >= 0; m--)
+                    {
+                        CameraViewInfo cameraViewInfo = null;
+                        switch (num3)
+                        {
+                            case 0:
+                                if (MarkShapeId[0, 0][k, m] != null)
+                                {
+                                    cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
+                                    num = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < num; l++)
+                                    {
+                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                    }
+                                }
+
+                                addOrder(cameraViewInfo, null, null);
+                                break;
+                            case 1:
+                                if (MarkShapeId[0, 0][k, m] != null)
+                                {
+                                    cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
+                                    num = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < num; l++)
+                                    {
+                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                    }
+                                }
+
+                                addOrder(null, cameraViewInfo, null);
+                                break;
+                            default:
+                                if (MarkShapeId[0, 0][k, m] != null)
+                                {
+                                    cameraViewInfo = new CameraViewInfo(0, 0, 0, 0);
+                                    num = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < num; l++)
+                                    {
+                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                    }
+                                }
+
+                                addOrder(null, null, cameraViewInfo);
+                                break;
+                        }
+                    }
+                }
+            }
+        }
+
+        /// オートセットＷＧＡ調整１　走査指令の生成
+        /// <summary>
+        /// マスタガラス計測位置？
+        /// </summary>
+        public override void MakeAdjustAlignPositions(AlignMachineType type, OblelorRectD area, bool skip)
+        {
+            // The adjustment scan also fills all three lists on every row, so it needs exactly
+            // three cameras.
+            if (cameraCount != 3) throw new Exception("Cannot Make Align Order with Master Glass Measure Positions");
+
+            ViewRowCount = 1;
+            ViewColumnCount = 3;
+            A1Info.Clear();
+            A2Info.Clear();
+            A3Info.Clear();
+            double ya1, ya2, ya3, ya4, my, dx;
+            double xrI, xrH, yrI, yrH;
+            switch (type)
+            {
+                case AlignMachineType.DXP3512:	// DXP3512(G5)
+                    ya1 = 675;
+                    xrI = 365 - area.X / 2;
+                    xrH = 365 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 71.25;
+                    ya3 = 206.25;
+                    ya4 = 431.25;
+                    dx = skip ? 36 : 18;
+                    my = 22.5;
+                    RowCount = 12;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.DXP3580:	// US-3580
+                // DXP3580_FINE shares the DXP3580 constants in this scan, although the two models
+                // differ in the master-glass scans.
+                case AlignMachineType.DXP3580_FINE:
+
+                    ya1 = 675;
+                    xrI = 365 - area.X / 2;
+                    xrH = 365 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 68.4375;
+                    ya3 = 220.3125;
+                    ya4 = 422.8125;
+                    dx = skip ? 36 : 18;
+                    my = 16.875;
+                    RowCount = 14;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.DXP3900_NOAF:	// DXP3900
+                case AlignMachineType.DXP3900:	// DXP3900
+
+                    ya1 = 675;
+                    xrI = 365 - area.X / 2;
+                    xrH = 365 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 71.25;
+                    ya3 = 206.25;
+                    ya4 = 431.25;
+                    dx = skip ? 36 : 18;
+                    my = 22.5;
+                    RowCount = 12;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.MMS60:
+                    ya1 = 741;
+                    xrI = 377 - area.X / 2;
+                    xrH = 377 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 68.4375;
+                    ya3 = 220.3125;
+                    ya4 = 422.8125;
+                    dx = skip ? 36 : 18;
+                    my = 16.875;
+                    RowCount = 14;
+                    ColumnCount = (int)(666 / dx + 1.0);
+                    break;
+                case AlignMachineType.MMS80:
+                    ya1 = 741;
+                    xrI = 377 - area.X / 2;
+                    xrH = 377 + area.X / 2;
+                    yrI = 330 - area.Y / 2;
+                    yrH = 330 + area.Y / 2;
+                    ya2 = 71.25;
+                    ya3 = 206.25;
+                    ya4 = 431.25;
+                    dx = skip ? 36 : 18;
+                    my = 22.5;
+                    RowCount = 12;
+                    ColumnCount = (int)(666 / dx + 1.0);
+                    break;
+                case AlignMachineType.EXTRA12:
+                    ya1 = 682.5;
+                    xrI = 372.5 - area.X / 2;
+                    xrH = 372.5 + area.X / 2;
+                    yrI = 282.5 - area.Y / 2;
+                    yrH = 282.5 + area.Y / 2;
+                    ya2 = 19.9;
+                    ya3 = 161.3;
+                    // The written constant carries floating-point residue. It lands on the grid
+                    // only to within rounding error.
+                    ya4 = 383.49999999999994;
+                    dx = skip ? 36 : 18;
+                    my = 20.2;
+                    RowCount = 13;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.EXTRA15:
+                    ya1 = 682.5;
+                    xrI = 372.5 - area.X / 2;
+                    xrH = 372.5 + area.X / 2;
+                    yrI = 282.5 - area.Y / 2;
+                    yrH = 282.5 + area.Y / 2;
+                    ya2 = 17.5;
+                    ya3 = 176.5;
+                    ya4 = 388.5;
+                    dx = skip ? 36 : 18;
+                    my = 26.5;
+                    RowCount = 9;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                case AlignMachineType.EXTRA18:
+                    ya1 = 682.5;
+                    xrI = 372.5 - area.X / 2;
+                    xrH = 372.5 + area.X / 2;
+                    yrI = 282.5 - area.Y / 2;
+                    yrH = 282.5 + area.Y / 2;
+                    ya2 = 20;
+                    ya3 = 170;
+                    ya4 = 380;
+                    dx = skip ? 36 : 18;
+                    my = 15;
+                    RowCount = 15;
+                    ColumnCount = (int)(612 / dx + 1.0);
+                    break;
+                default:
+                    throw new Exception("Cannot Make Align Order with Master Glass Measure Positions");
+            }
+            for (int k = 0; k < RowCount; k++)
+            {
+                double y1 = ya2 + my * k;
+                double y2 = ya3 + my * k;
+                double y3 = ya4 + my * k;
+                if (y1 <= (A1Origin.Y + A1Stroke) && yrI <= y1)
+                {
+                    A1Info.Add(new CameraViewInfo(0, 2, A1Origin.X, y1));
+                    A1Info.Add(new CameraViewInfo(0, 2, A1Origin.X - CsMeasurePitch, y1));
+                }
+                else
+                {
+                    // Here the idle entries keep the camera at its origin Y instead of 0. This
+                    // differs from the master-glass scan above.
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1Origin.Y));
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1Origin.Y));
+                }
+                A2Info.Add(new CameraViewInfo(0, 1, A2Origin.X, y2));
+                A2Info.Add(new CameraViewInfo(0, 1, A2Origin.X - CsMeasurePitch, y2));
+                if (y3 <= (A3Origin.Y) && y3 <= yrH)
+                {
+                    A3Info.Add(new CameraViewInfo(0, 0, A3Origin.X, y3));
+                    A3Info.Add(new CameraViewInfo(0, 0, A3Origin.X - CsMeasurePitch, y3));
+                }
+                else
+                {
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3Origin.Y));
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3Origin.Y));
+                }
+                for (int i = 0; i < ColumnCount; i++)
+                {
+                    double x = ya1 - dx * i;
+                    if (x < xrI || xrH < x)
+                    {
+                        continue;
+                    }
+
+                    if (y1 <= (A1Origin.Y + A1Stroke) && yrI <= y1)
+                    {
+                        A1Info.Add(new CameraViewInfo(0, 2, 0, 0));
+                        A1Info[A1Info.Count - 1].Add(new MarkInfo(0, 0, k, i, x, y1, 0));
+                    }
+                    else
+                    {
+                        A1Info.Add(new CameraViewInfo(-1, -1, 0, 0));
+                    }
+
+                    A2Info.Add(new CameraViewInfo(0, 1, 0, 0));
+                    A2Info[A2Info.Count - 1].Add(new MarkInfo(0, 0, k, i, x, y2, 0));
+
+                    if (y3 <= (A3Origin.Y) && y3 <= yrH)
+                    {
+                        A3Info.Add(new CameraViewInfo(0, 0, 0, 0));
+                        A3Info[A3Info.Count - 1].Add(new MarkInfo(0, 0, k, i, x, y3, 0));
+                    }
+                    else
+                    {
+                        A3Info.Add(new CameraViewInfo(-1,-1, 0, 0));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// アライメント調整？
+        /// 測定時のカメラのポジションを決めます
+        /// チャンネルを決定し、A1,A2,A3へそれぞれのチャンネルのマーク位置情報を格納しています。
+        /// </summary>
+        public override void MakeMeasurementPositions()
+        {
+            // Only 2- and 3-camera layouts have an ordering below.
+            if (cameraCount != 2 && cameraCount != 3) throw new Exception("Bad Camera Count, " + cameraCount);
+
+            // Params must be set first, because arrangeMeasurementMarks and the later offsets
+            // depend on it.
+            if (Params == null) throw new Exception("Align Parameters are not Substituted");
+
+            // このＦＵＮＣでマークの位置情報を決めています。
+            arrangeMeasurementMarks();
+
+            // The lists are cleared only after the marks are arranged. If arrangeMeasurementMarks
+            // throws, the previous order is left intact.
+            A1Info.Clear();
+            A2Info.Clear();
+            A3Info.Clear();
+
+            ViewRowCount = 1;
+            ViewColumnCount = cameraCount;
+
+            // Start with ceil(RowCount / cameraCount) as the row stride, with a minimum of 1.
+            // Example: 13 rows with 2 cameras give 6 + 1 = 7.
+            int num = RowCount / cameraCount;
+            if (num == 0)
+            {
+                num = 1;
+            }
+            else if (RowCount % cameraCount != 0)
+            {
+                num++;
+            }
+            if (cameraCount == 2)
+            {
+                // With two cameras the only rule is that row k+num must be at least CameraPitch
+                // above row k. Rows with no partner do not constrain the stride.
+                for (; num < RowCount; num++)
+                {
+                    bool flag = true;
+                    for (int k = 0; k < RowCount; k++)
+                    {
+                        double d = 0.0;
+                        for (int l = 0; l < ColumnCount; l++)
+                        {
+                            if (MarkPosition[0, 0][k, l].Y != 0.0)
+                            {
+                                d = MarkPosition[0, 0][k, l].Y;
+                                break;
+                            }
+                        }
+
+                        double d2 = 0.0;
+                        if (k + num < RowCount)
+                        {
+                            for (int m = 0; m < ColumnCount; m++)
+                            {
+                                if (MarkPosition[0, 0][k + num, m].Y != 0.0)
+                                {
+                                    d2 = MarkPosition[0, 0][k + num, m].Y;
+                                    break;
+                                }
+                            }
+                        }
+
+                        // A Y of 0.0 means a row has no marks, so such pairs are not checked.
+                        if (d != 0.0 && d2 != 0.0)
+                        {
+                            if (d2 - d < CameraPitch)
+                            {
+                                flag = false;
+                                break;
+                            }
+                        }
+                    }
+
+                    if (flag)
+                    {
+                        break;
+                    }
+                }
+
+                // 行数に応じて処理しています。
+                for (int k = 0; k < num; k++) // num は　行数/チャンネル数
+                {
+                    double[] array = new double[2];
+                    for (int l = 0; l < ColumnCount; l++)
+                    {
+                        if (MarkPosition[0, 0][k, l].Y != 0.0)
+                        {
+                            array[0] = MarkPosition[0, 0][k, l].Y;
+                        }
+
+                        if (k + num < RowCount && MarkPosition[0, 0][k + num, l].Y != 0.0)
+                        {
+                            array[1] = MarkPosition[0, 0][k + num, l].Y;
+                        }
+                    }
+
+                    // With two cameras, A1 takes the lower row, tagged view column 1, and A2 takes
+                    // the upper row, tagged view column 0.
+                    if (array[0] != 0.0 && array[1] != 0.0)
+                    {
+                        for (int m = ColumnCount - 1; m >= 0; m--)
+                        {
+                            CameraViewInfo cameraViewInfo = null;
+                            CameraViewInfo cameraViewInfo2 = null;
+                            if (MarkShapeId[0, 0][k, m] != null)
+                            {
+                                cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
+                                int num2 = MarkShapeId[0, 0][k, m].Length;
+                                for (int l = 0; l < num2; l++)
+                                {
+                                    cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                }
+                            }
+
+                            if (MarkShapeId[0, 0][k + num, m] != null)
+                            {
+                                cameraViewInfo2 = new CameraViewInfo(0, 0, 0, 0);
+                                int num2 = MarkShapeId[0, 0][k + num, m].Length;
+                                for (int l = 0; l < num2; l++)
+                                {
+                                    cameraViewInfo2.Add(new MarkInfo(0, 0, k + num, m, MarkPosition[0, 0][k + num, m].X, MarkPosition[0, 0][k + num, m].Y, MarkShapeId[0, 0][k + num, m][l]));
+                                }
+                            }
+
+                            addOrder(cameraViewInfo, cameraViewInfo2, null);
+                        }
+                    }
+                    else
+                    {
+                        // An unpaired row goes to whichever camera origin its marks are nearer,
+                        // judged per column. Marks closer to A1Origin.Y than to A2Origin.Y go to
+                        // A1.
+                        for (int m = ColumnCount - 1; m >= 0; m--)
+                        {
+                            CameraViewInfo cameraViewInfo = null;
+                            if (MarkPosition[0, 0][k, m].Y - A1Origin.Y < A2Origin.Y - MarkPosition[0, 0][k, m].Y)
+                            {
+                                if (MarkShapeId[0, 0][k, m] != null)
+                                {
+                                    cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
+                                    int num2 = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < num2; l++)
+                                    {
+                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                    }
+                                }
+
+                                addOrder(cameraViewInfo, null, null);
+                            }
+                            else
+                            {
+                                if (MarkShapeId[0, 0][k, m] != null)
+                                {
+                                    cameraViewInfo = new CameraViewInfo(0, 0, 0, 0);
+                                    int num2 = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < num2; l++)
+                                    {
+                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                    }
+                                }
+
+                                addOrder(null, cameraViewInfo, null);
+                            }
+                        }
+                    }
+                }
+            }
+            else if (cameraCount == 3)
+            {
+                // The three-camera stride search uses the same rules as the one in
+                // MakeMasterGlassPlotPositions.
+                for (; num < RowCount; num++)
+                {
+                    bool flag = true;
+                    for (int k = 0; k < RowCount; k++)
+                    {
+                        double d = 0.0;
+                        for (int l = 0; l < ColumnCount; l++)
+                        {
+                            if (MarkPosition[0, 0][k, l].Y != 0.0)
+                            {
+                                d = MarkPosition[0, 0][k, l].Y;
+                                break;
+                            }
+                        }
+
+                        double d2 = 0.0;
+                        if (k + num < RowCount)
+                        {
+                            for (int m = 0; m < ColumnCount; m++)
+                            {
+                                if (MarkPosition[0, 0][k + num, m].Y != 0.0)
+                                {
+                                    d2 = MarkPosition[0, 0][k + num, m].Y;
+                                    break;
+                                }
+                            }
+                        }
+
+                        double d3 = 0.0;
+                        if (k + 2 * num < RowCount)
+                        {
+                            for (int m = 0; m < ColumnCount; m++)
+                            {
+                                if (MarkPosition[0, 0][k + 2 * num, m].Y != 0.0)
+                                {
+                                    d3 = MarkPosition[0, 0][k + 2 * num, m].Y;
+                                    break;
+                                }
+                            }
+                        }
+
+                        if (d != 0.0 && d2 != 0.0 && d3 != 0.0)
+                        {
+                            double num2 = A1Origin.Y + A1Stroke;
+                            double num3 = A3Origin.Y - A3Stroke;
+                            if (d2 - d < CameraPitch || d3 - d2 < CameraPitch || num2 < d || d3 < num3)
+                            {
+                                flag = false;
+                                break;
+                            }
+                        }
+                        else if (d != 0.0 && d2 != 0.0 && d3 == 0.0)
+                        {
+                            double num2 = A1Origin.Y + A1Stroke;
+                            double num3 = A3Origin.Y - A3Stroke;
+                            if (d2 - d < CameraPitch || (num2 < d && d < num3 && num2 < d2 && d2 < num3) || (d < num2 && d2 < num2) || (num3 < d && num3 < d2))
+                            {
+                                flag = false;
+                                break;
+                            }
+                        }
+                    }
+
+                    if (flag)
+                    {
+                        break;
+                    }
+                }
+
+                for (int k = 0; k < num; k++)
+                {
+                    double[] array = new double[3];
+                    for (int l = 0; l < ColumnCount; l++)
+                    {
+                        if (MarkPosition[0, 0][k, l].Y != 0.0)
+                        {
+                            array[0] = MarkPosition[0, 0][k, l].Y;
+                        }
+
+                        if (k + num < RowCount && MarkPosition[0, 0][k + num, l].Y != 0.0)
+                        {
+                            array[1] = MarkPosition[0, 0][k + num, l].Y;
+                        }
+
+                        if (k + 2 * num < RowCount && MarkPosition[0, 0][k + 2 * num, l].Y != 0.0)
+                        {
+                            array[2] = MarkPosition[0, 0][k + 2 * num, l].Y;
+                        }
+                    }
+
+                    if (array[0] != 0.0 && array[1] != 0.0 && array[2] != 0.0)
+                    {
+                        for (int m = ColumnCount - 1; m >= 0; m--)
+                        {
+                            CameraViewInfo cameraViewInfo = null;
+                            CameraViewInfo cameraViewInfo2 = null;
+                            CameraViewInfo cameraViewInfo3 = null;
+                            if (MarkShapeId[0, 0][k, m] != null)
+                            {
+                                cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
+                                int num2 = MarkShapeId[0, 0][k, m].Length;
+                                for (int l = 0; l < num2; l++)
+                                {
+                                    cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                }
+                            }
+
+                            if (MarkShapeId[0, 0][k + num, m] != null)
+                            {
+                                cameraViewInfo2 = new CameraViewInfo(0, 1, 0, 0);
+                                int num2 = MarkShapeId[0, 0][k + num, m].Length;
+                                for (int l = 0; l < num2; l++)
+                                {
+                                    cameraViewInfo2.Add(new MarkInfo(0, 0, k + num, m, MarkPosition[0, 0][k + num, m].X, MarkPosition[0, 0][k + num, m].Y, MarkShapeId[0, 0][k + num, m][l]));
+                                }
+                            }
+
+                            if (MarkShapeId[0, 0][k + 2 * num, m] != null)
+                            {
+                                cameraViewInfo3 = new CameraViewInfo(0, 0, 0, 0);
+                                int num2 = MarkShapeId[0, 0][k + 2 * num, m].Length;
+                                for (int l = 0; l < num2; l++)
+                                {
+                                    cameraViewInfo3.Add(new MarkInfo(0, 0, k + 2 * num, m, MarkPosition[0, 0][k + 2 * num, m].X, MarkPosition[0, 0][k + 2 * num, m].Y, MarkShapeId[0, 0][k + 2 * num, m][l]));
+                                }
+                            }
+
+                            addOrder(cameraViewInfo, cameraViewInfo2, cameraViewInfo3);
+                        }
+                    }
+                    else if (array[0] != 0.0 && array[1] != 0.0 && array[2] == 0.0)
+                    {
+                        // Two rows present: selectChannels throws if the Y values fit no camera
+                        // pair, and that aborts the whole order.
+                        int num3 = selectChannels(array[0], array[1]);
+                        for (int m = ColumnCount - 1; m >= 0; m--)
+                        {
+                            CameraViewInfo cameraViewInfo = null;
+                            CameraViewInfo cameraViewInfo2 = null;
+                            switch (num3)
+                            {
+                                case 0:
+                                    if (MarkShapeId[0, 0][k, m] != null)
+                                    {
+                                        cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
+                                        int num2 = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < num2; l++)
+                                        {
+                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        }
+                                    }
+
+                                    if (MarkShapeId[0, 0][k + num, m] != null)
+                                    {
+                                        cameraViewInfo2 = new CameraViewInfo(0, 1, 0, 0);
+                                        int num2 = MarkShapeId[0, 0][k + num, m].Length;
+                                        for (int l = 0; l < num2; l++)
+                                        {
+                                            cameraViewInfo2.Add(new MarkInfo(0, 0, k + num, m, MarkPosition[0, 0][k + num, m].X, MarkPosition[0, 0][k + num, m].Y, MarkShapeId[0, 0][k + num, m][l]));
+                                        }
+                                    }
+
+                                    addOrder(cameraViewInfo, cameraViewInfo2, null);
+                                    break;
+                                case 1:
+                                    if (MarkShapeId[0, 0][k, m] != null)
+                                    {
+                                        cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
+                                        int num2 = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < num2; l++)
+                                        {
+                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        }
+                                    }
+
+                                    if (MarkShapeId[0, 0][k + num, m] != null)
+                                    {
+                                        cameraViewInfo2 = new CameraViewInfo(0, 0, 0, 0);
+                                        int num2 = MarkShapeId[0, 0][k + num, m].Length;
+                                        for (int l = 0; l < num2; l++)
+                                        {
+                                            cameraViewInfo2.Add(new MarkInfo(0, 0, k + num, m, MarkPosition[0, 0][k + num, m].X, MarkPosition[0, 0][k + num, m].Y, MarkShapeId[0, 0][k + num, m][l]));
+                                        }
+                                    }
+
+                                    addOrder(cameraViewInfo, null, cameraViewInfo2);
+                                    break;
+                                default:
+                                    if (MarkShapeId[0, 0][k, m] != null)
+                                    {
+                                        cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
+                                        int num2 = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < num2; l++)
+                                        {
+                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        }
+                                    }
+
+                                    if (MarkShapeId[0, 0][k + num, m] != null)
+                                    {
+                                        cameraViewInfo2 = new CameraViewInfo(0, 0, 0, 0);
+                                        int num2 = MarkShapeId[0, 0][k + num, m].Length;
+                                        for (int l = 0; l < num2; l++)
+                                        {
+                                            cameraViewInfo2.Add(new MarkInfo(0, 0, k + num, m, MarkPosition[0, 0][k + num, m].X, MarkPosition[0, 0][k + num, m].Y, MarkShapeId[0, 0][k + num, m][l]));
+                                        }
+                                    }
+
+                                    addOrder(null, cameraViewInfo, cameraViewInfo2);
+                                    break;
+                            }
+                        }
+                    }
+                    else
+                    {
+                        int num3 = selectChannel(array[0]);
+                        for (int m = ColumnCount - 1; m >= 0; m--)
+                        {
+                            CameraViewInfo cameraViewInfo = null;
+                            switch (num3)
+                            {
+                                case 0:
+                                    if (MarkShapeId[0, 0][k, m] != null)
+                                    {
+                                        cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
+                                        int num2 = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < num2; l++)
+                                        {
+                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        }
+                                    }
+
+                                    addOrder(cameraViewInfo, null, null);
+                                    break;
+                                case 1:
+                                    if (MarkShapeId[0, 0][k, m] != null)
+                                    {
+                                        cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
+                                        int num2 = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < num2; l++)
+                                        {
+                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        }
+                                    }
+
+                                    addOrder(null, cameraViewInfo, null);
+                                    break;
+                                default:
+                                    if (MarkShapeId[0, 0][k, m] != null)
+                                    {
+                                        cameraViewInfo = new CameraViewInfo(0, 0, 0, 0);
+                                        int num2 = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < num2; l++)
+                                        {
+                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        }
+                                    }
+
+                                    addOrder(null, null, cameraViewInfo);
+                                    break;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// アライメント測定用の処理
+        /// </summary>
+        public override void MakeAlignPositions(double xr, double yr)
+        {
+            if (cameraCount != 2 && cameraCount != 3) throw new Exception("Bad Camera Count, " + cameraCount);
+
+            if (Params == null) throw new Exception("Align Parameters are not Substituted");
+            // MeasureRangeX and MeasureRangeY are the largest X and Y spans one camera view may
+            // cover. addOrder and the Y-merge below read them.
+            MeasureRangeX = xr;
+            MeasureRangeY = yr;
+
+            arrangeAlignMarks();
+
+            A1Info.Clear();
+            A2Info.Clear();
+            A3Info.Clear();
+
+            // When MeasureScaleEveryTime is set, each camera is treated as unpositioned. addOrder
+            // then issues a fresh two-entry move, with a scale measurement, for the first mark
+            // each camera sees.
+            if (MeasureScaleEveryTime)
+            {
+                a1Measured = false;
+                a2Measured = false;
+                a3Measured = false;
+            }
+
+            // This assumes no block holds more than 6 rows or 6 columns of views. A larger block
+            // would index past the array.
+            mixedMarks = new CameraViewInfo[RowCount * 6, ColumnCount * 6];
+
+            ViewRowCount = 0;
+            ViewColumnCount = 0;
+
+            int num = 0;
+            for (int j = 0; j < RowCount; j++)
+            {
+                int num2 = 0;
+                int num3 = 0;
+                for (int k = 0; k < ColumnCount; k++)
+                {
+                    // l and m index the views inside block (j, k). Offsetting them by num and num2
+                    // places them in the merged grid.
+                    for (int l = 0; l < MarkPosition[j, k].GetLength(0); l++)
+                    {
+                        for (int m = 0; m < MarkPosition[j, k].GetLength(1); m++)
+                        {
+                            if (MarkPosition[j, k][l, m] != null)
+                            {
+                                double x = MarkPosition[j, k][l, m].X;
+                                double d = MarkPosition[j, k][l, m].Y;
+                                for (int n = 0; n < MarkShapeId[j, k][l, m].Length; n++)
+                                {
+                                    int num4 = MarkShapeId[j, k][l, m][n];
+                                    MarkInfo markInfo = new MarkInfo(j, k, l, m, x, d, num4);
+                                    // Each mark's offset comes from Params.MarkOffset, indexed by
+                                    // its shape id, so every shape id used must be present there.
+                                    double x2 = Params.MarkOffset[num4].X;
+                                    double y = Params.MarkOffset[num4].Y;
+                                    // Several marks can land in the same view cell. They
+                                    // accumulate in one CameraViewInfo.
+                                    if (mixedMarks[num + l, num2 + m] == null)
+                                    {
+                                        mixedMarks[num + l, num2 + m] = new CameraViewInfo(0, 0, 0, 0);
+                                        mixedMarks[num + l, num2 + m].Add(markInfo, x2, y);
+                                    }
+                                    else
+                                    {
+                                        mixedMarks[num + l, num2 + m].Add(markInfo, x2, y);
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    // When the next block column shares its edge column with this one, the advance
+                    // is one less. The shared column's marks then fall into the same cells.
+                    if (!sameNextAlignColumns(k))
+                    {
+                        num2 += MarkPosition[j, k].GetLength(1);
+                    }
+                    else
+                    {
+                        num2 += MarkPosition[j, k].GetLength(1) - 1;
+                    }
+
+                    num3 = Math.Max(num3, MarkPosition[j, k].GetLength(0));
+                }
+
+                // Adjacent block rows that share an edge row overlap by one row in the same way.
+                if (!sameNextAlignRows(j))
+                {
+                    num += num3;
+                }
+                else
+                {
+                    num += num3 - 1;
+                }
+
+                // The count of merged columns ends up in ViewRowCount and the count of merged rows
+                // ends up in ViewColumnCount. Every later loop indexes mixedMarks[first, second]
+                // with ViewColumnCount as the first bound, and the value from the last block row
+                // is the one kept.
+                ViewRowCount = num2;
+            }
+            ViewColumnCount = num;
+
+            for (int j = 0; j < ViewColumnCount; j++)
+            {
+                for (int k = 0; k < ViewRowCount; k++)
+                {
+                    if (mixedMarks[j, k] == null)
+                    {
+                        continue;
+                    }
+
+                    for (int l = 0; l < mixedMarks[j, k].Count; l++)
+                    {
+                        // Marks that coincide within 0.001 in both X and Y count as one. Later
+                        // duplicates are dropped and the first one is kept.
+                        double num5 = Math.Round(mixedMarks[j, k][l].X, 3);
+                        double num6 = Math.Round(mixedMarks[j, k][l].Y, 3);
+                        for (int m = l + 1; m < mixedMarks[j, k].Count; m++)
+                        {
+                            if (num5 == Math.Round(mixedMarks[j, k][m].X, 3) && num6 == Math.Round(mixedMarks[j, k][m].Y, 3))
+                            {
+                                mixedMarks[j, k].RemoveAt(m);
+                                // Stepping back after RemoveAt keeps the element that shifted into
+                                // slot m from being skipped.
+                                m--;
+                            }
+                        }
+                    }
+                }
+            }
+
+            // For each line of views, the Y extent of all its marks is collected. If that extent
+            // fits within MeasureRangeY, every view in the line shares one Y, so a camera can
+            // cover the whole line without moving.
+            for (int j = 0; j < ViewColumnCount; j++)
+            {
+                OblelorRangeD oblelorRangeD = null;
+                for (int k = 0; k < ViewRowCount; k++)
+                {
+                    if (mixedMarks[j, k] == null)
+                    {
+                        continue;
+                    }
+
+                    if (oblelorRangeD == null)
+                    {
+                        oblelorRangeD = new OblelorRangeD(mixedMarks[j, k].MinY, mixedMarks[j, k].MaxY);
+                    }
+                    else
+                    {
+                        oblelorRangeD.Min = Math.Min(oblelorRangeD.Min, mixedMarks[j, k].MinY);
+                        oblelorRangeD.Max = Math.Max(oblelorRangeD.Max, mixedMarks[j, k].MaxY);
+                    }
+
+                    // As soon as the extent exceeds MeasureRangeY the line is abandoned, and its
+                    // views keep their own Y values.
+                    if (MeasureRangeY < oblelorRangeD.Max - oblelorRangeD.Min)
+                    {
+                        oblelorRangeD = null;
+                        break;
+                    }
+                }
+
+                if (oblelorRangeD == null)
+                {
+                    continue;
+                }
+
+                for (int k = 0; k < ViewRowCount; k++)
+                {
+                    if (mixedMarks[j, k] != null)
+                    {
+                        mixedMarks[j, k].MinY = oblelorRangeD.Min;
+                        mixedMarks[j, k].MaxY = oblelorRangeD.Max;
+                        // Example: marks spanning Y 100.0 to 101.5 give every view in the line
+                        // AveY 100.75.
+                        mixedMarks[j, k].AveY = (oblelorRangeD.Max + oblelorRangeD.Min) / 2.0;
+                    }
+                }
+            }
+
+            if (cameraCount == 2)
+            {
+                makeOrderWithCam2();
+            }
+            else
+            {
+                makeOrderWithCam3();
+            }
+        }
+
+        /// <summary>
+        /// 計測パターンより、計測時に必要なカメラを決定します
+        /// </summary>
+        private int selectChannel(double y)
+        {
+            if (y <= A1Origin.Y + A1Stroke)
+            {
+                return 0;
+            }
+            else if (y <= A2Origin.Y + CameraPitch)
+            {
+                return 1;
+            }
+            else
+            {
+                return 2;
+            }
+        }
+
+        /// <summary>
+        /// 計測パターンより、計測時に必要なカメラを決定します
+        /// </summary>
+        private int selectChannels(double yl, double yh)
+        {
+            bool[] array = new bool[3];
+            bool[] array2 = new bool[3];
+            if (yl <= A1Origin.Y + A1Stroke)
+            {
+                array[0] = true;
+            }
+
+            if (Math.Abs(yl - A2Origin.Y) <= CameraPitch)
+            {
+                array[1] = true;
+            }
+
+            if (A3Origin.Y - A3Stroke <= yl)
+            {
+                array[2] = true;
+            }
+
+            if (yh <= A1Origin.Y + A1Stroke)
+            {
+                array2[0] = true;
+            }
+
+            if (Math.Abs(yh - A2Origin.Y) < CameraPitch)
+            {
+                array2[1] = true;
+            }
+
+            if (A3Origin.Y - A3Stroke <= yh)
+            {
+                array2[2] = true;
+            }
+
+            if (array[0] && array2[1] && CameraPitch <= yh - yl)
+            {
+                return 0;
+            }
+            else if (array[0] && array2[2] && CameraPitch * 2.0 <= yh - yl)
+            {
+                return 1;
+            }
+            else if (array[1] && array2[2] && CameraPitch <= yh - yl)
+            {
+                return 2;
+            }
+            else
+            {
+                // If no pair fits, this throws instead of returning a partial assignment, so
+                // callers never receive an unusable channel.
+                throw new Exception("Bad Camera Combination(yl = " + yl.ToString("F3") + ", yh = " + yh.ToString("F3") + ")");
+            }
+        }
+
+        /// <summary>
+        /// カメラが複数ある場合は、こちら
+        /// </summary>
+        private void makeOrderWithCam2()
+        {
+            int num = ((ViewColumnCount / 2 <= 0) ? 1 : (ViewColumnCount / 2));
+            double num2 = A2Origin.Y - CameraPitch;
+            double num3 = A2Origin.Y + CameraPitch;
+            while (num < ViewColumnCount)
+            {
+                bool flag = true;
+                for (int i = 0; i < ViewColumnCount; i++)
+                {
+                    if (i + num < ViewColumnCount)
+                    {
+                        // Only view cell 0 of each line is used here. It stands for the whole
+                        // line, which the Y-merge has made uniform when it could.
+                        if (mixedMarks[i + num, 0].AveY - mixedMarks[i, 0].AveY < CameraPitch)
+                        {
+                            flag = false;
+                            break;
+                        }
+
+                        if (num2 <= mixedMarks[i, 0].AveY && mixedMarks[i, 0].AveY <= num3 && num2 <= mixedMarks[i + num, 0].AveY && mixedMarks[i + num, 0].AveY <= num3)
+                        {
+                            flag = false;
+                            break;
+                        }
+                    }
+                }
+
+                if (flag)
+                {
+                    break;
+                }
+
+                num++;
+            }
+
+            // Lines with no partner, where i+num is past the end, go to whichever camera origin
+            // they lie closer to.
+            for (int i = 0; i < num; i++)
+            {
+                int num4;
+                int num5;
+                if (ViewColumnCount > i + num)
+                {
+                    num4 = i;
+                    num5 = i + num;
+                }
+                else if (mixedMarks[i, 0].AveY - A1Origin.Y < A2Origin.Y - mixedMarks[i, 0].AveY)
+                {
+                    num4 = i;
+                    num5 = -1;
+                }
+                else
+                {
+                    num4 = -1;
+                    num5 = i;
+                }
+
+                // Views within a line are emitted in reverse, and ViewColNo is mirrored, so the
+                // order number j counts from the far end of the line.
+                for (int j = 0; j < ViewRowCount; j++)
+                {
+                    CameraViewInfo camera = null;
+                    CameraViewInfo camera2 = null;
+                    if (num4 != -1)
+                    {
+                        mixedMarks[num4, ViewRowCount - 1 - j].ViewRowNo = j;
+                        mixedMarks[num4, ViewRowCount - 1 - j].ViewColNo = ViewColumnCount - 1 - num4;
+                        camera = mixedMarks[num4, ViewRowCount - 1 - j];
+                    }
+
+                    if (num5 != -1)
+                    {
+                        mixedMarks[num5, ViewRowCount - 1 - j].ViewRowNo = j;
+                        mixedMarks[num5, ViewRowCount - 1 - j].ViewColNo = ViewColumnCount - 1 - num5;
+                        camera2 = mixedMarks[num5, ViewRowCount - 1 - j];
+                    }
+
+                    addOrder(camera, camera2, null);
+                }
+            }
+        }
+
+        /// <summary>
+        /// カメラが３つの場合は、こちら
+        /// </summary>
+        private void makeOrderWithCam3()
+        {
+            int num = ((ViewColumnCount / 3 <= 0) ? 1 : (ViewColumnCount / 3));
+            while (num < ViewColumnCount)
+            {
+                bool flag = true;
+                for (int i = 0; i < ViewColumnCount; i++)
+                {
+                    double num2 = A1Origin.Y + A1Stroke;
+                    double num3 = A3Origin.Y - A3Stroke;
+                    double num4 = 0.0;
+                    double num5 = 0.0;
+                    double num6 = 0.0;
+                    for (int j = 0; j < ViewRowCount; j++)
+                    {
+                        if (mixedMarks[i, j] != null)
+                        {
+                            num4 = mixedMarks[i, j].AveY;
+                        }
+
+                        if (i + num < mixedMarks.GetLength(0) && mixedMarks[i + num, j] != null)
+                        {
+                            num5 = mixedMarks[i + num, j].AveY;
+                        }
+
+                        if (i + 2 * num < mixedMarks.GetLength(0) && mixedMarks[i + 2 * num, j] != null)
+                        {
+                            num6 = mixedMarks[i + 2 * num, j].AveY;
+                        }
+
+                        // A missing third line is treated as sitting at A3's origin, and a missing
+                        // middle line as sitting halfway between the other two. Gaps therefore
+                        // still have to satisfy the spacing rules.
+                        if (num6 == 0.0)
+                        {
+                            num6 = A3Origin.Y;
+                        }
+
+                        if (num5 == 0.0)
+                        {
+                            num5 = (num4 + num6) / 2.0;
+                        }
+
+                        // Full triples must satisfy the pitch and stroke limits. Pairs that only
+                        // reach i+num must be splittable between two distinct cameras, just as in
+                        // the row-based checks above.
+                        if (i + 2 * num < ViewColumnCount)
+                        {
+                            if (num5 - num4 < CameraPitch || num6 - num5 < CameraPitch || num2 < num4 || num6 < num3)
+                            {
+                                flag = false;
+                                break;
+                            }
+
+                            continue;
+                        }
+
+                        if (i + num < ViewColumnCount)
+                        {
+                            if (num5 - num4 < CameraPitch)
+                            {
+                                flag = false;
+                                break;
+                            }
+
+                            if ((num4 <= num2 && num5 <= num2) || (num2 <= num4 && num4 <= num3 && num2 <= num5 && num5 <= num3) || (num3 <= num4 && num3 <= num5))
+                            {
+                                flag = false;
+                                break;
+                            }
+                        }
+                    }
+
+                    if (!flag)
+                    {
+                        break;
+                    }
+                }
+
+                if (flag)
+                {
+                    break;
+                }
+
+                num++;
+            }
+
+            for (int i = 0; i < num; i++)
+            {
+                for (int j = 0; j < ViewRowCount; j++)
+                {
+                    int num7 = -1;
+                    int num8 = -1;
+                    int num9 = -1;
+                    // num10 walks the view cells from last to first, matching the reversed order
+                    // used for two cameras.
+                    int num10 = ViewRowCount - j - 1;
+                    if (i < ViewColumnCount && mixedMarks[i, num10] != null)
+                    {
+                        num7 = i;
+                    }
+
+                    if (i + num < ViewColumnCount && mixedMarks[i + num, num10] != null)
+                    {
+                        num8 = i + num;
+                    }
+
+                    if (i + num * 2 < ViewColumnCount && mixedMarks[i + num * 2, num10] != null)
+                    {
+                        num9 = i + num * 2;
+                    }
+
+                    int num11 = -1;
+                    int num12 = -1;
+                    int num13 = -1;
+                    if (num7 != -1 && num8 != -1 && num9 != -1)
+                    {
+                        num11 = num7;
+                        num12 = num8;
+                        num13 = num9;
+                    }
+                    else if (num7 != -1 && num8 != -1 && num9 == -1)
+                    {
+                        // When only two of the three lines have a view at this position,
+                        // selectChannels decides which cameras take them. It throws if none fits.
+                        switch (selectChannels(mixedMarks[num7, num10].AveY, mixedMarks[num8, num10].AveY))
+                        {
+                            case 0:
+                                num11 = num7;
+                                num12 = num8;
+                                break;
+                            case 1:
+                                num11 = num7;
+                                num13 = num8;
+                                break;
+                            default:
+                                num12 = num7;
+                                num13 = num8;
+                                break;
+                        }
+                    }
+                    else if (num7 != -1 && num8 == -1 && num9 != -1)
+                    {
+                        switch (selectChannels(mixedMarks[num7, num10].AveY, mixedMarks[num9, num10].AveY))
+                        {
+                            case 0:
+                                num11 = num7;
+                                num12 = num9;
+                                break;
+                            case 1:
+                                num11 = num7;
+                                num13 = num9;
+                                break;
+                            default:
+                                num12 = num7;
+                                num13 = num9;
+                                break;
+                        }
+                    }
+                    else if (num7 == -1 && num8 != -1 && num9 != -1)
+                    {
+                        switch (selectChannels(mixedMarks[num8, num10].AveY, mixedMarks[num9, num10].AveY))
+                        {
+                            case 0:
+                                num11 = num8;
+                                num12 = num9;
+                                break;
+                            case 1:
+                                num11 = num8;
+                                num13 = num9;
+                                break;
+                            default:
+                                num12 = num8;
+                                num13 = num9;
+                                break;
+                        }
+                    }
+                    else if (num7 != -1 && num8 == -1 && num9 == -1)
+                    {
+                        // A lone view is given to whichever camera selectChannel picks from its Y.
+                        switch (selectChannel(mixedMarks[num7, num10].AveY))
+                        {
+                            case 0:
+                                num11 = num7;
+                                break;
+                            case 1:
+                                num12 = num7;
+                                break;
+                            default:
+                                num13 = num7;
+                                break;
+                        }
+                    }
+                    else if (num7 == -1 && num8 != -1 && num9 == -1)
+                    {
+                        switch (selectChannel(mixedMarks[num8, num10].AveY))
+                        {
+                            case 0:
+                                num11 = num8;
+                                break;
+                            case 1:
+                                num12 = num8;
+                                break;
+                            default:
+                                num13 = num8;
+                                break;
+                        }
+                    }
+                    else if (num7 == -1 && num8 == -1 && num9 != -1)
+                    {
+                        switch (selectChannel(mixedMarks[num9, num10].AveY))
+                        {
+                            case 0:
+                                num11 = num9;
+                                break;
+                            case 1:
+                                num12 = num9;
+                                break;
+                            default:
+                                num13 = num9;
+                                break;
+                        }
+                    }
+
+                    CameraViewInfo camera = null;
+                    CameraViewInfo camera2 = null;
+                    CameraViewInfo camera3 = null;
+                    if (num11 != -1)
+                    {
+                        mixedMarks[num11, num10].ViewRowNo = j;
+                        mixedMarks[num11, num10].ViewColNo = ViewColumnCount - 1 - num11;
+                        camera = mixedMarks[num11, num10];
+                    }
+
+                    if (num12 != -1)
+                    {
+                        mixedMarks[num12, num10].ViewRowNo = j;
+                        mixedMarks[num12, num10].ViewColNo = ViewColumnCount - 1 - num12;
+                        camera2 = mixedMarks[num12, num10];
+                    }
+
+                    if (num13 != -1)
+                    {
+                        mixedMarks[num13, num10].ViewRowNo = j;
+                        mixedMarks[num13, num10].ViewColNo = ViewColumnCount - 1 - num13;
+                        camera3 = mixedMarks[num13, num10];
+                    }
+
+                    addOrder(camera, camera2, camera3);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Appends one step to all three camera lists for the given views. Any of mark1..mark3 may
+        /// be null, meaning that camera has nothing to measure in this step. A camera is moved only
+        /// when its mark lies outside the Y band it is already covering. When the marks do not fit
+        /// in MeasureRangeX together, the step is split into several steps, taken from high X to
+        /// low X.
+        /// </summary>
+        private void addOrder(CameraViewInfo mark1, CameraViewInfo mark2, CameraViewInfo mark3)
+        {
+            OblelorPointD oblelorPointD = null;
+            OblelorPointD oblelorPointD2 = null;
+            OblelorPointD oblelorPointD3 = null;
+            OblelorPointD oblelorPointD4 = null;
+            OblelorPointD oblelorPointD5 = null;
+            OblelorPointD oblelorPointD6 = null;
+            OblelorPointD oblelorPointD7 = null;
+            OblelorPointD oblelorPointD8 = null;
+            OblelorPointD oblelorPointD9 = null;
+            OblelorRangeD oblelorRangeD = null;
+            OblelorRangeD oblelorRangeD2 = null;
+            OblelorRangeD oblelorRangeD3 = null;
+            OblelorRangeD oblelorRangeD4 = null;
+            // Every coordinate gets the global Offset, so the ranges and limits below are compared
+            // in offset machine coordinates.
+            if (mark1 != null)
+            {
+                oblelorPointD = new OblelorPointD(mark1.AveX + Offset.X, mark1.AveY + Offset.Y);
+                oblelorPointD4 = new OblelorPointD(mark1.MinX + Offset.X, mark1.MinY + Offset.Y);
+                oblelorPointD7 = new OblelorPointD(mark1.MaxX + Offset.X, mark1.MaxY + Offset.Y);
+            }
+
+            if (mark2 != null)
+            {
+                oblelorPointD2 = new OblelorPointD(mark2.AveX + Offset.X, mark2.AveY + Offset.Y);
+                oblelorPointD5 = new OblelorPointD(mark2.MinX + Offset.X, mark2.MinY + Offset.Y);
+                oblelorPointD8 = new OblelorPointD(mark2.MaxX + Offset.X, mark2.MaxY + Offset.Y);
+            }
+
+            if (mark3 != null)
+            {
+                oblelorPointD3 = new OblelorPointD(mark3.AveX + Offset.X, mark3.AveY + Offset.Y);
+                oblelorPointD6 = new OblelorPointD(mark3.MinX + Offset.X, mark3.MinY + Offset.Y);
+                oblelorPointD9 = new OblelorPointD(mark3.MaxX + Offset.X, mark3.MaxY + Offset.Y);
+            }
+
+            // A step with no views adds nothing, so the three lists stay aligned.
+            if (oblelorPointD == null && oblelorPointD2 == null && oblelorPointD3 == null)
+            {
+                return;
+            }
+
+            // These are the combined X spans for each pair of views and for all three. Each is
+            // null unless every view it covers is present.
+            if (oblelorPointD != null && oblelorPointD2 != null)
+            {
+                oblelorRangeD = new OblelorRangeD(Math.Min(oblelorPointD4.X, oblelorPointD5.X), Math.Max(oblelorPointD7.X, oblelorPointD8.X));
+            }
+
+            if (oblelorPointD != null && oblelorPointD3 != null)
+            {
+                oblelorRangeD2 = new OblelorRangeD(Math.Min(oblelorPointD4.X, oblelorPointD6.X), Math.Max(oblelorPointD7.X, oblelorPointD9.X));
+            }
+
+            if (oblelorPointD2 != null && oblelorPointD3 != null)
+            {
+                oblelorRangeD3 = new OblelorRangeD(Math.Min(oblelorPointD5.X, oblelorPointD6.X), Math.Max(oblelorPointD8.X, oblelorPointD9.X));
+            }
+
+            if (oblelorPointD != null && oblelorPointD2 != null && oblelorPointD3 != null)
+            {
+                oblelorRangeD4 = new OblelorRangeD(Math.Min(Math.Min(oblelorPointD4.X, oblelorPointD5.X), oblelorPointD6.X), Math.Max(Math.Max(oblelorPointD7.X, oblelorPointD8.X), oblelorPointD9.X));
+            }
+
+            double y;
+            double y2;
+            // The legal Y band runs from A1's origin to the origin of the last camera: A2 with two
+            // cameras, A3 with three.
+            if (cameraCount == 2)
+            {
+                y = A1Origin.Y;
+                y2 = A2Origin.Y;
+            }
+            else
+            {
+                y = A1Origin.Y;
+                y2 = A3Origin.Y;
+            }
+
+            if (oblelorPointD != null && (oblelorPointD.Y < y || y2 < oblelorPointD.Y))
+            {
+                throw new Exception("Mark Position Y(" + oblelorPointD.X + ", " + oblelorPointD.Y + ") is out of Range");
+            }
+
+            if (oblelorPointD2 != null && (oblelorPointD2.Y < y || y2 < oblelorPointD2.Y))
+            {
+                throw new Exception("Mark Position Y(" + oblelorPointD2.X + ", " + oblelorPointD2.Y + ") is out of Range");
+            }
+
+            if (oblelorPointD3 != null && (oblelorPointD3.Y < y || y2 < oblelorPointD3.Y))
+            {
+                throw new Exception("Mark Position Y(" + oblelorPointD3.X + ", " + oblelorPointD3.Y + ") is out of Range");
+            }
+
+            // True when every present view's Y band already contains its camera's current
+            // position, and that camera has been measured. In that case no move entries are
+            // needed.
+            bool inView = (oblelorPointD == null || (a1Measured && !(oblelorPointD7.Y < A1CurPosition.Y) && !(A1CurPosition.Y < oblelorPointD4.Y)))
+                && (oblelorPointD2 == null || (a2Measured && !(oblelorPointD8.Y < A2CurPosition.Y) && !(A2CurPosition.Y < oblelorPointD5.Y)))
+                && (oblelorPointD3 == null || (a3Measured && !(oblelorPointD9.Y < A3CurPosition.Y) && !(A3CurPosition.Y < oblelorPointD6.Y)));
+
+            // Moves are written in the order A1, A3, A2. A2's placement depends on where A1 and A3
+            // have just ended up.
+            if (!inView)
+            {
+                if (oblelorPointD != null)
+                {
+                    if (!a1Measured || oblelorPointD7.Y < A1CurPosition.Y || A1CurPosition.Y < oblelorPointD4.Y)
+                    {
+                        // A move is two entries at the centre of the view's Y band, one at the
+                        // origin X and one CsMeasurePitch to the left. The current position is
+                        // then set to the view's average Y.
+                        A1Info.Add(new CameraViewInfo(mark1.ViewRowNo, mark1.ViewColNo, A1Origin.X, (oblelorPointD4.Y + oblelorPointD7.Y) / 2.0));
+                        A1Info.Add(new CameraViewInfo(mark1.ViewRowNo, mark1.ViewColNo, A1Origin.X - CsMeasurePitch, (oblelorPointD4.Y + oblelorPointD7.Y) / 2.0));
+                        A1CurPosition.Y = oblelorPointD.Y;
+                        a1Measured = true;
+                    }
+                    else
+                    {
+                        A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                        A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    }
+                }
+                else if (oblelorPointD2 != null && oblelorPointD2.Y - A1CurPosition.Y <= CameraPitch)
+                {
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1Origin.Y));
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1Origin.Y));
+                    A1CurPosition.Y = A1Origin.Y;
+                    a1Measured = false;
+                }
+                else
+                {
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                }
+
+                if (oblelorPointD3 != null)
+                {
+                    if (!a3Measured || oblelorPointD9.Y < A3CurPosition.Y || A3CurPosition.Y < oblelorPointD6.Y)
+                    {
+                        A3Info.Add(new CameraViewInfo(mark3.ViewRowNo, mark3.ViewColNo, A3Origin.X, (oblelorPointD6.Y + oblelorPointD9.Y) / 2.0));
+                        A3Info.Add(new CameraViewInfo(mark3.ViewRowNo, mark3.ViewColNo, A3Origin.X - CsMeasurePitch, (oblelorPointD6.Y + oblelorPointD9.Y) / 2.0));
+                        A3CurPosition.Y = oblelorPointD3.Y;
+                        a3Measured = true;
+                    }
+                    else
+                    {
+                        A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                        A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    }
+                }
+                else if (cameraCount == 3 && oblelorPointD2 != null && A3CurPosition.Y - oblelorPointD2.Y <= CameraPitch)
+                {
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3Origin.Y));
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3Origin.Y));
+                    A3CurPosition.Y = A3Origin.Y;
+                    a3Measured = false;
+                }
+                else
+                {
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                }
+
+                if (oblelorPointD2 != null)
+                {
+                    if (!a2Measured || oblelorPointD8.Y < A2CurPosition.Y || A2CurPosition.Y < oblelorPointD5.Y)
+                    {
+                        A2Info.Add(new CameraViewInfo(mark2.ViewRowNo, mark2.ViewColNo, A2Origin.X, (oblelorPointD5.Y + oblelorPointD8.Y) / 2.0));
+                        A2Info.Add(new CameraViewInfo(mark2.ViewRowNo, mark2.ViewColNo, A2Origin.X - CsMeasurePitch, (oblelorPointD5.Y + oblelorPointD8.Y) / 2.0));
+                        A2CurPosition.Y = oblelorPointD2.Y;
+                        a2Measured = true;
+                    }
+                    else
+                    {
+                        A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                        A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    }
+                }
+                else if (cameraCount == 2 && oblelorPointD != null && A2CurPosition.Y - A1CurPosition.Y <= CameraPitch)
+                {
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2Origin.Y));
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2Origin.Y));
+                    A2CurPosition.Y = A2Origin.Y;
+                    a2Measured = false;
+                }
+                else if ((cameraCount == 3 && oblelorPointD3 != null && A3CurPosition.Y - A2CurPosition.Y <= CameraPitch) || (cameraCount == 3 && oblelorPointD != null && A2CurPosition.Y - A1CurPosition.Y <= CameraPitch))
+                {
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, (A1CurPosition.Y + A3CurPosition.Y) / 2.0));
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, (A1CurPosition.Y + A3CurPosition.Y) / 2.0));
+                    A2CurPosition.Y = (A1CurPosition.Y + A3CurPosition.Y) / 2.0;
+                    a2Measured = false;
+                }
+                else
+                {
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    // With MeasureScaleOrigin set, an idle A2 is instead given a real measuring
+                    // move at its own origin.
+                    if (MeasureScaleOrigin)
+                    {
+                        A2Info[A2Info.Count - 2].AveX = A2Origin.X;
+                        A2Info[A2Info.Count - 2].AveY = A2Origin.Y;
+                        A2Info[A2Info.Count - 1].AveX = A2Origin.X - CsMeasurePitch;
+                        A2Info[A2Info.Count - 1].AveY = A2Origin.Y;
+                        A2CurPosition.Y = A2Origin.Y;
+                        a2Measured = true;
+                    }
+                }
+            }
+            else if (MeasureScaleOrigin)
+            {
+                // With MeasureScaleOrigin set and no moves needed, the very first step still gets
+                // one entry per camera at its current or target Y. This anchors the lists before
+                // the first measurement.
+                if (A1Info.Count == 0)
+                {
+                    if (oblelorPointD != null)
+                    {
+                        A1Info.Add(new CameraViewInfo(mark1.ViewRowNo, mark1.ViewColNo, A1Origin.X, oblelorPointD.Y));
+                    }
+                    else
+                    {
+                        A1Info.Add(new CameraViewInfo(-1, -1, A1Origin.X, A1CurPosition.Y));
+                    }
+
+                    if (oblelorPointD2 != null)
+                    {
+                        A2Info.Add(new CameraViewInfo(mark2.ViewRowNo, mark2.ViewColNo, A2Origin.X, oblelorPointD2.Y));
+                    }
+                    else
+                    {
+                        A2Info.Add(new CameraViewInfo(-1, -1, A2Origin.X, A2CurPosition.Y));
+                    }
+
+                    if (oblelorPointD3 != null)
+                    {
+                        A3Info.Add(new CameraViewInfo(mark3.ViewRowNo, mark3.ViewColNo, A3Origin.X, oblelorPointD3.Y));
+                    }
+                    else
+                    {
+                        A3Info.Add(new CameraViewInfo(-1, -1, A3Origin.X, A3CurPosition.Y));
+                    }
+                }
+            }
+
+            // A single view is measured in one step at its own X. The other two cameras stay where
+            // they are.
+            if (oblelorPointD != null && oblelorPointD2 == null && oblelorPointD3 == null)
+            {
+                mark1.AveX = oblelorPointD.X;
+                mark1.AveY = A1CurPosition.Y;
+                A1Info.Add(mark1);
+                A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                return;
+            }
+
+            if (oblelorPointD == null && oblelorPointD2 != null && oblelorPointD3 == null)
+            {
+                A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                mark2.AveX = oblelorPointD2.X;
+                mark2.AveY = A2CurPosition.Y;
+                A2Info.Add(mark2);
+                A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                return;
+            }
+
+            if (oblelorPointD == null && oblelorPointD2 == null && oblelorPointD3 != null)
+            {
+                A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                mark3.AveX = oblelorPointD3.X;
+                mark3.AveY = A3CurPosition.Y;
+                A3Info.Add(mark3);
+                return;
+            }
+
+            // When two views fit within MeasureRangeX together, both are taken in one step at the
+            // centre of their combined X span. Otherwise they take two steps and the view with the
+            // larger X goes first.
+            if (oblelorPointD != null && oblelorPointD2 != null && oblelorPointD3 == null)
+            {
+                // Example: spans 10..12 and 14..16 combine to 10..16, which is 6 wide. With
+                // MeasureRangeX at least 6, both marks are measured at X 13.
+                if (oblelorRangeD.Max - oblelorRangeD.Min <= MeasureRangeX)
+                {
+                    mark1.AveX = (oblelorRangeD.Min + oblelorRangeD.Max) / 2.0;
+                    mark1.AveY = A1CurPosition.Y;
+                    A1Info.Add(mark1);
+                    mark2.AveX = (oblelorRangeD.Min + oblelorRangeD.Max) / 2.0;
+                    mark2.AveY = A2CurPosition.Y;
+                    A2Info.Add(mark2);
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    return;
+                }
+
+                if (oblelorPointD.X < oblelorPointD2.X)
+                {
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    mark2.AveX = oblelorPointD2.X;
+                    mark2.AveY = A2CurPosition.Y;
+                    A2Info.Add(mark2);
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveY = A1CurPosition.Y;
+                    A1Info.Add(mark1);
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                }
+                else
+                {
+                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveY = A1CurPosition.Y;
+                    A1Info.Add(mark1);
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    mark2.AveX = oblelorPointD2.X;
+                    mark2.AveY = A2CurPosition.Y;
+                    A2Info.Add(mark2);
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                }
+
+                return;
+            }
+
+            if (oblelorPointD != null && oblelorPointD2 == null && oblelorPointD3 != null)
+            {
+                if (oblelorRangeD2.Max - oblelorRangeD2.Min <= MeasureRangeX)
+                {
+                    mark1.AveX = (oblelorRangeD2.Min + oblelorRangeD2.Max) / 2.0;
+                    mark1.AveY = A1CurPosition.Y;
+                    // Here copies of mark1 and mark3 are added instead of the objects themselves.
+                    // The marks' own AveX and AveY are still updated first.
+                    A1Info.Add(new CameraViewInfo(mark1));
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    mark3.AveX = (oblelorRangeD2.Min + oblelorRangeD2.Max) / 2.0;
+                    mark3.AveY = A3CurPosition.Y;
+                    A3Info.Add(new CameraViewInfo(mark3));
+                }
+                else if (oblelorPointD.X < oblelorPointD3.X)
+                {
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    mark3.AveX = oblelorPointD3.X;
+                    mark3.AveY = A3CurPosition.Y;
+                    A3Info.Add(mark3);
+                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveY = A1CurPosition.Y;
+                    A1Info.Add(mark1);
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                }
+                else
+                {
+                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveY = A1CurPosition.Y;
+                    A1Info.Add(mark1);
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    mark3.AveX = oblelorPointD3.X;
+                    mark3.AveY = A3CurPosition.Y;
+                    A3Info.Add(mark3);
+                }
+
+                return;
+            }
+
+            if (oblelorPointD == null && oblelorPointD2 != null && oblelorPointD3 != null)
+            {
+                if (oblelorRangeD3.Max - oblelorRangeD3.Min <= MeasureRangeX)
+                {
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    mark2.AveX = (oblelorRangeD3.Min + oblelorRangeD3.Max) / 2.0;
+                    mark2.AveY = A2CurPosition.Y;
+                    A2Info.Add(mark2);
+                    mark3.AveX = (oblelorRangeD3.Min + oblelorRangeD3.Max) / 2.0;
+                    mark3.AveY = A3CurPosition.Y;
+                    A3Info.Add(mark3);
+                    return;
+                }
+
+                if (oblelorPointD2.X < oblelorPointD3.X)
+                {
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    mark3.AveX = oblelorPointD3.X;
+                    mark3.AveY = A3CurPosition.Y;
+                    A3Info.Add(mark3);
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    mark2.AveX = oblelorPointD2.X;
+                    mark2.AveY = A2CurPosition.Y;
+                    A2Info.Add(mark2);
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    return;
+                }
+
+                A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                mark2.AveX = oblelorPointD2.X;
+                mark2.AveY = A2CurPosition.Y;
+                A2Info.Add(mark2);
+                A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                mark3.AveX = oblelorPointD3.X;
+                mark3.AveY = A3CurPosition.Y;
+                A3Info.Add(mark3);
+                return;
+            }
+
+            // All three views fit together, so one step at the centre of their combined span
+            // covers them.
+            if (oblelorRangeD4.Max - oblelorRangeD4.Min <= MeasureRangeX)
+            {
+                mark1.AveX = (oblelorRangeD4.Min + oblelorRangeD4.Max) / 2.0;
+                mark1.AveY = A1CurPosition.Y;
+                A1Info.Add(mark1);
+                mark2.AveX = (oblelorRangeD4.Min + oblelorRangeD4.Max) / 2.0;
+                mark2.AveY = A2CurPosition.Y;
+                A2Info.Add(mark2);
+                mark3.AveX = (oblelorRangeD4.Min + oblelorRangeD4.Max) / 2.0;
+                mark3.AveY = A3CurPosition.Y;
+                A3Info.Add(mark3);
+                return;
+            }
+
+            // Otherwise, try to pair two of the views and measure the third separately, using the
+            // first pair that fits in the order A1+A2, A1+A3, A2+A3. The part with the larger X is
+            // taken first.
+            if (oblelorRangeD.Max - oblelorRangeD.Min <= MeasureRangeX)
+            {
+                double num = (oblelorRangeD.Min + oblelorRangeD.Max) / 2.0;
+                if (num < oblelorPointD3.X)
+                {
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    mark3.AveX = oblelorPointD3.X;
+                    mark3.AveY = A3CurPosition.Y;
+                    A3Info.Add(mark3);
+                    mark1.AveX = num;
+                    mark1.AveY = A1CurPosition.Y;
+                    A1Info.Add(mark1);
+                    mark2.AveX = num;
+                    mark2.AveY = A2CurPosition.Y;
+                    A2Info.Add(mark2);
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                }
+                else
+                {
+                    mark1.AveX = num;
+                    mark1.AveY = A1CurPosition.Y;
+                    A1Info.Add(mark1);
+                    mark2.AveX = num;
+                    mark2.AveY = A2CurPosition.Y;
+                    A2Info.Add(mark2);
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    mark3.AveX = oblelorPointD3.X;
+                    mark3.AveY = A3CurPosition.Y;
+                    A3Info.Add(mark3);
+                }
+            }
+            else if (oblelorRangeD2.Max - oblelorRangeD2.Min <= MeasureRangeX)
+            {
+                double num2 = (oblelorRangeD2.Min + oblelorRangeD2.Max) / 2.0;
+                if (num2 < oblelorPointD2.X)
+                {
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    mark2.AveX = oblelorPointD2.X;
+                    mark2.AveY = A2CurPosition.Y;
+                    A2Info.Add(mark2);
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    mark1.AveX = num2;
+                    mark1.AveY = A1CurPosition.Y;
+                    A1Info.Add(mark1);
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    mark3.AveX = num2;
+                    mark3.AveY = A3CurPosition.Y;
+                    A3Info.Add(mark3);
+                }
+                else
+                {
+                    mark1.AveX = num2;
+                    mark1.AveY = A1CurPosition.Y;
+                    A1Info.Add(mark1);
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    mark3.AveX = num2;
+                    mark3.AveY = A3CurPosition.Y;
+                    A3Info.Add(mark3);
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    mark2.AveX = oblelorPointD2.X;
+                    mark2.AveY = A2CurPosition.Y;
+                    A2Info.Add(mark2);
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                }
+            }
+            else if (oblelorRangeD3.Max - oblelorRangeD3.Min <= MeasureRangeX)
+            {
+                double num3 = (oblelorRangeD3.Min + oblelorRangeD3.Max) / 2.0;
+                if (num3 < oblelorPointD.X)
+                {
+                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveY = A1CurPosition.Y;
+                    A1Info.Add(mark1);
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    mark2.AveX = num3;
+                    mark2.AveY = A2CurPosition.Y;
+                    A2Info.Add(mark2);
+                    mark3.AveX = num3;
+                    mark3.AveY = A3CurPosition.Y;
+                    A3Info.Add(mark3);
+                }
+                else
+                {
+                    A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                    mark2.AveX = num3;
+                    mark2.AveY = A2CurPosition.Y;
+                    A2Info.Add(mark2);
+                    mark3.AveX = num3;
+                    mark3.AveY = A3CurPosition.Y;
+                    A3Info.Add(mark3);
+                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveY = A1CurPosition.Y;
+                    A1Info.Add(mark1);
+                    A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                    A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                }
+            }
+            else
+            {
+                // No pair fits, so there are three separate steps in descending X order. The three
+                // comparisons form a bubble sort of three elements.
+                OblelorPointD[] array = new OblelorPointD[]
+                {
+					oblelorPointD,
+					oblelorPointD2,
+					oblelorPointD3
+				};
+
+                if (array[0].X < array[1].X)
+                {
+                    oblelorPointD7 = array[0];
+                    array[0] = array[1];
+                    array[1] = oblelorPointD7;
+                }
+
+                if (array[1].X < array[2].X)
+                {
+                    oblelorPointD7 = array[1];
+                    array[1] = array[2];
+                    array[2] = oblelorPointD7;
+                }
+
+                if (array[0].X < array[1].X)
+                {
+                    oblelorPointD7 = array[0];
+                    array[0] = array[1];
+                    array[1] = oblelorPointD7;
+                }
+
+                for (int i = 0; i < 3; i++)
+                {
+                    // Each sorted point is matched back to its camera by Equals. That only gives
+                    // three separate steps when the three points compare unequal.
+                    if (array[i].Equals(oblelorPointD))
+                    {
+                        mark1.AveX = oblelorPointD.X;
+                        mark1.AveY = A1CurPosition.Y;
+                        A1Info.Add(mark1);
+                        A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                        A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    }
+                    else if (array[i].Equals(oblelorPointD2))
+                    {
+                        A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                        mark2.AveX = oblelorPointD2.X;
+                        mark2.AveY = A2CurPosition.Y;
+                        A2Info.Add(mark2);
+                        A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
+                    }
+                    else
+                    {
+                        A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
+                        A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
+                        mark3.AveX = oblelorPointD3.X;
+                        mark3.AveY = A3CurPosition.Y;
+                        A3Info.Add(mark3);
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,275 @@
+using Oblelor.McLibs;
+using System;
+using System.Collections.Generic;
+
+namespace Oblelor.VisionControls
+{
+	/// <summary>
+	/// Holds on-the-fly shift tables keyed by table speed. Each speed owns one exposure curve and
+	/// one power curve at the same index in speedTable.
+	/// </summary>
+	public class OnTheFlyShift : ConfigFile
+	{
+		private List<double> speedTable = new List<double>();
+
+		private List<List<OblelorPointD>> exposureShifts = new List<List<OblelorPointD>>();
+
+		private List<List<OblelorPointD>> powerShifts = new List<List<OblelorPointD>>();
+
+		protected override void initialize()
+		{
+			this.speedTable.Clear();
+			this.exposureShifts.Clear();
+			this.powerShifts.Clear();
+		}
+
+		protected override void setParameter(List<string> args)
+		{
+			// Skips blank lines and lines whose first token starts with '#' (char 35).
+			if (args.Count == 0 || args[0][0] == 35)
+			{
+				return;
+			}
+			// "shift" and "exposureshift" load the same exposure table. Any other line shape
+			// throws, so one stray line rejects the whole file.
+			if (args.Count == 4 && (args[0].ToLower() == "shift" || args[0].ToLower() == "exposureshift"))
+			{
+				double speed = base.getDouble(args, 1);
+				double point = base.getDouble(args, 2);
+				double after = base.getDouble(args, 3);
+				// Reuses an existing speed slot or appends one. Exposure and power rows for a
+				// speed share this index, so a file should list speeds in the same order for both
+				// kinds.
+				int index = 0;
+				int i = 0;
+				while (true)
+				{
+					if (i == this.speedTable.Count)
+					{
+						this.speedTable.Add(speed);
+						index = i;
+						break;
+					}
+					if (speed == this.speedTable[i])
+					{
+						index = i;
+						break;
+					}
+					i++;
+				}
+				if (this.exposureShifts.Count <= index)
+				{
+					this.exposureShifts.Add(new List<OblelorPointD>());
+				}
+				this.exposureShifts[index].Add(new OblelorPointD(point, after));
+			}
+			else if (args.Count == 4 && args[0].ToLower() == "powershift")
+			{
+				double speed2 = base.getDouble(args, 1);
+				double point2 = base.getDouble(args, 2);
+				double after2 = base.getDouble(args, 3);
+				int index2 = 0;
+				int j = 0;
+				while (true)
+				{
+					if (j == this.speedTable.Count)
+					{
+						this.speedTable.Add(speed2);
+						index2 = j;
+						break;
+					}
+					if (speed2 == this.speedTable[j])
+					{
+						index2 = j;
+						break;
+					}
+					j++;
+				}
+				if (this.powerShifts.Count <= index2)
+				{
+					this.powerShifts.Add(new List<OblelorPointD>());
+				}
+				this.powerShifts[index2].Add(new OblelorPointD(point2, after2));
+			}
+			else
+			{
+				throw new Exception("Old Format of On The Fly Shifts, Check Format and Correct !");
+			}
+		}
+
+		/// <summary>
+		/// Returns the exposure shift plus the power shift for the given speed. A speed of zero
+		/// returns 0 without any lookup.
+		/// </summary>
+		public double GetShiftValue(double tabspeed, double exposure, double power)
+		{
+			if (tabspeed == 0.0)
+			{
+				return 0.0;
+			}
+			int index = 0;
+			int i = 0;
+			while (true)
+			{
+				// Scans adjacent speed pairs. Fewer than two speeds, or a speed outside every
+				// pair, throws.
+				if (this.speedTable.Count - 1 <= i)
+				{
+					throw new Exception(string.Concat(new object[]
+					{
+						"Bad On The Fly Speed(",
+						tabspeed,
+						" mm/sec), No Correction Values"
+					}));
+				}
+				double value;
+				double value2;
+				if (this.speedTable[i] <= this.speedTable[i + 1])
+				{
+					value = this.speedTable[i];
+					value2 = this.speedTable[i + 1];
+				}
+				else
+				{
+					value = this.speedTable[i + 1];
+					value2 = this.speedTable[i];
+				}
+				if (tabspeed == value)
+				{
+					index = i;
+					break;
+				}
+				if (tabspeed == value2)
+				{
+					index = i + 1;
+					break;
+				}
+				// Example: speeds 100 and 200 with tabspeed 150 give num = 0.5, and Y values 0.2
+				// and 0.4 give 0.3.
+				if (value < tabspeed && tabspeed < value2)
+				{
+					double num = (tabspeed - value) / (value2 - value);
+					// The interpolated speed is inserted into the tables, so later calls with this
+					// speed hit it as an exact match. The tables grow with each new speed.
+					this.speedTable.Insert(i + 1, tabspeed);
+					this.exposureShifts.Insert(i + 1, new List<OblelorPointD>());
+					// Both neighbouring speeds must have the same number of points with identical
+					// X values, because only Y is interpolated.
+					if (this.exposureShifts[i].Count != this.exposureShifts[i + 2].Count)
+					{
+						throw new Exception(string.Concat(new object[]
+						{
+							"Mismatch Exposure Delay Count between ",
+							value,
+							" [mm/sec] and ",
+							value2,
+							" [mm/sec], Cannot Interpolate"
+						}));
+					}
+					for (int j = 0; j < this.exposureShifts[i].Count; j++)
+					{
+						if (this.exposureShifts[i][j].X != this.exposureShifts[i + 2][j].X)
+						{
+							throw new Exception(string.Concat(new object[]
+							{
+								"Mismatch Exposure Delay Value between ",
+								value,
+								" [mm/sec] and ",
+								value2,
+								" [mm/sec], Cannot Interpolate"
+							}));
+						}
+						double y = this.exposureShifts[i][j].Y + (this.exposureShifts[i + 2][j].Y - this.exposureShifts[i][j].Y) * num;
+						this.exposureShifts[i + 1].Add(new OblelorPointD(this.exposureShifts[i][j].X, y));
+					}
+					this.powerShifts.Insert(i + 1, new List<OblelorPointD>());
+					if (this.powerShifts[i].Count != this.powerShifts[i + 2].Count)
+					{
+						throw new Exception(string.Concat(new object[]
+						{
+							"Mismatch Power Delay Count between ",
+							value,
+							" [mm/sec] and ",
+							value2,
+							" [mm/sec], Cannot Interpolate"
+						}));
+					}
+					for (int k = 0; k < this.powerShifts[i].Count; k++)
+					{
+						if (this.powerShifts[i][k].X != this.powerShifts[i + 2][k].X)
+						{
+							throw new Exception(string.Concat(new object[]
+							{
+								"Mismatch Power Delay Value between ",
+								value,
+								" [mm/sec] and ",
+								value2,
+								" [mm/sec], Cannot Interpolate"
+							}));
+						}
+						double y2 = this.powerShifts[i][k].Y + (this.powerShifts[i + 2][k].Y - this.powerShifts[i][k].Y) * num;
+						this.powerShifts[i + 1].Add(new OblelorPointD(this.powerShifts[i][k].X, y2));
+					}
+					index = i + 1;
+					break;
+				}
+				i++;
+			}
+			if (this.exposureShifts.Count <= index)
+			{
+				throw new Exception(string.Concat(new object[]
+				{
+					"No Correction Value of On The Fly, Speed = ",
+					tabspeed,
+					", Exposure = ",
+					exposure
+				}));
+			}
+			double num7 = 0.0;
+			// The exposure must fall inside a tabulated X range, otherwise this throws. A list
+			// with one point always throws.
+			for (i = 0; i < this.exposureShifts[index].Count; i++)
+			{
+				if (i == this.exposureShifts[index].Count - 1)
+				{
+					throw new Exception(string.Concat(new object[]
+					{
+						"No Correction Value of On The Fly, Speed = ",
+						tabspeed,
+						", Exposure = ",
+						exposure
+					}));
+				}
+				double x = this.exposureShifts[index][i].X;
+				double x2 = this.exposureShifts[index][i + 1].X;
+				double y3 = this.exposureShifts[index][i].Y;
+				double y4 = (i < this.exposureShifts[index].Count) ? this.exposureShifts[index][i + 1].Y : this.exposureShifts[index][i].Y;
+				if (x <= exposure && exposure <= x2)
+				{
+					double num9 = (exposure - x) / (x2 - x);
+					num7 = y3 + (y4 - y3) * num9;
+					break;
+				}
+			}
+			// Unlike exposure, a power outside the table adds nothing rather than throwing.
+			for (i = 0; i < this.powerShifts[index].Count; i++)
+			{
+				if (i == this.powerShifts[index].Count - 1)
+				{
+					break;
+				}
+				double x3 = this.powerShifts[index][i].X;
+				double x4 = this.powerShifts[index][i + 1].X;
+				double y5 = this.powerShifts[index][i].Y;
+				double y6 = (i < this.powerShifts[index].Count) ? this.powerShifts[index][i + 1].Y : this.powerShifts[index][i].Y;
+				if (x3 <= power && power <= x4)
+				{
+					double num11 = (power - x3) / (x4 - x3);
+					num7 += y5 + (y6 - y5) * num11;
+					break;
+				}
+			}
+			return num7;
+		}
+	}
+}
