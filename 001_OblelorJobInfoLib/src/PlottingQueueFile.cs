@@ -623,7 +623,7 @@ namespace Oblelor.JobInfoLib
             {
                 string fname = name[di];
 
-                RecipeFile rfile = new RecipeFile();
+                RecipeFile.RecipeFile rfile = new RecipeFile.RecipeFile();
                 try
                 {
                     FileUtil.Exists(fname);

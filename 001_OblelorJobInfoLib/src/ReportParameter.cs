@@ -9,6 +9,8 @@ using Oblelor.McLibs;
 using Oblelor.RecipeFile;
 using Oblelor.ReVectors;
 using Oblelor.SocketLibs;
+using Oblelor.CommonControls;
+using Values = Oblelor.McLibs.Values;
 
 namespace Oblelor.JobInfoLib
 {

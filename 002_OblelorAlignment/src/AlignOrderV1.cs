@@ -1370,6 +1370,10 @@ namespace Oblelor.Alignment
             }
         }
 
+        /// <summary>Die-by-die and board-edge orders are made only by AlignOrderV2; always throws</summary>
+        public override void MakeAlignPositionsWithDieByDie(double xr, double yr) { throw new Exception("AlignOrderV1.MakeAlignPositionsWithDieByDie( ) is not implemented"); }
+        public override void MakeAlignPositionsWithEdge(double xr, double yr) { throw new Exception("AlignOrderV1.MakeAlignPositionsWithEdge( ) is not implemented"); }
+
         /// <summary>
         /// アライメント測定用の処理
         /// </summary>

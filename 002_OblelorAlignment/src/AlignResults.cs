@@ -998,20 +998,12 @@ namespace Oblelor.Alignment
         }
 
         /// <summary>
-        /// Writes a header from the table's own column names, then one line per row through
-        /// GetRowString. The header lists every column whatever Mode is. GetItemString gives the
-        /// Mode-filtered list.
+        /// Writes the Mode-filtered header of GetItemString, then one line per row through
+        /// GetRowString, so header names and fields stay in step for readers by name.
         /// </summary>
         protected override void storeParameters(StreamWriter writer)
         {
-            // The first name is written without a leading separator. Each later one gets ", ",
-            // matching the field separators of the row lines.
-            writer.Write(Table.Columns[0].ToString());
-            for (int i = 1; i < Table.Columns.Count; i++)
-            {
-                writer.Write(", " + Table.Columns[i].ToString());
-            }
-            writer.WriteLine();
+            writer.WriteLine(GetItemString());
 
             for (int i = 0; i < Table.Rows.Count; i++)
             {

@@ -361,7 +361,7 @@ namespace Oblelor.RecipeEditorWinLib {
             // 指定したファイルが無いか調べる
             string path = String.Empty;
             try {
-                if(Path.GetPathRoot(name) == null) {
+                if(string.IsNullOrEmpty(Path.GetPathRoot(name))) {
                     path = pairDir + Path.DirectorySeparatorChar + name;
                 }
                 else path = name;

@@ -264,7 +264,7 @@ namespace Oblelor.RecipeEditorWinLib
             {
                 if (gridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == System.DBNull.Value)
                 {
-                    gridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = cellEditValue;
+                    gridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (int)cellEditValue;
                     showRangeError();
                 }
                 else
@@ -272,7 +272,7 @@ namespace Oblelor.RecipeEditorWinLib
                     int val = (int)gridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
                     if (!(0 <= val && val <= 100))
                     {
-                        gridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = cellEditValue;
+                        gridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (int)cellEditValue;
                         showRangeError();
                     }
                 }
@@ -317,7 +317,7 @@ namespace Oblelor.RecipeEditorWinLib
             }
             else if (gridView.Columns[e.ColumnIndex].ValueType == Type.GetType("System.Int32"))
             {
-                gridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = cellEditValue;
+                gridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (int)cellEditValue;
                 showRangeError();
             }
             else if (gridView.Columns[e.ColumnIndex].ValueType == Type.GetType("System.Double"))

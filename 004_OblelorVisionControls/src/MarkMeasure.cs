@@ -1844,10 +1844,10 @@ namespace Oblelor.VisionControls
                     {
                         // Ideal cell position: the offset from the grid centre, scaled by the
                         // pitch ratio, rotated by theta and moved to the centre.
-                        double vx = (j * px - matrixCenter.X) * pitchX;
-                        double vy = (i * py - matrixCenter.Y) * pitchY;
-                        double dX = vec[i, j].X - (vx * Math.Cos(theta) - vy * Math.Sin(theta) + center.X);
-                        double dY = vec[i, j].Y - (vx * Math.Sin(theta) + vy * Math.Cos(theta) + center.Y);
+                        double gx = (j * px - matrixCenter.X) * pitchX;
+                        double gy = (i * py - matrixCenter.Y) * pitchY;
+                        double dX = vec[i, j].X - (gx * Math.Cos(theta) - gy * Math.Sin(theta) + center.X);
+                        double dY = vec[i, j].Y - (gx * Math.Sin(theta) + gy * Math.Cos(theta) + center.Y);
                         double dist = Math.Sqrt(dX * dX + dY * dY);
                         totalError += dist * dist;
                         if (maxErr < dist)

@@ -12,7 +12,6 @@ namespace Oblelor.VisionControls
     using Cognex.VisionPro.PMAlign;
 
     using Oblelor.McLibs;
-    using Oblelor.McLibs.OblelorException;
     using Oblelor.McLibs.OblelorGrabber;
     using Oblelor.McLibs.OblelorMotions;
 
@@ -41,7 +40,7 @@ namespace Oblelor.VisionControls
             None,
             ScoreError,
             ScaleError,
-            Repaired
+            Repaired, FlowAlign, Unknow
         }
 
         #region

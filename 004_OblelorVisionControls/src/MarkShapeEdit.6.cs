@@ -387,15 +387,15 @@ namespace Oblelor.VisionControls
                 // ここから下は、再取込みしながら切替え
                 // 色調
                 BrightnessChangeEvent bce = new BrightnessChangeEvent(ch, "ALL", 0);
-                if (brightnessChange != null)
+                if (LightChangeRequired != null)
                 {
-                    brightnessChange(this, bce);
+                    LightChangeRequired(this, bce);
                 }
                 // 露光時間
                 ExposureChangeEvent bce1 = new ExposureChangeEvent(ch, exposure.Value);
-                if (exposureChange != null)
+                if (ExposureChangeRequired != null)
                 {
-                    exposureChange(this, bce1);
+                    ExposureChangeRequired(this, bce1);
                 }
             }
         }
@@ -889,9 +889,9 @@ namespace Oblelor.VisionControls
             {
                 bce = new BrightnessChangeEvent(ch, "ON", 0);
             }
-            if (brightnessChange != null)
+            if (LightChangeRequired != null)
             {
-                brightnessChange(this, bce);
+                LightChangeRequired(this, bce);
             }
         }
         private void lightPosSw_Click(object sender, System.EventArgs e)
@@ -927,9 +927,9 @@ namespace Oblelor.VisionControls
             {
                 bce = new BrightnessChangeEvent(ch, "DOWN", 0);
             }
-            if (brightnessChange != null)
+            if (LightChangeRequired != null)
             {
-                brightnessChange(this, bce);
+                LightChangeRequired(this, bce);
             }
         }
         private void filterPanel_Click(object sender, System.EventArgs e)
@@ -1034,9 +1034,9 @@ namespace Oblelor.VisionControls
             }
             // 露光
             bce = new ExposureChangeEvent(ch, exposure.Value);
-            if (exposureChange != null)
+            if (ExposureChangeRequired != null)
             {
-                exposureChange(this, bce);
+                ExposureChangeRequired(this, bce);
             }
         }
         private void lightBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
@@ -1109,11 +1109,11 @@ namespace Oblelor.VisionControls
                 return;
             }
             // 色調
-            if (brightnessChange != null)
+            if (LightChangeRequired != null)
             {
                 // Scrolling can raise events faster than a listener finishes, so the send is
                 // serialised on the handler.
-                lock (brightnessChange)
+                lock (LightChangeRequired)
                 {
                     // 同じ場所で値を変更した場合は値は変わらない
                     if (e.OldValue == e.NewValue)
@@ -1125,7 +1125,7 @@ namespace Oblelor.VisionControls
                             text.Text = bar.Value.ToString();
                             // 送信
                             bce = new BrightnessChangeEvent(ch, label.Text, bar.Value);
-                            brightnessChange(this, bce);
+                            LightChangeRequired(this, bce);
                         }
                     }
                 }

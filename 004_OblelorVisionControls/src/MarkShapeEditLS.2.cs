@@ -529,7 +529,7 @@ namespace Oblelor.VisionControls
             }
             // Every channel is searched in parallel, including channels that are not marked
             // effective.
-            Parallel.For(0, channelCount, ch => searchChannelMarks(ch, shapes, grain, pos));
+            Parallel.For(0, channelCount, ch => alignChange(ch, shapes, pos, ref grain));
             // set grain to fine, to fast search from next time
             enableCommonParamsChangeEvent(false);
             trainGrainLimitCoarse.Value = (decimal)grain[0];
@@ -580,7 +580,7 @@ namespace Oblelor.VisionControls
                 }
             }
         }
-        private void measure_ImageCaptured(object sender, LineScanImageCapturedEvent e)
+        private void measure_ImageCaptured(object sender, ImageCapturedEvent e)
         {
             // e.CameraNo selects both the display and the result slot, so it must be below
             // channelCount.

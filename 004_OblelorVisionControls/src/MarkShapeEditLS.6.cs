@@ -289,10 +289,11 @@ namespace Oblelor.VisionControls
                 colorBtn.ForeColor = Color.White;
                 colorBtn.BackColor = Color.Blue;
 
-                // Any button other than the first three maps to channel 3.
                 if (sender.Equals(camSelectCh1)) ch = 0;
                 else if (sender.Equals(camSelectCh2)) ch = 1;
                 else if (sender.Equals(camSelectCh3)) ch = 2;
+                else if (sender.Equals(camSelectCh5)) ch = 4;
+                else if (sender.Equals(camSelectCh6)) ch = 5;
                 else ch = 3;
                 // The selected channel's camera settings are loaded into the controls before its
                 // exposure is sent, so exposure.Value belongs to this channel.
@@ -300,9 +301,9 @@ namespace Oblelor.VisionControls
 
                 // "ALL" with brightness 0 is sent to every light on a channel switch.
                 LightChangeEventLS lightEvent = new LightChangeEventLS("ALL", 0);
-                if (ObserveBrightnessChanged != null) ObserveBrightnessChanged(this, lightEvent);
-                ExposureChangeEventLS exposureEvent = new ExposureChangeEventLS(ch, exposure.Value);
-                if (ExposureTimeChanged != null) ExposureTimeChanged(this, exposureEvent);
+                if (LightChangeRequiredLS != null) LightChangeRequiredLS(this, lightEvent);
+                ExposureChangeEvent exposureEvent = new ExposureChangeEvent(ch, exposure.Value);
+                if (ExposureChangeRequiredLS != null) ExposureChangeRequiredLS(this, exposureEvent);
             }
             else
             {
@@ -611,7 +612,7 @@ namespace Oblelor.VisionControls
             {
                 evObj = new LightChangeEventLS("DOWN", 0);
             }
-            if (ObserveBrightnessChanged != null)
+            if (LightChangeRequiredLS != null)
             {
             }
         }
@@ -687,7 +688,7 @@ namespace Oblelor.VisionControls
         #region カメラの電子シャッタ
         private void exposure_ValueChanged(object sender, EventArgs e)
         {
-            ExposureChangeEventLS evObj = null;
+            ExposureChangeEvent evObj = null;
             int ch = 0;
             // With no channel selected, no exposure event is sent.
             if (camSelectCh1.Checked) ch = 0;
@@ -700,10 +701,10 @@ namespace Oblelor.VisionControls
             {
                 return;
             }
-            evObj = new ExposureChangeEventLS(ch, exposure.Value);
-            if (ExposureTimeChanged != null)
+            evObj = new ExposureChangeEvent(ch, exposure.Value);
+            if (ExposureChangeRequiredLS != null)
             {
-                ExposureTimeChanged(this, evObj);
+                ExposureChangeRequiredLS(this, evObj);
             }
         }
         #endregion
@@ -761,9 +762,9 @@ namespace Oblelor.VisionControls
             }
             // With no brightness subscriber the text box is left unchanged too, so it keeps
             // showing the last value that was actually sent.
-            if (ObserveBrightnessChanged == null)
+            if (LightChangeRequiredLS == null)
                 return;
-            lock (ObserveBrightnessChanged)
+            lock (LightChangeRequiredLS)
             {
                 // Every scroll step except the final one is skipped, as is a final one whose value
                 // already matches the text box. Only the final step, where OldValue equals
@@ -774,7 +775,7 @@ namespace Oblelor.VisionControls
                     return;
                 lightValue.Text = lightBar.Value.ToString();
                 evObj = new LightChangeEventLS(lightName.Text, lightBar.Value);
-                ObserveBrightnessChanged(this, evObj);
+                LightChangeRequiredLS(this, evObj);
                 return;
             }
 
@@ -908,9 +909,9 @@ namespace Oblelor.VisionControls
                 lightPower1.Text = "ON";
                 evObj = new LightPowerChangeEventLS("GREEN", "OFF");
             }
-            if (LightPowerChanged != null)
+            if (LightPowerChangeLS != null)
             {
-                LightPowerChanged(this, evObj);
+                LightPowerChangeLS(this, evObj);
             }
             lightPower1.Enabled = true;
             lightPower2.Enabled = true;
@@ -932,9 +933,9 @@ namespace Oblelor.VisionControls
                 lightPower2.Text = "ON";
                 evObj = new LightPowerChangeEventLS("RED", "OFF");
             }
-            if (LightPowerChanged != null)
+            if (LightPowerChangeLS != null)
             {
-                LightPowerChanged(this, evObj);
+                LightPowerChangeLS(this, evObj);
             }
             lightPower1.Enabled = true;
             lightPower2.Enabled = true;

@@ -1077,7 +1077,7 @@ namespace Oblelor.VisionControls
                 // AddImages and OutputImages point at the same frame.
                 AddImages[ch] = OutputImages[ch];
 
-                ImageCapturedAlignMode(this, new LineScanImageCapturedEvent(ch, trig));
+                ImageCapturedAlignMode(this, new ImageCapturedEvent(ch, trig));
 
                 searchRegion(ch, OutputImages[ch], Capture[ch].ScanNo, trig);
             }
@@ -1137,7 +1137,7 @@ namespace Oblelor.VisionControls
                 else
                 {
                     Capture[ch].ImageEnableCopy[0, trig] = false;
-                    ImageCapturedShotMode(this, new LineScanImageCapturedEvent(ch, trig));
+                    ImageCapturedShotMode(this, new ImageCapturedEvent(ch, trig));
 
                     Debug.WriteLine("ImageCapturedShotMode");
                 }
@@ -1145,14 +1145,14 @@ namespace Oblelor.VisionControls
             }
             else if(Capture[ch].Mode == "ContinuousShot")
             {
-                ImageCapturedLoopShotMode(this, new LineScanImageCapturedEvent(ch, trig));
+                ImageCapturedLoopShotMode(this, new ImageCapturedEvent(ch, trig));
 
                 Debug.WriteLine("ImageCapturedLoopShotMode");
             }
             else if (Capture[ch].Mode == "CamPosition")
             {
                 Capture[ch].ImageEnableCopy[0, trig] = false;
-                ImageCapturedHpmMode(this, new LineScanImageCapturedEvent(ch, trig));
+                ImageCapturedHpmMode(this, new ImageCapturedEvent(ch, trig));
 
                 Debug.WriteLine("ImageCapturedHPMMode");
             }
@@ -1174,7 +1174,7 @@ namespace Oblelor.VisionControls
                 Debug.WriteLine("ImageCaptured(this, new LineScanImageCapturedEvent(" + ch + ", " + trig + "));");
 
                 Capture[ch].ImageEnableCopy[0, trig] = false;
-                ImageCapturedBarcodeMode(this, new LineScanImageCapturedEvent(ch, trig));
+                ImageCapturedBarcodeMode(this, new ImageCapturedEvent(ch, trig));
 
                 Debug.WriteLine("ImageCapturedBarcodeMode");
             }

@@ -469,16 +469,16 @@ namespace Oblelor.VisionControls
                 this.copyCamParamsToDisplay();
 
                 // 照明パラメータ変更処理
-                if (this.brightnessChange != null)
+                if (this.LightChangeRequired != null)
                 {
-                    this.brightnessChange(this, new BrightnessChangeEvent(0, "ALL", 0));
-                    this.brightnessChange(this, new BrightnessChangeEvent(1, "ALL", 0));
+                    this.LightChangeRequired(this, new BrightnessChangeEvent(0, "ALL", 0));
+                    this.LightChangeRequired(this, new BrightnessChangeEvent(1, "ALL", 0));
                 }
 
-                if (this.exposureChange != null)
+                if (this.ExposureChangeRequired != null)
                 {
-                    this.exposureChange(this, new ExposureChangeEvent(0, exposure[0].Value));
-                    this.exposureChange(this, new ExposureChangeEvent(1, exposure[1].Value));
+                    this.ExposureChangeRequired(this, new ExposureChangeEvent(0, exposure[0].Value));
+                    this.ExposureChangeRequired(this, new ExposureChangeEvent(1, exposure[1].Value));
                 }
             }
         }
@@ -801,19 +801,19 @@ namespace Oblelor.VisionControls
         private void lightPowerSw_Click(object sender, System.EventArgs e)
         {
             //直接操作での照明パラメータ変更処理
-            if (this.brightnessChange == null)
+            if (this.LightChangeRequired == null)
             {
                 return;
             }
             if (this.lightPowerSwitch.Text == "ON")
             {
-                this.brightnessChange(this, new BrightnessChangeEvent(0, "OFF", 0));
-                this.brightnessChange(this, new BrightnessChangeEvent(1, "OFF", 0));
+                this.LightChangeRequired(this, new BrightnessChangeEvent(0, "OFF", 0));
+                this.LightChangeRequired(this, new BrightnessChangeEvent(1, "OFF", 0));
             }
             else
             {
-                this.brightnessChange(this, new BrightnessChangeEvent(0, "ON", 0));
-                this.brightnessChange(this, new BrightnessChangeEvent(1, "ON", 0));
+                this.LightChangeRequired(this, new BrightnessChangeEvent(0, "ON", 0));
+                this.LightChangeRequired(this, new BrightnessChangeEvent(1, "ON", 0));
             }
         }
 
@@ -892,17 +892,17 @@ namespace Oblelor.VisionControls
         //
         private void exposure_ValueChanged(object sender, EventArgs e)
         {
-            if (this.exposureChange == null)
+            if (this.ExposureChangeRequired == null)
             {
                 return;
             }
             if (sender.Equals(this.exposure[0]))
             {
-                this.exposureChange(this, new ExposureChangeEvent(0, exposure[0].Value));
+                this.ExposureChangeRequired(this, new ExposureChangeEvent(0, exposure[0].Value));
             }
             else
             {
-                this.exposureChange(this, new ExposureChangeEvent(1, exposure[1].Value));
+                this.ExposureChangeRequired(this, new ExposureChangeEvent(1, exposure[1].Value));
             }
         }
 
@@ -911,7 +911,7 @@ namespace Oblelor.VisionControls
         //
         private void lightBar_Scroll(object sender, ScrollEventArgs e)
         {
-            if (this.brightnessChange == null)
+            if (this.LightChangeRequired == null)
             {
                 return;
             }
@@ -939,7 +939,7 @@ namespace Oblelor.VisionControls
             }
 
             bool lockFlag = false;
-            BrightnessChangeHandler lockObject = this.brightnessChange;
+            BrightnessChangeHandler lockObject = this.LightChangeRequired;
             try
             {
                 System.Threading.Monitor.Enter(lockObject, ref lockFlag);
@@ -949,7 +949,7 @@ namespace Oblelor.VisionControls
                     {
                         this.lightValue[ch, id].Text = this.lightBar[ch, id].Value.ToString();
                         BrightnessChangeEvent eventargs = new BrightnessChangeEvent(ch, this.lightName[ch, id].Text, this.lightBar[ch, id].Value);
-                        this.brightnessChange(this, eventargs);
+                        this.LightChangeRequired(this, eventargs);
                     }
                 }
             }

@@ -1,0 +1,9 @@
+namespace Oblelor.McLibs
+{
+    /// <summary>
+    /// アラーム（エラー）メッセージ表
+    /// </summary>
+    public class AlarmMsg : MessageTable
+    {
+    }
+}

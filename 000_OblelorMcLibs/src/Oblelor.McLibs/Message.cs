@@ -1,0 +1,80 @@
+namespace Oblelor.McLibs
+{
+    /// <summary>
+    /// 表示メッセージの種類
+    /// </summary>
+    public static class Message
+    {
+        /// <summary>
+        /// 表示メッセージの番号（DimMsg の番号）。アライメント設定画面の項目。
+        /// </summary>
+        public enum Kind
+        {
+            AlignCorrectGroupBoxCaption = 35000,
+            AlignRingLightGroupBoxCaption = 35001,
+            AlignTypeLabel = 35002,
+            AumaxLimitColumn = 35003,
+            AuminLimitColumn = 35004,
+            AutoScaleLabel = 35005,
+            CamScaleDialog = 35006,
+            CamScaleLabel = 35007,
+            Camera = 35008,
+            Ch1Label = 35009,
+            Ch2Label = 35010,
+            Ch3Label = 35011,
+            Ch4Label = 35012,
+            ChannelColumn = 35013,
+            CorrectItem = 35014,
+            CorrectTabPageCaption = 35015,
+            DimmerFileGroupBoxCaption = 35016,
+            Disable = 35017,
+            DistortedRectangle = 35018,
+            Enable = 35019,
+            Error = 35020,
+            ExecCheckGroupBoxCaption = 35021,
+            FileSelectGroupBoxCaption = 35022,
+            FixScaleDialog = 35023,
+            FixScaleLabel = 35024,
+            FrontBackMark = 35025,
+            FuncSelectGroupBoxCaption = 35026,
+            IncorrectReverseCheckLabel = 35027,
+            KeepRectangle = 35028,
+            LedCorrectTabPageCaption = 35029,
+            LightAlignGroupBoxCaption = 35030,
+            LightAlignRingGroupBoxCaption = 35031,
+            LightScaleGroupBoxCaption = 35032,
+            LightScaleRingGroupBoxCaption = 35033,
+            LightTabPageCaption = 35034,
+            LimitTabPageCaption = 35035,
+            ManualAlignLabel = 35036,
+            MarkPositionShapeLabel = 35037,
+            MarkscorelimitColumn = 35038,
+            MaxLimit = 35039,
+            MechaCorrectGroupBoxCaption = 35040,
+            MinLimit = 35041,
+            ModeTabPageCaption = 35042,
+            None = 35043,
+            Offset = 35044,
+            OffsetLabel = 35045,
+            OutputPowerLabel = 35046,
+            OutputTimeLabel = 35047,
+            P3AlignLabel = 35048,
+            PitchErrorGroupBoxCaption = 35049,
+            PositionColumn = 35050,
+            PositionCorrectFileLabel = 35051,
+            Rotate = 35052,
+            SaveImageLabel = 35053,
+            Scale = 35054,
+            ScaleLimitGroupBoxCaption = 35055,
+            ScaleRingLightGroupBoxCaption = 35056,
+            Second = 35057,
+            ThickMeasGroupBoxCaption = 35058,
+            Trapezoid = 35059,
+            TrapezoidShrink = 35060,
+            UvLedCorrectGroupBoxCaption = 35061,
+            UvmarkDialog = 35062,
+            XDirection = 35063,
+            YDirection = 35064,
+        }
+    }
+}

@@ -1,0 +1,103 @@
+// Stands in for Cognex VisionPro (Cognex.VisionPro acquisition): frame grabbers and acquisition FIFOs.
+// A device stand-in: no frame grabber is installed here, so CogFrameGrabbers is empty and nothing is acquired.
+using System;
+using System.Collections.Generic;
+
+namespace Cognex.VisionPro
+{
+    public enum CogAcqTriggerModelConstants { Auto, Manual, Semi, FreeRun, Slave }
+
+    public enum CogAcqFifoPixelFormatConstants { Format8Grey, Format3Plane, Format16Grey }
+
+    public class CogCompleteEventArgs : EventArgs
+    {
+        public CogCompleteEventArgs(int ticket, int triggerNumber) { Ticket = ticket; TriggerNumber = triggerNumber; }
+        public int Ticket { get; }
+        public int TriggerNumber { get; }
+    }
+
+    public delegate void CogCompleteEventHandler(object sender, CogCompleteEventArgs e);
+
+    public class CogOverrunEventArgs : EventArgs
+    {
+        public CogOverrunEventArgs(int ticket, int triggerNumber) { Ticket = ticket; TriggerNumber = triggerNumber; }
+        public int Ticket { get; }
+        public int TriggerNumber { get; }
+    }
+
+    public delegate void CogOverrunEventHandler(object sender, CogOverrunEventArgs e);
+
+    public interface ICogAcqBrightness { double Brightness { get; set; } }
+
+    public interface ICogAcqContrast { double Contrast { get; set; } }
+
+    public interface ICogAcqExposure { double Exposure { get; set; } }
+
+    public interface ICogAcqStrobe
+    {
+        bool StrobeEnabled { get; set; }
+        bool StrobeEnabledSupported { get; }
+        bool StrobePulsePolarityHigh { get; set; }
+    }
+
+    public interface ICogAcqStrobeDelay { double StrobeDelay { get; set; } }
+
+    public interface ICogAcqStrobePulseDuration { double StrobePulseDuration { get; set; } }
+
+    public interface ICogAcqTrigger
+    {
+        bool TriggerEnabled { get; set; }
+        bool TriggerLowToHigh { get; set; }
+        CogAcqTriggerModelConstants TriggerModel { get; set; }
+    }
+
+    public interface ICogGigEAccess
+    {
+        string CurrentIPAddress { get; }
+        void SetFeature(string name, string value);
+        void SetIntegerFeature(string name, uint value);
+        void SetDoubleFeature(string name, double value);
+    }
+
+    public interface ICogImagingDeviceAccess
+    {
+        void SetFeature(string name, string value);
+    }
+
+    public interface ICogFrameGrabber
+    {
+        string Name { get; }
+        int GetNumCameraPorts(string videoFormat);
+        ICogAcqFifo CreateAcqFifo(string videoFormat, CogAcqFifoPixelFormatConstants pixelFormat, int cameraPort, bool autoPrepare);
+        void Disconnect(bool resetHardware);
+        ICogGigEAccess OwnedGigEAccess { get; }
+        ICogImagingDeviceAccess OwnedImagingDeviceAccess { get; }
+    }
+
+    public interface ICogAcqFifo
+    {
+        ICogFrameGrabber FrameGrabber { get; }
+        ICogAcqBrightness OwnedBrightnessParams { get; }
+        ICogAcqContrast OwnedContrastParams { get; }
+        ICogAcqExposure OwnedExposureParams { get; }
+        ICogAcqStrobe OwnedStrobeParams { get; }
+        ICogAcqStrobeDelay OwnedStrobeDelayParams { get; }
+        ICogAcqStrobePulseDuration OwnedStrobePulseDurationParams { get; }
+        ICogAcqTrigger OwnedTriggerParams { get; }
+        double Timeout { get; set; }
+        bool TimeoutEnabled { get; set; }
+        int StartAcquire();
+        ICogImage CompleteAcquire(int ticket, out int completedTicket, out int triggerNumber);
+        void Flush();
+        event CogCompleteEventHandler Complete;
+        event CogOverrunEventHandler Overrun;
+    }
+
+    /// <summary>The frame grabbers found on this computer: none in this stand-in.</summary>
+    public class CogFrameGrabbers
+    {
+        private readonly List<ICogFrameGrabber> grabbers = new List<ICogFrameGrabber>();
+        public int Count { get { return grabbers.Count; } }
+        public ICogFrameGrabber this[int index] { get { return grabbers[index]; } }
+    }
+}

@@ -1,0 +1,99 @@
+using System.IO;
+using Oblelor.JobInfoLib;
+using Oblelor.McLibs;
+using Oblelor.RecipeFile;
+using Xunit;
+
+namespace Oblelor.Tests.JobInfoLib
+{
+    public class PlottingQueueFileTests
+    {
+        /// <summary>A product with one pair, its OVF data, a top report, a pair recipe and side recipes.</summary>
+        private static CreateQueueFileParams Setup(JobInfoTestDir dir, string topData)
+        {
+            OblelorEnvParamEDi.DefaultFileName = dir["none.txt"];
+            string par = dir.Write("Jobs/P/Info/P.par", "Top=" + topData + ",Info/t.rpt", "Bottom=Data/b.ovf,Info/b.rpt");
+            dir.Write("Jobs/P/Data/t.ovf", "OVF", "Page = 0", "BandSpace = 0.5");
+            dir.Write("Jobs/P/Data/b.ovf", "OVF2", "Page = 0", "BandSpace = 0");
+            dir.WriteReport("Jobs/P/Info/t.rpt", "BKC1", "top");
+            dir.Write("Settings/Common/Recipe/PAIR1.xcf", "Top = top.xcf", "Bottom = bot.xcf");
+            string[] categories = { "Position = p.cfg", "Beam = b.cfg", "Align = a.cfg", "Plot = d.cfg" };
+            dir.Write("Settings/left/Recipe/top.xcf", categories);
+            dir.Write("Settings/right/Recipe/bot.xcf", categories);
+            Directory.CreateDirectory(dir["Queue"]);
+            Directory.CreateDirectory(dir["Settings/left/Init"]);
+
+            PairingFile pf = new PairingFile();
+            Assert.True(pf.Read(par));
+            CreateQueueFileParams p = new CreateQueueFileParams();
+            p.Pinfo = pf;
+            p.PairNo = 0;
+            p.JobName = "P";
+            p.DfrName = "PAIR1";
+            p.QueueName = "q1.par";
+            p.ComRecipeDir = dir["Settings/Common/Recipe"];
+            p.QueueDir = dir["Queue"];
+            p.CreatePlottingQueue = true;
+            p.MachineDir[0] = new OblelorMachineDir(dir["Settings/left"]);
+            p.MachineDir[1] = new OblelorMachineDir(dir["Settings/right"]);
+            return p;
+        }
+
+        [Fact]
+        public void CreateFromPairFile_WritesQueue_ReadBack_ReadReport_TextStamp()
+        {
+            using (JobInfoTestDir dir = new JobInfoTestDir())
+            {
+                CreateQueueFileParams p = Setup(dir, "Data/t.ovf");
+                new PlottingQueueFile().CreateFromPairFile(p);
+                Assert.True(File.Exists(dir["Queue/plotting.par"]));
+
+                PlottingQueueFile queue = new PlottingQueueFile();
+                Assert.True(queue.Read(dir["Queue/q1.par"]));
+                PlotQueueParameter info = queue.Info;
+                Assert.Equal(dir["Jobs/P/Data/t.ovf"], info.TopName);
+                Assert.Equal(dir["Jobs/P/Info/t.rpt"], info.TopReportName);
+                Assert.Equal("OVF", info.TopFormat);
+                Assert.Equal("OVF2", info.BotFormat);
+                Assert.Equal("top.xcf", info.TopRecipe);
+                Assert.Equal("bot.xcf", info.BotRecipe);
+                Assert.Equal("PAIR1.xcf", info.DfrName);
+                Assert.Equal(0, info.PairNo);
+
+                ReportParameter top = queue.ReadReport(0);
+                Assert.NotNull(top);
+                Assert.Equal("BKC1", top.Barcode);
+                Assert.Null(queue.ReadReport(1));
+                Assert.Contains("not found", queue.ReadRptResMsg);
+
+                queue.CreateTextStamp(0, info, p.MachineDir[0]);
+                string stamp = File.ReadAllText(dir["Settings/left/Init/text-stamp.cfg"]);
+                Assert.Contains("TextStamp=LOT", stamp);
+            }
+        }
+
+        [Fact]
+        public void CreateFromPairFile_MissingPatternFile_Throws32023()
+        {
+            using (JobInfoTestDir dir = new JobInfoTestDir())
+            {
+                CreateQueueFileParams p = Setup(dir, "Data/missing.ovf");
+                OblelorException ex = Assert.Throws<OblelorException>(() => new PlottingQueueFile().CreateFromPairFile(p));
+                Assert.Equal(32023, ex.Code);
+                Assert.False(File.Exists(dir["Queue/q1.par"]));
+            }
+        }
+
+        [Fact]
+        public void CreateFromPairFile_OvfWithoutBandSpace_Throws()
+        {
+            using (JobInfoTestDir dir = new JobInfoTestDir())
+            {
+                CreateQueueFileParams p = Setup(dir, "Data/t.ovf");
+                dir.Write("Jobs/P/Data/t.ovf", "OVF", "Page = 0", "BandSpace = 0");
+                OblelorException ex = Assert.Throws<OblelorException>(() => new PlottingQueueFile().CreateFromPairFile(p));
+                Assert.Equal(32026, ex.Code);
+            }
+        }
+    }
+}

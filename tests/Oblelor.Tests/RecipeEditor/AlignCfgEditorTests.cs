@@ -1,0 +1,37 @@
+using System.IO;
+using System.Windows.Forms;
+using Oblelor.RecipeEditorWinLib;
+using Oblelor.RecipeFile;
+using Xunit;
+
+namespace Oblelor.Tests.RecipeEditor
+{
+    public class AlignCfgEditorTests
+    {
+        [Fact]
+        public void EditMarkLimitSaveAndReadBack_OutOfRangeShowsError()
+        {
+            using (RecipeTree tree = new RecipeTree()) {
+                string file = Path.Combine(tree.Mdir[0].AlignDir, "ALIGN0.cfg");
+                UiDriver ui = new UiDriver();
+                ui.Keypad("0.75")            // score limit of channel 2: in range
+                  .Keypad("1.5");            // score limit of channel 1: above 1.0
+                ui.Run(() => {
+                    AlignCfgEditorForm form = new AlignCfgEditorForm();
+                    form.SetInfo(file);
+                    DataGridView grid = UiDriver.Find<DataGridView>(form, "markLimitGridView");
+                    UiDriver.DoubleClickCell(grid, 1, 1);
+                    UiDriver.DoubleClickCell(grid, 0, 1);
+                    UiDriver.ClickTool(form, "saveStripButton");
+                    form.Dispose();
+                });
+                Assert.Contains(ui.Messages, m => m.Contains("1.5"));
+
+                OblelorAlignCfgFile cfg = new OblelorAlignCfgFile();
+                cfg.Read(file);
+                Assert.Equal(0.75, cfg.Limit.MarkScoreLimit[1].Min);
+                Assert.Equal(new OblelorAlignCfgFile().Limit.MarkScoreLimit[0].Min, cfg.Limit.MarkScoreLimit[0].Min);
+            }
+        }
+    }
+}
