@@ -467,6 +467,9 @@ namespace Oblelor.RecipeEditorWinLib {
         /// テーブルセルの幅を変更する
         /// </summary>
         private void ResizeGridView() {
+            // Mono auto-scales the form in InitializeComponent's ResumeLayout, before the table
+            // has given the grid its columns.
+            if( dataGridView.Columns.Count < 3 ) return;
             // Splits the space left after the category column between the two side columns. For
             // example, a width of 778 and a category width of 100 give (778 - 100 - 5) / 2 = 336
             // each, with integer division dropping any half pixel.

@@ -41,12 +41,13 @@ namespace Oblelor.RecipeEditorWinLib
             RefreshInfo();
         }
 
-        private NumUpDown addRow(GroupBox box, Label label, string text, int top, double min, double max, int digits)
+        private NumUpDown addRow(GroupBox box, Label label, string name, string text, int top, double min, double max, int digits)
         {
             label.Text = text;
             label.AutoSize = true;
             label.Location = new Point(10, top + 4);
             NumUpDown ud = new NumUpDown();
+            ud.Name = name;
             ud.Location = new Point(200, top);
             ud.Size = new Size(160, 28);
             ud.Minimum = min;
@@ -68,15 +69,15 @@ namespace Oblelor.RecipeEditorWinLib
             headGroupBox.SetBounds(4, 4, 400, 100);
             useHeadLabel = new Label();
             startBandLabel = new Label();
-            useHeadUpDown = addRow(headGroupBox, useHeadLabel, "使用ヘッド数 :", 26, 1, maxNumHead, 0);
-            startBandUpDown = addRow(headGroupBox, startBandLabel, "描画開始バンド :", 62, 0, numBand - 1, 0);
+            useHeadUpDown = addRow(headGroupBox, useHeadLabel, "useHeadUpDown", "使用ヘッド数 :", 26, 1, maxNumHead, 0);
+            startBandUpDown = addRow(headGroupBox, startBandLabel, "startBandUpDown", "描画開始バンド :", 62, 0, numBand - 1, 0);
             offsetGroupBox = new GroupBox();
             offsetGroupBox.Text = "描画位置オフセット";
             offsetGroupBox.SetBounds(4, 112, 400, 100);
             offsetXLabel = new Label();
             offsetYLabel = new Label();
-            offsetXUpDown = addRow(offsetGroupBox, offsetXLabel, "X (mm) :", 26, -100.0, 100.0, 3);
-            offsetYUpDown = addRow(offsetGroupBox, offsetYLabel, "Y (mm) :", 62, -100.0, 100.0, 3);
+            offsetXUpDown = addRow(offsetGroupBox, offsetXLabel, "offsetXUpDown", "X (mm) :", 26, -100.0, 100.0, 3);
+            offsetYUpDown = addRow(offsetGroupBox, offsetYLabel, "offsetYUpDown", "Y (mm) :", 62, -100.0, 100.0, 3);
             Controls.Add(headGroupBox);
             Controls.Add(offsetGroupBox);
             Size = new Size(420, 230);

@@ -19,10 +19,15 @@ namespace Oblelor.CommonControls
         public virtual OblelorRegionD InsideRegion
         {
             get { return new OblelorRegionD(); }
+            set { }
         }
 
-        /// <summary>Bounding region of the shape.</summary>
-        public abstract OblelorRegionD OutsideRegion { get; }
+        /// <summary>Bounding region of the shape; only a shape that holds its regions (MultiShapes) takes a new one.</summary>
+        public virtual OblelorRegionD OutsideRegion
+        {
+            get { return new OblelorRegionD(); }
+            set { }
+        }
 
         /// <summary>Two shapes are equal when they are of one kind with the same values.</summary>
         public override bool Equals(object obj)

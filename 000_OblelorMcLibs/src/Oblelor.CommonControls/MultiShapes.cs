@@ -50,11 +50,13 @@ namespace Oblelor.CommonControls
         public override OblelorRegionD InsideRegion
         {
             get { return inside; }
+            set { inside = value; }
         }
 
         public override OblelorRegionD OutsideRegion
         {
             get { return outside; }
+            set { outside = value; }
         }
 
         protected override string valueText()

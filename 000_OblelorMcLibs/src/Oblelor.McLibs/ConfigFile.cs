@@ -19,7 +19,15 @@ namespace Oblelor.McLibs
     public abstract class ConfigFile
     {
         /// <summary>既定の区切り文字 ('=', ',', 空白, タブ, CR, LF)</summary>
-        protected static readonly char[] DefaultSeparators = { '=', ',', ' ', '\t', '\r', '\n' };
+        protected static readonly char[] DefaultSeparators = OblelorStringToken.DefaultSeparators;
+
+        /// <summary>
+        /// 既定の文字コード（システムの既定。UTF-8 の場合は BOM を付けない）
+        /// </summary>
+        public static Encoding DefaultEncoding
+        {
+            get { return Encoding.Default is UTF8Encoding ? new UTF8Encoding(false) : Encoding.Default; }
+        }
 
         protected ConfigFile()
         {
@@ -50,18 +58,18 @@ namespace Oblelor.McLibs
         #region 読み込み
         public virtual void Load(string path)
         {
-            Load(path, DefaultSeparators, Encoding.Default, null);
+            Load(path, DefaultSeparators, DefaultEncoding, null);
         }
 
         public void Load(string path, char[] separators)
         {
-            Load(path, separators, Encoding.Default, null);
+            Load(path, separators, DefaultEncoding, null);
         }
 
         /// <summary>info には読み込んだ行がそのまま追加される</summary>
         public void Load(string path, char[] separators, List<string> info)
         {
-            Load(path, separators, Encoding.Default, info);
+            Load(path, separators, DefaultEncoding, info);
         }
 
         public void Load(string path, char[] separators, Encoding encoding)
@@ -81,7 +89,7 @@ namespace Oblelor.McLibs
             }
 
             initialize();
-            using (StreamReader reader = new StreamReader(path, encoding ?? Encoding.Default, true))
+            using (StreamReader reader = new StreamReader(path, encoding ?? DefaultEncoding, true))
             {
                 string line;
                 while ((line = reader.ReadLine()) != null)
@@ -118,7 +126,7 @@ namespace Oblelor.McLibs
         #region 書き込み
         public virtual void Save(string path)
         {
-            write(path, Encoding.Default);
+            write(path, DefaultEncoding);
         }
 
         /// <summary>拡張子 ext が付いていなければ付加して保存する</summary>
@@ -128,7 +136,7 @@ namespace Oblelor.McLibs
             {
                 path += ext.StartsWith(".") ? ext : "." + ext;
             }
-            write(path, Encoding.Default);
+            write(path, DefaultEncoding);
         }
 
         public void Save(string path, Encoding encoding)
@@ -142,7 +150,7 @@ namespace Oblelor.McLibs
             {
                 throw new ArgumentNullException("path is empty.");
             }
-            using (StreamWriter writer = new StreamWriter(path, false, encoding ?? Encoding.Default))
+            using (StreamWriter writer = new StreamWriter(path, false, encoding ?? DefaultEncoding))
             {
                 storeParameters(writer);
             }

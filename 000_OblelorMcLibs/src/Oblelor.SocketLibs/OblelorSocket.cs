@@ -83,7 +83,7 @@ namespace Oblelor.SocketLibs
 
         /// <summary>
         /// Reads one reply: up to max bytes, until a newline arrives or the peer closes. Throws on
-        /// time-out. Returns the number of bytes read.
+        /// time-out and when the peer closed without answering. Returns the number of bytes read.
         /// </summary>
         public int Receive(ref string data, int max)
         {
@@ -98,6 +98,10 @@ namespace Oblelor.SocketLibs
                 int n = stream.Read(buff, count, max - count);
                 if (n <= 0)
                 {
+                    if (count == 0)
+                    {
+                        throw new System.IO.IOException("Connection closed by " + ipAddress);
+                    }
                     break;
                 }
                 count += n;

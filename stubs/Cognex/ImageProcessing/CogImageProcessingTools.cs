@@ -185,3 +185,12 @@ namespace Cognex.VisionPro.ImageProcessing
         }
     }
 }
+
+namespace Cognex.VisionPro.ImageProcessing
+{
+    /// <summary>The histogram tool's edit control, a plain stand-in (see CogToolEditControlV2).</summary>
+    public class CogHistogramEditV2 : Caliper.CogToolEditControlV2<CogHistogramTool> { }
+
+    /// <summary>The sharpness tool's edit control, a plain stand-in (see CogToolEditControlV2).</summary>
+    public class CogImageSharpnessEditV2 : Caliper.CogToolEditControlV2<CogImageSharpnessTool> { }
+}

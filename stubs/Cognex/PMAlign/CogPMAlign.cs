@@ -132,3 +132,9 @@ namespace Cognex.VisionPro.PMAlign
         }
     }
 }
+
+namespace Cognex.VisionPro.PMAlign
+{
+    /// <summary>The PMAlign tool's edit control, a plain stand-in (see CogToolEditControlV2).</summary>
+    public class CogPMAlignEditV2 : Caliper.CogToolEditControlV2<CogPMAlignTool> { }
+}

@@ -58,22 +58,25 @@ namespace Cognex.VisionPro.PMAlign
 
             // size of the pattern in pixels at nominal pose
             double radius = patternRadius(pat, rasterFromPattern, pixLin, cx, cy);
+            double angleStep = Math.Min(Math.PI / 36, 2.0 / Math.Max(radius, 1));
+            double scaleStep = Math.Max(0.01, Math.Min(0.05, 1.5 / Math.Max(radius, 1)));
             var poses = new List<double[]>();
-            foreach (double a in zoneValues(rp.ZoneAngle, Math.Min(Math.PI / 36, 2.0 / Math.Max(radius, 1))))
-                foreach (double s in zoneValues(rp.ZoneScale, Math.Max(0.01, Math.Min(0.05, 1.5 / Math.Max(radius, 1)))))
-                    poses.Add(new[] { a, s });
+            int nScale = 0;
+            foreach (double a in zoneValues(rp.ZoneAngle, angleStep))
+            {
+                nScale = 0;
+                foreach (double s in zoneValues(rp.ZoneScale, scaleStep)) { poses.Add(new[] { a, s }); nScale++; }
+            }
             bool angleZone = rp.ZoneAngle.Configuration == CogPMAlignZoneConstants.LowHigh && rp.ZoneAngle.High > rp.ZoneAngle.Low;
             bool scaleZone = rp.ZoneScale.Configuration == CogPMAlignZoneConstants.LowHigh && rp.ZoneScale.High > rp.ZoneScale.Low;
-            int nScale = 0;
-            foreach (double s in zoneValues(rp.ZoneScale, Math.Max(0.01, Math.Min(0.05, 1.5 / Math.Max(radius, 1))))) nScale++;
 
             // Mlin maps a pixel offset from the anchor to a raster offset from (cx, cy)
-            Func<int, CogTransform2DLinear> mlinOf = p =>
+            Func<double, double, CogTransform2DLinear> mlinAt = (a, s) =>
             {
-                double a = poses[p][0], s = poses[p][1];
                 var rot = new CogTransform2DLinear(s * Math.Cos(a), -s * Math.Sin(a), s * Math.Sin(a), s * Math.Cos(a), 0, 0);
                 return rasterFromPattern.Compose(pixLin.Compose(rot).Invert());
             };
+            Func<int, CogTransform2DLinear> mlinOf = p => mlinAt(poses[p][0], poses[p][1]);
 
             // coarsest level: templates keep at least 8 cells across
             double minSide = 2 * radius;
@@ -184,11 +187,21 @@ namespace Cognex.VisionPro.PMAlign
                 double sx = parabola(nccChecked(l1, tb, ax - 1, ay, minStd, abs), best, nccChecked(l1, tb, ax + 1, ay, minStd, abs));
                 double sy = parabola(nccChecked(l1, tb, ax, ay - 1, minStd, abs), best, nccChecked(l1, tb, ax, ay + 1, minStd, abs));
                 double angle = poses[pose][0], scale = poses[pose][1];
-                int si = pose % nScale, ai = pose / nScale;
-                if (scaleZone && si > 0 && si < nScale - 1)
-                    scale += parabola(nccChecked(l1, tmpl(1, pose - 1), ax, ay, minStd, abs), best, nccChecked(l1, tmpl(1, pose + 1), ax, ay, minStd, abs)) * (poses[pose + 1][1] - scale);
-                if (angleZone && ai > 0 && ai < poses.Count / nScale - 1)
-                    angle += parabola(nccChecked(l1, tmpl(1, pose - nScale), ax, ay, minStd, abs), best, nccChecked(l1, tmpl(1, pose + nScale), ax, ay, minStd, abs)) * (poses[pose + nScale][0] - angle);
+                // scale and angle between the steps: parabola through the scores half a step either side
+                if (scaleZone)
+                {
+                    double d = scaleStep / 2;
+                    double off = parabola(nccChecked(l1, makeTemplate(pat, mlinAt(angle, scale - d), cx, cy, 1), ax, ay, minStd, abs), best,
+                        nccChecked(l1, makeTemplate(pat, mlinAt(angle, scale + d), cx, cy, 1), ax, ay, minStd, abs));
+                    scale = Math.Max(rp.ZoneScale.Low, Math.Min(rp.ZoneScale.High, scale + 2 * off * d));
+                }
+                if (angleZone)
+                {
+                    double d = angleStep / 2;
+                    double off = parabola(nccChecked(l1, makeTemplate(pat, mlinAt(angle - d, scale), cx, cy, 1), ax, ay, minStd, abs), best,
+                        nccChecked(l1, makeTemplate(pat, mlinAt(angle + d, scale), cx, cy, 1), ax, ay, minStd, abs));
+                    angle = Math.Max(rp.ZoneAngle.Low, Math.Min(rp.ZoneAngle.High, angle + 2 * off * d));
+                }
                 double fx = wx0 + ax + sx, fy = wy0 + ay + sy;
                 if (!anchorOk(fx, fy)) continue;
                 found.Add(new Cand { Ax = fx, Ay = fy, Angle = angle, Scale = scale, Score = Math.Min(1, Math.Max(0, best)) });

@@ -39,6 +39,12 @@ namespace Cognex.VisionPro
         public int LineWidthInScreenPixels { get; set; } = 1;
         public string SelectedSpaceName { get; set; } = ".";
         public bool Interactive { get; set; }
+
+        protected void copyStyle(CogGraphicBase other)
+        {
+            Color = other.Color; LineStyle = other.LineStyle; LineWidthInScreenPixels = other.LineWidthInScreenPixels;
+            SelectedSpaceName = other.SelectedSpaceName; Interactive = other.Interactive;
+        }
     }
 
     /// <summary>Common part of the regions: a point test and bounds in the region's own space.</summary>
@@ -57,7 +63,7 @@ namespace Cognex.VisionPro
         public CogRectangle(CogRectangle other)
         {
             X = other.X; Y = other.Y; Width = other.Width; Height = other.Height;
-            Color = other.Color; LineStyle = other.LineStyle; SelectedSpaceName = other.SelectedSpaceName;
+            copyStyle(other);
         }
 
         public double X { get; set; }
@@ -106,6 +112,13 @@ namespace Cognex.VisionPro
     public class CogRectangleAffine : CogRegionBase
     {
         public CogRectangleAffine() { SideXLength = 1; SideYLength = 1; }
+
+        public CogRectangleAffine(CogRectangleAffine other)
+        {
+            SetCenterLengthsRotationSkew(other.CenterX, other.CenterY, other.SideXLength, other.SideYLength, other.Rotation, other.Skew);
+            GraphicDOFEnable = other.GraphicDOFEnable;
+            copyStyle(other);
+        }
 
         public double CenterX { get; set; }
         public double CenterY { get; set; }
@@ -178,6 +191,13 @@ namespace Cognex.VisionPro
     {
         public CogCircle() { Radius = 1; }
 
+        public CogCircle(CogCircle other)
+        {
+            SetCenterRadius(other.CenterX, other.CenterY, other.Radius);
+            GraphicDOFEnable = other.GraphicDOFEnable;
+            copyStyle(other);
+        }
+
         public double CenterX { get; set; }
         public double CenterY { get; set; }
         public double Radius { get; set; }
@@ -232,8 +252,7 @@ namespace Cognex.VisionPro
         public CogLineSegment(CogLineSegment other)
         {
             StartX = other.StartX; StartY = other.StartY; EndX = other.EndX; EndY = other.EndY;
-            Color = other.Color; LineStyle = other.LineStyle; LineWidthInScreenPixels = other.LineWidthInScreenPixels;
-            SelectedSpaceName = other.SelectedSpaceName; Interactive = other.Interactive;
+            copyStyle(other);
         }
 
         public double StartX { get; set; }

@@ -19,6 +19,7 @@ namespace Oblelor.Tests.Alignment
                 h.AddPosition(p, new List<int> { 0 });
             AlignParams ap = new AlignParams();
             ap.SetMarks(h);
+            ap.SetMarkOffset(new MarkShape[] { new CircleMarkShape(0.5, 0, 0, 0) });
             ap.BoardSize = new OblelorBoardSizeD(300, 250, 1);
             return ap;
         }

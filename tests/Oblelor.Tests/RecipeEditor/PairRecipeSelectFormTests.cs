@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Oblelor.Tests.RecipeEditor
 {
+    [Collection("RecipeEditorUi")]
     public class PairRecipeSelectFormTests
     {
         [Fact]

@@ -37,7 +37,15 @@ namespace Oblelor.Tests.RecipeEditor
             return On<NumKeyPadForm>(k => { k.numKeyPad.SetNumber(number); k.DialogResult = DialogResult.OK; });
         }
 
+        /// <summary>libgdiplus/pango are not thread-safe: one UI thread at a time.</summary>
+        private static readonly object uiLock = new object();
+
         public void Run(Action body)
+        {
+            lock (uiLock) run(body);
+        }
+
+        private void run(Action body)
         {
             Exception err = null;
             Thread t = new Thread(() => {

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Oblelor.Alignment;
+using Oblelor.McLibs;
+using Oblelor.VisionControls;
+using Xunit;
+
+namespace Oblelor.Tests.Alignment
+{
+    /// <summary>Calibration data files and the corrections made from them</summary>
+    public class CalibrationDataTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "p002_cal_" + Guid.NewGuid().ToString("N"));
+
+        public CalibrationDataTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        private static MarkResult at(double x, double y)
+        {
+            return new MarkResult(x, y, 1, 0, 1, MarkResult.AlignType.PatternMatching);
+        }
+
+        [Fact]
+        public void AlignCoordinates_CorrectsBetweenGridNodesAndReloads()
+        {
+            AlignCoordinates coord = new AlignCoordinates(AlignMachineType.DXP3512, 1, 125.0);
+            // nodes [40, 2] and [40, 3] are at Y = 53.25 + 40 * 4.5 = 233.25, X = 45 + 2 * 18 and 45 + 3 * 18
+            coord.Offset[40, 2] = new OblelorPointD(0.010, 0.0);
+            coord.Offset[40, 3] = new OblelorPointD(0.020, 0.0);
+            MarkResult p = coord.Calibrate(at(90.0, 233.25));
+            Assert.Equal(90.015, p.X, 6);
+            Assert.Throws<Exception>(() => coord.Calibrate(at(90.0, 100.0)));
+
+            string file = Path.Combine(dir, "coord.txt");
+            coord.Save(file);
+            AlignCoordinates back = new AlignCoordinates(AlignMachineType.DXP3512, 1, 125.0);
+            back.Load(file);
+            Assert.Equal(90.015, back.Calibrate(at(90.0, 233.25)).X, 4);
+        }
+
+        [Fact]
+        public void CameraScale_CameraOriginFromScaleMarkAndFileMarks()
+        {
+            CameraScale scale = new CameraScale();
+            scale.SetScalePitch(10.0, 100.0);
+            scale.SetDefault();
+            Assert.Equal(11, scale.Marks.Count);
+            scale.SkewMarks(0.001);
+            Assert.Equal(0.1, scale.Marks[10].X, 9);
+
+            // the camera moved 95 and sees the nearest scale mark (no. 9 or 10) at -5.2 / +4.8
+            scale.SetCameraPosition(2, 95.0, at(0.3, 4.8));
+            Assert.Equal(100.0 - 4.8, scale.CamOrigin[2].Y, 9);
+            MarkResult m = scale.GetMarkPosition(2, 20.0, at(1.0, 2.0));
+            Assert.Equal(0.1 - 0.3 + 1.0 - 20.0, m.X, 9);
+            Assert.Equal(97.2, m.Y, 9);
+
+            string file = Path.Combine(dir, "scale.txt");
+            scale.Save(file);
+            CameraScale back = new CameraScale();
+            back.Load(file);
+            Assert.Equal(11, back.Marks.Count);
+            Assert.Equal(100.0, back.Marks[10].Y, 4);
+        }
+
+        [Fact]
+        public void PlotPositions_AndFixScale_ReloadWhatTheySave()
+        {
+            PlotPositions plot = new PlotPositions(AlignMachineType.DXP3512);
+            plot.Offset[5, 3] = new OblelorPointD(0.0123, -0.0045);
+            string file = Path.Combine(dir, "plot.txt");
+            plot.Save(file);
+            PlotPositions back = new PlotPositions(AlignMachineType.DXP3512);
+            back.Load(file);
+            Assert.Equal(-0.0045, back.Offset[5, 3].Y, 6);
+            Assert.Equal(53.25, back.OriginY, 6);
+
+            FixScale fs = new FixScale();
+            fs.GroupNo.Add(4);
+            fs.Region.Add(new OblelorRegionD(0.998, 0.997, 1.002, 1.003));
+            fs.FX.Add(1.0005);
+            fs.FY.Add(0.9995);
+            file = Path.Combine(dir, "fix.txt");
+            fs.Save(file);
+            FixScale fb = new FixScale();
+            fb.Load(file);
+            Assert.Equal(4, fb.GroupNo[0]);
+            Assert.Equal(0.997, fb.Region[0].Min.Y, 7);
+            Assert.Equal(1.002, fb.Region[0].Max.X, 7);
+            Assert.Equal(0.9995, fb.FY[0], 7);
+        }
+
+        [Fact]
+        public void AlignAdjustResult_AndMeasurementResult_ReadMeasuredFiles()
+        {
+            string file = Path.Combine(dir, "adjust.csv");
+            File.WriteAllLines(file, new[]
+            {
+                "ROW, COL, DX, DY, PX, PY, RX, RY, AX, AY",
+                "0, 0, 1.0, 2.0, 1.1, 2.1, 1.2, 2.2, 0, 0",
+                "1, 2, 3.0, 4.0, 3.1, 4.1, 3.2, 4.2, 0, 0",
+            });
+            AlignAdjustResult adj = new AlignAdjustResult();
+            adj.Load(file);
+            Assert.Equal(2, adj.RowCount);
+            Assert.Equal(3, adj.ColCount);
+            Assert.Equal(64.2, adj.Ring[1, 2].Y, 9);
+            Assert.Null(adj.Data[1, 0]);
+
+            // points listed out of order come back as a [row, column] grid
+            file = Path.Combine(dir, "measure.csv");
+            List<string> lines = new List<string> { "No, DX, DY, RX, RY, EX, EY" };
+            int[] order = { 4, 0, 5, 2, 1, 3 };
+            foreach (int k in order)
+            {
+                int r = k / 3, c = k % 3;
+                lines.Add(k + ", " + (c * 50.0) + ", " + (r * 20.0) + ", " + (c * 50.0 + 0.01) + ", " + (r * 20.0 - 0.02) + ", 0, 0");
+            }
+            File.WriteAllLines(file, lines);
+            MeasurementResult mr = new MeasurementResult();
+            mr.Load(file);
+            OblelorPointD[,] data = mr.SortedData;
+            Assert.Equal(2, data.GetLength(0));
+            Assert.Equal(3, data.GetLength(1));
+            Assert.Equal(100.0, data[1, 2].X, 6);
+            Assert.Equal(19.98, mr.SortedResult[1, 0].Y, 6);
+        }
+
+        [Fact]
+        public void HeadOffset_OutlyingHeadIsLeftOutOfTheFit()
+        {
+            HeadOffset head = new HeadOffset { HeadNum = 4, HeadPitch = 2, Limit = 0.01 };
+            List<OblelorPointD> gaps = new List<OblelorPointD>();
+            for (int h = 0; h < 4; h++)
+                for (int i = 0; i < 2; i++)
+                    gaps.Add(new OblelorPointD(h == 2 ? 1.05 : 1.0 + 0.001 * h, 0.5));
+            head.Calcurate(gaps);
+            Assert.Equal(4, head.Offset.Length);
+            Assert.True(head.OffsetErrorX[2]);
+            Assert.False(head.OffsetErrorX[0]);
+        }
+
+        [Fact]
+        public void CameraSight_TiltFromTwoMarksIsTakenOut()
+        {
+            CameraSight sight = new CameraSight();
+            double th = 0.002;
+            sight.createSlope(new OblelorPointD(0, 0), new OblelorPointD(Math.Cos(th), Math.Sin(th)), 1.0, 1.0, false);
+            Assert.Equal(th, sight.Th, 9);
+            MarkResult c = sight.correct(at(2 * Math.Cos(th), 2 * Math.Sin(th)));
+            Assert.Equal(2.0, c.X, 9);
+            Assert.Equal(0.0, c.Y, 9);
+            Assert.Throws<Exception>(() => sight.createSlope(new OblelorPointD(0, 0), new OblelorPointD(0, 1), 1.0, 1.0, false));
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Oblelor.Tests.VisionControls
+{
+    // taken by p004b (tests being written)
+}
