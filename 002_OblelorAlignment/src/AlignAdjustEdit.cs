@@ -84,11 +84,11 @@ namespace Oblelor.Alignment
 			resultTable.Columns.Add("ADJ(X)", System.Type.GetType("System.Double"));
 			resultTable.Columns.Add("ADJ(Y)", System.Type.GetType("System.Double"));
 
-            resultView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             resultView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             resultView.ReadOnly = true;
             resultView.RowHeadersVisible = false;
             resultView.DataSource = resultTable;
+            resultView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;   // after binding: Mono resizes on each bound column and fails before it has cells
 
             resultView.Columns["DAT(X)"].DefaultCellStyle.Format = "F4";
             resultView.Columns["DAT(Y)"].DefaultCellStyle.Format = "F4";
@@ -102,11 +102,11 @@ namespace Oblelor.Alignment
 			yScaleTable.Columns.Add("S", System.Type.GetType("System.Double"));
 			yScaleTable.Columns.Add("E", System.Type.GetType("System.Double"));
 			yScaleTable.Columns.Add("ADJ", System.Type.GetType("System.Double"));
-            scaleView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             scaleView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             scaleView.ReadOnly = true;
             scaleView.RowHeadersVisible = false;
             scaleView.DataSource = yScaleTable;
+            scaleView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;   // after binding: Mono resizes on each bound column and fails before it has cells
             scaleView.Columns["S"].DefaultCellStyle.Format = "F4";
             scaleView.Columns["E"].DefaultCellStyle.Format = "F4";
             scaleView.Columns["ADJ"].DefaultCellStyle.Format = "F6";
@@ -114,11 +114,11 @@ namespace Oblelor.Alignment
             ySkewTable.Columns.Add("S", System.Type.GetType("System.Double"));
             ySkewTable.Columns.Add("E", System.Type.GetType("System.Double"));
             ySkewTable.Columns.Add("ADJ", System.Type.GetType("System.Double"));
-            skewView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             skewView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             skewView.ReadOnly = true;
             skewView.RowHeadersVisible = false;
             skewView.DataSource = ySkewTable;
+            skewView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;   // after binding: Mono resizes on each bound column and fails before it has cells
             skewView.Columns["S"].DefaultCellStyle.Format = "F4";
             skewView.Columns["E"].DefaultCellStyle.Format = "F4";
             skewView.Columns["ADJ"].DefaultCellStyle.Format = "F6";
@@ -126,11 +126,11 @@ namespace Oblelor.Alignment
             posTable.Columns.Add("X", System.Type.GetType("System.Double"));
             posTable.Columns.Add("DX", System.Type.GetType("System.Double"));
             posTable.Columns.Add("DY", System.Type.GetType("System.Double"));
-            posView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             posView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             posView.ReadOnly = true;
             posView.RowHeadersVisible = false;
             posView.DataSource = posTable;
+            posView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;   // after binding: Mono resizes on each bound column and fails before it has cells
             posView.Columns["X"].DefaultCellStyle.Format = "F4";
             posView.Columns["DX"].DefaultCellStyle.Format = "F4";
             posView.Columns["DY"].DefaultCellStyle.Format = "F4";
@@ -780,7 +780,7 @@ namespace Oblelor.Alignment
             }
 
             // 描画用ビットマップの作成
-            picture.Image = new Bitmap(xDiv * (cols + 1) + 1, yDiv * (rows + 1) + 1, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+            picture.Image = new Bitmap(xDiv * (cols + 1) + 1, yDiv * (rows + 1) + 1, System.Drawing.Imaging.PixelFormat.Format24bppRgb);	// 24 bpp: Mono cannot draw on 16 bpp RGB555
 			Graphics	gr = Graphics.FromImage(picture.Image);
 			gr.Clear(Color.LightGray);
 			// Flips Y so that row 0 is drawn at the bottom, and moves the origin to the bottom

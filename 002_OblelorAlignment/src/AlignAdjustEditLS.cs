@@ -64,11 +64,11 @@ namespace Oblelor.Alignment
 			resultTable.Columns.Add("CX", typeof(Double));
 			resultTable.Columns.Add("CY", typeof(Double));
 
-			resultView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 			resultView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			resultView.ReadOnly = true;
 			resultView.RowHeadersVisible = false;
 			resultView.DataSource = resultTable;
+			resultView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;   // after binding: Mono resizes on each bound column and fails before it has cells
 
 			resultView.Columns["DX"].DefaultCellStyle.Format = "F4";
 			resultView.Columns["DY"].DefaultCellStyle.Format = "F4";
@@ -321,7 +321,7 @@ namespace Oblelor.Alignment
 				e2[r, c] = new OblelorPointD(adjust[r, c].X - data[r, c].X, adjust[r, c].Y - data[r, c].Y);
 			}
 
-			picture.Image = new Bitmap(xdiv * (colCount + 1) + 1, ydiv * (rowCount + 1) + 1, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+			picture.Image = new Bitmap(xdiv * (colCount + 1) + 1, ydiv * (rowCount + 1) + 1, System.Drawing.Imaging.PixelFormat.Format24bppRgb);	// 24 bpp: Mono cannot draw on 16 bpp RGB555
 			Graphics gr = Graphics.FromImage(picture.Image);
 
 			gr.Clear(System.Drawing.Color.LightGray);

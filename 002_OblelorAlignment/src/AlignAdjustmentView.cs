@@ -103,10 +103,10 @@ namespace Oblelor.Alignment
 			results.Columns.Add( "RING(X)", System.Type.GetType("System.Double") );
 			results.Columns.Add( "RING(Y)", System.Type.GetType("System.Double") );
 
-			gridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 			gridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			gridView.RowHeadersVisible = false;
 			gridView.DataSource = results;
+			gridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;   // after binding: Mono resizes on each bound column and fails before it has cells
 			gridView.Columns["COL"].Frozen = true;
 			gridView.Columns["PAD(X)"].DefaultCellStyle.Format = "0.000";
 			gridView.Columns["PAD(Y)"].DefaultCellStyle.Format = "0.000";
@@ -270,7 +270,7 @@ namespace Oblelor.Alignment
 			if ( picture.Size.Width==0 || picture.Size.Height==0 )
 				return;
 
-			picture.Image = new System.Drawing.Bitmap( picture.Size.Width, picture.Size.Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+			picture.Image = new System.Drawing.Bitmap( picture.Size.Width, picture.Size.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);	// 24 bpp: Mono cannot draw on 16 bpp RGB555
 
 			Graphics gr = Graphics.FromImage( picture.Image );
 			gr.Clear( Color.FromArgb(9,9,99));

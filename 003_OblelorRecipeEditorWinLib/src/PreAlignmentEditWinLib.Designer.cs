@@ -242,7 +242,7 @@ namespace Oblelor.RecipeEditorWinLib
             // 
             this.cam1XOffset.HeaderText = "cam1-XOffset";
             this.cam1XOffset.MaxInputLength = 5;
-            this.cam1XOffset.Name = "cam1XOffset";
+            this.cam1XOffset.Name = "cam1XOffSet";
             this.cam1XOffset.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.cam1XOffset.Width = 50;
             // 
@@ -250,7 +250,7 @@ namespace Oblelor.RecipeEditorWinLib
             // 
             this.cam1YOffset.HeaderText = "cam1-YOffset";
             this.cam1YOffset.MaxInputLength = 5;
-            this.cam1YOffset.Name = "cam1YOffset";
+            this.cam1YOffset.Name = "cam1YOffSet";
             this.cam1YOffset.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.cam1YOffset.Width = 50;
             // 
@@ -258,7 +258,7 @@ namespace Oblelor.RecipeEditorWinLib
             // 
             this.cam2XOffset.HeaderText = "cam2-XOffset";
             this.cam2XOffset.MaxInputLength = 5;
-            this.cam2XOffset.Name = "cam2XOffset";
+            this.cam2XOffset.Name = "cam2XOffSet";
             this.cam2XOffset.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.cam2XOffset.Width = 50;
             // 
@@ -266,7 +266,7 @@ namespace Oblelor.RecipeEditorWinLib
             // 
             this.cam2YOffset.HeaderText = "cam2-YOffset";
             this.cam2YOffset.MaxInputLength = 5;
-            this.cam2YOffset.Name = "cam2YOffset";
+            this.cam2YOffset.Name = "cam2YOffSet";
             this.cam2YOffset.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.cam2YOffset.Width = 50;
             // 

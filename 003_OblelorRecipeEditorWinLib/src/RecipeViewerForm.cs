@@ -37,6 +37,8 @@ namespace Oblelor.RecipeEditorWinLib
             pairLabel = new Label();
             pairListBox = new ListBox();
             SuspendLayout();
+            categoryGridView.Name = "categoryGridView";
+            pairListBox.Name = "pairListBox";
             titleLabel.Dock = DockStyle.Top;
             titleLabel.Height = 32;
             titleLabel.TextAlign = ContentAlignment.MiddleLeft;

@@ -17,10 +17,21 @@ namespace Oblelor.VisionControls
             {
                 return;
             }
+            // a shape model (from the shape extractor) is drawn as its shape
+            if (gr is ICogShapeModel)
+            {
+                Draw(g, ((ICogShapeModel)gr).Shape, screenFromImage, image, font);
+                return;
+            }
             // graphics whose selected space is not the image's are first mapped to the image's
             CogTransform2DLinear t = screenFromImage;
             string space = gr.SelectedSpaceName;
-            if (image != null && !string.IsNullOrEmpty(space) && space != "." && space != image.SelectedSpaceName)
+            if (space == "*")
+            {
+                // screen space: drawn where it is, whatever the zoom
+                t = new CogTransform2DLinear();
+            }
+            else if (image != null && !string.IsNullOrEmpty(space) && space != "." && space != image.SelectedSpaceName)
             {
                 try
                 {

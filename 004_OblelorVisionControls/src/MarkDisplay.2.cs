@@ -144,9 +144,9 @@ namespace Oblelor.VisionControls
         {
             StaticGraphics.Remove("Live");
             CogGraphicLabel label = new CogGraphicLabel();
-            label.SetXYText(0, Image != null ? Image.Height : 0, "LIVE");
+            label.SetXYText(2, Height - 2, "LIVE");
             label.Color = CogColorConstants.Red;
-            label.SelectedSpaceName = "#";
+            label.SelectedSpaceName = "*";
             StaticGraphics.Add(label, "Live");
         }
 
@@ -243,14 +243,13 @@ namespace Oblelor.VisionControls
             }
         }
 
-        // a text line at the top-left of the image, in image pixels
+        // a text line at the top-left of the view, in screen pixels ("*")
         private void addText(int line, string text, CogColorConstants color)
         {
             CogGraphicLabel label = new CogGraphicLabel();
-            double h = Image != null ? Math.Max(20, Image.Height / 25.0) : 20;
-            label.SetXYText(0, h * (line + 1), text);
+            label.SetXYText(2, (Font.Height + 2) * (line + 1), text);
             label.Color = color;
-            label.SelectedSpaceName = "#";
+            label.SelectedSpaceName = "*";
             StaticGraphics.Add(label, "Text");
         }
     }

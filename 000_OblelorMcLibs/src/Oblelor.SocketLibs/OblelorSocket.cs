@@ -4,11 +4,8 @@ using System.Text;
 
 namespace Oblelor.SocketLibs
 {
-    /// <summary>Hands a line of log text to the host (e.g. a message window).</summary>
-    public delegate void SetTextInvoker(string text);
-
     /// <summary>
-    /// A TCP client for the machine's serial-over-LAN devices (e.g. the LED lighting power supply).
+    /// A TCP client for the machine's network devices (e.g. the LED lighting power supply).
     /// Replies are ASCII lines ending with a newline.
     /// </summary>
     public class OblelorSocket
@@ -17,8 +14,8 @@ namespace Oblelor.SocketLibs
         private NetworkStream stream = null;
         private string ipAddress = string.Empty;
 
-        /// <summary>Send and receive time-out [ms].</summary>
-        public int Timeout = 3000;
+        /// <summary>Connect, send and receive time-out [ms].</summary>
+        private const int Timeout = 3000;
 
         public OblelorSocket()
         {

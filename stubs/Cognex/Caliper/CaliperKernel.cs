@@ -19,7 +19,7 @@ namespace Cognex.VisionPro.Caliper
         /// <summary>
         /// Edges of the profile p, whose sample i lies at t0 + (i + 0.5) * step. The edge filter is the mean of the
         /// half samples after a boundary minus the mean of the half samples before it; its local peaks at or above
-        /// minContrast are edges, placed to sub-sample precision by a parabola through the peak.
+        /// minContrast are edges, placed to sub-sample precision at the centroid of the response around the peak.
         /// </summary>
         public static List<CaliperEdge> FindEdges(double[] p, double t0, double step, int half, double minContrast)
         {
@@ -45,8 +45,11 @@ namespace Cognex.VisionPro.Caliper
                 double prev = (i > 0 && ok[i - 1] && Math.Sign(g[i - 1]) == sign) ? Math.Abs(g[i - 1]) : 0;
                 double next = (i + 1 < n && ok[i + 1] && Math.Sign(g[i + 1]) == sign) ? Math.Abs(g[i + 1]) : 0;
                 if (c < prev || c <= next) continue;
-                double off = 0, den = prev - 2 * c + next;
-                if (den < 0) off = Math.Max(-0.5, Math.Min(0.5, 0.5 * (prev - next) / den));
+                // centroid of the filter response around the peak (same sign, at most half + 1 samples either side)
+                double sw = 0, swi = 0;
+                for (int k = i; k >= 0 && k >= i - half - 1 && ok[k] && Math.Sign(g[k]) == sign; k--) { sw += Math.Abs(g[k]); swi += Math.Abs(g[k]) * k; }
+                for (int k = i + 1; k < n && k <= i + half + 1 && ok[k] && Math.Sign(g[k]) == sign; k++) { sw += Math.Abs(g[k]); swi += Math.Abs(g[k]) * k; }
+                double off = swi / sw - i;
                 res.Add(new CaliperEdge { Position = t0 + (i + 1 + off) * step, Contrast = c, Sign = sign });
             }
             return res;

@@ -100,7 +100,9 @@ namespace Cognex.VisionPro.ImageFile
             if (image is CogImage8Grey) bmp = ((CogImage8Grey)image).ToBitmap();
             else if (image is CogImage24PlanarColor) bmp = ((CogImage24PlanarColor)image).ToBitmap();
             else throw new ArgumentException("unsupported image type " + image.GetType().Name);
-            using (bmp) bmp.Save(p, format);
+            using (bmp)
+            using (var fs = new FileStream(p, FileMode.Create, FileAccess.Write))
+                bmp.Save(fs, format);
         }
 
         private static List<ICogImage> readIdb(string p)

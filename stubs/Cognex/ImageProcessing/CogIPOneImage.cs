@@ -111,24 +111,57 @@ namespace Cognex.VisionPro.ImageProcessing
         {
             bool max = Operation == CogIPOneImageMorphologyOperationConstants.Dilate || Operation == CogIPOneImageMorphologyOperationConstants.Max;
             int rx = kernelWidth / 2, ry = kernelHeight / 2;
-            var offs = new System.Collections.Generic.List<int[]>();
+            var ox = new System.Collections.Generic.List<int>();
+            var oy = new System.Collections.Generic.List<int>();
             for (int ky = 0; ky < kernelHeight; ky++)
                 for (int kx = 0; kx < kernelWidth; kx++)
-                    if (mask[ky * kernelWidth + kx]) offs.Add(new[] { kx - rx, ky - ry });
+                    if (mask[ky * kernelWidth + kx]) { ox.Add(kx - rx); oy.Add(ky - ry); }
             var dst = new byte[w * h];
+            if (ox.Count == 0) { Array.Copy(src, dst, src.Length); return dst; }
+            int n = ox.Count;
+            var rel = new int[n];
+            for (int k = 0; k < n; k++) rel[k] = oy[k] * w + ox[k];
             for (int y = 0; y < h; y++)
+            {
+                bool rowInside = y >= ry && y < h - (kernelHeight - 1 - ry);
                 for (int x = 0; x < w; x++)
                 {
-                    int best = max ? 0 : 255;
-                    foreach (var o in offs)
+                    int best = max ? 0 : 255, i = y * w + x;
+                    if (rowInside && x >= rx && x < w - (kernelWidth - 1 - rx))
                     {
-                        int sx = Math.Min(w - 1, Math.Max(0, x + o[0])), sy = Math.Min(h - 1, Math.Max(0, y + o[1]));
-                        int v = src[sy * w + sx];
-                        if (max ? v > best : v < best) best = v;
+                        best = max ? maxAt(src, i, rel) : minAt(src, i, rel);
                     }
-                    dst[y * w + x] = offs.Count == 0 ? src[y * w + x] : (byte)best;
+                    else
+                    {
+                        for (int k = 0; k < n; k++)
+                        {
+                            int sx = Math.Min(w - 1, Math.Max(0, x + ox[k])), sy = Math.Min(h - 1, Math.Max(0, y + oy[k]));
+                            int v = src[sy * w + sx];
+                            if (max ? v > best : v < best) best = v;
+                        }
+                    }
+                    dst[i] = (byte)best;
                 }
+            }
             return dst;
+        }
+
+        private static unsafe int maxAt(byte[] src, int i, int[] rel)
+        {
+            int best = 0;
+            fixed (byte* p0 = &src[i])
+            fixed (int* r = rel)
+                for (int k = 0; k < rel.Length; k++) { int v = p0[r[k]]; if (v > best) best = v; }
+            return best;
+        }
+
+        private static unsafe int minAt(byte[] src, int i, int[] rel)
+        {
+            int best = 255;
+            fixed (byte* p0 = &src[i])
+            fixed (int* r = rel)
+                for (int k = 0; k < rel.Length; k++) { int v = p0[r[k]]; if (v < best) best = v; }
+            return best;
         }
     }
 
@@ -212,18 +245,47 @@ namespace Cognex.VisionPro.ImageProcessing
         internal override byte[] Run(byte[] src, int w, int h, ref int outW, ref int outH, CogTransform2DLinear t)
         {
             var dst = new byte[src.Length];
-            var win = new byte[9];
+            var win = new int[9];
             for (int y = 0; y < h; y++)
                 for (int x = 0; x < w; x++)
                 {
                     int n = 0;
-                    for (int dy = -1; dy <= 1; dy++)
-                        for (int dx = -1; dx <= 1; dx++)
-                            win[n++] = src[Math.Min(h - 1, Math.Max(0, y + dy)) * w + Math.Min(w - 1, Math.Max(0, x + dx))];
-                    Array.Sort(win);
-                    dst[y * w + x] = win[4];
+                    if (x > 0 && y > 0 && x < w - 1 && y < h - 1)
+                    {
+                        int i = y * w + x;
+                        win[0] = src[i - w - 1]; win[1] = src[i - w]; win[2] = src[i - w + 1];
+                        win[3] = src[i - 1]; win[4] = src[i]; win[5] = src[i + 1];
+                        win[6] = src[i + w - 1]; win[7] = src[i + w]; win[8] = src[i + w + 1];
+                    }
+                    else
+                        for (int dy = -1; dy <= 1; dy++)
+                            for (int dx = -1; dx <= 1; dx++)
+                                win[n++] = src[Math.Min(h - 1, Math.Max(0, y + dy)) * w + Math.Min(w - 1, Math.Max(0, x + dx))];
+                    dst[y * w + x] = (byte)median9(win);
                 }
             return dst;
+        }
+
+        // median of nine: the median of (largest row minimum, median of row medians, smallest row maximum)
+        private static int median9(int[] a)
+        {
+            int l0, m0, h0, l1, m1, h1, l2, m2, h2;
+            sort3(a[0], a[1], a[2], out l0, out m0, out h0);
+            sort3(a[3], a[4], a[5], out l1, out m1, out h1);
+            sort3(a[6], a[7], a[8], out l2, out m2, out h2);
+            int lo = Math.Max(l0, Math.Max(l1, l2)), hi = Math.Min(h0, Math.Min(h1, h2)), x, mid, y;
+            sort3(m0, m1, m2, out x, out mid, out y);
+            sort3(lo, mid, hi, out x, out mid, out y);
+            return mid;
+        }
+
+        private static void sort3(int a, int b, int c, out int lo, out int mid, out int hi)
+        {
+            int t;
+            if (a > b) { t = a; a = b; b = t; }
+            if (b > c) { t = b; b = c; c = t; }
+            if (a > b) { t = a; a = b; b = t; }
+            lo = a; mid = b; hi = c;
         }
     }
 

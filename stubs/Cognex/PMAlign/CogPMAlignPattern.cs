@@ -1,6 +1,7 @@
 // Stands in for Cognex VisionPro (Cognex.VisionPro.PMAlign.CogPMAlignPattern): a trained pattern is a grey-level
-// raster of the train region, taken from the train image or drawn from the shape models (inside of a Dark shape 0,
-// of a Light shape 1, the rest the opposite), in train space; Origin places the pattern origin in train space.
+// raster of the train region in train space, taken from the train image (TrainMode Image) or drawn from the shape
+// models (the shape modes: inside of a Dark shape black, of a Light shape white, the rest the opposite);
+// Origin places the pattern origin in train space.
 using System;
 using System.Collections.Generic;
 using Cognex.VisionPro.Implementation.Internal;
@@ -41,10 +42,11 @@ namespace Cognex.VisionPro.PMAlign
         public void Train()
         {
             Untrain();
-            if (TrainMode == CogPMAlignTrainModeConstants.ShapeModelsWithTransform || (TrainMode == CogPMAlignTrainModeConstants.ShapeModelsWithImage && TrainImage == null))
-                trainFromShapes();
-            else
+            // the shape modes draw the pattern from the shapes, so it is centred on them whatever the image holds
+            if (TrainMode == CogPMAlignTrainModeConstants.Image)
                 trainFromImage();
+            else
+                trainFromShapes();
             double mean = 0, m2 = 0; int n = 0;
             for (int i = 0; i < Raster.Length; i++)
             {

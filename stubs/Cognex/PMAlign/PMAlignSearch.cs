@@ -21,6 +21,8 @@ namespace Cognex.VisionPro.PMAlign
         {
             public int Ox0, Oy0, Tw, Th;  // cell (i, j) lies on level cell (AX + Ox0 + i, AY + Oy0 + j)
             public int[] Dx, Dy;         // valid cells
+            public int[] Rel;            // their offsets in the level image (row length RelW)
+            public int RelW = -1;
             public double[] T;           // zero-mean values of the valid cells
             public double NormT;
             public bool Full;
@@ -78,17 +80,17 @@ namespace Cognex.VisionPro.PMAlign
             };
             Func<int, CogTransform2DLinear> mlinOf = p => mlinAt(poses[p][0], poses[p][1]);
 
-            // coarsest level: templates keep at least 8 cells across
+            // coarsest level: templates keep at least 10 cells across
             double minSide = 2 * radius;
             int F = 1;
-            while (F < 8 && minSide / (F * 2) >= 8) F *= 2;
+            while (F < 16 && minSide / (F * 2) >= 10) F *= 2;
 
             // window of the image that the search can touch, aligned to F
             int margin = (int)Math.Ceiling(radius * 1.5 * maxScale(poses)) + 2 * F + 2;
             int wx0 = Math.Max(0, (rx0 - margin) / F * F), wy0 = Math.Max(0, (ry0 - margin) / F * F);
             int wx1 = Math.Min(img.Width, rx0 + rw + margin), wy1 = Math.Min(img.Height, ry0 + rh + margin);
             var levels = new Dictionary<int, Level>();
-            for (int f = F; f >= 1; f /= 2) levels[f] = makeLevel(img, wx0, wy0, wx1, wy1, f, f == F && F > 1);
+            for (int f = 1; f <= F; f *= 2) levels[f] = f == 1 ? makeLevel(img, wx0, wy0, wx1, wy1) : halve(levels[f / 2], f == F);
             var templates = new Dictionary<long, Template>();
             Func<int, int, Template> tmpl = (f, p) =>
             {
@@ -110,8 +112,12 @@ namespace Cognex.VisionPro.PMAlign
             Level lc = levels[F];
             double coarseMin = rp.CoarseAcceptThresholdEnabled ? Math.Min(rp.CoarseAcceptThreshold, rp.AcceptThreshold) : rp.AcceptThreshold * 0.6;
             var cands = new List<Cand>();
+            // the coarse level needs only every stride-th pose; the full-resolution step climbs to the best one
+            int stride = Math.Max(1, F / 2), nAngle = poses.Count / nScale;
             for (int p = 0; p < poses.Count; p++)
             {
+                int si = p % nScale, ai = p / nScale;
+                if (si % stride != 0 && si != nScale - 1 || ai % stride != 0 && ai != nAngle - 1) continue;
                 checkTime();
                 Template t = tmpl(F, p);
                 if (t == null) continue;
@@ -165,20 +171,26 @@ namespace Cognex.VisionPro.PMAlign
                 if (angleZone || scaleZone)
                 {
                     bool moved = true;
-                    for (int iter = 0; iter < 4 && moved; iter++)
+                    for (int iter = 0; iter < 2 * stride + 2 && moved; iter++)
                     {
+                        // the best neighbouring pose at this place, then the best place for it
                         moved = false;
+                        int bestPose = pose;
                         foreach (int np in neighbourPoses(pose, nScale, poses.Count))
                         {
-                            Template t = tmpl(1, np);
-                            if (t == null) continue;
-                            for (int dy = -1; dy <= 1; dy++)
-                                for (int dx = -1; dx <= 1; dx++)
-                                {
-                                    double v = nccChecked(l1, t, ax + dx, ay + dy, minStd, abs);
-                                    if (v > best + 1e-9) { best = v; pose = np; ax += dx; ay += dy; moved = true; dx = dy = 2; }
-                                }
+                            double v = nccChecked(l1, tmpl(1, np), ax, ay, minStd, abs);
+                            if (v > best + 1e-9) { best = v; bestPose = np; moved = true; }
                         }
+                        pose = bestPose;
+                        Template t = tmpl(1, pose);
+                        int bx = ax, by = ay;
+                        for (int dy = -1; dy <= 1; dy++)
+                            for (int dx = -1; dx <= 1; dx++)
+                            {
+                                double v = nccChecked(l1, t, ax + dx, ay + dy, minStd, abs);
+                                if (v > best + 1e-9) { best = v; bx = ax + dx; by = ay + dy; moved = true; }
+                            }
+                        ax = bx; ay = by;
                     }
                 }
                 Template tb = tmpl(1, pose);
@@ -276,22 +288,29 @@ namespace Cognex.VisionPro.PMAlign
             return Math.Max(half, 1);
         }
 
-        private static Level makeLevel(CogImage8Grey img, int wx0, int wy0, int wx1, int wy1, int f, bool integral)
+        private static Level makeLevel(CogImage8Grey img, int wx0, int wy0, int wx1, int wy1)
         {
-            var l = new Level { F = f, W = (wx1 - wx0) / f, H = (wy1 - wy0) / f };
+            var l = new Level { F = 1, W = wx1 - wx0, H = wy1 - wy0 };
             l.I = new float[l.W * l.H];
-            float inv = 1f / (f * f);
             for (int y = 0; y < l.H; y++)
+            {
+                int row = (wy0 + y) * img.Width + wx0;
+                for (int x = 0; x < l.W; x++) l.I[y * l.W + x] = img.Data[row + x];
+            }
+            return l;
+        }
+
+        // the next coarser level: means of 2 x 2 cells; the coarsest also gets its integral images
+        private static Level halve(Level fine, bool integral)
+        {
+            var l = new Level { F = fine.F * 2, W = fine.W / 2, H = fine.H / 2 };
+            l.I = new float[l.W * l.H];
+            for (int y = 0; y < l.H; y++)
+            {
+                int r0 = 2 * y * fine.W, r1 = r0 + fine.W;
                 for (int x = 0; x < l.W; x++)
-                {
-                    int s = 0;
-                    for (int j = 0; j < f; j++)
-                    {
-                        int row = (wy0 + y * f + j) * img.Width + wx0 + x * f;
-                        for (int i = 0; i < f; i++) s += img.Data[row + i];
-                    }
-                    l.I[y * l.W + x] = s * inv;
-                }
+                    l.I[y * l.W + x] = 0.25f * (fine.I[r0 + 2 * x] + fine.I[r0 + 2 * x + 1] + fine.I[r1 + 2 * x] + fine.I[r1 + 2 * x + 1]);
+            }
             if (integral)
             {
                 int w1 = l.W + 1;
@@ -299,13 +318,13 @@ namespace Cognex.VisionPro.PMAlign
                 l.S2 = new double[w1 * (l.H + 1)];
                 for (int y = 0; y < l.H; y++)
                 {
-                    double r1 = 0, r2 = 0;
+                    double a1 = 0, a2 = 0;
                     for (int x = 0; x < l.W; x++)
                     {
                         double v = l.I[y * l.W + x];
-                        r1 += v; r2 += v * v;
-                        l.S1[(y + 1) * w1 + x + 1] = l.S1[y * w1 + x + 1] + r1;
-                        l.S2[(y + 1) * w1 + x + 1] = l.S2[y * w1 + x + 1] + r2;
+                        a1 += v; a2 += v * v;
+                        l.S1[(y + 1) * w1 + x + 1] = l.S1[y * w1 + x + 1] + a1;
+                        l.S2[(y + 1) * w1 + x + 1] = l.S2[y * w1 + x + 1] + a2;
                     }
                 }
             }
@@ -345,7 +364,7 @@ namespace Cognex.VisionPro.PMAlign
                             if (double.IsNaN(smp)) continue;
                             sum += smp; n++;
                         }
-                    if (n * 2 < s * s) continue;
+                    if (n == 0) continue;
                     dx.Add(i); dy.Add(j); val.Add(sum / n);
                 }
             if (dx.Count < 4) return null;
@@ -375,20 +394,30 @@ namespace Cognex.VisionPro.PMAlign
             float[] img = l.I;
             int w = l.W, n = t.T.Length;
             double s1 = 0, s2 = 0, st = 0;
+            if (t.RelW != w)
+            {
+                var rel = new int[n];
+                for (int k = 0; k < n; k++) rel[k] = t.Dy[k] * w + t.Dx[k];
+                t.Rel = rel;
+                t.RelW = w;
+            }
+            int[] r0 = t.Rel;
+            double[] tv = t.T;
+            int b0 = by * w + bx;
             if (t.Full && l.S1 != null)
             {
                 int w1 = w + 1;
                 int a = by * w1 + bx, b = by * w1 + bx + t.Tw, c = (by + t.Th) * w1 + bx, d = (by + t.Th) * w1 + bx + t.Tw;
                 s1 = l.S1[d] - l.S1[b] - l.S1[c] + l.S1[a];
                 s2 = l.S2[d] - l.S2[b] - l.S2[c] + l.S2[a];
-                for (int k = 0; k < n; k++) st += img[(by + t.Dy[k]) * w + bx + t.Dx[k]] * t.T[k];
+                for (int k = 0; k < n; k++) st += img[b0 + r0[k]] * tv[k];
             }
             else
             {
                 for (int k = 0; k < n; k++)
                 {
-                    double v = img[(by + t.Dy[k]) * w + bx + t.Dx[k]];
-                    s1 += v; s2 += v * v; st += v * t.T[k];
+                    double v = img[b0 + r0[k]];
+                    s1 += v; s2 += v * v; st += v * tv[k];
                 }
             }
             double var = s2 - s1 * s1 / n;

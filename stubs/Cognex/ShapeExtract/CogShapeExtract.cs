@@ -113,14 +113,19 @@ namespace Cognex.VisionPro.PMAlign
         private void emit(List<int> piece, int w, ToolImage ti, int x0, int y0, List<KeyValuePair<double, CogGeneralContour>> found)
         {
             if (piece.Count < 2) return;
+            // the pixel steps of the traced boundary are smoothed over 5 points (the ends stay) before the
+            // straight segments are fitted, and the tolerance is never below 0.75 pixel
             List<double> xs = new List<double>(), ys = new List<double>();
-            foreach (int p in piece)
+            for (int i = 0; i < piece.Count; i++)
             {
+                int a = Math.Max(0, i - 2), e = Math.Min(piece.Count - 1, i + 2), k = Math.Min(i - a, e - i);
+                double px = 0, py = 0;
+                for (int j = i - k; j <= i + k; j++) { px += piece[j] % w; py += piece[j] / w; }
                 double sx, sy;
-                ti.ToSel(p % w + x0, p / w + y0, out sx, out sy);
+                ti.ToSel(px / (2 * k + 1) + x0, py / (2 * k + 1) + y0, out sx, out sy);
                 xs.Add(sx); ys.Add(sy);
             }
-            List<int> keep = simplify(xs, ys, ApproximationTolerance);
+            List<int> keep = simplify(xs, ys, Math.Max(ApproximationTolerance, 0.75 * Math.Sqrt(ti.AreaScale)));
             CogGeneralContour c = new CogGeneralContour();
             double len = 0;
             for (int i = 1; i < keep.Count; i++)

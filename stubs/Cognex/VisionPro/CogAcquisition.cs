@@ -1,5 +1,5 @@
 // Stands in for Cognex VisionPro (Cognex.VisionPro acquisition): frame grabbers and acquisition FIFOs.
-// A device stand-in: no frame grabber is installed here, so CogFrameGrabbers is empty and nothing is acquired.
+// A device stand-in: CogFrameGrabbers lists the grabbers a host or test attached (CogStandInFrameGrabber); none by default.
 using System;
 using System.Collections.Generic;
 
@@ -93,10 +93,12 @@ namespace Cognex.VisionPro
         event CogOverrunEventHandler Overrun;
     }
 
-    /// <summary>The frame grabbers found on this computer: none in this stand-in.</summary>
+    /// <summary>The frame grabbers found on this computer: the ones in Attached (none unless a host or test adds one).</summary>
     public class CogFrameGrabbers
     {
-        private readonly List<ICogFrameGrabber> grabbers = new List<ICogFrameGrabber>();
+        public static readonly List<ICogFrameGrabber> Attached = new List<ICogFrameGrabber>();
+        private readonly List<ICogFrameGrabber> grabbers;
+        public CogFrameGrabbers() { lock (Attached) grabbers = new List<ICogFrameGrabber>(Attached); }
         public int Count { get { return grabbers.Count; } }
         public ICogFrameGrabber this[int index] { get { return grabbers[index]; } }
     }

@@ -34,7 +34,9 @@ namespace Cognex.VisionPro
     [Serializable]
     public abstract class CogGraphicBase : ICogGraphicInteractive
     {
-        public CogColorConstants Color { get; set; } = CogColorConstants.Green;
+        private CogColorConstants color = CogColorConstants.Green;
+
+        public virtual CogColorConstants Color { get { return color; } set { color = value; } }
         public CogGraphicLineStyleConstants LineStyle { get; set; } = CogGraphicLineStyleConstants.Solid;
         public int LineWidthInScreenPixels { get; set; } = 1;
         public string SelectedSpaceName { get; set; } = ".";

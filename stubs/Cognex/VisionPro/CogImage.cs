@@ -40,36 +40,54 @@ namespace Cognex.VisionPro
             out ICogImage8PixelMemory plane0, out ICogImage8PixelMemory plane1, out ICogImage8PixelMemory plane2);
     }
 
-    /// <summary>Pins a byte array while the caller works on it through a pointer.</summary>
-    internal sealed class CogPixelMemory : ICogImage8PixelMemory
+    /// <summary>
+    /// Keeps a pixel array pinned while its image lives, so a pointer from Get8GreyPixelMemory stays valid even when
+    /// the caller never disposes the memory object; the pin is released when the image is collected.
+    /// </summary>
+    internal sealed class CogPixelPin
     {
         private GCHandle handle;
-        private readonly int offset;
 
-        internal CogPixelMemory(byte[] data, int offset, int width, int height, int stride)
+        internal CogPixelPin(byte[] data)
         {
+            Data = data;
             handle = GCHandle.Alloc(data, GCHandleType.Pinned);
-            this.offset = offset;
+        }
+
+        internal byte[] Data { get; }
+        internal IntPtr Address { get { return handle.AddrOfPinnedObject(); } }
+
+        ~CogPixelPin()
+        {
+            if (handle.IsAllocated) handle.Free();
+        }
+
+        internal static IntPtr Get(ref CogPixelPin pin, byte[] data)
+        {
+            if (pin == null || pin.Data != data) pin = new CogPixelPin(data);
+            return pin.Address;
+        }
+    }
+
+    internal sealed class CogPixelMemory : ICogImage8PixelMemory
+    {
+        private readonly object owner;  // keeps the image (and so its pin) alive while this is used
+
+        internal CogPixelMemory(object owner, IntPtr scan0, int width, int height, int stride)
+        {
+            this.owner = owner;
+            Scan0 = scan0;
             Width = width;
             Height = height;
             Stride = stride;
         }
 
-        public IntPtr Scan0 { get { return handle.IsAllocated ? handle.AddrOfPinnedObject() + offset : IntPtr.Zero; } }
+        public IntPtr Scan0 { get; }
         public int Width { get; }
         public int Height { get; }
         public int Stride { get; }
 
-        public void Dispose()
-        {
-            if (handle.IsAllocated) handle.Free();
-            GC.SuppressFinalize(this);
-        }
-
-        ~CogPixelMemory()
-        {
-            if (handle.IsAllocated) handle.Free();
-        }
+        public void Dispose() { }
     }
 
     /// <summary>Common part of the images: size and coordinate spaces.</summary>
@@ -133,6 +151,7 @@ namespace Cognex.VisionPro
     public class CogImage8Grey : CogImageBase, ICogImage8GreyData
     {
         internal byte[] Data = new byte[0];
+        [NonSerialized] private CogPixelPin pin;
 
         public CogImage8Grey() { }
 
@@ -180,7 +199,7 @@ namespace Cognex.VisionPro
         {
             if (x < 0 || y < 0 || width < 0 || height < 0 || x + width > Width || y + height > Height)
                 throw new ArgumentException("pixel memory region is outside the image");
-            return new CogPixelMemory(Data, y * Width + x, width, height, Width);
+            return new CogPixelMemory(this, CogPixelPin.Get(ref pin, Data) + (y * Width + x), width, height, Width);
         }
 
         public byte GetPixel(int x, int y) { return Data[y * Width + x]; }
@@ -218,6 +237,7 @@ namespace Cognex.VisionPro
     public class CogImage24PlanarColor : CogImageBase, ICogImage24PlanarColorData
     {
         internal byte[][] Planes = { new byte[0], new byte[0], new byte[0] };
+        [NonSerialized] private CogPixelPin[] pins = new CogPixelPin[3];
 
         public CogImage24PlanarColor() { }
 
@@ -283,9 +303,11 @@ namespace Cognex.VisionPro
         {
             if (x < 0 || y < 0 || x + width > Width || y + height > Height)
                 throw new ArgumentException("pixel memory region is outside the image");
-            plane0 = new CogPixelMemory(Planes[0], y * Width + x, width, height, Width);
-            plane1 = new CogPixelMemory(Planes[1], y * Width + x, width, height, Width);
-            plane2 = new CogPixelMemory(Planes[2], y * Width + x, width, height, Width);
+            if (pins == null) pins = new CogPixelPin[3];
+            int offset = y * Width + x;
+            plane0 = new CogPixelMemory(this, CogPixelPin.Get(ref pins[0], Planes[0]) + offset, width, height, Width);
+            plane1 = new CogPixelMemory(this, CogPixelPin.Get(ref pins[1], Planes[1]) + offset, width, height, Width);
+            plane2 = new CogPixelMemory(this, CogPixelPin.Get(ref pins[2], Planes[2]) + offset, width, height, Width);
         }
 
 

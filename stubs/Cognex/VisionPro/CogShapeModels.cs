@@ -50,6 +50,13 @@ namespace Cognex.VisionPro.Implementation.Internal
 
         public ICogGraphic Shape { get; }
         public double Weight { get; }
+
+        /// <summary>The model's colour is its shape's colour.</summary>
+        public override CogColorConstants Color
+        {
+            get { return Shape != null ? Shape.Color : base.Color; }
+            set { base.Color = value; if (Shape != null) Shape.Color = value; }
+        }
         public CogShapeModelPolarityConstants Polarity { get; set; }
     }
 

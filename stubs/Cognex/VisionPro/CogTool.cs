@@ -158,6 +158,14 @@ namespace Cognex.VisionPro
                 minX = Math.Min(minX, px); maxX = Math.Max(maxX, px);
                 minY = Math.Min(minY, py); maxY = Math.Max(maxY, py);
             }
+            if (r is CogRectangle && Math.Abs(pixFromReg.B) < 1e-12 && Math.Abs(pixFromReg.C) < 1e-12)
+            {
+                // an upright box: the pixels whose centres lie in it, no mask
+                x0 = Math.Max(0, (int)Math.Ceiling(minX - 0.5)); y0 = Math.Max(0, (int)Math.Ceiling(minY - 0.5));
+                w = Math.Max(0, Math.Min(image.Width - 1, (int)Math.Floor(maxX - 0.5)) - x0 + 1);
+                h = Math.Max(0, Math.Min(image.Height - 1, (int)Math.Floor(maxY - 0.5)) - y0 + 1);
+                return;
+            }
             x0 = Math.Max(0, (int)Math.Floor(minX)); y0 = Math.Max(0, (int)Math.Floor(minY));
             int x1 = Math.Min(image.Width, (int)Math.Ceiling(maxX) + 1), y1 = Math.Min(image.Height, (int)Math.Ceiling(maxY) + 1);
             w = Math.Max(0, x1 - x0); h = Math.Max(0, y1 - y0);

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using Oblelor.ControlTools;
@@ -24,6 +25,13 @@ namespace Oblelor.Tests.RecipeEditor
                     f.SetInfo(Path.Combine(tree.Mdir[1].PlotDir, "PLOTB1.cfg"));
                     f.Apply();
                 });
+                // The front recipe viewer lists the recipe's plot file and the pair recipes using it.
+                string[] viewed = new string[2];
+                ui.On<RecipeViewerForm>(f => {
+                    viewed[0] = (string)UiDriver.Find<DataGridView>(f, "categoryGridView").Rows[3].Cells[1].Value;
+                    viewed[1] = (string)UiDriver.Find<ListBox>(f, "pairListBox").Items[0];
+                    f.DialogResult = DialogResult.OK;
+                });
                 ui.Run(() => {
                     PairRecipeSelectForm form = new PairRecipeSelectForm();
                     form.SetMachineDir(0, tree.Mdir[0]);
@@ -48,11 +56,13 @@ namespace Oblelor.Tests.RecipeEditor
                     edited[1] = (string)grid.Rows[4].Cells[2].Value;
 
                     UiDriver.ClickTool(form, "saveStripButton");
+                    UiDriver.ClickTool(form, "topRecipeViewButton");
                     form.Dispose();
                 });
                 Assert.Equal(new[] { "FRONT.xcf", "BACK.xcf", "POS0.cfg", "PLOT1.cfg" }, shown);
                 Assert.Equal(Path.Combine(tree.Mdir[1].PlotDir, "PLOT1.cfg"), edited[0]);
                 Assert.Equal("PLOTB1.cfg", edited[1]);
+                Assert.Equal(new[] { "PLOT0.cfg", "PAIR.xcf" }, viewed);
 
                 Oblelor.RecipeFile.PairRecipeFile pair = new Oblelor.RecipeFile.PairRecipeFile();
                 Assert.True(pair.Read(Path.Combine(tree.PairDir, "PAIR.xcf")));
@@ -64,6 +74,32 @@ namespace Oblelor.Tests.RecipeEditor
                 Assert.Equal("POSX.cfg", front.PosName);
                 Assert.Equal("PLOTB1.cfg", back.PlotName);
                 Assert.Equal("PLOT0.cfg", front.PlotName);
+            }
+        }
+            [Fact]
+        public void Save_WithEmptyCategory_ShowsErrorAndWritesNothing()
+        {
+            using (RecipeTree tree = new RecipeTree()) {
+                string back = Path.Combine(tree.Mdir[1].RecipeDir, "BACK.xcf");
+                string before = File.ReadAllText(back);
+                File.WriteAllText(back, before.Replace("Beam = BEAM1.cfg", "Beam = "));
+                string pair = Path.Combine(tree.PairDir, "PAIR.xcf");
+                DateTime stamp = File.GetLastWriteTimeUtc(pair);
+                UiDriver ui = new UiDriver();
+                ui.Run(() => {
+                    PairRecipeSelectForm form = new PairRecipeSelectForm();
+                    form.SetMachineDir(0, tree.Mdir[0]);
+                    form.SetMachineDir(1, tree.Mdir[1]);
+                    form.SetCommonRecipeDir(tree.PairDir);
+                    form.ChangeLabel();
+                    form.OpenPairRecipe(pair);
+                    form.ReadOnly = false;
+                    UiDriver.ClickTool(form, "saveStripButton");
+                    form.Dispose();
+                });
+                // The save question is answered OK; then the missing beam recipe is reported.
+                Assert.Contains(ui.Messages, m => m.Contains("ビーム制御レシピを指定してください。"));
+                Assert.Equal(stamp, File.GetLastWriteTimeUtc(pair));
             }
         }
     }

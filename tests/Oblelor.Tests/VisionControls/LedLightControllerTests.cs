@@ -49,6 +49,27 @@ namespace Oblelor.Tests.VisionControls
         }
 
         [Fact]
+        public void LedLightController_SwitchOnOff_SwitchesTheChannelPair_SwitchOffAll()
+        {
+            LedPowerSupplyServer supply = new LedPowerSupplyServer();
+            supply.Start(0);
+            try
+            {
+                LedLightController led = new LedLightController();
+                led.InitOpen("127.0.0.1", supply.Port);
+                led.SwitchOn_Off(2, 1);        // channels 2 and 3 together
+                Assert.Equal(new[] { 0, 1, 1, 0 }, new[] { supply.GetValue('L', 1), supply.GetValue('L', 2), supply.GetValue('L', 3), supply.GetValue('L', 4) });
+                led.SwitchOff();
+                Assert.Equal(0, supply.GetValue('L', 2));
+                led.Close();
+            }
+            finally
+            {
+                supply.Stop();
+            }
+        }
+
+        [Fact]
         public void LedPowerController_UpdateValues_SendsFlashStepAndIntensity()
         {
             LedPowerSupplyServer supply = new LedPowerSupplyServer();

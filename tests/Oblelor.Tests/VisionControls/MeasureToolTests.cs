@@ -35,8 +35,10 @@ namespace Oblelor.Tests.VisionControls
             {
                 MarkResults found = measure(dir, true);
                 Assert.Single(found);
-                Assert.Equal(180 * Res, found[0].X, 2);
-                Assert.Equal(110 * Res, found[0].Y, 2);
+                // The capture's N-point calibration turns the X axis by -90 degrees and swaps
+                // handedness, so the mark at pixel (180, 110) lies at (-110, -180) * Res.
+                Assert.Equal(-110 * Res, found[0].X, 2);
+                Assert.Equal(-180 * Res, found[0].Y, 2);
                 Assert.Equal(MarkResult.AlignType.PatternMatching, found[0].Type);
             }
         }

@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using Oblelor.Alignment;
+using Oblelor.McLibs;
+using Xunit;
+
+namespace Oblelor.Tests.Alignment
+{
+    /// <summary>The calibration and maintenance screens, each through its main calculation (run under xvfb)</summary>
+    [Collection("AlignMethod statics")]
+    public class ScreenTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "p002_scr_" + Guid.NewGuid().ToString("N"));
+
+        public ScreenTests()
+        {
+            Directory.CreateDirectory(dir);
+            AlignMethodTests.Defaults();
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>rows x cols points from (x0, y0) at the given pitches, each moved by (dx, dy)</summary>
+        private static OblelorPointD[,] grid(int rows, int cols, double x0, double y0, double px, double py, double dx = 0, double dy = 0)
+        {
+            OblelorPointD[,] g = new OblelorPointD[rows, cols];
+            for (int r = 0; r < rows; r++)
+                for (int c = 0; c < cols; c++)
+                    g[r, c] = new OblelorPointD(x0 + c * px + dx, y0 + r * py + dy);
+            return g;
+        }
+
+        [Fact]
+        public void AlignAdjustEdit_OffsetBetweenPadsAndRings()
+        {
+            using (AlignAdjustEdit edit = new AlignAdjustEdit())
+            {
+                edit.CameraOrigin = 60;
+                edit.Calcurate(grid(3, 4, 100, 100, 50, 40), grid(3, 4, 100, 100, 50, 40, 0.004, -0.002));
+                Assert.Equal(12, edit.GetResult().Rows.Count);
+                Assert.Equal(40.0, (double)edit.GetResult().Rows[0]["PAD(Y)"], 9);
+                edit.calcurateOffset();
+                Assert.Equal(-0.004, edit.AverageOffset.X, 9);
+                Assert.Equal(0.002, edit.AverageOffset.Y, 9);
+                string file = Path.Combine(dir, "adjust.csv");
+                edit.SaveResult(file);
+                Assert.StartsWith("DT(X), DT(Y)", File.ReadAllLines(file)[0]);
+            }
+        }
+
+        [Fact]
+        public void AlignAdjustEditLS_OffsetBetweenPadsAndRings()
+        {
+            using (AlignAdjustEditLS edit = new AlignAdjustEditLS())
+            {
+                edit.Calcurate(grid(2, 3, 100, 100, 50, 40), grid(2, 3, 100, 100, 50, 40, -0.003, 0.001));
+                Assert.Equal(6, edit.GetResult().Rows.Count);
+                Assert.Equal(0.003, edit.AverageOffset.X, 9);
+                Assert.Equal(-0.001, edit.AverageOffset.Y, 9);
+            }
+        }
+
+        [Fact]
+        public void AlignAdjustmentView_TakesRingsOnlyForItsPads()
+        {
+            using (AlignAdjustmentView view = new AlignAdjustmentView())
+            {
+                view.Pad = grid(2, 3, 0, 0, 10, 10);
+                view.Ring = grid(2, 3, 0, 0, 10, 10, 0.01, 0.0);
+                Assert.Throws<Exception>(() => view.Ring = grid(3, 3, 0, 0, 10, 10));
+            }
+        }
+
+        [Fact]
+        public void AlignAreaCoordinatesEdit_MakesGridCorrectionsFromMasterGlass()
+        {
+            using (AlignAreaCoordinatesEdit edit = new AlignAreaCoordinatesEdit())
+            {
+                edit.SetDefault(AlignMachineType.DXP3512, 1, 125.0);
+                // 3 x 4 nodes from X = 45 + 2 * 18, Y = 53.25 + 40 * 4.5, all measured 0.01 off
+                // and the node [41, 3] another 0.003 off in X
+                OblelorPointD[,] d = grid(3, 4, 81, 233.25, 18, 4.5);
+                OblelorPointD[,] m = grid(3, 4, 81, 233.25, 18, 4.5, 0.01, 0.01);
+                m[1, 1].X += 0.003;
+                edit.Calcurate(d, m, true);
+                AlignCoordinates c = edit.Coordinates;
+                Assert.Equal(-0.003, c.Offset[41, 3].X, 6);
+                Assert.Equal(0.0, c.Offset[41, 4].X, 6);
+                Assert.Equal(-0.003, edit.ErrorX.Min, 6);
+            }
+        }
+
+        [Fact]
+        public void AlignAreaCoordinatesEditLS_MakesGridCorrectionsFromMasterGlass()
+        {
+            using (AlignAreaCoordinatesEditLS edit = new AlignAreaCoordinatesEditLS())
+            {
+                edit.SetDefault(6, 26.3, 85.4, 3.05);
+                OblelorPointD[,] d = grid(3, 4, 72.5, 30.875, 10, 3.05);
+                OblelorPointD[,] m = grid(3, 4, 72.5, 30.875, 10, 3.05, 0.01, 0.01);
+                m[1, 1].Y += 0.002;
+                edit.Calcurate(d, m);
+                AlignCoordinatesLS c = edit.Coordinates;
+                Assert.Equal(-0.002, c.Corrections[3, 3].Y, 3);
+                Assert.Equal(0.0, c.Corrections[3, 4].Y, 3);
+                Assert.Equal(-0.002, edit.ErrorY.Min, 3);
+            }
+        }
+
+        [Fact]
+        public void AlignCoordinatesEdit_SpreadsXPositionAdjustmentsOverColumns()
+        {
+            using (AlignCoordinatesEdit edit = new AlignCoordinatesEdit())
+            {
+                edit.Coordinates = new AlignCoordinates(AlignMachineType.DXP3512, 1, 125.0);
+                // column no. 2 is at X = 45 + 2 * 18 = 81, halfway between 72 and 90
+                edit.XPositions = new double[,] { { 72, 0.0, 0.0 }, { 90, 0.004, -0.002 } };
+                edit.Calcurate();
+                AlignCoordinates c = edit.Coordinates;
+                Assert.Equal(0.002, c.Offset[40, 2].X, 6);
+                Assert.Equal(-0.001, c.Offset[40, 2].Y, 6);
+                edit.Reset();
+                Assert.Equal(0.0, edit.Coordinates.Offset[40, 2].X, 9);
+            }
+        }
+
+        [Fact]
+        public void CameraScaleEdit_AppliesScaleSkewAndOffsetFromParams()
+        {
+            using (CameraScaleEdit edit = new CameraScaleEdit())
+            {
+                List<OblelorPointD> marks = new List<OblelorPointD>();
+                for (int i = 0; i <= 10; i++) marks.Add(new OblelorPointD(0, i * 10.0));
+                edit.Marks = marks;
+                string file = Path.Combine(dir, "params.txt");
+                File.WriteAllLines(file, new[] { "YScale = 0, 700, 1.001", "YSkew = 0, 700, 0.0002", "junk line" });
+                edit.LoadParams(file);
+                edit.AverageOffset = new OblelorPointD(0.01, 0);
+                edit.Calcurate();
+                Assert.Equal(100.1, edit.Marks[10].Y, 6);
+                Assert.Equal(0.02 + 0.01, edit.Marks[10].X, 6);
+            }
+        }
+
+        [Fact]
+        public void PlotPositionEdit_OffsetsFromPlottedPositions()
+        {
+            using (PlotPositionEdit edit = new PlotPositionEdit())
+            {
+                edit.SetDefault(AlignMachineType.DXP3512);
+                OblelorPointD[,] d = grid(3, 4, 81, 233.25, 18, 4.5);
+                OblelorPointD[,] p = grid(3, 4, 81, 233.25, 18, 4.5, 0.005, -0.005);
+                p[1, 2].X += 0.002;
+                edit.Calcurate(d, p);
+                Assert.NotNull(edit.Positions);
+                Assert.True(edit.ErrorX.Max - edit.ErrorX.Min > 0.0015);
+                string file = Path.Combine(dir, "plot.csv");
+                edit.SaveResult(file);
+                Assert.True(File.ReadAllLines(file).Length > 12);
+            }
+        }
+
+        [Fact]
+        public void FixScaleEdit_ListsTheRangesOfItsFixScale()
+        {
+            using (FixScaleEdit edit = new FixScaleEdit())
+            {
+                string file = Path.Combine(dir, "ranges.txt");
+                File.WriteAllLines(file, new[] { "ScaleRangeX = 0.998, 1.000, 0.999", "ScaleRangeX = 1.000, 1.002, 1.001", "ScaleRangeY = 0.998, 1.002, 1.0" });
+                FixScale fs = new FixScale();
+                fs.Load(file);
+                edit.FixScale = fs;
+                edit.UpdateView();
+                Assert.Equal(2, edit.xScaleTab.Rows.Count);
+                Assert.Equal(1.001, (double)edit.xScaleTab.Rows[1][3], 9);
+                Assert.Single(edit.yScaleTab.Rows);
+            }
+        }
+
+        [Fact]
+        public void GroupScaleEdit_CellsSaveAndLoadAsGroupScales()
+        {
+            using (GroupScaleEdit edit = new GroupScaleEdit())
+            {
+                edit.LimitRegion = new OblelorRegionD(0.995, 0.995, 1.005, 1.005);
+                edit.AddCell(new OblelorPointD(0.998, 0.998), new OblelorPointD(1.0, 1.0), new OblelorPointD(0.999, 0.999));
+                edit.AddCell(new OblelorPointD(1.0, 1.0), new OblelorPointD(1.002, 1.002), new OblelorPointD(1.001, 1.001));
+                string file = Path.Combine(dir, "group.txt");
+                edit.Save(file);
+
+                edit.ClearCells();
+                Assert.Empty(edit.FixScales.Region);
+                edit.Load(file, new OblelorPointD(1, 1));
+                FixScale fs = edit.FixScales;
+                Assert.Equal(new[] { 0, 1 }, fs.GroupNo);
+                Assert.Equal(1.001, fs.FX[1], 6);
+                Assert.Equal(0.995, fs.LimitRegion.Min.X, 6);
+            }
+        }
+
+        [Fact]
+        public void AlignResultView_ScaleStatisticsOfResults()
+        {
+            AlignResults results = new AlignResults();
+            double[] scales = { 1.0001, 1.0003, 1.0005 };
+            foreach (double s in scales)
+            {
+                OblelorPointD[,] d = AlignMethodTests.Grid(2, 2, 200, 150);
+                AreaAlignment a = new AreaAlignment();
+                a.SetMarks(d, null);
+                a.SetResults(AlignMethodTests.Measure(d, s, s, 0, AlignMethodTests.Shift));
+                a.Calculate(new OblelorPointD(0, 0));
+                results.Add(0, 0, a);
+            }
+            using (AlignResultView view = new AlignResultView())
+            {
+                view.AddResults(results.Table);
+                view.Run();
+                Assert.Equal(1.0003, view.ScaleAve.X, 6);
+                Assert.Equal(1.0001, view.ScaleMin.Y, 6);
+                Assert.Equal(1.0005, view.ScaleMax.X, 6);
+            }
+        }
+    }
+}

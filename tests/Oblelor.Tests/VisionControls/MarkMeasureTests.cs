@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Oblelor.CommonControls;
+using Oblelor.McLibs;
+using Oblelor.VisionControls;
+using Xunit;
+
+namespace Oblelor.Tests.VisionControls
+{
+    public class MarkMeasureTests
+    {
+        private const double Res = 0.01; // mm per pixel
+        private static readonly Brush Dark = new SolidBrush(Color.FromArgb(40, 40, 40));
+
+        /// <summary>A MarkMeasure set up as MeasureTool2D sets it up, from a loaded measure config.</summary>
+        private static MarkMeasure newMeasure(TempDir dir)
+        {
+            MeasureConfig cfg = new MeasureConfig();
+            cfg.Load(TestImages.FileConfig(dir.File("m.cfg"), "none", 320, 240, Res), new[] { ' ', '=', ',', '\t' });
+            // no perimeter filter on blobs: it expects the perimeter of a square of the blob's
+            // area, and a cross is much longer round
+            cfg.Blob.PerimeterRange = new OblelorRangeD(0, 0);
+            MarkMeasure m = new MarkMeasure();
+            m.CommonParams = cfg.Common;
+            m.CalibParams = cfg.Calibration[0];
+            m.TrainParams = cfg.Train;
+            m.AlignParams = cfg.Align;
+            m.BlobParams = cfg.Blob;
+            m.FittingParams = cfg.Fitting;
+            m.CaliperParams = cfg.Caliper;
+            m.ExtractorParams = cfg.Extractor;
+            m.Initialize();
+            return m;
+        }
+
+        private static MarkResults search(MarkMeasure m, MarkShape shape, Action<Graphics> draw)
+        {
+            MarkResults res = m.SearchMarkPositions(TestImages.Grey(TestImages.Picture(320, 240, draw)),
+                new List<MarkShape> { shape }, new List<OblelorPointD> { new OblelorPointD(0, 0) });
+            Assert.True(res.Count > 0, shape.getShapeType() + ": " + m.Message);
+            return res;
+        }
+
+        private static void dots(Graphics g, double cx, double cy, double r, IEnumerable<PointF> offsets)
+        {
+            foreach (PointF p in offsets)
+                TestImages.Disk(g, cx + p.X, cy + p.Y, r);
+        }
+
+        private static void at(MarkResult r, double x, double y, MarkResult.AlignType type)
+        {
+            Assert.Equal(type, r.Type);
+            Assert.Equal(x * Res, r.X, 1);
+            Assert.Equal(y * Res, r.Y, 1);
+        }
+
+        [Fact]
+        public void MarkMeasure_FindsEachShapeTypeThroughItsOwnSearch()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                MarkMeasure m = newMeasure(dir);
+
+                // ring: 8 dots of radius 6 px on a circle of 40 px round (150, 110)
+                List<PointF> ring = new List<PointF>();
+                for (int i = 0; i < 8; i++)
+                    ring.Add(new PointF((float)(40 * Math.Cos(i * Math.PI / 4)), (float)(40 * Math.Sin(i * Math.PI / 4))));
+                MarkResults res = search(m, new RingMarkShape(0.06, 0.40, 0, 8, TwoDMarkPolarity.Dark), g => dots(g, 150, 110, 6, ring));
+                at(res[0], 150, 110, MarkResult.AlignType.CircleFitting);
+                Assert.Equal(1.0, res[0].Scaling, 1);
+
+                // box matrix: 3 x 3 dots, pitch 30 px, centred on (150, 110)
+                List<PointF> box = new List<PointF>();
+                for (int y = -1; y <= 1; y++)
+                    for (int x = -1; x <= 1; x++)
+                        box.Add(new PointF(30 * x, 30 * y));
+                res = search(m, new BoxMarkShape(0.06, 0.30, 0.30, 3, 3, TwoDMarkPolarity.Dark), g => dots(g, 150, 110, 6, box));
+                at(res[0], 150, 110, MarkResult.AlignType.MatrixFitting);
+
+                // The cross, corner and edge searches (blobs and calipers) take a mark of polarity 1
+                // as the light shape on a darker ground (BlobPolarity "dark-blobs" segments light
+                // blobs, the calipers look for dark-to-light edges), so these are drawn light.
+                Brush light = Brushes.LightGray;
+                Color ground = Color.FromArgb(40, 40, 40);
+
+                // cross: bars 80 px long and 10 px wide crossing at (150, 110)
+                res = search(m, new CrossMarkShape(-0.4, -0.4, 0.4, 0.4, 0.1, 0.1, TwoDMarkPolarity.Dark), g =>
+                {
+                    g.Clear(ground);
+                    g.FillRectangle(light, 110, 105, 80, 10);
+                    g.FillRectangle(light, 145, 70, 10, 80);
+                });
+                at(res[0], 150, 110, MarkResult.AlignType.CornerCaliper);
+
+                // corner: the area right of x = 150 and below y = 110
+                res = search(m, new CornerShape(0.5, 0, 0, 0.5, TwoDMarkPolarity.Dark), g => { g.Clear(ground); g.FillRectangle(light, 150, 110, 170, 130); });
+                at(res[0], 150, 110, MarkResult.AlignType.CornerCaliper);
+
+                // edge: the area right of x = 150, over the whole height (the edge runs upwards,
+                // so its light side is to the right)
+                res = search(m, new EdgeShape(0, 0.5, 0, -0.5, TwoDMarkPolarity.Dark), g => { g.Clear(ground); g.FillRectangle(light, 150, 0, 170, 240); });
+                Assert.Equal(MarkResult.AlignType.EdgeCaliper, res[0].Type);
+                Assert.Equal(1.5, res[0].X, 1);
+
+                // multi: a model of two circles 0.4 mm apart, found round their midpoint (150, 110)
+                MultiShapes multi = new MultiShapes();
+                multi.OutsideRegion = new OblelorRegionD(-0.5, -0.5, 0.5, 0.5);
+                multi.CircleShapeEnable = true;
+                multi.Circles.Add(new CircleMarkShape(0.1, -0.2, 0, TwoDMarkPolarity.Dark));
+                multi.Circles.Add(new CircleMarkShape(0.1, 0.2, 0, TwoDMarkPolarity.Dark));
+                res = search(m, multi, g => { TestImages.Disk(g, 130, 110, 10); TestImages.Disk(g, 170, 110, 10); });
+                at(res[0], 150, 110, MarkResult.AlignType.PatternMatching);
+            }
+        }
+    }
+}
