@@ -3369,6 +3369,7 @@ public class AlignCfgEditor : System.Windows.Forms.UserControl {
             this.dataGridViewTextBoxColumn11});
     this.peGridView2.Location = new System.Drawing.Point(398, 25);
     this.peGridView2.Name = "peGridView2";
+    this.peGridView2.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.peGridView_CellDoubleClick);
     this.peGridView2.RowHeadersVisible = false;
     this.peGridView2.RowTemplate.Height = 21;
     this.peGridView2.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;

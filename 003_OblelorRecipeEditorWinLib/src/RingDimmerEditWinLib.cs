@@ -954,9 +954,9 @@ namespace Oblelor.RecipeEditorWinLib
                     gridView.Columns["Ch2_R3"].HeaderText = camLabel[2] + "-" + lightLabel[2];
                     if (bcfg.NumCam == 4)
                     {
-                        gridView.Columns["Ch3_R1"].Visible = false;
-                        gridView.Columns["Ch3_R2"].Visible = false;
-                        gridView.Columns["Ch3_R3"].Visible = false;
+                        gridView.Columns["Ch3_R1"].Visible = true;
+                        gridView.Columns["Ch3_R2"].Visible = true;
+                        gridView.Columns["Ch3_R3"].Visible = true;
 
                         gridView.Columns["Ch3_R1"].HeaderText = camLabel[3] + "-" + lightLabel[0];
                         gridView.Columns["Ch3_R2"].HeaderText = camLabel[3] + "-" + lightLabel[1];

@@ -33,8 +33,8 @@ namespace Cognex.VisionPro.Blob
             Mode = mode;
         }
 
-        public CogBlobMeasureConstants Measure { get; set; }
-        public CogBlobMeasureModeConstants Mode { get; set; }
+        internal CogBlobMeasureConstants Measure;
+        internal CogBlobMeasureModeConstants Mode;
         public CogBlobFilterModeConstants FilterMode { get; set; } = CogBlobFilterModeConstants.FilterOnRange;
         public double FilterRangeLow { get; set; }
         public double FilterRangeHigh { get; set; }
@@ -46,7 +46,7 @@ namespace Cognex.VisionPro.Blob
 
         public void Add(CogBlobMeasure measure) { items.Add(measure); }
         public void Clear() { items.Clear(); }
-        public int Count { get { return items.Count; } }
+        internal int Count { get { return items.Count; } }
         public CogBlobMeasure this[int index] { get { return items[index]; } }
     }
 
@@ -57,7 +57,7 @@ namespace Cognex.VisionPro.Blob
 
         public void Add(CogBlobMorphologyConstants operation) { items.Add(operation); }
         public void Clear() { items.Clear(); }
-        public int Count { get { return items.Count; } }
-        public CogBlobMorphologyConstants this[int index] { get { return items[index]; } }
+        internal int Count { get { return items.Count; } }
+        internal CogBlobMorphologyConstants this[int index] { get { return items[index]; } }
     }
 }

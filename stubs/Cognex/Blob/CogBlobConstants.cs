@@ -7,7 +7,7 @@ namespace Cognex.VisionPro.Blob
     public enum CogBlobAxisConstants { PixelAligned }
 
     /// <summary>Fill closes the holes of each blob.</summary>
-    public enum CogBlobConnectivityCleanupConstants { None, Fill }
+    public enum CogBlobConnectivityCleanupConstants { Fill }
 
     /// <summary>Both names join touching blob pixels into one blob (8-connected).</summary>
     public enum CogBlobConnectivityModeConstants { Gray, GreyScale }

@@ -15,9 +15,9 @@ namespace Cognex.VisionPro.CalibFix
     [Serializable]
     public class CogCalibCheckerboard
     {
-        public CogCalibFixComputationModeConstants ComputationMode { get; set; } = CogCalibFixComputationModeConstants.Linear;
+        public CogCalibFixComputationModeConstants ComputationMode { get; set; } = CogCalibFixComputationModeConstants.LinearPlusRadialPlusTangential;
         public CogCalibCheckerboardFeatureFinderConstants FeatureFinder { get; set; } = CogCalibCheckerboardFeatureFinderConstants.Square;
-        public CogCalibCheckerboardFiducialConstants FiducialMark { get; set; } = CogCalibCheckerboardFiducialConstants.None;
+        public CogCalibCheckerboardFiducialConstants FiducialMark { get; set; } = CogCalibCheckerboardFiducialConstants.UpperLeft;
         public double PhysicalTileSizeX { get; set; } = 1;
         public double PhysicalTileSizeY { get; set; } = 1;
         public CogCalibCheckerboardAdjustmentSpaceConstants CalibratedOriginSpace { get; set; } = CogCalibCheckerboardAdjustmentSpaceConstants.RawCalibrated;

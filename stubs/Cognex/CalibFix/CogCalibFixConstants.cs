@@ -8,9 +8,9 @@ namespace Cognex.VisionPro.CalibFix
 
     public enum CogCalibCheckerboardFeatureFinderConstants { Square }
 
-    public enum CogCalibCheckerboardFiducialConstants { None, UpperLeft }
+    public enum CogCalibCheckerboardFiducialConstants { UpperLeft }
 
-    public enum CogCalibFixComputationModeConstants { Linear, LinearPlusRadialPlusTangential }
+    public enum CogCalibFixComputationModeConstants { LinearPlusRadialPlusTangential }
 
     /// <summary>The space a calibration tool's output image has selected.</summary>
     public enum CogCalibSpaceToOutputConstants { CalibratedSpace, UncalibratedSpace }

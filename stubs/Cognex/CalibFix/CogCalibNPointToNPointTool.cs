@@ -35,7 +35,7 @@ namespace Cognex.VisionPro.CalibFix
         public double CalibratedOriginY { get; set; }
         public double CalibratedXAxisRotation { get; set; }
         public bool SwapCalibratedHandedness { get; set; }
-        public bool Calibrated { get { return CalibratedFromUncalibrated != null; } }
+        internal bool Calibrated { get { return CalibratedFromUncalibrated != null; } }
 
         private void grow(int index)
         {

@@ -108,7 +108,6 @@ namespace Cognex.VisionPro.Caliper
 
         public void Add(CogCaliperScorerBase scorer) { items.Add(scorer); }
         public void Clear() { items.Clear(); }
-        public int Count { get { return items.Count; } }
 
         /// <summary>Product of the scorers' scores; plain contrast when there is none.</summary>
         internal double Score(CaliperEdge e)

@@ -10,7 +10,7 @@ namespace Cognex.VisionPro.LinescanDistortionCorrection
     {
         public CogLinescanDistortionCorrectionTrainModeConstants TrainMode { get; set; } = CogLinescanDistortionCorrectionTrainModeConstants.Grayscale;
         public ICogImage TrainImage { get; set; }
-        public bool Trained { get; private set; }
+        internal bool Trained { get; private set; }
 
         public void Train()
         {

@@ -8,7 +8,7 @@ using Cognex.VisionPro.Implementation.Internal;
 
 namespace Cognex.VisionPro.PMAlign
 {
-    public enum CogShapeExtractClosureConstants { Accept, Reject }
+    public enum CogShapeExtractClosureConstants { Reject }
 
     public enum CogShapeExtractPolarityConstants { NonSelective }
 
@@ -34,7 +34,7 @@ namespace Cognex.VisionPro.PMAlign
         public double PerimeterLimitMax { get; set; } = double.MaxValue;
         public CogShapeExtractVocabularyConstants Vocabulary { get; set; } = CogShapeExtractVocabularyConstants.LineFit;
         public double ApproximationTolerance { get; set; } = 1;
-        public CogShapeExtractClosureConstants Closure { get; set; } = CogShapeExtractClosureConstants.Accept;
+        public CogShapeExtractClosureConstants Closure { get; set; } = CogShapeExtractClosureConstants.Reject;
         public CogShapeExtractPolarityConstants Polarity { get; set; } = CogShapeExtractPolarityConstants.NonSelective;
         public CogShapeExtractRankModeConstants RankMode { get; set; } = CogShapeExtractRankModeConstants.Length;
         public int MaxNumShapes { get; set; } = 100;

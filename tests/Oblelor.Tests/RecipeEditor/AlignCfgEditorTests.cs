@@ -16,22 +16,26 @@ namespace Oblelor.Tests.RecipeEditor
                 string file = Path.Combine(tree.Mdir[0].AlignDir, "ALIGN0.cfg");
                 UiDriver ui = new UiDriver();
                 ui.Keypad("0.75")            // score limit of channel 2: in range
-                  .Keypad("1.5");            // score limit of channel 1: above 1.0
+                  .Keypad("1.5")             // score limit of channel 1: above 1.0
+                  .Keypad("0.5");            // Y pitch-error Min above its Max (0.1)
                 ui.Run(() => {
                     AlignCfgEditorForm form = new AlignCfgEditorForm();
                     form.SetInfo(file);
                     DataGridView grid = UiDriver.Find<DataGridView>(form, "markLimitGridView");
                     UiDriver.DoubleClickCell(grid, 1, 1);
                     UiDriver.DoubleClickCell(grid, 0, 1);
+                    UiDriver.DoubleClickCell(UiDriver.Find<DataGridView>(form, "peGridView2"), 0, 2);
                     UiDriver.ClickTool(form, "saveStripButton");
                     form.Dispose();
                 });
                 Assert.Contains(ui.Messages, m => m.Contains("1.5"));
+                Assert.Contains(ui.Messages, m => m.Contains("Min < Max"));
 
                 OblelorAlignCfgFile cfg = new OblelorAlignCfgFile();
                 cfg.Read(file);
                 Assert.Equal(0.75, cfg.Limit.MarkScoreLimit[1].Min);
                 Assert.Equal(new OblelorAlignCfgFile().Limit.MarkScoreLimit[0].Min, cfg.Limit.MarkScoreLimit[0].Min);
+                Assert.Equal(-0.1, cfg.Limit.PitchErrorLimit[1, 0].Min);
             }
         }
     }

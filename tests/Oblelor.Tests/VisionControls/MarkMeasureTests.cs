@@ -34,9 +34,9 @@ namespace Oblelor.Tests.VisionControls
             return m;
         }
 
-        private static MarkResults search(MarkMeasure m, MarkShape shape, Action<Graphics> draw)
+        private static MarkResults search(MarkMeasure m, MarkShape shape, Action<Graphics> draw, int height = 240)
         {
-            MarkResults res = m.SearchMarkPositions(TestImages.Grey(TestImages.Picture(320, 240, draw)),
+            MarkResults res = m.SearchMarkPositions(TestImages.Grey(TestImages.Picture(320, height, draw)),
                 new List<MarkShape> { shape }, new List<OblelorPointD> { new OblelorPointD(0, 0) });
             Assert.True(res.Count > 0, shape.getShapeType() + ": " + m.Message);
             return res;
@@ -97,9 +97,10 @@ namespace Oblelor.Tests.VisionControls
                 res = search(m, new CornerShape(0.5, 0, 0, 0.5, TwoDMarkPolarity.Dark), g => { g.Clear(ground); g.FillRectangle(light, 150, 110, 170, 130); });
                 at(res[0], 150, 110, MarkResult.AlignType.CornerCaliper);
 
-                // edge: the area right of x = 150, over the whole height (the edge runs upwards,
-                // so its light side is to the right)
-                res = search(m, new EdgeShape(0, 0.5, 0, -0.5, TwoDMarkPolarity.Dark), g => { g.Clear(ground); g.FillRectangle(light, 150, 0, 170, 240); });
+                // edge: the area right of x = 150, over the whole height of a 560 px image (edges
+                // shorter than 500 px are not taken); the edge runs upwards, so its light side is
+                // to the right
+                res = search(m, new EdgeShape(0, 0.5, 0, -0.5, TwoDMarkPolarity.Dark), g => { g.Clear(ground); g.FillRectangle(light, 150, 0, 170, 560); }, 560);
                 Assert.Equal(MarkResult.AlignType.EdgeCaliper, res[0].Type);
                 Assert.Equal(1.5, res[0].X, 1);
 
