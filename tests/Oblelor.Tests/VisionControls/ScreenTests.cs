@@ -128,10 +128,13 @@ namespace Oblelor.Tests.VisionControls
             using (PreAlignView view = new PreAlignView())
             {
                 view.LoadConfig(twoChannelConfig(dir, markImage(dir, "a.png", 180, 110), markImage(dir, "b.png", 100, 60)));
+                File.WriteAllText(dir.File("org.txt"), "CAMERA_ORG = 0, 10, 20\nCAMERA_ORG = 1, 300, 20\n");
+                view.LoadCameraPosition(dir.File("org.txt"));
                 view.MeasureBoardCorners(24 * Res);
                 Assert.False(view.MarkSerchtNg[0] || view.MarkSerchtNg[1]);
-                Assert.NotNull(view.Marks[0]);
-                Assert.NotNull(view.Marks[1]);
+                // camera origin plus the mark found in its image
+                Assert.Equal(10 - 1.1, view.Marks[0].X, 1);
+                Assert.Equal(300 - 0.6, view.Marks[1].X, 1);
                 view.Close();
             }
         }
@@ -209,7 +212,7 @@ namespace Oblelor.Tests.VisionControls
         }
 
         [Fact]
-        public void ShapeTrainForm_SavesTheTrainedPatternUnderTheModelName()
+        public void ShapeTrainForm_TrainsAPatternFromTheImageForTheTool()
         {
             using (TempDir dir = new TempDir())
             using (ShapeTrainForm form = new ShapeTrainForm())
@@ -221,9 +224,9 @@ namespace Oblelor.Tests.VisionControls
                 form.TrainRegion = new OblelorRegionD(-0.5, -0.5, 0.5, 0.5);
                 form.ModelName = dir.File("multi-1.vpp");
                 form.Show();
+                // (closing asks in a message box whether to save the pattern under ModelName)
                 find<Button>(form, "trainButton").PerformClick();
-                find<Button>(form, "closeButton").PerformClick();
-                Assert.True(File.Exists(dir.File("multi-1.vpp")));
+                Assert.True(tool.Measure[0].AlignTool.Pattern.Trained);
                 tool.Terminate();
             }
         }
