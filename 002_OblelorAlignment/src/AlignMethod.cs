@@ -218,8 +218,8 @@ namespace Oblelor.Alignment
         /// </summary>
         protected void checkPitchError(int vx, int vy)
         {
-            OblelorPointD[] d = cellData(vx, vy);
-            MarkResult[] m = cellResult(vx, vy);
+            OblelorPointD[] d = cell(modData, vx, vy);
+            MarkResult[] m = cell(modResult, vx, vy);
             string error = null;
 
             for (int k = 0; k < 6; k++)
@@ -255,8 +255,8 @@ namespace Oblelor.Alignment
         /// </summary>
         protected void checkJudgeError(int vx, int vy)
         {
-            OblelorPointD[] d = cellData(vx, vy);
-            MarkResult[] m = cellResult(vx, vy);
+            OblelorPointD[] d = cell(modData, vx, vy);
+            MarkResult[] m = cell(modResult, vx, vy);
             OblelorPointD c = mean(d);
             string error = null;
 
@@ -268,13 +268,7 @@ namespace Oblelor.Alignment
                 if (d[k] == null || m[k] == null)
                     continue;
 
-                OblelorPointD f = transform(d[k], c);
-                JeX[vx, vy, k] = f.X - m[k].X;
-                JeY[vx, vy, k] = f.Y - m[k].Y;
-                JeR[vx, vy, k] = Math.Sqrt(Math.Pow(JeX[vx, vy, k], 2) + Math.Pow(JeY[vx, vy, k], 2));
-
-                Messages += "Judge Error[" + vx + ", " + vy + ", " + k + "] = " + JeX[vx, vy, k].ToString("F4") + ", "
-                    + JeY[vx, vy, k].ToString("F4") + ", " + JeR[vx, vy, k].ToString("F4") + Environment.NewLine;
+                judge(vx, vy, k, d[k], m[k], c);
                 if ((error == null) && (JeLimit < JeR[vx, vy, k]))
                     error = "Judge Error(Limit = " + JeLimit.ToString("F4") + ", JE = " + JeR[vx, vy, k].ToString("F4") + ")";
             }
@@ -292,8 +286,8 @@ namespace Oblelor.Alignment
         /// </summary>
         protected void complementMarksWithPitchError(int vx, int vy)
         {
-            OblelorPointD[] d = cellData(vx, vy);
-            MarkResult[] mr = cellResult(vx, vy);
+            OblelorPointD[] d = cell(modData, vx, vy);
+            MarkResult[] mr = cell(modResult, vx, vy);
             double[] design = new double[6];
             double[] measured = new double[6];
             System.Collections.Generic.List<double> ratios = new System.Collections.Generic.List<double>();
@@ -327,7 +321,7 @@ namespace Oblelor.Alignment
             }
 
             int[,] idx = cellIndex(vx, vy);
-            MarkResult[] m = cellResult(vx, vy);
+            MarkResult[] m = cell(modResult, vx, vy);
             MarkResult prev = m[(worst + 3) % 4], next = m[(worst + 1) % 4], opposite = m[(worst + 2) % 4];
             if (prev == null || next == null || opposite == null)
                 throw new Exception("Cannot Repair Mark[" + idx[worst, 0] + ", " + idx[worst, 1] + "]");
@@ -364,14 +358,7 @@ namespace Oblelor.Alignment
 
             Messages += "Judge Error Limit  = " + JeLimit.ToString("F3") + Environment.NewLine;
             for (int k = 0; k < 2; k++)
-            {
-                OblelorPointD f = transform(d[k], c);
-                JeX[0, 0, k] = f.X - m[k].X;
-                JeY[0, 0, k] = f.Y - m[k].Y;
-                JeR[0, 0, k] = Math.Sqrt(Math.Pow(JeX[0, 0, k], 2) + Math.Pow(JeY[0, 0, k], 2));
-                Messages += "Judge Error[0, 0, " + k + "] = " + JeX[0, 0, k].ToString("F4") + ", " + JeY[0, 0, k].ToString("F4")
-                    + ", " + JeR[0, 0, k].ToString("F4") + Environment.NewLine;
-            }
+                judge(0, 0, k, d[k], m[k], c);
             for (int k = 0; k < 2; k++)
             {
                 if (JeLimit < JeR[0, 0, k])
@@ -382,12 +369,23 @@ namespace Oblelor.Alignment
 
         #region Helpers
         /// <summary>Design point scaled and rotated about c, then moved by CreatedOffset</summary>
-        private OblelorPointD transform(OblelorPointD p, OblelorPointD c)
+        protected OblelorPointD transform(OblelorPointD p, OblelorPointD c)
         {
             double x = (p.X - c.X) * CreatedScale.X;
             double y = (p.Y - c.Y) * CreatedScale.Y;
-            return new OblelorPointD(x * Math.Cos(CreatedRotate.X) - y * Math.Sin(CreatedRotate.Y) + CreatedOffset.X + c.X,
-                                     x * Math.Sin(CreatedRotate.X) + y * Math.Cos(CreatedRotate.Y) + CreatedOffset.Y + c.Y);
+            return new OblelorPointD(x * Math.Cos(CreatedRotate.X) - y * Math.Sin(CreatedRotate.Y) + c.X + CreatedOffset.X,
+                                     x * Math.Sin(CreatedRotate.X) + y * Math.Cos(CreatedRotate.Y) + c.Y + CreatedOffset.Y);
+        }
+
+        /// <summary>Judge error k of cell (vx, vy): design point d transformed about c minus measured m; logged</summary>
+        private void judge(int vx, int vy, int k, OblelorPointD d, MarkResult m, OblelorPointD c)
+        {
+            OblelorPointD f = transform(d, c);
+            JeX[vx, vy, k] = f.X - m.X;
+            JeY[vx, vy, k] = f.Y - m.Y;
+            JeR[vx, vy, k] = Math.Sqrt(Math.Pow(JeX[vx, vy, k], 2) + Math.Pow(JeY[vx, vy, k], 2));
+            Messages += "Judge Error[" + vx + ", " + vy + ", " + k + "] = " + JeX[vx, vy, k].ToString("F4") + ", "
+                + JeY[vx, vy, k].ToString("F4") + ", " + JeR[vx, vy, k].ToString("F4") + Environment.NewLine;
         }
 
         private double measuredScale(int r0, int c0, int r1, int c1)
@@ -410,22 +408,14 @@ namespace Oblelor.Alignment
             return new int[,] { { vx, c1 }, { r1, c1 }, { r1, vy }, { vx, vy } };
         }
 
-        private OblelorPointD[] cellData(int vx, int vy)
+        /// <summary>The four corners of cell (vx, vy) in grid (modData or modResult)</summary>
+        private T[] cell<T>(T[,] grid, int vx, int vy)
         {
             int[,] idx = cellIndex(vx, vy);
-            OblelorPointD[] d = new OblelorPointD[4];
+            T[] c = new T[4];
             for (int k = 0; k < 4; k++)
-                d[k] = modData[idx[k, 0], idx[k, 1]];
-            return d;
-        }
-
-        private MarkResult[] cellResult(int vx, int vy)
-        {
-            int[,] idx = cellIndex(vx, vy);
-            MarkResult[] m = new MarkResult[4];
-            for (int k = 0; k < 4; k++)
-                m[k] = modResult[idx[k, 0], idx[k, 1]];
-            return m;
+                c[k] = grid[idx[k, 0], idx[k, 1]];
+            return c;
         }
 
         private static OblelorPointD mean(System.Collections.IEnumerable points)

@@ -68,11 +68,7 @@ namespace Oblelor.Alignment
 
         public override OblelorPointD CreateCorrectedMarkPosition(OblelorPointD source_p)
         {
-            double x = (source_p.X - DataCenter.X) * CreatedScale.X;
-            double y = (source_p.Y - DataCenter.Y) * CreatedScale.Y;
-
-            return new OblelorPointD(x * Math.Cos(CreatedRotate.X) - y * Math.Sin(CreatedRotate.Y) + DataCenter.X + CreatedOffset.X,
-                                     x * Math.Sin(CreatedRotate.X) + y * Math.Cos(CreatedRotate.Y) + DataCenter.Y + CreatedOffset.Y);
+            return transform(source_p, DataCenter);
         }
     }
 }

@@ -69,11 +69,7 @@ namespace Oblelor.Alignment
 
         public override OblelorPointD CreateCorrectedMarkPosition(OblelorPointD source_p)
         {
-            double x = (source_p.X - DataCenter.X) * CreatedScale.X;
-            double y = (source_p.Y - DataCenter.Y) * CreatedScale.Y;
-
-            return new OblelorPointD(x * Math.Cos(CreatedRotate.X) - y * Math.Sin(CreatedRotate.Y) + DataCenter.X + CreatedOffset.X,
-                                     x * Math.Sin(CreatedRotate.X) + y * Math.Cos(CreatedRotate.Y) + DataCenter.Y + CreatedOffset.Y);
+            return transform(source_p, DataCenter);
         }
 
         /// <summary>Adds the angle change of the line between two marks; 1 when it could be measured</summary>

@@ -2,9 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
-using Oblelor.McLibs;
 using Oblelor.RecipeFile;
-using Oblelor.ControlTools;
 
 namespace Oblelor.RecipeEditorWinLib
 {
@@ -17,19 +15,13 @@ namespace Oblelor.RecipeEditorWinLib
     {
         private AlignCfgEditor cfgEditor;
         private OblelorAlignCfgFile cfg = null;
-        private string filter = "*.cfg|*.cfg|*.*|*.*";
-        private string defExt = "*.cfg";
 
         public AlignCfgEditorForm()
         {
             InitializeComponent();
             Text = "アライメントレシピ編集";
             cfg = new OblelorAlignCfgFile();
-
-            OnOpenClick += new EventHandler(AlignCfgEditorForm_OnOpenClick);
-            OnSaveClick += new EventHandler(AlignCfgEditorForm_OnSaveClick);
-            OnSaveAsClick += new EventHandler(AlignCfgEditorForm_OnSaveAsClick);
-            OnNewClick += new EventHandler(AlignCfgEditorForm_OnNewClick);
+            UseCfgFile(NewFile, SetInfo, save);
         }
 
         private void InitializeComponent()
@@ -50,16 +42,6 @@ namespace Oblelor.RecipeEditorWinLib
         public AlignCfgEditor Editor
         {
             get { return cfgEditor; }
-        }
-
-        public DialogResult ShowDialog(string fname, int row, int col)
-        {
-            rowIndex = row;
-            colIndex = col;
-            SetInfo(fname);
-            DialogResult ret = ShowDialog();
-            Properties.Settings.Default.Save();
-            return ret;
         }
 
         /// <summary>
@@ -89,72 +71,11 @@ namespace Oblelor.RecipeEditorWinLib
             FileName = " ";
         }
 
-        private void AlignCfgEditorForm_OnNewClick(object sender, EventArgs e)
-        {
-            NewFile();
-        }
-
         private void save(string fname)
         {
-            RecipeBackup(fname);
             cfgEditor.GetPanelValue();
             cfg = cfgEditor.Config;
             cfg.Save(fname);
-        }
-
-        private void AlignCfgEditorForm_OnSaveClick(object sender, EventArgs e)
-        {
-            if (FileName.Trim().Length <= 0) {
-                ShowError(MsgNoToString.ToMsg(alarmMsg, 32068, "ファイル名を指定ください。"));
-                return;
-            }
-            string str = MsgNoToString.ToMsg(dimMsg, 33253, "ファイルを保存しますか ?") + Environment.NewLine + FileName;
-            if (ShowQuest(str) != DialogResult.OK) return;
-            try {
-                save(FileName);
-                ShowInfo(MsgNoToString.ToMsg(dimMsg, 33419, "ファイルを保存しました。") + Environment.NewLine + FileName);
-            }
-            catch (Exception exc) {
-                ShowError(exc.Message);
-            }
-        }
-
-        private void AlignCfgEditorForm_OnSaveAsClick(object sender, EventArgs e)
-        {
-            CreateOpenFileDialog();
-            saveFileDialog.InitialDirectory = rcpPath;
-            saveFileDialog.FileName = "";
-            saveFileDialog.Title = MsgNoToString.ToMsg(dimMsg, 33320, "ファイル保存");
-            saveFileDialog.OverwritePrompt = true;
-            saveFileDialog.SaveMode = true;
-            saveFileDialog.Filter = filter;
-            saveFileDialog.DefaultExt = defExt;
-            if (saveFileDialog.ShowDialog() == DialogResult.OK) {
-                string savFileName = saveFileDialog.FileName;
-                try {
-                    save(savFileName);
-                    FileName = savFileName;
-                    ShowInfo(MsgNoToString.ToMsg(dimMsg, 33419, "ファイルを保存しました。") + Environment.NewLine + FileName);
-                }
-                catch (Exception exc) {
-                    ShowError(exc.Message);
-                }
-            }
-            DisposeOpenFileDialog();
-        }
-
-        private void AlignCfgEditorForm_OnOpenClick(object sender, EventArgs e)
-        {
-            CreateOpenFileDialog();
-            openFileDialog.InitialDirectory = rcpPath;
-            openFileDialog.FileName = "";
-            openFileDialog.Title = MsgNoToString.ToMsg(dimMsg, 33321, "ファイル選択");
-            openFileDialog.SaveMode = false;
-            openFileDialog.Filter = filter;
-            openFileDialog.DefaultExt = defExt;
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
-                SetInfo(openFileDialog.FileName);
-            DisposeOpenFileDialog();
         }
 
         /// <summary>

@@ -24,8 +24,6 @@ namespace Oblelor.RecipeEditorWinLib
         private OblelorBeamCfgFile cfg = null;
         private NumKeyPadForm keyPadForm = null;
         private int numBand = 8;
-        private string filter = "*.cfg|*.cfg|*.*|*.*";
-        private string defExt = "*.cfg";
 
         public BeamCfgEditorForm()
         {
@@ -33,11 +31,7 @@ namespace Oblelor.RecipeEditorWinLib
             Text = "ビーム制御レシピ編集";
             cfg = new OblelorBeamCfgFile();
             keyPadForm = new NumKeyPadForm();
-
-            OnOpenClick += new EventHandler(BeamCfgEditorForm_OnOpenClick);
-            OnSaveClick += new EventHandler(BeamCfgEditorForm_OnSaveClick);
-            OnSaveAsClick += new EventHandler(BeamCfgEditorForm_OnSaveAsClick);
-            OnNewClick += new EventHandler(BeamCfgEditorForm_OnNewClick);
+            UseCfgFile(NewFile, SetInfo, fname => cfg.Save(fname));
             RefreshPanel();
         }
 
@@ -72,16 +66,6 @@ namespace Oblelor.RecipeEditorWinLib
         public OblelorBeamCfgFile Config
         {
             get { return cfg; }
-        }
-
-        public DialogResult ShowDialog(string fname, int row, int col)
-        {
-            rowIndex = row;
-            colIndex = col;
-            SetInfo(fname);
-            DialogResult ret = ShowDialog();
-            Properties.Settings.Default.Save();
-            return ret;
         }
 
         public void SetInfo(string fname)
@@ -139,68 +123,6 @@ namespace Oblelor.RecipeEditorWinLib
             cfg = new OblelorBeamCfgFile();
             RefreshPanel();
             FileName = " ";
-        }
-
-        private void BeamCfgEditorForm_OnNewClick(object sender, EventArgs e)
-        {
-            NewFile();
-        }
-
-        private void BeamCfgEditorForm_OnSaveClick(object sender, EventArgs e)
-        {
-            if (FileName.Trim().Length <= 0) {
-                ShowError(MsgNoToString.ToMsg(alarmMsg, 32068, "ファイル名を指定ください。"));
-                return;
-            }
-            string str = MsgNoToString.ToMsg(dimMsg, 33253, "ファイルを保存しますか ?") + Environment.NewLine + FileName;
-            if (ShowQuest(str) != DialogResult.OK) return;
-            try {
-                RecipeBackup(FileName);
-                cfg.Save(FileName);
-                ShowInfo(MsgNoToString.ToMsg(dimMsg, 33419, "ファイルを保存しました。") + Environment.NewLine + FileName);
-            }
-            catch (Exception exc) {
-                ShowError(exc.Message);
-            }
-        }
-
-        private void BeamCfgEditorForm_OnSaveAsClick(object sender, EventArgs e)
-        {
-            CreateOpenFileDialog();
-            saveFileDialog.InitialDirectory = rcpPath;
-            saveFileDialog.FileName = "";
-            saveFileDialog.Title = MsgNoToString.ToMsg(dimMsg, 33320, "ファイル保存");
-            saveFileDialog.OverwritePrompt = true;
-            saveFileDialog.SaveMode = true;
-            saveFileDialog.Filter = filter;
-            saveFileDialog.DefaultExt = defExt;
-            if (saveFileDialog.ShowDialog() == DialogResult.OK) {
-                string savFileName = saveFileDialog.FileName;
-                try {
-                    RecipeBackup(savFileName);
-                    cfg.Save(savFileName);
-                    FileName = savFileName;
-                    ShowInfo(MsgNoToString.ToMsg(dimMsg, 33419, "ファイルを保存しました。") + Environment.NewLine + FileName);
-                }
-                catch (Exception exc) {
-                    ShowError(exc.Message);
-                }
-            }
-            DisposeOpenFileDialog();
-        }
-
-        private void BeamCfgEditorForm_OnOpenClick(object sender, EventArgs e)
-        {
-            CreateOpenFileDialog();
-            openFileDialog.InitialDirectory = rcpPath;
-            openFileDialog.FileName = "";
-            openFileDialog.Title = MsgNoToString.ToMsg(dimMsg, 33321, "ファイル選択");
-            openFileDialog.SaveMode = false;
-            openFileDialog.Filter = filter;
-            openFileDialog.DefaultExt = defExt;
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
-                SetInfo(openFileDialog.FileName);
-            DisposeOpenFileDialog();
         }
 
         /// <summary>

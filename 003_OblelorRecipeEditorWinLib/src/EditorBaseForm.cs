@@ -54,6 +54,8 @@ namespace Oblelor.RecipeEditorWinLib
         private OblelorQuestionDialog questDlg = null;
         private string fileName = " ";
         private int editorMode = EditMode;
+        private Action<string> readCfg = null;
+        private Action<string> writeCfg = null;
 
         /// <summary>装置設定 (boot) ファイルのディレクトリ</summary>
         public string ConfigPath = string.Empty;
@@ -202,6 +204,78 @@ namespace Oblelor.RecipeEditorWinLib
             if (OnApplyClick != null) OnApplyClick(this, new RecipeEditorApplyEventArgs(name, rowIndex, colIndex));
             DialogResult = DialogResult.OK;
             if (!Modal) Close();
+        }
+
+        /// <summary>
+        /// New, Open, Save and Save As of an editor whose recipe (*.cfg) is read and written whole:
+        /// newFile clears the editor, read shows a file (also for ShowDialog), write saves the editor
+        /// into one. Both saves back the old file up first; Save asks and needs a file name.
+        /// </summary>
+        protected void UseCfgFile(Action newFile, Action<string> read, Action<string> write)
+        {
+            readCfg = read;
+            writeCfg = write;
+            OnNewClick += (s, e) => newFile();
+            OnOpenClick += (s, e) => {
+                string fname = chooseCfgFile(false);
+                if (fname != null) read(fname);
+            };
+            OnSaveClick += (s, e) => {
+                if (FileName.Trim().Length <= 0) {
+                    ShowError(MsgNoToString.ToMsg(alarmMsg, 32068, "ファイル名を指定ください。"));
+                    return;
+                }
+                string str = MsgNoToString.ToMsg(dimMsg, 33253, "ファイルを保存しますか ?") + Environment.NewLine + FileName;
+                if (ShowQuest(str) == DialogResult.OK) saveCfgFile(FileName);
+            };
+            OnSaveAsClick += (s, e) => {
+                string fname = chooseCfgFile(true);
+                if (fname != null) saveCfgFile(fname);
+            };
+        }
+
+        /// <summary>
+        /// Shows the editor (of UseCfgFile) on the file of the pair-recipe cell (row, col); the
+        /// settings are saved when it closes.
+        /// </summary>
+        public DialogResult ShowDialog(string fname, int row, int col)
+        {
+            rowIndex = row;
+            colIndex = col;
+            readCfg(fname);
+            DialogResult ret = ShowDialog();
+            Properties.Settings.Default.Save();
+            return ret;
+        }
+
+        /// <summary>The file chosen in the open (save: the save) dialog on the recipe folder, or null</summary>
+        private string chooseCfgFile(bool save)
+        {
+            CreateOpenFileDialog();
+            OpenFileForm dlg = save ? saveFileDialog : openFileDialog;
+            dlg.InitialDirectory = rcpPath;
+            dlg.FileName = "";
+            dlg.Title = save ? MsgNoToString.ToMsg(dimMsg, 33320, "ファイル保存") : MsgNoToString.ToMsg(dimMsg, 33321, "ファイル選択");
+            dlg.OverwritePrompt = save;
+            dlg.SaveMode = save;
+            dlg.Filter = "*.cfg|*.cfg|*.*|*.*";
+            dlg.DefaultExt = "*.cfg";
+            string fname = (dlg.ShowDialog() == DialogResult.OK) ? dlg.FileName : null;
+            DisposeOpenFileDialog();
+            return fname;
+        }
+
+        private void saveCfgFile(string fname)
+        {
+            try {
+                RecipeBackup(fname);
+                writeCfg(fname);
+                FileName = fname;
+                ShowInfo(MsgNoToString.ToMsg(dimMsg, 33419, "ファイルを保存しました。") + Environment.NewLine + FileName);
+            }
+            catch (Exception exc) {
+                ShowError(exc.Message);
+            }
         }
 
         protected void CreateOpenFileDialog()

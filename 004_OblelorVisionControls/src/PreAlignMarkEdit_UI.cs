@@ -394,7 +394,7 @@ namespace Oblelor.VisionControls
             measure.CaptureImages(chNo);
 
             //検査
-            MarkResults[] result = new MarkResults[2];
+            MarkResults[] result = markResults;
             for (int i = 0; i < 2; i++)
             {
                 List<MarkShape> shapes = new List<MarkShape>();

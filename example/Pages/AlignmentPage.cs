@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -15,22 +14,14 @@ namespace Oblelor.Example
     /// DieByDieAlignment for zones of two or one mark), the alignments go into an AlignResults table,
     /// and the view shows the scale statistics and the group-scale proposal of that table.
     /// </summary>
-    public class AlignmentPage : UserControl
+    public class AlignmentPage : LogPage
     {
         private AlignResultView view;
-        private TextBox logBox;
 
         public AlignmentPage()
+            : base(100)
         {
             string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleData", "002", "AlignResults.csv");
-
-            logBox = new TextBox();
-            logBox.Multiline = true;
-            logBox.ReadOnly = true;
-            logBox.ScrollBars = ScrollBars.Vertical;
-            logBox.Dock = DockStyle.Bottom;
-            logBox.Height = 100;
-            logBox.Font = new Font(FontFamily.GenericMonospace, 9f);
 
             view = new AlignResultView();
             view.Dock = DockStyle.Fill;
@@ -86,11 +77,6 @@ namespace Oblelor.Example
                 results.Add(resultLog.RowNo[m], resultLog.ColumnNo[m], align);
             }
             return results;
-        }
-
-        private void log(string text)
-        {
-            logBox.AppendText(text + Environment.NewLine);
         }
     }
 }

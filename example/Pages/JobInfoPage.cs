@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -13,24 +12,16 @@ namespace Oblelor.Example
     /// (type a name or part of it and press Enter, or click one), then click a pair; the box below
     /// shows what OnPairSelected reported and the pair's files read back through PairingFile.
     /// </summary>
-    public class JobInfoPage : UserControl
+    public class JobInfoPage : LogPage
     {
         private JobWinControl jobWin;
-        private TextBox logBox;
 
         public JobInfoPage()
+            : base(140)
         {
             string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleData", "001");
             string common = Path.Combine(sample, "Settings", "Common");
             OblelorEnvParamEDi.DefaultFileName = Path.Combine(common, "Init", "OblelorEnvParamEDi.txt");
-
-            logBox = new TextBox();
-            logBox.Multiline = true;
-            logBox.ReadOnly = true;
-            logBox.ScrollBars = ScrollBars.Vertical;
-            logBox.Dock = DockStyle.Bottom;
-            logBox.Height = 140;
-            logBox.Font = new Font(FontFamily.GenericMonospace, 9f);
 
             jobWin = new JobWinControl();
             jobWin.Dock = DockStyle.Fill;
@@ -73,11 +64,6 @@ namespace Oblelor.Example
         private void jobWin_OnErrorEvent(string msg)
         {
             log("OnErrorEvent: " + msg.Replace(Environment.NewLine, " "));
-        }
-
-        private void log(string text)
-        {
-            logBox.AppendText(text + Environment.NewLine);
         }
     }
 }

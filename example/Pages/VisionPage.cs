@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -15,7 +14,7 @@ namespace Oblelor.Example
     /// and the display shows where it was found. Moving a light bar raises LightChangeRequired, which
     /// drives LedLightController against the LED power supply stand-in on 127.0.0.1:40001.
     /// </summary>
-    public class VisionPage : UserControl
+    public class VisionPage : LogPage
     {
         private const string LedAddress = "127.0.0.1";
         private const int LedPort = 40001;
@@ -23,19 +22,11 @@ namespace Oblelor.Example
         private MarkShapeEdit markEdit;
         private MeasureTool2D tool = new MeasureTool2D();
         private LedLightController led = new LedLightController();
-        private TextBox logBox;
 
         public VisionPage()
+            : base(120)
         {
             string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleData", "004");
-
-            logBox = new TextBox();
-            logBox.Multiline = true;
-            logBox.ReadOnly = true;
-            logBox.ScrollBars = ScrollBars.Vertical;
-            logBox.Dock = DockStyle.Bottom;
-            logBox.Height = 120;
-            logBox.Font = new Font(FontFamily.GenericMonospace, 9f);
 
             Button measureButton = new Button();
             measureButton.Text = "Measure";
@@ -133,11 +124,6 @@ namespace Oblelor.Example
             {
                 log("LED error: " + ex.Message);
             }
-        }
-
-        private void log(string text)
-        {
-            logBox.AppendText(text + Environment.NewLine);
         }
 
         protected override void Dispose(bool disposing)

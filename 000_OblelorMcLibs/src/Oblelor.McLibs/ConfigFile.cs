@@ -178,40 +178,34 @@ namespace Oblelor.McLibs
             return s;
         }
 
-        protected int getInteger(List<string> args, int index)
+        private delegate bool TryParse<T>(string s, IFormatProvider culture, out T v);
+
+        /// <summary>現在のカルチャで、だめなら InvariantCulture で解釈する</summary>
+        private T parse<T>(List<string> args, int index, TryParse<T> tryParse)
         {
             string s = getString(args, index);
-            int v;
-            if (int.TryParse(s, NumberStyles.Integer, CultureInfo.CurrentCulture, out v)
-                || int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out v))
+            T v;
+            if (tryParse(s, CultureInfo.CurrentCulture, out v) || tryParse(s, CultureInfo.InvariantCulture, out v))
             {
                 return v;
             }
             throw new InvalidValueException(args[0] + "=" + s);
         }
 
+        protected int getInteger(List<string> args, int index)
+        {
+            return parse(args, index, (string s, IFormatProvider c, out int v) => int.TryParse(s, NumberStyles.Integer, c, out v));
+        }
+
         protected double getDouble(List<string> args, int index)
         {
-            string s = getString(args, index);
-            double v;
-            if (double.TryParse(s, NumberStyles.Float, CultureInfo.CurrentCulture, out v)
-                || double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v))
-            {
-                return v;
-            }
-            throw new InvalidValueException(args[0] + "=" + s);
+            return parse(args, index, (string s, IFormatProvider c, out double v) => double.TryParse(s, NumberStyles.Float, c, out v));
         }
 
         /// <summary>true/on/yes/enable/1 と false/off/no/disable/0 を受け付ける</summary>
         protected bool getBoolean(List<string> args, int index)
         {
-            string s = getString(args, index);
-            bool v;
-            if (OblelorBoolConversion.TryParse(s, out v))
-            {
-                return v;
-            }
-            throw new InvalidValueException(args[0] + "=" + s);
+            return parse(args, index, (string s, IFormatProvider c, out bool v) => OblelorBoolConversion.TryParse(s, out v));
         }
         #endregion
     }

@@ -197,12 +197,11 @@ namespace Oblelor.RecipeFile
             sb.AppendLine("SaveHoleImage = " + B(Mode.SaveHoleImage));
             sb.AppendLine("P3AlignEnable = " + B(Mode.P3AlignEnable));
             sb.AppendLine("# Limit");
-            for (int i = 0; i < Limit.MarkScoreLimit.Length; i++)
-                sb.AppendLine("MarkScoreLimit = " + i + ", " + D(Limit.MarkScoreLimit[i].Min) + ", " + D(Limit.MarkScoreLimit[i].Max));
-            for (int i = 0; i < Limit.MarkScaleLimit.Length; i++)
-                sb.AppendLine("MarkScaleLimit = " + i + ", " + D(Limit.MarkScaleLimit[i].Min) + ", " + D(Limit.MarkScaleLimit[i].Max));
-            for (int i = 0; i < Limit.MarkPositionLimit.Length; i++)
-                sb.AppendLine("MarkPositionLimit = " + i + ", " + D(Limit.MarkPositionLimit[i].Min) + ", " + D(Limit.MarkPositionLimit[i].Max));
+            string[] chKeys = { "MarkScoreLimit", "MarkScaleLimit", "MarkPositionLimit" };
+            OblelorRangeD[][] chLimits = { Limit.MarkScoreLimit, Limit.MarkScaleLimit, Limit.MarkPositionLimit };
+            for (int n = 0; n < chKeys.Length; n++)
+                for (int i = 0; i < chLimits[n].Length; i++)
+                    sb.AppendLine(chKeys[n] + " = " + i + ", " + D(chLimits[n][i].Min) + ", " + D(chLimits[n][i].Max));
             for (int a = 0; a < Limit.PitchErrorLimit.GetLength(0); a++)
                 for (int c = 0; c < Limit.PitchErrorLimit.GetLength(1); c++)
                     sb.AppendLine("PitchErrorLimit = " + a + ", " + c + ", " + D(Limit.PitchErrorLimit[a, c].Min) + ", " + D(Limit.PitchErrorLimit[a, c].Max));

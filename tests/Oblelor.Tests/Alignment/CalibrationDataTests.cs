@@ -9,20 +9,8 @@ using Xunit;
 namespace Oblelor.Tests.Alignment
 {
     /// <summary>Calibration data files and the corrections made from them</summary>
-    public class CalibrationDataTests : IDisposable
+    public class CalibrationDataTests : TempDirTests
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "p002_cal_" + Guid.NewGuid().ToString("N"));
-
-        public CalibrationDataTests()
-        {
-            Directory.CreateDirectory(dir);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(dir, true);
-        }
-
         private static MarkResult at(double x, double y)
         {
             return new MarkResult(x, y, 1, 0, 1, MarkResult.AlignType.PatternMatching);

@@ -10,19 +10,11 @@ namespace Oblelor.Tests.Alignment
 {
     /// <summary>The alignment result log, and the multi-zone checks built on it</summary>
     [Collection("AlignMethod statics")]
-    public class ResultLogTests : IDisposable
+    public class ResultLogTests : TempDirTests
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "p002_log_" + Guid.NewGuid().ToString("N"));
-
         public ResultLogTests()
         {
-            Directory.CreateDirectory(dir);
             AlignMethodTests.Defaults();
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(dir, true);
         }
 
         private static OblelorPointD[,] moved(OblelorPointD[,] g, double x, double y)
@@ -34,22 +26,27 @@ namespace Oblelor.Tests.Alignment
             return r;
         }
 
+        /// <summary>The die [r, c] of 3 x 3 (one mark each), measured off by Shift and (dx, dy) more</summary>
+        private static DieByDieAlignment die(int r, int c, double dx, double dy)
+        {
+            OblelorPointD[,] d = { { new OblelorPointD(50 + 100 * c, 50 + 100 * r) } };
+            MarkResults[,] m = AlignMethodTests.Measure(d, 1, 1, 0, AlignMethodTests.Shift);
+            m[0, 0][0].X += dx;
+            m[0, 0][0].Y += dy;
+            DieByDieAlignment a = new DieByDieAlignment();
+            a.SetMarks(d, null);
+            a.SetResults(m);
+            a.Calculate(new OblelorPointD(0, 0));
+            return a;
+        }
+
         /// <summary>3 x 3 dies of one mark each; die [1, 2] is measured 0.3 off</summary>
         private string writeDieLog()
         {
             AlignResults log = new AlignResults { BoardSize = new OblelorBoardSizeD(300, 300, 1) };
             for (int r = 0; r < 3; r++)
                 for (int c = 0; c < 3; c++)
-                {
-                    OblelorPointD[,] d = { { new OblelorPointD(50 + 100 * c, 50 + 100 * r) } };
-                    MarkResults[,] m = AlignMethodTests.Measure(d, 1, 1, 0, AlignMethodTests.Shift);
-                    if (r == 1 && c == 2) m[0, 0][0].X += 0.3;
-                    DieByDieAlignment a = new DieByDieAlignment();
-                    a.SetMarks(d, null);
-                    a.SetResults(m);
-                    a.Calculate(new OblelorPointD(0, 0));
-                    log.Add(r, c, a);
-                }
+                    log.Add(r, c, die(r, c, r == 1 && c == 2 ? 0.3 : 0, 0));
             string file = Path.Combine(dir, "dies.csv");
             log.Save(file);
             return file;
@@ -136,15 +133,7 @@ namespace Oblelor.Tests.Alignment
             DieByDieAlignment[,] dies = new DieByDieAlignment[3, 3];
             for (int r = 0; r < 3; r++)
                 for (int c = 0; c < 3; c++)
-                {
-                    OblelorPointD[,] d = { { new OblelorPointD(50 + 100 * c, 50 + 100 * r) } };
-                    MarkResults[,] m = AlignMethodTests.Measure(d, 1, 1, 0, AlignMethodTests.Shift);
-                    if (r == 2 && c == 0) m[0, 0][0].Y += 0.4;
-                    dies[r, c] = new DieByDieAlignment();
-                    dies[r, c].SetMarks(d, null);
-                    dies[r, c].SetResults(m);
-                    dies[r, c].Calculate(new OblelorPointD(0, 0));
-                }
+                    dies[r, c] = die(r, c, 0, r == 2 && c == 0 ? 0.4 : 0);
             AlignMethod.JeLimit = 0.1;
             AlignMarksChecker checker = new AlignMarksChecker();
             checker.InterpolateResults(dies, new OblelorPointD(0, 0), new List<OblelorRegionD> { new OblelorRegionD(0, 0, 300, 300) }, true);

@@ -10,19 +10,11 @@ namespace Oblelor.Tests.Alignment
 {
     /// <summary>The calibration and maintenance screens, each through its main calculation (run under xvfb)</summary>
     [Collection("AlignMethod statics")]
-    public class ScreenTests : IDisposable
+    public class ScreenTests : TempDirTests
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "p002_scr_" + Guid.NewGuid().ToString("N"));
-
         public ScreenTests()
         {
-            Directory.CreateDirectory(dir);
             AlignMethodTests.Defaults();
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(dir, true);
         }
 
         /// <summary>rows x cols points from (x0, y0) at the given pitches, each moved by (dx, dy)</summary>

@@ -25,7 +25,8 @@ namespace Oblelor.Tests.VisionControls
         /// <summary>A two-channel FILE config (the pre-align screens need two cameras).</summary>
         private static string twoChannelConfig(TempDir dir, string image0, string image1)
         {
-            List<string> lines = new List<string> { "ChannelCount = 2", "Resolution = 0.01" };
+            // (the pre-align edit screen takes fitting error limits from 0.1 mm)
+            List<string> lines = new List<string> { "ChannelCount = 2", "Resolution = 0.01", "FitErrorLimit = 0.1" };
             string[] images = { image0, image1 };
             for (int ch = 0; ch < 2; ch++)
             {
@@ -152,16 +153,19 @@ namespace Oblelor.Tests.VisionControls
                 MarkResults found = tool.SearchMarkPositions(0, new List<MarkShape> { circle }, new List<OblelorPointD> { new OblelorPointD(0, 0) });
                 MarkMeasure m = tool.Measure[0];
 
-                viewer.ChannelCount = 1;
+                viewer.ChannelCount = 4; // the viewer lays out all four camera columns
                 viewer.SetCount(2, 3, false);
                 viewer.SetResults(0, 1, 2, 1, tool.OutputImages[0], m.Records, m.DispShapes, found, 0);
                 MarkResults[,] grid = viewer.GetMarkPositions();
                 Assert.Equal(found[0].X, grid[1, 2][0].X);
 
+                // the matrix hands back only the marks set by hand (MarkDisplayForm), not the searched ones
                 matrix.Size = new System.Drawing.Size(400, 300);
                 matrix.SetCount(2, 2);
-                matrix.SetResults(1, 0, tool.OutputImages[0], m.Records, m.DispShapes, found);
-                Assert.Equal(found[0].Y, matrix.Results[1, 0][0].Y);
+                MarkResults cell = new MarkResults(found);
+                cell.Add(new MarkResult(0.5, 0.25, 1, 0, 0, MarkResult.AlignType.ManualCircle));
+                matrix.SetResults(1, 0, tool.OutputImages[0], m.Records, m.DispShapes, cell);
+                Assert.Equal(0.25, matrix.Results[1, 0].Single().Y);
                 using (System.Drawing.Bitmap bmp = matrix.CreateBitmap())
                     Assert.True(bmp.Width > 0);
                 tool.Terminate();
@@ -169,22 +173,28 @@ namespace Oblelor.Tests.VisionControls
         }
 
         [Fact]
-        public void MarkDisplayForm_HandsBackTheResultsItWasGiven()
+        public void MarkDisplayForm_MeasuresAMarkByHandWithTheCircleCaliper()
         {
             using (MarkDisplayForm form = new MarkDisplayForm())
             {
-                MarkShapes shapes = new MarkShapes();
-                CogCircle c = new CogCircle();
-                c.SetCenterRadius(100, 60, 24);
-                shapes.Add(c);
-                MarkResults results = new MarkResults { new MarkResult(1.0, 0.6, 1, 0, 0.9, MarkResult.AlignType.PatternMatching) };
+                // as MarkViewer opens it for a mark the search missed: image, results so far, sizes
                 form.Resolution = Res;
-                form.Image = TestImages.Grey(TestImages.Picture(320, 240, g => TestImages.Disk(g, 100, 60, 24)));
-                form.SetResults(shapes, results);
+                form.SetXSizeRange(new OblelorRangeD(0.02, 3.0), 0.48, 0.01, 0.1);
+                form.Image = TestImages.Grey(TestImages.Picture(320, 240, g => TestImages.Disk(g, 100, 100, 24)));
+                form.SetResults(new MarkShapes(), new MarkResults());
+                form.EditEnable = true;
                 form.Show();
-                Application.DoEvents();
-                Assert.Equal(1.0, form.AllResults[0].X);
-                Assert.Equal(1, form.AllShapes.Count);
+                form.SelectedShape = MarkDisplayForm.ShapeType.CircleCaliper;
+                // a new model at the origin, moved by 2 x 50 px on each axis onto the mark
+                find<Button>(form, "addModelButton").PerformClick();
+                foreach (string b in new[] { "upLargeButton", "upLargeButton", "leftLargeButton", "leftLargeButton" })
+                    find<Button>(form, b).PerformClick();
+                find<Button>(form, "measureButton").PerformClick();
+                MarkResult r = form.AllResults.Single();
+                Assert.Equal(MarkResult.AlignType.ManualCircleCaliper, r.Type);
+                Assert.Equal(1.0, r.X, 1);
+                Assert.Equal(1.0, r.Y, 1);
+                Assert.Equal(0.48, r.Scaling, 1); // the diameter found
                 form.Close();
             }
         }
@@ -217,17 +227,88 @@ namespace Oblelor.Tests.VisionControls
             using (TempDir dir = new TempDir())
             using (ShapeTrainForm form = new ShapeTrainForm())
             {
+                // as MarkShapeEdit does: the form is given the tool, the image and the results
+                // of a search, and trains round the mark found
                 MeasureTool2D tool = fileTool(dir);
-                tool.CaptureImages(new List<int> { 0 });
+                MarkShape circle = new CircleMarkShape(24 * Res, 0, 0, TwoDMarkPolarity.Dark);
+                tool.TrainAlignModels(new[] { circle });
+                MarkResults found = tool.SearchMarkPositions(0, new List<MarkShape> { circle }, new List<OblelorPointD> { new OblelorPointD(0, 0) });
                 form.MeasureTool = tool;
                 form.Image = tool.OutputImages[0];
                 form.TrainRegion = new OblelorRegionD(-0.5, -0.5, 0.5, 0.5);
+                form.SetResults(0, tool.Measure[0].DispShapes, found);
                 form.ModelName = dir.File("multi-1.vpp");
                 form.Show();
                 // (closing asks in a message box whether to save the pattern under ModelName)
                 find<Button>(form, "trainButton").PerformClick();
                 Assert.True(tool.Measure[0].AlignTool.Pattern.Trained);
                 tool.Terminate();
+            }
+        }
+
+        [Fact]
+        public void MarkViewerLS_ColoursEachMarkFrameByItsSearchResult()
+        {
+            using (MarkViewerLS viewer = new MarkViewerLS())
+            {
+                viewer.MeasureRegion = new OblelorRegionD(0, 0, 10, 10);
+                viewer.PixelSize = Res;
+                // one align area with two mark regions
+                OblelorRegionD[,][,] area = new OblelorRegionD[1, 1][,];
+                area[0, 0] = new OblelorRegionD[1, 2] { { new OblelorRegionD(2, 2, 3, 3), new OblelorRegionD(6, 6, 7, 7) } };
+                viewer.SetMarksPositions(area, new OblelorPointD(0.1, 0.1));
+                viewer.CreateBuffer(area, false);
+                viewer.CreateBackDisplay(area);
+                CogImage8Grey image = new CogImage8Grey(100, 100);
+                MarkResults found = new MarkResults { new MarkResult(2.5, 2.5, 1, 0, 0.9, MarkResult.AlignType.PatternMatching) };
+                viewer.SetResultsDisplay(new SearchCapturedEvent(0, 0, 0, 0, 0, image, 0, new OblelorPointD(2.5, 2.5)), found);
+                viewer.SetResultsDisplay(new SearchCapturedEvent(0, 0, 0, 0, 1, image, 0, new OblelorPointD(6.5, 6.5)), new MarkResults());
+                MarkDisplay display = viewer.Controls.Find("display", true).OfType<MarkDisplay>().First();
+                List<CogColorConstants> colours = new List<CogColorConstants>();
+                foreach (ICogGraphic g in display.StaticGraphics)
+                    colours.Add(g.Color);
+                Assert.Equal(new[] { CogColorConstants.Green, CogColorConstants.Red }, colours.ToArray());
+                Assert.Equal(2, viewer.GetMarkPositions()[0, 0].Length);
+            }
+        }
+
+        [Fact]
+        public void SharpnessCheckView_OpensTheCamerasOfItsConfig_AndKeepsTheOffsets()
+        {
+            // (a camera model of its own: the capture tests attach stand-in cameras at the same time)
+            CogStandInFrameGrabber grabber = new CogStandInFrameGrabber("GigE Vision: Basler acA2500-14gm", "127.0.0.1", 320, 240);
+            lock (CogFrameGrabbers.Attached) CogFrameGrabbers.Attached.Add(grabber);
+            using (TempDir dir = new TempDir())
+            using (SharpnessCheckView view = new SharpnessCheckView())
+            {
+                try
+                {
+                    File.WriteAllLines(dir.File("focus.cfg"), new[]
+                    {
+                        "ChannelCount = 1", "InputSelect = 0, CAMERA",
+                        "CameraPort = 0, \"GigE Vision: Basler acA2500-14gm\", \"none\", 127.0.0.1",
+                        "ImageSize = 0, 320, 240", "InputCopyRegion = 0, 0, 0, 320, 240",
+                        "UncalibratedPoint = 0, 0, 0", "UncalibratedPoint = 0, 100, 0", "UncalibratedPoint = 0, 0, 100",
+                        "RawCalibratedPoint = 0, 0, 0", "RawCalibratedPoint = 0, 100, 0", "RawCalibratedPoint = 0, 0, 100",
+                    });
+                    view.Open(dir.File("focus.cfg"), new[] { 10.0, 20.0 }, new[] { 5.0, 15.0 });
+                    MarkDisplay display = view.Controls.Find("sharpnessDisplay", true).OfType<MarkDisplay>().First();
+                    Assert.Equal(320, display.Image.Width);
+                    // the stand-in camera gives blank frames: no dark blob to measure round
+                    Assert.ThrowsAny<Exception>(() => view.Run(0, 10, 5, 0));
+
+                    File.WriteAllText(dir.File("offsets.txt"), "1, 20, 5, 0.25\n");
+                    view.LoadOffsets(dir.File("offsets.txt"));
+                    view.SaveOffsets(dir.File("saved.txt"));
+                    SharpnessConfig saved = new SharpnessConfig();
+                    saved.Load(dir.File("saved.txt"));
+                    Assert.Equal(0.25, saved.Zoffset[saved.X.IndexOf(20)]);
+                    view.Close();
+                }
+                finally
+                {
+                    lock (CogFrameGrabbers.Attached) CogFrameGrabbers.Attached.Remove(grabber);
+                }
             }
         }
 
@@ -240,7 +321,12 @@ namespace Oblelor.Tests.VisionControls
                 MeasureTool2D tool = fileTool(dir);
                 edit.SetTools(tool);
                 Assert.Equal(1, edit.Channels);
+                edit.selectChannel(0);
+                Cognex.VisionPro.PMAlign.CogPMAlignEditV2 alignEdit = find<Cognex.VisionPro.PMAlign.CogPMAlignEditV2>(edit, "alignEdit");
+                Assert.Same(tool.Measure[0].AlignTool, alignEdit.Subject);
                 edit.ClearTools();
+                Assert.Equal(0, edit.Channels);
+                Assert.Null(alignEdit.Subject);
                 tool.Terminate();
             }
         }
