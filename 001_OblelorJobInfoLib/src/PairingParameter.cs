@@ -707,12 +707,9 @@ namespace Oblelor.JobInfoLib
         {
             // 切り替え！
             dataName[idx] = dataNames[idx, longDataNum];
-            // longDataNum must be below the column count set by the TOP call, or the array index
-            // throws.
-            rptName[idx] = rptNames[idx, longDataNum];
 
-            // Assigning through the property runs SetDataName again, which replaces the segment's
-            // report name just set with one derived from the data name.
+            // Assigning through the property runs SetDataName again, which derives a report name
+            // from the data name; the segment's own report name is set after it.
             if (idx == 0)
             {
                 TopName = dataName[0];
@@ -721,6 +718,9 @@ namespace Oblelor.JobInfoLib
             {
                 BotName = dataName[1];
             }
+            // longDataNum must be below the column count set by the TOP call, or the array index
+            // throws.
+            rptName[idx] = rptNames[idx, longDataNum];
         }
     }
 }

@@ -4691,6 +4691,7 @@ namespace Oblelor.JobInfoLib
 				{
 					this.textStampVariable = new List<NameValueParam>();
 					textStampVariable.Add(new NameValueParam(name, info,rotate));
+					if (name.Contains("$BLOCKSEQ")) NumberOfBlockSeq4TextStamp++;
 				}
 				else
 				{

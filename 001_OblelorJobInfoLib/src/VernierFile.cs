@@ -96,9 +96,7 @@ namespace Oblelor.JobInfoLib
 					if (CompareString.Lower("DataRpt", ss[0])) {
 						dataName.Add(ss[1]);
 
-						// With four or more tokens no report name is added, so rptName can become
-						// shorter than dataName and the dumps then index past its end.
-						if (ss.Count == 3) {
+						if (ss.Count >= 3) {
 							rptName.Add(ss[2]);
 						}
 						else if (ss.Count == 2) {

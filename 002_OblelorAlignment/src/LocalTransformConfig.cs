@@ -258,9 +258,7 @@ namespace Oblelor.Alignment
                 }
                 else if (scaleno != (localScale[0].Count - 1))
                 {
-                    // Errors in the LocalScale, LocalOffset and LocalRotate branches still report
-                    // LocalCenter in their text.
-                    throw new Exception("Bad Group Number of LocalCenter, Scale No = " + scaleno);
+                    throw new Exception("Bad Group Number of LocalScale, Scale No = " + scaleno);
                 }
 
                 localScale[0][scaleno].Add(new OblelorPointD(posx, posy));
@@ -283,7 +281,7 @@ namespace Oblelor.Alignment
                 }
                 else if (areano != (localScale.Count - 1))
                 {
-                    throw new Exception("Bad Area Number of LocalCenter, Area No = " + areano);
+                    throw new Exception("Bad Area Number of LocalScale, Area No = " + areano);
                 }
 
                 if (scaleno == localScale[areano].Count)
@@ -292,7 +290,7 @@ namespace Oblelor.Alignment
                 }
                 else if (scaleno != (localScale[areano].Count - 1))
                 {
-                    throw new Exception("Bad Group Number of LocalCenter, Scale No = " + scaleno);
+                    throw new Exception("Bad Group Number of LocalScale, Scale No = " + scaleno);
                 }
 
                 localScale[areano][scaleno].Add(new OblelorPointD(posx, posy));
@@ -318,7 +316,7 @@ namespace Oblelor.Alignment
                 }
                 else if (scaleno != (localOffset[0].Count - 1))
                 {
-                    throw new Exception("Bad Group Number of LocalCenter, Scale No = " + scaleno);
+                    throw new Exception("Bad Group Number of LocalOffset, Scale No = " + scaleno);
                 }
 
                 localOffset[0][scaleno].Add(new OblelorPointD(posx, posy));
@@ -341,7 +339,7 @@ namespace Oblelor.Alignment
                 }
                 else if (areano != (localOffset.Count - 1))
                 {
-                    throw new Exception("Bad Area Number of LocalCenter, Area No = " + areano);
+                    throw new Exception("Bad Area Number of LocalOffset, Area No = " + areano);
                 }
 
                 if (scaleno == localOffset[areano].Count)
@@ -350,7 +348,7 @@ namespace Oblelor.Alignment
                 }
                 else if (scaleno != (localOffset[areano].Count - 1))
                 {
-                    throw new Exception("Bad Group Number of LocalCenter, Scale No = " + scaleno);
+                    throw new Exception("Bad Group Number of LocalOffset, Scale No = " + scaleno);
                 }
 
                 localOffset[areano][scaleno].Add(new OblelorPointD(posx, posy));
@@ -375,7 +373,7 @@ namespace Oblelor.Alignment
                 }
                 else if (scaleno != (localRotate[0].Count - 1))
                 {
-                    throw new Exception("Bad Group Number of LocalCenter, Scale No = " + scaleno);
+                    throw new Exception("Bad Group Number of LocalRotate, Scale No = " + scaleno);
                 }
 
                 localRotate[0][scaleno].Add(rotation);
@@ -397,7 +395,7 @@ namespace Oblelor.Alignment
                 }
                 else if (areano != (localRotate.Count - 1))
                 {
-                    throw new Exception("Bad Area Number of LocalCenter, Area No = " + areano);
+                    throw new Exception("Bad Area Number of LocalRotate, Area No = " + areano);
                 }
 
                 if (scaleno == localRotate[areano].Count)
@@ -406,7 +404,7 @@ namespace Oblelor.Alignment
                 }
                 else if (scaleno != (localRotate[areano].Count - 1))
                 {
-                    throw new Exception("Bad Group Number of LocalCenter, Scale No = " + scaleno);
+                    throw new Exception("Bad Group Number of LocalRotate, Scale No = " + scaleno);
                 }
                 localRotate[areano][scaleno].Add(rotation);
                 return;
@@ -528,8 +526,7 @@ namespace Oblelor.Alignment
             for (int j = 0; j < position.Length; j++)
             {
                 // A distance of 1000 is the starting minimum. A point that lies 1000 or more from
-                // every centre keeps a null entry. Because min never rises above 1000, the check
-                // below never throws, and the caller receives the null instead.
+                // every centre has no offset, and the check below throws for it.
                 double min = 1000;
                 for (int i = 0, i_cnt = localRotate[area_no][scale_no].Count; i < i_cnt; i++)
                 {
@@ -542,8 +539,7 @@ namespace Oblelor.Alignment
                         rt[j] = new OblelorPointD(localOffset[area_no][scale_no][i]);
                     }
                 }
-                // min starts at 1000 and can only decrease, so this condition is never true.
-                if (min > 1000)
+                if (min >= 1000)
                 {
                     throw new Exception("Mark Offset not Found, area = " + area_no
                     + ", scale = " + scale_no
@@ -556,8 +552,7 @@ namespace Oblelor.Alignment
     
         /// <summary>
         /// This does the same nearest-centre search as GetCornerOffset, but over a 2-D grid of
-        /// points. Only the 2×2 cells from [0,0] to [1,1] are searched, so a grid smaller than 2 in
-        /// either dimension throws. In a larger grid, cells beyond [1,1] stay null.
+        /// points. A cell 1000 or more from every centre stays null.
         /// </summary>
         public OblelorPointD[,] GetMarkOffset(int area_no, OblelorPointD[,] position, int scale_no)
         {
@@ -577,9 +572,9 @@ namespace Oblelor.Alignment
 
             for (int i = 0, i_cnt = localRotate[area_no][scale_no].Count; i < i_cnt; i++)
             {
-                for (int j = 0; j < 2; j++)
+                for (int j = 0; j < col_mx; j++)
                 {
-                    for (int k = 0; k < 2; k++)
+                    for (int k = 0; k < row_mx; k++)
                     {
                         double dx = position[j, k].X - localCenter[area_no][scale_no][i].X;
                         double dy = position[j, k].Y - localCenter[area_no][scale_no][i].Y;

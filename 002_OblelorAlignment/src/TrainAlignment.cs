@@ -120,10 +120,8 @@ namespace Oblelor.Alignment {
             }
 
             // The scale is taken straight from AlignScale and is never measured. CreatedScales
-            // holds the same single value.
+            // (sized with the error data below) holds the same value for every cell.
             this.CreatedScale = new OblelorPointD(AlignScale);
-            this.CreatedScales = new OblelorPointD[1, 1];
-            this.CreatedScales[0, 0] = new OblelorPointD(CreatedScale);
             Messages += "Alignment Scale = " + CreatedScale.ToString(7) + Environment.NewLine;
             Messages += "Alignment Offset = " + AlignOffset.X.ToString("F4") + ", " + AlignOffset.Y.ToString("F4") + Environment.NewLine;
             Messages += "Align Region = " + AlignRegion.ToString(4) + Environment.NewLine;
@@ -370,11 +368,15 @@ namespace Oblelor.Alignment {
                 }
             }
 
-            // Reset Error Data.
-            this.Pe = new double[1, 1, 6];
-            this.JeX = new double[1, 1, 4];
-            this.JeY = new double[1, 1, 4];
-            this.JeR = new double[1, 1, 4];
+            // Reset Error Data, one cell per pair of neighbouring modData columns (2x2: 1, 2x3: 2),
+            // as AlignResults.Add logs a row per cell.
+            int cells = this.modData.GetLength(1) - 1;
+            this.CreatedScales = new OblelorPointD[1, cells];
+            for (int i = 0; i < cells; i++) this.CreatedScales[0, i] = new OblelorPointD(CreatedScale);
+            this.Pe = new double[1, cells, 6];
+            this.JeX = new double[1, cells, 4];
+            this.JeY = new double[1, cells, 4];
+            this.JeR = new double[1, cells, 4];
 
             // Set Status.
             this.Status = AlignStatus.OK;

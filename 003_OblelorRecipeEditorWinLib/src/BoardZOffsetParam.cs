@@ -284,18 +284,18 @@ namespace Oblelor.RecipeEditorWinLib
         public override void Save(string path)
         {
             // 存在する場合はbackup生成
-            if (System.IO.File.Exists(_paramFname))
+            if (System.IO.File.Exists(path))
             {
                 // Unlike the public Save(), a failing backup here is not caught and stops the
                 // write before the file is opened.
-                FileUtil.Backup(_paramFname);
+                FileUtil.Backup(path);
             }
 
             StreamWriter writer = null;
             try
             {
                 // ファイル設定
-                writer = new StreamWriter(_paramFname, false, _encoding);
+                writer = new StreamWriter(path, false, _encoding);
 
                 storeParameters(writer);
             }

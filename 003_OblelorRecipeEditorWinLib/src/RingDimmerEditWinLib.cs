@@ -517,13 +517,13 @@ namespace Oblelor.RecipeEditorWinLib
                 else if (bcfg.CamLightColor[2].ToLower() == "green" && bcfg.CamLightColor[3].ToLower() == "transmitted")
                 {
                     // グリッドを表示は左右詰め
-                    colorLabel[3]             = colorLabel[4];
+                    lightLabel[4]             = lightLabel[3];
                     colorLabel[4]             = "-";
                     colorGridBackGround[3]    = colorGridBackGround[4];
                     colorGridBackGround[4]    = new Color();
 
-                    // Slot 4 was moved into slot 3 above. R4 is hidden and R5 is shown, named from
-                    // lightLabel[4].
+                    // The transmitted light stays in slot 3 and its name is copied to lightLabel[4]
+                    // above. R4 is hidden and R5, the transmitted light, is shown under that name.
                     gridView.Columns["Ch0_R4"].Visible = false;
                     gridView.Columns["Ch1_R4"].Visible = false;
                     gridView.Columns["Ch2_R4"].Visible = false;

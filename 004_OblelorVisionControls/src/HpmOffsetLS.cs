@@ -48,10 +48,8 @@ namespace Oblelor.VisionControls
                 }
 
                 // ダイアログカメラオフセット
-                HpmOffset[camid].X = getInteger(args, 1);
-                // X and Y are read as integers, so a fractional offset in the file will not be
-                // taken as a fraction.
-                HpmOffset[camid].Y = getInteger(args, 2);
+                HpmOffset[camid].X = getDouble(args, 1);
+                HpmOffset[camid].Y = getDouble(args, 2);
             }
 
             else

@@ -445,7 +445,7 @@ namespace Oblelor.VisionControls
         //マークを検出する,マニュアルマーク検出用
         public void MeasureMarksManually()
         {
-            MarkResults[] result = new MarkResults[2];
+            MarkResults[] result = markResults;
             //補正位置取得
             for (int i = 0; i < 2; i++)
             {

@@ -177,6 +177,10 @@ namespace Oblelor.Tests.Alignment
             Assert.Equal(Shift.X, a.CreatedOffset.X, 6);
             Assert.Equal(Shift.Y, a.CreatedOffset.Y, 6);
             Assert.Equal(MarkResult.AlignType.FlowAlign, a.GetResult(0, 0).Type);
+            // the result log takes a row per cell of the realigned 2 x 3 grid
+            AlignResults log = new AlignResults();
+            log.Add(0, 0, a);
+            Assert.Equal(2, log.RowCount);
 
             AlignMethod.ScaleType = AlignMethod.ScaleMode.AUTO;
             Assert.ThrowsAny<Exception>(() => run(new TrainAlignment { AlignRegion = a.AlignRegion }, d, Measure(d, 1.0, 1.0, 0, Shift)));

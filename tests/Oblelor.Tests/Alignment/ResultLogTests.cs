@@ -125,6 +125,15 @@ namespace Oblelor.Tests.Alignment
             // zone centers are from the board corner; zone offsets are what is left after the area offset
             Assert.Equal(250, local.GetLocalCenter(0, scale)[5].X, 4);
             Assert.Equal(0, local.GetLocalOffset(0, scale)[5].X, 4);
+            // each point of a 3 x 3 grid takes the offset of its nearest zone; a point far from every zone throws
+            OblelorPointD[] centers = local.GetLocalCenter(0, scale);
+            OblelorPointD[,] points = new OblelorPointD[3, 3];
+            for (int i = 0; i < 9; i++) points[i / 3, i % 3] = centers[i];
+            Assert.Equal(local.GetLocalOffset(0, scale)[8].Y, local.GetMarkOffset(0, points, scale)[2, 2].Y, 4);
+            Assert.Contains("not Found", Assert.ThrowsAny<Exception>(() => local.GetCornerOffset(0, new[] { centers[0], new OblelorPointD(5000, 5000) }, scale)).Message);
+            // a line out of order is named in the error
+            File.WriteAllText(config, "LocalOffset = 1, 0, 0.5, 0.5\n");
+            Assert.Contains("LocalOffset", Assert.ThrowsAny<Exception>(() => new LocalTransformConfig().Load(config)).Message);
         }
 
         [Fact]

@@ -73,6 +73,7 @@ namespace Oblelor.Tests.JobInfoLib
                     "HeadCorrect = 0, 1.5",
                     "DataRpt = Data/a.ovf",
                     "DataRpt = Data/b.ovf, Info/b.rpt",
+                    "DataRpt = Data/d.ovf, Info/d.rpt, 2",
                     "CorrectRange = -5, 5");
                 VernierFile vernier = new VernierFile();
                 vernier.Read(file);
@@ -85,6 +86,7 @@ namespace Oblelor.Tests.JobInfoLib
                 string dump = vernier.ParamToStringAf();
                 Assert.Contains("Data&Rpt[0] = Data/a.ovf,Data" + Path.DirectorySeparatorChar + "a.rpt", dump);
                 Assert.Contains("Data&Rpt[1] = Data/b.ovf,Info/b.rpt", dump);
+                Assert.Contains("Data&Rpt[2] = Data/d.ovf,Info/d.rpt", dump);
             }
         }
 

@@ -69,6 +69,14 @@ namespace Oblelor.Tests.JobInfoLib
                 queue.CreateTextStamp(0, info, p.MachineDir[0]);
                 string stamp = File.ReadAllText(dir["Settings/left/Init/text-stamp.cfg"]);
                 Assert.Contains("TextStamp=LOT", stamp);
+
+                // Long data: a segment's report is the one its RptFiles line names.
+                dir.WriteReport("Jobs/P/Info/seg1.rpt", "BKC9", "top");
+                PlottingQueueFile longQueue = new PlottingQueueFile();
+                Assert.True(longQueue.Read(dir.Write("Queue/long.par", "LongDataCount = 2",
+                    "DataFiles=,0,0,\"" + dir["Jobs/P/Data/t.ovf"] + "\"", "DataFiles=,0,1,\"" + dir["Jobs/P/Data/t2.ovf"] + "\"",
+                    "RptFiles=,0,0,\"" + dir["Jobs/P/Info/t.rpt"] + "\"", "RptFiles=,0,1,\"" + dir["Jobs/P/Info/seg1.rpt"] + "\"")));
+                Assert.Equal("BKC9", longQueue.ReadReport(0, 1).Barcode);
             }
         }
 

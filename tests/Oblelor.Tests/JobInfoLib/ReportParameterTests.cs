@@ -53,6 +53,11 @@ namespace Oblelor.Tests.JobInfoLib
                 Assert.True(none.Read(dir.Write("n.rpt", "JobName = N")));
                 none.CreateTextStampFile(fs);
                 Assert.False(File.Exists(Path.Combine(fs, ReportParameter.StampName)));
+
+                // A $BLOCKSEQ variable is counted even when it is the report's first stamp variable.
+                ReportParameter seq = new ReportParameter(true);
+                Assert.True(seq.Read(dir.Write("s.rpt", "TextStamp = SEQ, 20.0, 5.0, 3.0, 0, 0, $BLOCKSEQ")));
+                Assert.Equal(1, seq.NumberOfBlockSeq4TextStamp);
             }
         }
 

@@ -40,12 +40,19 @@ namespace Oblelor.Tests.RecipeEditor
             try {
                 string src = Path.Combine(dir, "a.rdf"), dst = Path.Combine(dir, "b.rdf");
                 File.WriteAllText(src, "RetryCount = 3\nDimmer = Low, 1,2,3,4, 5,6,7,8, 9,10,11,12, 0,0,0,0, 0,0,0,0\n");
+                // Four lights, the fourth transmitted: it is shown in the R5 (transmitted) column.
+                string boot = Path.Combine(dir, "boot.txt");
+                File.WriteAllText(boot, "CamLightColor = yellow, green, green, transmitted\n");
+                string r5Header = null;
                 UiDriver ui = new UiDriver();
                 ui.Run(() => {
                     RingDimmerEditWinLib edit = new RingDimmerEditWinLib();
                     Form f = host(edit);
+                    edit.bootCfgpPath = boot;
+                    edit.ChangeLabel(null, null, null, false);
                     edit.LoadFile(src);
                     DataGridView grid = UiDriver.Find<DataGridView>(edit, "gridView");
+                    r5Header = grid.Columns["Ch0_R5"].HeaderText;
                     editCell(grid, 0, "Ch1_R2", "14");
                     editCell(grid, 0, "Ch0_R1", "20");
                     edit.SaveFile(dst);
@@ -58,6 +65,8 @@ namespace Oblelor.Tests.RecipeEditor
                 RingDimmer d = file.GetList()[0];
                 Assert.Equal(new[] { 1, 14, 3, 4 }, new[] { d.Ring1[0], d.Ring2[1], d.Ring1[2], d.Ring1[3] });
                 Assert.Equal(Oblelor.McLibs.Values.LightPosition.Low, d.LightPosition);
+                Assert.EndsWith("-Transmitted", r5Header);
+                Assert.Contains("ColorLabel = Y, G, G, Transmitted", File.ReadAllText(dst));
             }
             finally { Directory.Delete(dir, true); }
         }

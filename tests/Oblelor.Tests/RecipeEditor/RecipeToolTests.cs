@@ -31,6 +31,11 @@ namespace Oblelor.Tests.RecipeEditor
                 Assert.Equal("S2b", q[1].Label);
                 Assert.Equal(1, q.GetSelected(0));
                 Assert.Equal(4, q.GetSelected(1));
+
+                // Save(path) writes to the given file.
+                string other = Path.Combine(dir, "other.txt");
+                p.Save(other);
+                Assert.Contains("S2b", File.ReadAllText(other));
             }
             finally { Directory.Delete(dir, true); }
         }

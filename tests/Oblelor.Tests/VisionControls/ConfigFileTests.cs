@@ -54,10 +54,10 @@ namespace Oblelor.Tests.VisionControls
                 Assert.Equal(-3, cap2.OffsetY[5, 4]);
 
                 HpmOffsetLS hpm = new HpmOffsetLS();
-                File.WriteAllText(dir.File("hpm0.txt"), "2, 3, -4\n");
+                File.WriteAllText(dir.File("hpm0.txt"), "2, 3.25, -4\n");
                 hpm.Load(dir.File("hpm0.txt"));
                 HpmOffsetLS hpm2 = reload(hpm, dir.File("hpm.txt"));
-                Assert.Equal(3, hpm2.HpmOffset[2].X);
+                Assert.Equal(3.25, hpm2.HpmOffset[2].X);
                 Assert.Equal(-4, hpm2.HpmOffset[2].Y);
 
                 SharpnessConfig sh = new SharpnessConfig();

@@ -118,6 +118,12 @@ namespace Oblelor.Tests.VisionControls
                 MarkResults r0 = edit.GetResult(0), r1 = edit.GetResult(1);
                 Assert.Equal(10 + r0[0].X, edit.MarkPosition[0].X, 6);
                 Assert.Equal(20 + r1[0].Y, edit.MarkPosition[1].Y, 6);
+                // a mark set by hand on both displays is what the manual measure gives
+                MarkResults manual = new MarkResults();
+                manual.Add(new MarkResult(0.5, 0.25, 1, 0, 0, MarkResult.AlignType.ManualCircle));
+                foreach (string name in new[] { "topDisplay", "bottomDisplay" }) ((MarkDisplay)edit.Controls.Find(name, true)[0]).Results = manual;
+                edit.MeasureMarksManually();
+                Assert.Equal(0.25, edit.GetResult(1)[0].Y);
                 edit.Close();
             }
         }
