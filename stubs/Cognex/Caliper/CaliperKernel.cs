@@ -81,31 +81,9 @@ namespace Cognex.VisionPro.Caliper
         public static bool FitCircle(List<double> xs, List<double> ys, bool[] used, bool fixedRadius, double radius,
                                      out double cx, out double cy, out double r)
         {
-            cx = cy = r = 0;
-            int n = 0;
-            double mx = 0, my = 0;
-            for (int i = 0; i < xs.Count; i++) if (used[i]) { mx += xs[i]; my += ys[i]; n++; }
-            if (n < (fixedRadius ? 2 : 3)) return false;
-            mx /= n; my /= n;
-            // algebraic fit: u^2 + v^2 + D u + E v + F = 0 on centred coordinates
-            double suu = 0, svv = 0, suv = 0, suz = 0, svz = 0, sz = 0;
-            for (int i = 0; i < xs.Count; i++)
-            {
-                if (!used[i]) continue;
-                double u = xs[i] - mx, v = ys[i] - my, z = u * u + v * v;
-                suu += u * u; svv += v * v; suv += u * v; suz += u * z; svz += v * z; sz += z;
-            }
-            double det = suu * svv - suv * suv;
-            double ac, bc;
-            if (Math.Abs(det) > 1e-12)
-            {
-                ac = (suz * svv - svz * suv) / (2 * det);
-                bc = (svz * suu - suz * suv) / (2 * det);
-            }
-            else if (fixedRadius) { ac = 0; bc = 0; }
-            else return false;
-            cx = mx + ac; cy = my + bc;
-            r = fixedRadius ? radius : Math.Sqrt(ac * ac + bc * bc + sz / n);
+            bool singular;
+            if (!algebraicCircle(xs, ys, used, fixedRadius, radius, out cx, out cy, out r, out singular)) return false;
+            if (singular && !fixedRadius) return false;
             // Gauss-Newton on the distances to the circle
             for (int it = 0; it < 30; it++)
             {
@@ -207,10 +185,25 @@ namespace Cognex.VisionPro.Caliper
         /// <summary>RMS distance of the used points from their algebraic least-squares circle; MaxValue when it has no fit.</summary>
         public static double QuickCircleRms(List<double> xs, List<double> ys, bool[] used, bool fixedRadius, double radius)
         {
+            double cx, cy, r;
+            bool singular;
+            if (!algebraicCircle(xs, ys, used, fixedRadius, radius, out cx, out cy, out r, out singular) || singular) return double.MaxValue;
+            return CircleFit.Rms(xs, ys, used, cx, cy, r);
+        }
+
+        /// <summary>
+        /// Algebraic least-squares circle u^2 + v^2 + D u + E v + F = 0 on coordinates centred on the used points.
+        /// False with too few points; singular when they lie on a line (the centre is then their centroid).
+        /// </summary>
+        static bool algebraicCircle(List<double> xs, List<double> ys, bool[] used, bool fixedRadius, double radius,
+                                    out double cx, out double cy, out double r, out bool singular)
+        {
+            cx = cy = r = 0;
+            singular = false;
             int n = 0;
             double mx = 0, my = 0;
             for (int i = 0; i < xs.Count; i++) if (used[i]) { mx += xs[i]; my += ys[i]; n++; }
-            if (n < (fixedRadius ? 2 : 3)) return double.MaxValue;
+            if (n < (fixedRadius ? 2 : 3)) return false;
             mx /= n; my /= n;
             double suu = 0, svv = 0, suv = 0, suz = 0, svz = 0, sz = 0;
             for (int i = 0; i < xs.Count; i++)
@@ -220,17 +213,31 @@ namespace Cognex.VisionPro.Caliper
                 suu += u * u; svv += v * v; suv += u * v; suz += u * z; svz += v * z; sz += z;
             }
             double det = suu * svv - suv * suv;
-            if (Math.Abs(det) <= 1e-12) return double.MaxValue;
-            double ac = (suz * svv - svz * suv) / (2 * det), bc = (svz * suu - suz * suv) / (2 * det);
-            double r = fixedRadius ? radius : Math.Sqrt(ac * ac + bc * bc + sz / n);
-            double sum = 0;
-            for (int i = 0; i < xs.Count; i++)
+            double ac = 0, bc = 0;
+            if (Math.Abs(det) > 1e-12)
             {
-                if (!used[i]) continue;
-                double dx = xs[i] - mx - ac, dy = ys[i] - my - bc, d = Math.Sqrt(dx * dx + dy * dy) - r;
-                sum += d * d;
+                ac = (suz * svv - svz * suv) / (2 * det);
+                bc = (svz * suu - suz * suv) / (2 * det);
             }
-            return Math.Sqrt(sum / n);
+            else singular = true;
+            cx = mx + ac; cy = my + bc;
+            r = fixedRadius ? radius : Math.Sqrt(ac * ac + bc * bc + sz / n);
+            return true;
+        }
+
+        /// <summary>Runs each caliper on the image; the edge points found, and the indices of their calipers.</summary>
+        public static List<int> RunCalipers(List<CaliperProjection> cals, ToolImage ti, CogCaliper caliper, List<double> xs, List<double> ys)
+        {
+            List<int> found = new List<int>();
+            for (int i = 0; i < cals.Count; i++)
+            {
+                cals[i].Run(ti, caliper);
+                if (!cals[i].Found) continue;
+                found.Add(i);
+                xs.Add(cals[i].PointX);
+                ys.Add(cals[i].PointY);
+            }
+            return found;
         }
     }
 }

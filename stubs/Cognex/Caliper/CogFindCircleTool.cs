@@ -73,15 +73,7 @@ namespace Cognex.VisionPro.Caliper
             ToolImage ti = new ToolImage(InputImage);
             List<CaliperProjection> cals = RunParams.Calipers();
             List<double> xs = new List<double>(), ys = new List<double>();
-            List<int> found = new List<int>();
-            for (int i = 0; i < cals.Count; i++)
-            {
-                cals[i].Run(ti, RunParams.CaliperRunParams);
-                if (!cals[i].Found) continue;
-                found.Add(i);
-                xs.Add(cals[i].PointX);
-                ys.Add(cals[i].PointY);
-            }
+            List<int> found = CaliperKernel.RunCalipers(cals, ti, RunParams.CaliperRunParams, xs, ys);
             bool fixedR = RunParams.RadiusConstraintEnabled;
             int need = fixedR ? 2 : 3;
             if (found.Count - RunParams.NumToIgnore < need)

@@ -94,6 +94,23 @@ namespace Cognex.VisionPro
     [Serializable]
     public abstract class CogImageBase : ICogImage
     {
+        /// <summary>Hands each row of the bitmap to takeRow as 32-bit BGRA bytes.</summary>
+        internal static void ReadBgraRows(System.Drawing.Bitmap bitmap, Action<int, byte[]> takeRow)
+        {
+            var bd = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height),
+                System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            try
+            {
+                var row = new byte[bitmap.Width * 4];
+                for (int y = 0; y < bitmap.Height; y++)
+                {
+                    Marshal.Copy(bd.Scan0 + y * bd.Stride, row, 0, row.Length);
+                    takeRow(y, row);
+                }
+            }
+            finally { bitmap.UnlockBits(bd); }
+        }
+
         private ICogTransform2D pixelFromRoot = new CogTransform2DLinear();
         // named spaces below root: name -> transform that maps root to that space
         internal Dictionary<string, CogTransform2DLinear> Spaces = new Dictionary<string, CogTransform2DLinear>();
@@ -172,19 +189,11 @@ namespace Cognex.VisionPro
         public CogImage8Grey(System.Drawing.Bitmap bitmap)
         {
             Allocate(bitmap.Width, bitmap.Height);
-            var bd = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, Width, Height),
-                System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            try
+            ReadBgraRows(bitmap, (y, row) =>
             {
-                var row = new byte[Width * 4];
-                for (int y = 0; y < Height; y++)
-                {
-                    Marshal.Copy(bd.Scan0 + y * bd.Stride, row, 0, row.Length);
-                    for (int x = 0; x < Width; x++)
-                        Data[y * Width + x] = (byte)((row[x * 4] * 29 + row[x * 4 + 1] * 150 + row[x * 4 + 2] * 77 + 128) >> 8);
-                }
-            }
-            finally { bitmap.UnlockBits(bd); }
+                for (int x = 0; x < Width; x++)
+                    Data[y * Width + x] = (byte)((row[x * 4] * 29 + row[x * 4 + 1] * 150 + row[x * 4 + 2] * 77 + 128) >> 8);
+            });
         }
 
         public override void Allocate(int width, int height)
@@ -246,23 +255,15 @@ namespace Cognex.VisionPro
         public CogImage24PlanarColor(System.Drawing.Bitmap bitmap)
         {
             Allocate(bitmap.Width, bitmap.Height);
-            var bd = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, Width, Height),
-                System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            try
+            ReadBgraRows(bitmap, (y, row) =>
             {
-                var row = new byte[Width * 4];
-                for (int y = 0; y < Height; y++)
+                for (int x = 0; x < Width; x++)
                 {
-                    Marshal.Copy(bd.Scan0 + y * bd.Stride, row, 0, row.Length);
-                    for (int x = 0; x < Width; x++)
-                    {
-                        Planes[0][y * Width + x] = row[x * 4 + 2];
-                        Planes[1][y * Width + x] = row[x * 4 + 1];
-                        Planes[2][y * Width + x] = row[x * 4];
-                    }
+                    Planes[0][y * Width + x] = row[x * 4 + 2];
+                    Planes[1][y * Width + x] = row[x * 4 + 1];
+                    Planes[2][y * Width + x] = row[x * 4];
                 }
-            }
-            finally { bitmap.UnlockBits(bd); }
+            });
         }
 
         public override void Allocate(int width, int height)
