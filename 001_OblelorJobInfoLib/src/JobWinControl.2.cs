@@ -118,6 +118,12 @@ namespace Oblelor.JobInfoLib
             pairGridView.CurrentCell = null;
             pairGridView.ResumeLayout();
 
+            // OVF選択モードでは製品のデータファイルを OVF グリッドに表示する
+            if (ovfSelectMode)
+            {
+                SetOvfData2Grid(prdname);
+            }
+
             // 製品が１件でペアが１件なら、次画面へ遷移するペア選択を通知する
             if (NextPanelWhenPairIsOne && jobNameKeyPressed && pairGridView.RowCount == 1)
             {
@@ -191,11 +197,6 @@ namespace Oblelor.JobInfoLib
                         if (FileUtil.IsNameNone(rptname))
                         {
                             continue;
-                        }
-                        // データ名から作ったレポート名（Info\xxx.rpt）は製品フォルダからの相対パス
-                        if (!Path.IsPathRooted(rptname))
-                        {
-                            rptname = prdname + Path.DirectorySeparatorChar + rptname;
                         }
                         if (!File.Exists(rptname))
                         {

@@ -1282,6 +1282,7 @@ namespace Oblelor.JobInfoLib
             }
             selectedPair.Init();
             NotifyPairSelClearEvent();
+            resetOvfIndex();
             SetPairInfo2Grid(row);
         }
 
@@ -1772,7 +1773,8 @@ namespace Oblelor.JobInfoLib
         /// <summary>
         /// Both selects the row for top and bottom together. Clicking the selected row again for a
         /// single face clears it. After a single-face pick, the radio moves to the other face so
-        /// the next click fills that side. After Both it returns to Top.
+        /// the next click fills that side. After Both it returns to Top. The selection then goes to
+        /// the host by OnOvfSelected.
         /// </summary>
         private void ovfGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -1805,6 +1807,8 @@ namespace Oblelor.JobInfoLib
                 if (selectedOvfFace == (int)SelectedOvfFaceID.Top) botRadioButton.Checked = true;
                 else if (selectedOvfFace == (int)SelectedOvfFaceID.Bottom) topRadioButton.Checked = true;
             }
+
+            if (OnOvfSelected != null) OnOvfSelected(selectedPairParam);
         }
 
         private void resetOvfIndex()

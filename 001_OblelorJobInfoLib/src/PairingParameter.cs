@@ -212,8 +212,8 @@ namespace Oblelor.JobInfoLib
         /// <returns>レポート名</returns>
         public virtual string MakeReportName(string dname)
         {
-            // Example: for "D:\w\job\a.ovf", if WorkDir gives "D:\w\job" and Basename gives
-            // "a.ovf", path is "D:\w\job\a.ovf" and the result is "Info\a.rpt".
+            // Example: for "D:\w\job\Data\a.ovf", WorkDir gives "Data" and Basename gives "a.ovf",
+            // so path is "Data\a.ovf" and the result is "D:\w\job\Info\a.rpt".
             string workdir = FileUtil.WorkDir(dname);
             string basename = FileUtil.Basename(dname);
 

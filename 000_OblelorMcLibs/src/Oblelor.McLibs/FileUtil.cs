@@ -52,11 +52,17 @@ namespace Oblelor.McLibs
         }
 
         /// <summary>フォルダ部分（最後の区切りより前）。無ければ空文字。</summary>
-        public static string WorkDir(string path)
+        public static string DirName(string path)
         {
             if (path == null) return string.Empty;
             int i = path.LastIndexOfAny(Separators);
             return i < 0 ? string.Empty : path.Substring(0, i);
+        }
+
+        /// <summary>ファイルを収めるフォルダの名前（"D:\w\job\Data\a.ovf" → "Data"）。無ければ空文字。</summary>
+        public static string WorkDir(string path)
+        {
+            return Basename(DirName(path));
         }
 
         /// <summary>ファイル名部分（最後の区切りより後）</summary>

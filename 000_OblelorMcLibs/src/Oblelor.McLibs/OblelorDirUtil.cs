@@ -37,11 +37,11 @@ namespace Oblelor.McLibs
         public static string GetProductDir(string path)
         {
             if (string.IsNullOrEmpty(path)) return null;
-            string dir = FileUtil.WorkDir(path.TrimEnd(Separators));
+            string dir = FileUtil.DirName(path.TrimEnd(Separators));
             if (dir.Length == 0) return null;
             if (string.Equals(FileUtil.Basename(dir), "Info", StringComparison.OrdinalIgnoreCase))
             {
-                string parent = FileUtil.WorkDir(dir);
+                string parent = FileUtil.DirName(dir);
                 return parent.Length == 0 ? null : parent;
             }
             return dir;

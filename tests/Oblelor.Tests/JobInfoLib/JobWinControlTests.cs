@@ -10,7 +10,7 @@ namespace Oblelor.Tests.JobInfoLib
 {
     public class JobWinControlTests
     {
-        private static JobWinControl NewControl(JobInfoTestDir dir)
+        private static JobWinControl NewControl(JobInfoTestDir dir, bool ovfMode = false)
         {
             OblelorEnvParamEDi.DefaultFileName = dir["Settings/none.txt"];
             JobWinControl ctl = new JobWinControl();
@@ -18,7 +18,7 @@ namespace Oblelor.Tests.JobInfoLib
             ctl.CommonInitPath = dir["Settings/Init"];
             ctl.CommonRcpPath = dir["Settings/Recipe"];
             Assert.True(ctl.BaseDir(dir["Jobs"]));
-            ctl.OvfSelectionMode = false;
+            ctl.OvfSelectionMode = ovfMode;
             ctl.InitializeLayout();
             return ctl;
         }
@@ -85,6 +85,31 @@ namespace Oblelor.Tests.JobInfoLib
                 PairingFile pf = new PairingFile();
                 Assert.True(pf.Read(pairFile));
                 Assert.Equal(dir["Jobs/ABC-2/Data/d.ovf"], pf[1].TopName);
+            }
+        }
+
+        [Fact]
+        public void OvfMode_ProductFillsOvfGrid_TopAndBottomClicksRaiseOnOvfSelected()
+        {
+            using (JobInfoTestDir dir = new JobInfoTestDir())
+            {
+                dir.Write("Jobs/ABC-1/Info/ABC-1.par", "Top=Data/a.ovf", "Bottom=Data/b.ovf");
+                dir.Write("Jobs/ABC-2/Info/ABC-2.par", "Top=Data/c.ovf", "Bottom=none", "#", "Top=Data/d.ovf", "Bottom=Data/e.ovf");
+                JobWinControl ctl = NewControl(dir, true);
+                PairingParameter selected = null;
+                ctl.OnOvfSelected += param => selected = param;
+
+                Find<TextBox>(ctl, "filterTextBox").Text = "ABC";
+                Assert.True(ctl.CreateProductList());
+                ClickRow(Find<DataGridView>(ctl, "productGridView"), 1);
+                DataGridView ovfs = Find<DataGridView>(ctl, "ovfGridView");
+                Assert.Equal(3, ovfs.RowCount);
+                Assert.Equal("e.ovf", ovfs.Rows[2].Cells["ovfNameColumn"].Value);
+
+                ClickRow(ovfs, 1);  // Top; the face then moves on to Bottom
+                ClickRow(ovfs, 2);
+                Assert.Equal(dir["Jobs/ABC-2/Data/d.ovf"], selected.TopName);
+                Assert.Equal(dir["Jobs/ABC-2/Data/e.ovf"], selected.BotName);
             }
         }
 

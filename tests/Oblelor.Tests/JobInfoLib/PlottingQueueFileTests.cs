@@ -80,6 +80,24 @@ namespace Oblelor.Tests.JobInfoLib
             }
         }
 
+        /// <summary>The test runs from its output folder, not from the product folder.</summary>
+        [Fact]
+        public void DataNamesOnly_ReportsAreBesideTheDataFolder()
+        {
+            using (JobInfoTestDir dir = new JobInfoTestDir())
+            {
+                CreateQueueFileParams p = Setup(dir, "Data/t.ovf");
+                Assert.True(p.Pinfo.Read(dir.Write("Jobs/P/Info/P.par", "Top=Data/t.ovf", "Bottom=Data/b.ovf")));
+                new PlottingQueueFile().CreateFromPairFile(p);
+
+                PlottingQueueFile queue = new PlottingQueueFile();
+                Assert.True(queue.Read(dir["Queue/q1.par"]));
+                Assert.Equal("BKC1", queue.ReadReport(0).Barcode);
+                queue.CreateTextStamp(0, queue.Info, p.MachineDir[0]);
+                Assert.Contains("TextStamp=LOT", File.ReadAllText(dir["Settings/left/Init/text-stamp.cfg"]));
+            }
+        }
+
         [Fact]
         public void CreateFromPairFile_MissingPatternFile_Throws32023()
         {
