@@ -587,13 +587,13 @@ namespace Oblelor.Alignment
 			// Pass one copies each old column x to new column round(PitchX * x / px). For example,
 			// PitchX 18 and px 6 send column 2 to column 6. Columns in between are left null for
 			// pass two.
-			for ( int x = 0; x < 99; ++x )
+			for ( int x = 0; x < old.GetLength( 1 ); ++x )
 			{
 				int xx = ( int )Math.Round( PitchX * x / px, 0 );
 				if ( xx >= MAX_X )
 					break;
 
-				for ( int y = 0; y < 248; ++y )
+				for ( int y = 0; y < old.GetLength( 0 ) - 1; ++y )
 				{
 					// Rows of a column are filled only up to the first null cell, so a column
 					// stops at the first gap in the old grid.
@@ -625,7 +625,7 @@ namespace Oblelor.Alignment
 
 			// Pass two fills the gaps between copied columns, using row 0 to find which columns
 			// were filled. For example, if columns 0 and 3 are set, cp = 3 and columns 0..2 get
-			// steps of one third of the difference.
+			// steps of one third of the difference, down to the first row pass one left null.
 			for ( int x = 0; x < MAX_X;  )
 			{
 				int xs;
@@ -643,6 +643,8 @@ namespace Oblelor.Alignment
 				{
 					for ( int y = 0; y < 249; ++y )
 					{
+						if ( Offset[y,xs] == null || Offset[y,xe] == null )
+							break;
 						double dx = ( Offset[y,xe].X - Offset[y,xs].X ) / cp;
 						double dy = ( Offset[y,xe].Y - Offset[y,xs].Y ) / cp;
 						for ( int ix = 0; ix < cp; ++ix )

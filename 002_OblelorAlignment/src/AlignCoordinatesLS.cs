@@ -183,10 +183,10 @@ namespace Oblelor.Alignment
 			OblelorPointD[,] org = this.Corrections;
 			// The new grid has a fixed size of 250 by 100, whatever the old size was.
 			this.Corrections = new OblelorPointD[MAX_Y, MAX_X];
-			for (int x=0; x<MAX_X-1; x++) {
+			for (int x=0; x<org.GetLength(1); x++) {
 				int x1 = (int)Math.Round(PitchX*x/px, 0);
 				if (MAX_X <= x1) break;
-				for (int y=0; y<MAX_Y-2; y++) {
+				for (int y=0; y<org.GetLength(0)-1; y++) {
 					// A column stops at its first null or at the end of the old grid.
 					if (org[y,x]==null || org[y+1,x]==null) break;
 					double dx = org[y+1,x].X - org[y,x].X;
@@ -205,7 +205,7 @@ namespace Oblelor.Alignment
 			}
 
 			// Second pass: columns left empty between two filled columns in row 0 are filled
-			// linearly for every row.
+			// linearly for every row down to the first null.
 			for (int x=0; x<MAX_X;) {
 				int x1 = x;
 				while (x1 < MAX_X-1) {
@@ -221,6 +221,7 @@ namespace Oblelor.Alignment
 				if (2<=dx) {
 					if (Corrections[0,x1]!=null && Corrections[0,x2]!=null) {
 						for (int y=0; y<MAX_Y-1; y++) {
+							if (Corrections[y,x1]==null || Corrections[y,x2]==null) break;
 							double dxx = (Corrections[y,x2].X - Corrections[y,x1].X)/dx;
 							double dyy = (Corrections[y,x2].Y - Corrections[y,x1].Y)/dx;
 							for (int i=0; i<dx; i++) {

@@ -242,6 +242,7 @@ namespace Oblelor.Alignment
                     marks[r, c] = new CameraViewInfoLS(0, 0, r, c, x, y, 0);
                 }
             }
+            MarkSearchRegion = marks;
         }
 
         public void MakeMasterGlassPlotPositions(AlignMachineType type, OblelorRectD area)
@@ -279,6 +280,7 @@ namespace Oblelor.Alignment
                     marks[r, c] = new CameraViewInfoLS(0, 0, r, c, x, y, 0);
                 }
             }
+            MarkSearchRegion = marks;
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace Oblelor.Alignment
 
         /// <summary>
         /// GroupNo, Region, FX and FY are parallel lists indexed together; LX/HX and LY/HY are
-        /// filled only by the ScaleRange lines and are never written back.
+        /// filled by the ScaleRange lines, which Save writes back with FX and FY.
         /// </summary>
         public List<int> GroupNo = new List<int>();				// グループNo
         public List<double> LX = new List<double>();				// Ｘ方向変倍量最小値
@@ -179,8 +179,8 @@ namespace Oblelor.Alignment
 
 
         /// <summary>
-        /// Saves only the absolute forms, OutOfScale and the 8-field ScaleRegion, so percent input
-        /// is written back as factors. Seven decimals keep scale steps as small as 1e-7.
+        /// Saves only the absolute forms, OutOfScale, ScaleRangeX/Y and the 8-field ScaleRegion, so
+        /// percent input is written back as factors. Seven decimals keep scale steps as small as 1e-7.
         /// </summary>
         protected override void storeParameters(System.IO.StreamWriter writer)
         {
@@ -190,6 +190,10 @@ namespace Oblelor.Alignment
                                                LimitRegion.Max.Y.ToString("F7") + ", " +
                                                ADDX.ToString("F7") + ", " +
                                                ADDY.ToString("F7"));
+            for (int i = 0; i < LX.Count; i++)
+                writer.WriteLine("ScaleRangeX = " + LX[i].ToString("F7") + ", " + HX[i].ToString("F7") + ", " + FX[i].ToString("F7"));
+            for (int i = 0; i < LY.Count; i++)
+                writer.WriteLine("ScaleRangeY = " + LY[i].ToString("F7") + ", " + HY[i].ToString("F7") + ", " + FY[i].ToString("F7"));
             for (int i = 0; i < Region.Count; i++)
                 writer.WriteLine("ScaleRegion = " + GroupNo[i].ToString()       + ", " +
                                                     Region[i].Min.X.ToString("F7") + ", " +

@@ -67,14 +67,14 @@ namespace Oblelor.RecipeEditorWinLib
         {
             base.OnLoad(e);
             FixScale fs = new FixScale();
+            fixScaleEdit.FixScale = fs;
             try {
                 if (!FileUtil.IsNameNone(FileName) && File.Exists(path)) fs.Load(path);
+                fixScaleEdit.UpdateView();
             }
             catch (Exception ex) {
                 new OblelorErrorDialog().Show(this, ex.Message);
             }
-            fixScaleEdit.FixScale = fs;
-            fixScaleEdit.UpdateView();
         }
 
         private void saveButton_Click(object sender, EventArgs e)

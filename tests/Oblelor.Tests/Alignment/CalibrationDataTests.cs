@@ -35,6 +35,18 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void AlignCoordinates_ChangePitchInterpolatesTheGrid()
+        {
+            AlignCoordinates coord = new AlignCoordinates(AlignMachineType.DXP3512, 0, 125.0);
+            coord.Offset[10, 4] = new OblelorPointD(0.010, 0.020);
+            coord.ChangePitch(9.0, 2.25);
+            // old node [10, 4] is new node [20, 8]; the new nodes beside it lie halfway to its zero neighbours
+            Assert.Equal(0.010, coord.Offset[20, 8].X, 9);
+            Assert.Equal(0.005, coord.Offset[20, 9].X, 9);
+            Assert.Equal(0.005, coord.Offset[21, 9].Y, 9);
+        }
+
+        [Fact]
         public void CameraScale_CameraOriginFromScaleMarkAndFileMarks()
         {
             CameraScale scale = new CameraScale();

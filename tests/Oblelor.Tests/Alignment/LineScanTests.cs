@@ -37,6 +37,19 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void AlignOrderLS_MasterGlassPlanListsEachMarkOnce()
+        {
+            AlignOrderLS order = plannedOrder();
+            order.MakeMasterGlassMeasurementPositions(AlignMachineType.EXTRA12, new OblelorRectD(200, 100));
+            HashSet<string> seen = new HashSet<string>();
+            for (int cam = 0; cam < order.CameraCount; cam++)
+                for (int scan = 0; scan < order.ScanCount; scan++)
+                    foreach (CameraViewInfoLS v in order.GetCameraInfo(cam, scan, AlignOrderLS.ScanMethod.Both))
+                        Assert.True(seen.Add(v.MarkRowNo + "," + v.MarkColNo));
+            Assert.Equal(33 * 21, seen.Count);
+        }
+
+        [Fact]
         public void AlignMarksLS_AddsReadingsToTheirViews()
         {
             AlignOrderLS order = plannedOrder();
@@ -78,6 +91,18 @@ namespace Oblelor.Tests.Alignment
                 Assert.Equal(-0.002, back.Corrections[10, 5].Y, 6);
             }
             finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void AlignCoordinatesLS_ChangePitchInterpolatesTheGrid()
+        {
+            AlignCoordinatesLS coord = new AlignCoordinatesLS(6, 26.3, 85.4, 3.05);
+            coord.Corrections[10, 5] = new OblelorPointD(0.004, -0.002);
+            coord.ChangePitch(10, 1.525);
+            // old row 10 is new row 20; new rows 19 and 21 lie halfway to the zero rows beside it
+            Assert.Equal(0.004, coord.Corrections[20, 5].X, 9);
+            Assert.Equal(0.002, coord.Corrections[21, 5].X, 9);
+            Assert.Equal(-0.001, coord.Corrections[19, 5].Y, 9);
         }
     }
 }

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using Oblelor.Alignment;
 using Oblelor.McLibs;
+using Oblelor.Tests.RecipeEditor;
 using Xunit;
 
 namespace Oblelor.Tests.Alignment
@@ -158,19 +160,27 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
-        public void FixScaleEdit_ListsTheRangesOfItsFixScale()
+        public void FixScaleEdit_EditedRangesSurviveSaveAndReload()
         {
             using (FixScaleEdit edit = new FixScaleEdit())
             {
-                string file = Path.Combine(dir, "ranges.txt");
-                File.WriteAllLines(file, new[] { "ScaleRangeX = 0.998, 1.000, 0.999", "ScaleRangeX = 1.000, 1.002, 1.001", "ScaleRangeY = 0.998, 1.002, 1.0" });
                 FixScale fs = new FixScale();
-                fs.Load(file);
                 edit.FixScale = fs;
+                Button update = UiDriver.Find<Button>(edit, "updateButton");
+                UiDriver.Raise(update, "OnClick", EventArgs.Empty);
+                UiDriver.Find<RadioButton>(edit, "selScaleY").Checked = true;
+                UiDriver.Find<NumericUpDown>(edit, "incScale").Value = 0.002m;
+                UiDriver.Raise(update, "OnClick", EventArgs.Empty);
+                string file = Path.Combine(dir, "ranges.txt");
+                fs.Save(file);
+
+                FixScale back = new FixScale();
+                back.Load(file);
+                edit.FixScale = back;
                 edit.UpdateView();
-                Assert.Equal(2, edit.xScaleTab.Rows.Count);
-                Assert.Equal(1.001, (double)edit.xScaleTab.Rows[1][3], 9);
-                Assert.Single(edit.yScaleTab.Rows);
+                Assert.Equal(4, edit.xScaleTab.Rows.Count);
+                Assert.Equal(2, edit.yScaleTab.Rows.Count);
+                Assert.Equal(new[] { fs.LX, fs.HX, fs.FX, fs.LY, fs.HY, fs.FY }, new[] { back.LX, back.HX, back.FX, back.LY, back.HY, back.FY });
             }
         }
 
