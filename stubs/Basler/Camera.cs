@@ -1,7 +1,7 @@
 // Stands in for the Basler pylon .NET API (Basler.Pylon): a camera, its parameters and its
-// stream grabber. The stand-in keeps every parameter set and grabs blank frames of the
-// Width x Height set: Start(n, ...) delivers n frames, Start(...) keeps delivering one frame every
-// 50 ms until Stop (free run, or triggers taken to arrive at that pace).
+// stream grabber. The stand-in keeps every parameter set and grabs frames of the Width x Height
+// set (their pixels: GrabResult.cs): Start(n, ...) delivers n frames, Start(...) keeps delivering
+// one frame every 50 ms until Stop (free run, or triggers taken to arrive at that pace).
 using System;
 using System.Threading;
 

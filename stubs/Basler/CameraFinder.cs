@@ -1,5 +1,6 @@
 // Stands in for the Basler pylon .NET API (Basler.Pylon): the camera search. One plain stand-in
-// camera is attached; the host or a test sets its identity to the one its configuration asks for.
+// camera is attached; its model name and serial number are the OBLELOR_CAMERA setting
+// (stubs/StandInCamera.cs), or a host or test sets them to the ones its configuration asks for.
 using System.Collections.Generic;
 
 namespace Basler.Pylon
@@ -11,8 +12,8 @@ namespace Basler.Pylon
     /// <summary>Identity and frame size of an attached stand-in camera.</summary>
     public class CameraInfo : ICameraInfo
     {
-        public string SerialNumber = "0";
-        public string ModelName = "acA2500-14gm";
+        public string SerialNumber = Oblelor.Stubs.StandInCamera.Identity(1, "0");
+        public string ModelName = Oblelor.Stubs.StandInCamera.Identity(0, "acA2500-14gm");
         public string IpAddress = "127.0.0.1";
         public long Width = 2592;
         public long Height = 1944;

@@ -1,5 +1,5 @@
 // Stands in for the Basler pylon .NET API (Basler.Pylon): grab results and the pixel converter.
-// A stand-in frame is blank (every pixel 0).
+// A stand-in frame shows the picture the OBLELOR_CAMERA_PICTURE setting names (stubs/StandInCamera.cs).
 using System;
 using System.Runtime.InteropServices;
 
@@ -68,11 +68,7 @@ namespace Basler.Pylon
         public void Convert(IntPtr buffer, long size, IGrabResult result)
         {
             long n = Math.Min(size, (long)result.Width * result.Height);
-            byte[] blank = new byte[(int)Math.Min(n, 1 << 16)];
-            for (long done = 0; done < n; done += blank.Length)
-            {
-                Marshal.Copy(blank, 0, new IntPtr(buffer.ToInt64() + done), (int)Math.Min(blank.Length, n - done));
-            }
+            Marshal.Copy(Oblelor.Stubs.StandInCamera.Frame(result.Width, result.Height), 0, buffer, (int)n);
         }
     }
 }

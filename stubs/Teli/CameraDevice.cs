@@ -1,7 +1,8 @@
 // Stands in for the Teli camera API for .NET (Teli.TeliCamAPI.NET): a camera device, its controls
 // and its image stream. The stand-in keeps every value set and, while the stream runs, delivers a
-// blank MONO8 frame of the camera's size on each software trigger, and every 50 ms when the
-// trigger is off or comes from input line 0 (hardware triggers taken to arrive at that pace).
+// MONO8 frame of the camera's size on each software trigger, and every 50 ms when the trigger is
+// off or comes from input line 0 (hardware triggers taken to arrive at that pace). The frame shows
+// the picture the OBLELOR_CAMERA_PICTURE setting names when the stream opens (stubs/StandInCamera.cs).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -148,7 +149,7 @@ namespace Teli.TeliCamAPI.NET
     public delegate void ImageErrorReceivedEventHandler(CameraStream sender, ImageErrorReceivedEventArgs e);
     public delegate void BufferBusyReceivedEventHandler(CameraStream sender, BufferBusyReceivedEventArgs e);
 
-    /// <summary>The image stream: one blank frame buffer (index 0) of SizeX x SizeY bytes.</summary>
+    /// <summary>The image stream: one frame buffer (index 0) of SizeX x SizeY bytes.</summary>
     public class CameraStream
     {
         private readonly CameraDevice device;
@@ -174,7 +175,7 @@ namespace Teli.TeliCamAPI.NET
             {
                 int size = info.SizeX * info.SizeY;
                 buffer = Marshal.AllocHGlobal(size);
-                Marshal.Copy(new byte[size], 0, buffer, size);
+                Marshal.Copy(Oblelor.Stubs.StandInCamera.Frame(info.SizeX, info.SizeY), 0, buffer, size);
             }
             stream = 0;
             return CamApiStatus.SUCCESS;

@@ -1,6 +1,7 @@
 // Stands in for the Teli camera API for .NET (Teli.TeliCamAPI.NET): the camera system and the
-// camera information. One plain stand-in USB3 Vision camera is attached; the host or a test sets
-// its identity to the one its configuration asks for (CameraSystem.Cameras) and its frame size.
+// camera information. One plain stand-in USB3 Vision camera is attached; its model name and serial
+// number are the OBLELOR_CAMERA setting (stubs/StandInCamera.cs), or a host or test sets its
+// identity to the one its configuration asks for (CameraSystem.Cameras) and its frame size.
 using System.Collections.Generic;
 
 namespace Teli.TeliCamAPI.NET
@@ -44,8 +45,8 @@ namespace Teli.TeliCamAPI.NET
     {
         public CameraType CamType = CameraType.U3V;
         public string Manufacturer = "Stand-in";
-        public string ModelName = "Stand-in";
-        public string SerialNumber = "0";
+        public string ModelName = Oblelor.Stubs.StandInCamera.Identity(0, "Stand-in");
+        public string SerialNumber = Oblelor.Stubs.StandInCamera.Identity(1, "0");
         public string UserDefinedName = string.Empty;
         public U3vCamInfo u3vCamInfo = new U3vCamInfo();
         public int SizeX = 640;

@@ -133,10 +133,16 @@ namespace Cognex.VisionPro.CalibFix
         {
             OutputImage = null;
             if (!Calibration.Calibrated) throw new InvalidOperationException("Tool is not calibrated");
-            CogImage8Grey output = new CogImage8Grey(CogPixels.Grey(InputImage));
+            OutputImage = Calibrated(InputImage, Calibration.CalibratedFromUncalibrated);
+        }
+
+        /// <summary>A copy of input with a "Calibrated" space, reached from its selected space by calFromUncal, selected.</summary>
+        internal static ICogImage Calibrated(ICogImage input, CogTransform2DLinear calFromUncal)
+        {
+            CogImage8Grey output = new CogImage8Grey(CogPixels.Grey(input));
             CogTransform2DLinear uncalFromRoot = CogTransform2DLinear.From(output.GetTransform(".", "@"));
-            output.SetSpace("Calibrated", Calibration.CalibratedFromUncalibrated.Compose(uncalFromRoot), true);
-            OutputImage = output;
+            output.SetSpace("Calibrated", calFromUncal.Compose(uncalFromRoot), true);
+            return output;
         }
     }
 }

@@ -1,7 +1,9 @@
 // Stands in for Cognex VisionPro (Cognex.VisionPro acquisition): frame grabbers and acquisition FIFOs.
-// A device stand-in: CogFrameGrabbers lists the grabbers a host or test attached (CogStandInFrameGrabber); none by default.
+// A device stand-in: CogFrameGrabbers lists the attached grabbers (CogStandInFrameGrabber): by default one, whose name
+// and IP address are the OBLELOR_CAMERA setting (stubs/StandInCamera.cs), "Stand-in" with none when it is not set.
 using System;
 using System.Collections.Generic;
+using Oblelor.Stubs;
 
 namespace Cognex.VisionPro
 {
@@ -93,10 +95,13 @@ namespace Cognex.VisionPro
         event CogOverrunEventHandler Overrun;
     }
 
-    /// <summary>The frame grabbers found on this computer: the ones in Attached (none unless a host or test adds one).</summary>
+    /// <summary>The frame grabbers found on this computer: the ones in Attached (the default one and any a host or test adds).</summary>
     public class CogFrameGrabbers
     {
-        public static readonly List<ICogFrameGrabber> Attached = new List<ICogFrameGrabber>();
+        public static readonly List<ICogFrameGrabber> Attached = new List<ICogFrameGrabber>
+        {
+            new CogStandInFrameGrabber(StandInCamera.Identity(0, "Stand-in"), StandInCamera.Identity(1, null), 640, 480),
+        };
         private readonly List<ICogFrameGrabber> grabbers;
         public CogFrameGrabbers() { lock (Attached) grabbers = new List<ICogFrameGrabber>(Attached); }
         public int Count { get { return grabbers.Count; } }

@@ -1,11 +1,13 @@
 // Stands in for Cognex VisionPro (Cognex.VisionPro acquisition): a frame grabber with one camera, for
-// CogFrameGrabbers.Attached. A device stand-in: it keeps the settings made and delivers blank 8-bit frames of
-// Width x Height, one per StartAcquire in Manual trigger mode and one every 50 ms in Auto mode (hardware triggers
-// taken to arrive at that pace). It has no strobe output.
+// CogFrameGrabbers.Attached. A device stand-in: it keeps the settings made and delivers 8-bit frames of
+// Width x Height that show the picture the OBLELOR_CAMERA_PICTURE setting names (stubs/StandInCamera.cs), one per
+// StartAcquire in Manual trigger mode and one every 50 ms in Auto mode (hardware triggers taken to arrive at that
+// pace). It has no strobe output.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
+using Oblelor.Stubs;
 
 namespace Cognex.VisionPro
 {
@@ -89,7 +91,7 @@ namespace Cognex.VisionPro
                 completedTicket = pending.Dequeue();
                 completedTriggerNumber = completedTicket;
             }
-            return new CogImage8Grey(grabber.Width, grabber.Height);
+            return new CogImage8Grey(grabber.Width, grabber.Height) { Data = StandInCamera.Frame(grabber.Width, grabber.Height) };
         }
 
         public void Flush()

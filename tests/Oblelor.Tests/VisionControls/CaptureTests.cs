@@ -46,8 +46,8 @@ namespace Oblelor.Tests.VisionControls
             return cap;
         }
 
-        /// <summary>Initialize, one triggered frame through CaptureCompleted, stop and terminate.</summary>
-        private static void captureOne(ImageCapture cap)
+        /// <summary>Initialize, one triggered frame through CaptureCompleted, stop and terminate; gives the frame.</summary>
+        private static ICogImage captureOne(ImageCapture cap)
         {
             using (ManualResetEventSlim done = new ManualResetEventSlim())
             {
@@ -65,6 +65,7 @@ namespace Oblelor.Tests.VisionControls
                     Assert.Equal(W, cap.OutputImage.Width);
                     Assert.Equal(H, cap.OutputImage.Height);
                     cap.StopCaptureWithTrigger(0);
+                    return cap.OutputImage;
                 }
                 finally
                 {
@@ -80,16 +81,37 @@ namespace Oblelor.Tests.VisionControls
             lock (CogFrameGrabbers.Attached) CogFrameGrabbers.Attached.Add(grabber);
             try
             {
-                // board 0, port 0: the capture takes the board's name and camera address, then finds it by them
-                captureOne(setUp(new CogCameraCapture(4), config("0, 0", W, H)));
+                // board 1 (after the default camera), port 0: the capture takes the board's name and camera address,
+                // then finds it by them
+                captureOne(setUp(new CogCameraCapture(4), config("1, 0", W, H)));
                 Assert.False(grabber.Connected);
 
-                CogCameraCapture missing = setUp(new CogCameraCapture(4), config("1, 0", W, H));
+                CogCameraCapture missing = setUp(new CogCameraCapture(4), config("2, 0", W, H));
                 Assert.Contains("Cannot Select Camera Port", Assert.ThrowsAny<Exception>(() => missing.Initialize(0)).Message);
             }
             finally
             {
                 lock (CogFrameGrabbers.Attached) CogFrameGrabbers.Attached.Remove(grabber);
+            }
+        }
+
+        [Fact]
+        public void CogCameraCapture_FindsTheDefaultCamera_AndDeliversThePictureTheSettingNames()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                string picture = TestImages.SavePng(TestImages.Picture(W, H, g => TestImages.Disk(g, 100, 80, 20)), dir.File("view.png"));
+                Environment.SetEnvironmentVariable("OBLELOR_CAMERA_PICTURE", picture);
+                try
+                {
+                    CogImage8Grey frame = (CogImage8Grey)captureOne(setUp(new CogCameraCapture(4), config("0, 0", W, H)));
+                    Assert.Equal(40, frame.GetPixel(100, 80));
+                    Assert.Equal(200, frame.GetPixel(10, 10));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("OBLELOR_CAMERA_PICTURE", null);
+                }
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using Cognex.VisionPro;
+using Oblelor.CommonControls;
 using Oblelor.McLibs;
 using Oblelor.VisionControls;
 using Xunit;
@@ -100,6 +101,59 @@ namespace Oblelor.Tests.VisionControls
             // the X axis turned by -90 degrees and the handedness swapped: image right is calibrated -Y
             Assert.Equal(0.0, ex, 6);
             Assert.Equal(-100 * 0.01 * 1000, ey, 6);
+        }
+
+        /// <summary>A measure tool that plays a 400 x 300 picture, calibrates on a board of 0.2 mm tiles and takes matches of 0.5 up.</summary>
+        private static MeasureTool2D checkerboardTool(TempDir dir, string name, Action<Graphics> draw)
+        {
+            string png = TestImages.SavePng(TestImages.Picture(400, 300, draw), dir.File(name + ".png"));
+            string cfg = TestImages.FileConfig(dir.File(name + ".cfg"), png, 400, 300, 0.01);
+            System.IO.File.AppendAllLines(cfg, new[] { "CalibrationType = 0, distortion", "CalibrationDotPitch = 0, 0.2", "AcceptThreshold = 0, 0.5" });
+            MeasureTool2D tool = new MeasureTool2D();
+            tool.LoadConfig(cfg, 4, true);
+            return tool;
+        }
+
+        [Fact]
+        public void CheckerboardCalibration_PutsAMarkAtItsPlaceOnTheBoard_AndRefusesAPictureWithoutBoard()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                // 6 x 6 tiles of 25 px (0.2 mm, 20 calibrated units: 0.8 per pixel) and a disk of 30 px at (300, 120)
+                MeasureTool2D tool = checkerboardTool(dir, "board", g =>
+                {
+                    for (int i = 0; i < 6; i++)
+                        for (int j = 0; j < 6; j++)
+                            if ((i + j) % 2 == 0) g.FillRectangle(Brushes.Black, 25 + 25 * i, 75 + 25 * j, 25, 25);
+                    TestImages.Disk(g, 300, 120, 30);
+                });
+                try
+                {
+                    tool.Calibrate(0);
+                    MarkShape circle = new CircleMarkShape(24 * 0.01, 0, 0, TwoDMarkPolarity.Dark);
+                    tool.TrainAlignModels(new[] { circle });
+                    MarkResults found = tool.SearchMarkPositions(0, new List<MarkShape> { circle }, new List<OblelorPointD> { new OblelorPointD(0, 0) });
+                    // origin at the image centre (200, 150), X axis turned by -90 degrees, handedness swapped
+                    Assert.Single(found);
+                    Assert.Equal(0.8 * 30 * 0.01, found[0].X, 0.005);
+                    Assert.Equal(-0.8 * 100 * 0.01, found[0].Y, 0.005);
+                }
+                finally
+                {
+                    tool.Terminate();
+                }
+
+                MeasureTool2D blank = checkerboardTool(dir, "blank", null);
+                try
+                {
+                    Assert.Contains("No checkerboard", Assert.ThrowsAny<Exception>(() => blank.Calibrate(0)).Message);
+                    Assert.False(blank.Capture[0].CalibCheckerTool.Calibration.Calibrated);
+                }
+                finally
+                {
+                    blank.Terminate();
+                }
+            }
         }
 
         [Fact]
