@@ -1,6 +1,7 @@
 // Stand-in for Cognex VisionPro: how the blob, caliper and calibration tools read an input image --
-// its pixels and the mapping between its selected space (".") and pixel space ("#").
-// As in the other tool stand-ins, pixel (i, j) is centred on (i, j) of pixel space.
+// its pixels and the mapping between its selected space (".") and pixel space.
+// As in the other tool stand-ins, pixel (i, j) covers [i, i+1) x [j, j+1) of the image's pixel space ("#");
+// the pixel space here is "#" moved by half a pixel, so that pixel (i, j) is centred on (i, j).
 using System;
 
 namespace Cognex.VisionPro.Caliper
@@ -21,7 +22,7 @@ namespace Cognex.VisionPro.Caliper
             W = Image.Width;
             H = Image.Height;
             Px = Image.Data;
-            SelFromPix = CogTransform2DLinear.From(Image.GetTransform(".", "#"));
+            SelFromPix = CogTransform2DLinear.From(Image.GetTransform(".", "#")).Compose(new CogTransform2DLinear(1, 0, 0, 1, 0.5, 0.5));
             PixFromSel = SelFromPix.Invert();
         }
 

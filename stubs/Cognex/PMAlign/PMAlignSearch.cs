@@ -32,6 +32,7 @@ namespace Cognex.VisionPro.PMAlign
         {
             public int AX, AY, Pose;
             public double Score;
+            public int Sign;                      // of the correlation, polarity-free only
             public double Ax, Ay, Angle, Scale;   // final (fine pixel anchor, pose)
         }
 
@@ -216,7 +217,8 @@ namespace Cognex.VisionPro.PMAlign
                 }
                 double fx = wx0 + ax + sx, fy = wy0 + ay + sy;
                 if (!anchorOk(fx, fy)) continue;
-                found.Add(new Cand { Ax = fx, Ay = fy, Angle = angle, Scale = scale, Score = Math.Min(1, Math.Max(0, best)) });
+                found.Add(new Cand { Ax = fx, Ay = fy, Angle = angle, Scale = scale, Score = Math.Min(1, Math.Max(0, best)),
+                    Sign = abs ? Math.Sign(nccChecked(l1, tb, ax, ay, minStd, false)) : 0 });
             }
             found = suppress(found, c => c.Ax, c => c.Ay, radius, want);
 
@@ -426,7 +428,9 @@ namespace Cognex.VisionPro.PMAlign
             return abs ? Math.Abs(r) : r;
         }
 
-        // best first, dropping candidates closer than radius to a better one; at most max
+        // best first, dropping candidates closer than radius to a better one, or closer than twice the radius to a
+        // better one of the other sign (a polarity-free match: the template overlapping a mark of the other polarity
+        // in part); at most max
         private static List<Cand> suppress(List<Cand> list, Func<Cand, double> x, Func<Cand, double> y, double radius, int max)
         {
             list.Sort((a, b) => b.Score.CompareTo(a.Score));
@@ -438,7 +442,7 @@ namespace Cognex.VisionPro.PMAlign
                 foreach (Cand k in kept)
                 {
                     double dx = x(c) - x(k), dy = y(c) - y(k);
-                    if (dx * dx + dy * dy < r2) { close = true; break; }
+                    if (dx * dx + dy * dy < (c.Sign == k.Sign ? r2 : 4 * r2)) { close = true; break; }
                 }
                 if (close) continue;
                 kept.Add(c);

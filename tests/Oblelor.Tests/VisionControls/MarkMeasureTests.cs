@@ -14,10 +14,10 @@ namespace Oblelor.Tests.VisionControls
         private static readonly Brush Dark = new SolidBrush(Color.FromArgb(40, 40, 40));
 
         /// <summary>A MarkMeasure set up as MeasureTool2D sets it up, from a loaded measure config.</summary>
-        private static MarkMeasure newMeasure(TempDir dir)
+        private static MarkMeasure newMeasure(TempDir dir, double res = Res)
         {
             MeasureConfig cfg = new MeasureConfig();
-            cfg.Load(TestImages.FileConfig(dir.File("m.cfg"), "none", 320, 240, Res), new[] { ' ', '=', ',', '\t' });
+            cfg.Load(TestImages.FileConfig(dir.File("m.cfg"), "none", 320, 240, res), new[] { ' ', '=', ',', '\t' });
             // no perimeter filter on blobs: it expects the perimeter of a square of the blob's
             // area, and a cross is much longer round
             cfg.Blob.PerimeterRange = new OblelorRangeD(0, 0);
@@ -111,6 +111,43 @@ namespace Oblelor.Tests.VisionControls
                 multi.Circles.Add(new CircleMarkShape(0.1, -0.2, 0, TwoDMarkPolarity.Dark));
                 multi.Circles.Add(new CircleMarkShape(0.1, 0.2, 0, TwoDMarkPolarity.Dark));
                 res = search(m, multi, g => { TestImages.Disk(g, 130, 110, 10); TestImages.Disk(g, 170, 110, 10); });
+                at(res[0], 150, 110, MarkResult.AlignType.PatternMatching);
+            }
+        }
+
+        [Fact]
+        public void MarkMeasure_FindsOneDiskAtOnePlaceByPatternCaliperAndBlob()
+        {
+            // 1 um a pixel: the blob search reads the image's space in um, the others in pixels; polarity 0,
+            // as the pattern takes polarity 1 for a dark mark and the calipers and blobs for a light one
+            const double res = 0.001;
+            using (TempDir dir = new TempDir())
+            {
+                MarkMeasure m = newMeasure(dir, res);
+                foreach (MarkResult.AlignType type in new[] { MarkResult.AlignType.PatternMatching, MarkResult.AlignType.CircleCaliper, MarkResult.AlignType.BlobSearch })
+                {
+                    m.AlignParams.CaliperEnable = type == MarkResult.AlignType.CircleCaliper;
+                    m.AlignParams.BlobEnable = type == MarkResult.AlignType.BlobSearch;
+                    MarkResult r = search(m, new CircleMarkShape(24 * res, 0, 0, 0), g => TestImages.Disk(g, 150, 110, 24))[0];
+                    Assert.Equal(type, r.Type);
+                    Assert.Equal(150, r.X / res, 1);
+                    Assert.Equal(110, r.Y / res, 1);
+                }
+            }
+        }
+
+        [Fact]
+        public void MarkMeasure_PolarityFreeCircleIsTheDiskDarkOrLight_NotItsRim()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                MarkMeasure m = newMeasure(dir);
+                MarkShape free = new CircleMarkShape(24 * Res, 0, 0, 0);
+                MarkResults res = search(m, free, g => TestImages.Disk(g, 150, 110, 24));
+                Assert.Single(res);
+                at(res[0], 150, 110, MarkResult.AlignType.PatternMatching);
+                res = search(m, free, g => { g.Clear(Color.FromArgb(40, 40, 40)); g.FillEllipse(Brushes.LightGray, 126, 86, 48, 48); });
+                Assert.Single(res);
                 at(res[0], 150, 110, MarkResult.AlignType.PatternMatching);
             }
         }
