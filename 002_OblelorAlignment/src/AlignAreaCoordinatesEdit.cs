@@ -652,7 +652,7 @@ namespace Oblelor.Alignment
                 }
             }
             // Min and max start from the corner cell so the ranges reflect only values present in
-            // p2, not the zero default of a fresh range.
+            // p2, not the open default of a fresh range.
             errorX.Min = p2[rowMin, colMin].X;
             errorX.Max = p2[rowMin, colMin].X;
             errorY.Min = p2[rowMin, colMin].Y;

@@ -28,6 +28,10 @@ namespace Oblelor.RecipeEditorWinLib
         {
             cfgEditor = new AlignCfgEditor();
             SuspendLayout();
+            // The panel keeps its own font (the form's would scale it up) and size, and scrolls
+            // where the window is smaller.
+            cfgEditor.Font = DefaultFont;
+            cfgEditor.AutoScrollMinSize = cfgEditor.Size;
             cfgEditor.Dock = DockStyle.Fill;
             cfgEditor.Name = "cfgEditor";
             ClientSize = new System.Drawing.Size(900, 700);

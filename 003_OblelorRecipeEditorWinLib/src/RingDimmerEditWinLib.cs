@@ -517,13 +517,14 @@ namespace Oblelor.RecipeEditorWinLib
                 else if (bcfg.CamLightColor[2].ToLower() == "green" && bcfg.CamLightColor[3].ToLower() == "transmitted")
                 {
                     // グリッドを表示は左右詰め
-                    lightLabel[4]             = lightLabel[3];
+                    colorLabel[3]             = colorLabel[4];
                     colorLabel[4]             = "-";
                     colorGridBackGround[3]    = colorGridBackGround[4];
                     colorGridBackGround[4]    = new Color();
+                    lightLabel[4]             = lightLabel[3];  // R5 header: the transmitted light's name
 
-                    // The transmitted light stays in slot 3 and its name is copied to lightLabel[4]
-                    // above. R4 is hidden and R5, the transmitted light, is shown under that name.
+                    // Slot 4 was moved into slot 3 above. R4 is hidden and R5 is shown, named from
+                    // lightLabel[4].
                     gridView.Columns["Ch0_R4"].Visible = false;
                     gridView.Columns["Ch1_R4"].Visible = false;
                     gridView.Columns["Ch2_R4"].Visible = false;

@@ -12,8 +12,11 @@ namespace Oblelor.McLibs
         public double Min { get; set; }
         public double Max { get; set; }
 
+        /// <summary>A range made without limits accepts any value.</summary>
         public OblelorRangeD()
         {
+            Min = double.MinValue;
+            Max = double.MaxValue;
         }
 
         public OblelorRangeD(double min, double max)

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Oblelor.RecipeEditorWinLib;
@@ -37,6 +38,43 @@ namespace Oblelor.Tests.RecipeEditor
                 Assert.Equal(new OblelorAlignCfgFile().Limit.MarkScoreLimit[0].Min, cfg.Limit.MarkScoreLimit[0].Min);
                 Assert.Equal(-0.1, cfg.Limit.PitchErrorLimit[1, 0].Min);
             }
+        }
+
+        [Fact]
+        public void StaticOffsetFromKeypad_IsSaved()
+        {
+            using (RecipeTree tree = new RecipeTree()) {
+                string file = Path.Combine(tree.Mdir[0].AlignDir, "ALIGN0.cfg");
+                UiDriver ui = new UiDriver().Keypad("0.35");   // no limits: any value is taken
+                ui.Run(() => {
+                    AlignCfgEditorForm form = new AlignCfgEditorForm();
+                    form.SetInfo(file);
+                    UiDriver.DoubleClickCell(UiDriver.Find<DataGridView>(form, "mechaCorrectGridView"), 2, 1);
+                    UiDriver.ClickTool(form, "saveStripButton");
+                    form.Dispose();
+                });
+                OblelorAlignCfgFile cfg = new OblelorAlignCfgFile();
+                cfg.Read(file);
+                Assert.Equal(0.35, cfg.Mecha.StaticOffset.X);
+            }
+        }
+
+        [Fact]
+        public void WholePanelIsReachedByScrolling()
+        {
+            new UiDriver().Run(() => {
+                using (AlignCfgEditorForm form = new AlignCfgEditorForm()) {
+                    form.Show();
+                    AlignCfgEditor ed = form.Editor;
+                    // The lower right light group, the pitch-error grids and the thickness box.
+                    foreach (string name in new[] { "groupBox12", "pitchErrorGroupBox", "groupBox14" }) {
+                        Control c = UiDriver.Find<Control>(ed, name);
+                        Rectangle r = c.Bounds;
+                        for (Control p = c.Parent; p != ed; p = p.Parent) r.Offset(p.Location);
+                        Assert.True(ed.DisplayRectangle.Contains(r), name + " " + r);
+                    }
+                }
+            });
         }
     }
 }
