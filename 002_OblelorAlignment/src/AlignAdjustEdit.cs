@@ -87,6 +87,7 @@ namespace Oblelor.Alignment
             resultView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             resultView.ReadOnly = true;
             resultView.RowHeadersVisible = false;
+            resultView.AllowUserToAddRows = false;   // Mono's AllCells auto-size fails on the new-record row, which has no cells
             resultView.DataSource = resultTable;
             resultView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;   // after binding: Mono resizes on each bound column and fails before it has cells
 

@@ -105,6 +105,7 @@ namespace Oblelor.Alignment
 
 			gridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			gridView.RowHeadersVisible = false;
+			gridView.AllowUserToAddRows = false;   // Mono's AllCells auto-size fails on the new-record row, which has no cells
 			gridView.DataSource = results;
 			gridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;   // after binding: Mono resizes on each bound column and fails before it has cells
 			gridView.Columns["COL"].Frozen = true;
@@ -270,7 +271,7 @@ namespace Oblelor.Alignment
 			if ( picture.Size.Width==0 || picture.Size.Height==0 )
 				return;
 
-			picture.Image = new System.Drawing.Bitmap( picture.Size.Width, picture.Size.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);	// 24 bpp: Mono cannot draw on 16 bpp RGB555
+			picture.Image = new System.Drawing.Bitmap( picture.Size.Width, picture.Size.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);	// 32 bpp: Mono cannot draw on 16 bpp RGB555 and does not paint this 24 bpp one
 
 			Graphics gr = Graphics.FromImage( picture.Image );
 			gr.Clear( Color.FromArgb(9,9,99));

@@ -104,6 +104,7 @@ namespace Oblelor.RecipeEditorWinLib {
                 dataGridView.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
                 dataGridView.Columns[i].ReadOnly = true;
             }
+            dataGridView.ReadOnly = true;   // Mono makes the columns anew, not read-only, when the grid's handle is created
             dataGridView.RowTemplate.Height = Oblelor.RecipeEditorWinLib.Properties.Settings.Default.GridViewHeight;
 
             // The form starts read-only in confirm mode until Show(false) or ReadOnly = false is

@@ -704,6 +704,7 @@ namespace Oblelor.RecipeEditorWinLib
         /// <param name="e"></param>
         private void gridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            gridView.CancelEdit();   // Mono puts a double-clicked cell into text edit: end it uncommitted, or EndEdit writes its old text over the key pad's value
             // A column-header double-click has RowIndex -1 and is ignored. A row-header
             // double-click has ColumnIndex -1, goes to the last branch, and inputNumber returns on
             // its bounds check.

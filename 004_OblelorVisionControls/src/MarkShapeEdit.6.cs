@@ -1116,7 +1116,7 @@ namespace Oblelor.VisionControls
                 lock (LightChangeRequired)
                 {
                     // 同じ場所で値を変更した場合は値は変わらない
-                    if (e.OldValue == e.NewValue)
+                    if (e.OldValue == e.NewValue || e.Type == ScrollEventType.EndScroll)   // Mono's end of scroll comes with OldValue -1
                     {
                         // 表示中の値と異なるなら更新
                         if (e.NewValue != int.Parse(text.Text))

@@ -943,7 +943,7 @@ namespace Oblelor.VisionControls
             try
             {
                 System.Threading.Monitor.Enter(lockObject, ref lockFlag);
-                if (e.OldValue == e.NewValue)
+                if (e.OldValue == e.NewValue || e.Type == ScrollEventType.EndScroll)   // Mono's end of scroll comes with OldValue -1
                 {
                     if (e.NewValue != int.Parse(this.lightValue[ch, id].Text))
                     {

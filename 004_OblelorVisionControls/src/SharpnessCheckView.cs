@@ -46,6 +46,7 @@ namespace Oblelor.VisionControls
             offsets.Columns.Add("Y", System.Type.GetType("System.Double"));
             offsets.Columns.Add("+Z", System.Type.GetType("System.Double"));
             offsets.Columns.Add("dZ", System.Type.GetType("System.Double"));
+            offsetsGridView.AllowUserToAddRows = false;   // Mono's AllCells auto-size fails on the new-record row, which has no cells
             offsetsGridView.DataSource = offsets;
             offsetsGridView.AutoSizeColumnsMode =
                 DataGridViewAutoSizeColumnsMode.AllCells;
@@ -67,6 +68,7 @@ namespace Oblelor.VisionControls
             results.Columns.Add("Z", System.Type.GetType("System.Double"));
             results.Columns.Add("SH", System.Type.GetType("System.Double"));
             results.Columns.Add("ST", System.Type.GetType("System.Double"));
+            resultsGridView.AllowUserToAddRows = false;   // Mono's AllCells auto-size fails on the new-record row, which has no cells
             resultsGridView.DataSource = results;
             resultsGridView.AutoSizeColumnsMode =
                 DataGridViewAutoSizeColumnsMode.AllCells;

@@ -54,6 +54,7 @@ namespace Oblelor.Example
                 markEdit.Tools = tool;
                 markEdit.SetMarks(marks);
                 markEdit.SetEffectiveChannels(new bool[] { true });
+                markEdit.LightEditEnable = true;
                 markEdit.LightMaxValue = 15;
                 markEdit.SetLightName(0, "Ring");
                 markEdit.SetLightName(1, "Coaxial");

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using Oblelor.Alignment;
 using Oblelor.McLibs;
+using Oblelor.Tests.RecipeEditor;
 using Xunit;
 
 namespace Oblelor.Tests.Alignment
@@ -27,45 +30,66 @@ namespace Oblelor.Tests.Alignment
             return g;
         }
 
+        // The adjust screens are shown as a host shows them (UiDriver fails the test on what they throw while shown).
         [Fact]
         public void AlignAdjustEdit_OffsetBetweenPadsAndRings()
         {
-            using (AlignAdjustEdit edit = new AlignAdjustEdit())
-            {
-                edit.CameraOrigin = 60;
-                edit.Calcurate(grid(3, 4, 100, 100, 50, 40), grid(3, 4, 100, 100, 50, 40, 0.004, -0.002));
-                Assert.Equal(12, edit.GetResult().Rows.Count);
-                Assert.Equal(40.0, (double)edit.GetResult().Rows[0]["PAD(Y)"], 9);
-                edit.calcurateOffset();
-                Assert.Equal(-0.004, edit.AverageOffset.X, 9);
-                Assert.Equal(0.002, edit.AverageOffset.Y, 9);
-                string file = Path.Combine(dir, "adjust.csv");
-                edit.SaveResult(file);
-                Assert.StartsWith("DT(X), DT(Y)", File.ReadAllLines(file)[0]);
-            }
+            new UiDriver().Run(() => {
+                AlignAdjustEdit edit = new AlignAdjustEdit();
+                using (UiDriver.Host(edit, 900, 700))
+                {
+                    edit.CameraOrigin = 60;
+                    edit.Calcurate(grid(3, 4, 100, 100, 50, 40), grid(3, 4, 100, 100, 50, 40, 0.004, -0.002));
+                    Assert.Equal(12, edit.GetResult().Rows.Count);
+                    Assert.Equal(40.0, (double)edit.GetResult().Rows[0]["PAD(Y)"], 9);
+                    // the X/Y offset switch recalculates the adjusted rings
+                    UiDriver.Find<RadioButton>(edit, "offsetEnable").PerformClick();
+                    Assert.Equal(-0.004, edit.AverageOffset.X, 9);
+                    Assert.Equal(0.002, edit.AverageOffset.Y, 9);
+                    Assert.Equal(100.0, (double)edit.GetResult().Rows[0]["ADJ(X)"], 9);
+                    string file = Path.Combine(dir, "adjust.csv");
+                    edit.SaveResult(file);
+                    Assert.StartsWith("DT(X), DT(Y)", File.ReadAllLines(file)[0]);
+                }
+            });
         }
 
         [Fact]
         public void AlignAdjustEditLS_OffsetBetweenPadsAndRings()
         {
-            using (AlignAdjustEditLS edit = new AlignAdjustEditLS())
-            {
-                edit.Calcurate(grid(2, 3, 100, 100, 50, 40), grid(2, 3, 100, 100, 50, 40, -0.003, 0.001));
-                Assert.Equal(6, edit.GetResult().Rows.Count);
-                Assert.Equal(0.003, edit.AverageOffset.X, 9);
-                Assert.Equal(-0.001, edit.AverageOffset.Y, 9);
-            }
+            new UiDriver().Run(() => {
+                AlignAdjustEditLS edit = new AlignAdjustEditLS();
+                using (UiDriver.Host(edit, 900, 700))
+                {
+                    edit.Calcurate(grid(2, 3, 100, 100, 50, 40), grid(2, 3, 100, 100, 50, 40, -0.003, 0.001));
+                    Assert.Equal(6, edit.GetResult().Rows.Count);
+                    Assert.Equal(0.003, edit.AverageOffset.X, 9);
+                    Assert.Equal(-0.001, edit.AverageOffset.Y, 9);
+                }
+            });
         }
 
         [Fact]
-        public void AlignAdjustmentView_TakesRingsOnlyForItsPads()
+        public void AlignAdjustmentView_TakesRingsOnlyForItsPads_AndShowsThePlot()
         {
-            using (AlignAdjustmentView view = new AlignAdjustmentView())
-            {
-                view.Pad = grid(2, 3, 0, 0, 10, 10);
-                view.Ring = grid(2, 3, 0, 0, 10, 10, 0.01, 0.0);
-                Assert.Throws<Exception>(() => view.Ring = grid(3, 3, 0, 0, 10, 10));
-            }
+            new UiDriver().Run(() => {
+                AlignAdjustmentView view = new AlignAdjustmentView();
+                using (UiDriver.Host(view, 900, 700))
+                {
+                    view.Pad = grid(2, 3, 0, 0, 10, 10);
+                    view.Ring = grid(2, 3, 0, 0, 10, 10, 0.01, 0.0);
+                    Assert.Throws<Exception>(() => view.Ring = grid(3, 3, 0, 0, 10, 10));
+                    // on the screen is the plot's navy, not the picture box's own back colour
+                    PictureBox picture = UiDriver.Find<PictureBox>(view, "picture");
+                    picture.Refresh();
+                    using (Bitmap screen = new Bitmap(1, 1))
+                    {
+                        using (Graphics g = Graphics.FromImage(screen))
+                            g.CopyFromScreen(picture.PointToScreen(new Point(5, 5)), Point.Empty, screen.Size);
+                        Assert.Equal(((Bitmap)picture.Image).GetPixel(5, 5), screen.GetPixel(0, 0));
+                    }
+                }
+            });
         }
 
         [Fact]

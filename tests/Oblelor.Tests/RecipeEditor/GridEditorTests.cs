@@ -113,10 +113,10 @@ namespace Oblelor.Tests.RecipeEditor
                 ui.Keypad("1.004");
                 ui.Run(() => {
                     PitchErrorGroupEditWinLib edit = new PitchErrorGroupEditWinLib();
-                    Form f = host(edit);
+                    Form f = UiDriver.Host(edit, 800, 400);
                     edit.LoadFile(src);
                     DataGridView grid = UiDriver.Find<DataGridView>(edit, "gridView");
-                    UiDriver.DoubleClickCell(grid, 1, grid.Columns["scaleX"].Index);
+                    UiDriver.ClickCell(grid, 1, grid.Columns["scaleX"].Index, 2);
                     edit.SaveFile(dst);
                     f.Dispose();
                 });

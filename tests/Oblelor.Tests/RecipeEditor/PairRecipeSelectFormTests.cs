@@ -42,6 +42,7 @@ namespace Oblelor.Tests.RecipeEditor
                     form.ChangeLabel();
                     form.OpenPairRecipe("PAIR");
                     form.ReadOnly = false;
+                    form.Show();
 
                     DataGridView grid = UiDriver.Find<DataGridView>(form, "dataGridView");
                     shown[0] = (string)grid.Rows[0].Cells[1].Value;
@@ -50,10 +51,11 @@ namespace Oblelor.Tests.RecipeEditor
                     shown[3] = (string)grid.Rows[4].Cells[2].Value;
 
                     UiDriver.Find<RadioButton>(form, "modeRadioButton2").Checked = true;
-                    UiDriver.DoubleClickCell(grid, 1, 1);
+                    UiDriver.ClickCell(grid, 1, 1, 2);
                     UiDriver.Find<RadioButton>(form, "modeRadioButton3").Checked = true;
-                    UiDriver.DoubleClickCell(grid, 4, 2);
+                    UiDriver.ClickCell(grid, 4, 2, 2);
                     edited[1] = (string)grid.Rows[4].Cells[2].Value;
+                    UiDriver.ClickCell(grid, 0, 0, 1); // (a click that would end a text edit of the cell)
 
                     UiDriver.ClickTool(form, "saveStripButton");
                     UiDriver.ClickTool(form, "topRecipeViewButton");

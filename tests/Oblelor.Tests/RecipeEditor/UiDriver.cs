@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -48,14 +49,18 @@ namespace Oblelor.Tests.RecipeEditor
         private void run(Action body)
         {
             Exception err = null;
+            // What a shown screen throws while it lays out, paints or takes input goes here (Mono
+            // would show its error dialog); the first one fails the test.
+            ThreadExceptionEventHandler uiError = (s, e) => { if (err == null) err = e.Exception; };
             Thread t = new Thread(() => {
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
                 timer.Interval = 30;
                 timer.Tick += (s, e) => tick();
                 timer.Start();
+                Application.ThreadException += uiError;
                 try { body(); }
-                catch (Exception ex) { err = ex; }
-                finally { timer.Stop(); timer.Dispose(); }
+                catch (Exception ex) { if (err == null) err = ex; }
+                finally { Application.ThreadException -= uiError; timer.Stop(); timer.Dispose(); }
             });
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
@@ -91,6 +96,57 @@ namespace Oblelor.Tests.RecipeEditor
         public static void DoubleClickCell(DataGridView grid, int row, int col)
         {
             Raise(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(col, row));
+        }
+
+        /// <summary>Shows the control in a form of the given size, as a host shows it.</summary>
+        public static Form Host(Control c, int width, int height)
+        {
+            Form f = new Form();
+            f.Size = new Size(width, height);
+            c.Dock = DockStyle.Fill;
+            f.Controls.Add(c);
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        /// <summary>
+        /// A real left click (clicks 2: double-click) on a cell, as Mono's X11 driver hands it over:
+        /// the pointer is moved there (Mono's double-click hit-tests the pointer) and the button
+        /// messages go through Mono's message dispatch; the second press comes as WM_LBUTTONDBLCLK.
+        /// </summary>
+        public static void ClickCell(DataGridView grid, int row, int col, int clicks)
+        {
+            Rectangle r = grid.GetCellDisplayRectangle(col, row, false);
+            Point p = new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+            Cursor.Position = grid.PointToScreen(p);
+            for (int i = 0; i < clicks; i++) {
+                send(grid, i == 0 ? WM_LBUTTONDOWN : WM_LBUTTONDBLCLK, 1, p);
+                send(grid, WM_LBUTTONUP, 0, p);
+            }
+        }
+
+        /// <summary>Drags with the left button from one point of the control to another (down, move, up).</summary>
+        public static void Drag(Control c, Point from, Point to)
+        {
+            send(c, WM_LBUTTONDOWN, 1, from);
+            send(c, WM_MOUSEMOVE, 1, to);
+            send(c, WM_LBUTTONUP, 0, to);
+        }
+
+        private const int WM_MOUSEMOVE = 0x200, WM_LBUTTONDOWN = 0x201, WM_LBUTTONUP = 0x202, WM_LBUTTONDBLCLK = 0x203;
+
+        /// <summary>
+        /// Mono's XplatUI.SendMessage: the message reaches the control's window procedure as the X11
+        /// driver's mouse events do (and what it throws goes to Application.ThreadException).
+        /// </summary>
+        private static void send(Control c, int msg, int wParam, Point p)
+        {
+            Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            Type msgType = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            MethodInfo m = xplat.GetMethod("SendMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null,
+                new[] { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) }, null);
+            m.Invoke(null, new object[] { c.Handle, Enum.ToObject(msgType, msg), (IntPtr)wParam, (IntPtr)((p.Y << 16) | p.X) });
         }
 
         public static void ClickTool(Control form, string name)

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Cognex.VisionPro;
 using Oblelor.CommonControls;
 using Oblelor.McLibs;
+using Oblelor.Tests.RecipeEditor;
 using Oblelor.VisionControls;
 using Xunit;
 
@@ -81,6 +82,41 @@ namespace Oblelor.Tests.VisionControls
                 Assert.Equal(0.24m, find<NumericUpDown>(edit, "circleRadius").Value);
                 tool.Terminate();
             }
+        }
+
+        [Fact]
+        public void LightBars_RequestTheLightAtTheEndOfADrag()
+        {
+            using (TempDir dir = new TempDir())
+            new UiDriver().Run(() => {
+                List<BrightnessChangeEvent> sent = new List<BrightnessChangeEvent>();
+                MeasureTool2D tool = fileTool(dir);
+                MarkShapeEdit edit = new MarkShapeEdit();
+                edit.Tools = tool; // (selects camera 1)
+                edit.LightEditEnable = true;
+                edit.LightMaxValue = 15;
+                edit.SetLightName(0, "Ring");
+                edit.LightChangeRequired += (s, e) => sent.Add(e);
+                PreAlignMarkEdit pre = new PreAlignMarkEdit();
+                pre.LightMaxValue = 15;
+                pre.SetLightName(1, 0, "Coaxial");
+                pre.LightChangeRequired += (s, e) => sent.Add(e);
+                // the thumb, at 0 next to the left arrow, dragged to the middle: the light is asked for once
+                Action<Control, string> drag = (screen, name) => {
+                    using (UiDriver.Host(screen, 1200, 900))
+                    {
+                        find<TabControl>(screen, "tabControl").SelectedTab = find<TabPage>(screen, "cameraPage");
+                        HScrollBar bar = find<HScrollBar>(screen, name);
+                        UiDriver.Drag(bar, new System.Drawing.Point(bar.Height + 4, bar.Height / 2), new System.Drawing.Point(bar.Width / 2, bar.Height / 2));
+                        Assert.True(bar.Value > 0);
+                        Assert.Equal(bar.Value, sent.Single().Brightness);
+                        sent.Clear();
+                    }
+                };
+                drag(edit, "lightBar1");
+                drag(pre, "ch2LightBar1");
+                tool.Terminate();
+            });
         }
 
         [Fact]
@@ -285,8 +321,9 @@ namespace Oblelor.Tests.VisionControls
             CogStandInFrameGrabber grabber = new CogStandInFrameGrabber("GigE Vision: Basler acA2500-14gm", "127.0.0.1", 320, 240);
             lock (CogFrameGrabbers.Attached) CogFrameGrabbers.Attached.Add(grabber);
             using (TempDir dir = new TempDir())
-            using (SharpnessCheckView view = new SharpnessCheckView())
-            {
+            new UiDriver().Run(() => {
+                SharpnessCheckView view = new SharpnessCheckView();
+                using (UiDriver.Host(view, 900, 700))
                 try
                 {
                     File.WriteAllLines(dir.File("focus.cfg"), new[]
@@ -305,6 +342,7 @@ namespace Oblelor.Tests.VisionControls
 
                     File.WriteAllText(dir.File("offsets.txt"), "1, 20, 5, 0.25\n");
                     view.LoadOffsets(dir.File("offsets.txt"));
+                    view.Calibrate(); // (no dZ measured yet: the offsets stay)
                     view.SaveOffsets(dir.File("saved.txt"));
                     SharpnessConfig saved = new SharpnessConfig();
                     saved.Load(dir.File("saved.txt"));
@@ -315,7 +353,7 @@ namespace Oblelor.Tests.VisionControls
                 {
                     lock (CogFrameGrabbers.Attached) CogFrameGrabbers.Attached.Remove(grabber);
                 }
-            }
+            });
         }
 
         [Fact]
