@@ -111,6 +111,26 @@ namespace Cognex.VisionPro
             finally { bitmap.UnlockBits(bd); }
         }
 
+        /// <summary>A 24-bit bitmap of the image's size whose rows fillRow writes as BGR bytes (for display and files).</summary>
+        internal System.Drawing.Bitmap WriteBgrRows(Action<int, byte[]> fillRow)
+        {
+            var bmp = new System.Drawing.Bitmap(Math.Max(Width, 1), Math.Max(Height, 1), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            if (Width == 0 || Height == 0) return bmp;
+            var bd = bmp.LockBits(new System.Drawing.Rectangle(0, 0, Width, Height),
+                System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            try
+            {
+                var row = new byte[bd.Stride];
+                for (int y = 0; y < Height; y++)
+                {
+                    fillRow(y, row);
+                    Marshal.Copy(row, 0, bd.Scan0 + y * bd.Stride, bd.Stride);
+                }
+            }
+            finally { bmp.UnlockBits(bd); }
+            return bmp;
+        }
+
         private ICogTransform2D pixelFromRoot = new CogTransform2DLinear();
         // named spaces below root: name -> transform that maps root to that space
         internal Dictionary<string, CogTransform2DLinear> Spaces = new Dictionary<string, CogTransform2DLinear>();
@@ -219,25 +239,14 @@ namespace Cognex.VisionPro
         /// <summary>A grey bitmap of the pixels (for display and files).</summary>
         public System.Drawing.Bitmap ToBitmap()
         {
-            var bmp = new System.Drawing.Bitmap(Math.Max(Width, 1), Math.Max(Height, 1), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            if (Width == 0 || Height == 0) return bmp;
-            var bd = bmp.LockBits(new System.Drawing.Rectangle(0, 0, Width, Height),
-                System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            try
+            return WriteBgrRows((y, row) =>
             {
-                var row = new byte[bd.Stride];
-                for (int y = 0; y < Height; y++)
+                for (int x = 0; x < Width; x++)
                 {
-                    for (int x = 0; x < Width; x++)
-                    {
-                        byte v = Data[y * Width + x];
-                        row[x * 3] = v; row[x * 3 + 1] = v; row[x * 3 + 2] = v;
-                    }
-                    Marshal.Copy(row, 0, bd.Scan0 + y * bd.Stride, bd.Stride);
+                    byte v = Data[y * Width + x];
+                    row[x * 3] = v; row[x * 3 + 1] = v; row[x * 3 + 2] = v;
                 }
-            }
-            finally { bmp.UnlockBits(bd); }
-            return bmp;
+            });
         }
     }
 
@@ -314,25 +323,14 @@ namespace Cognex.VisionPro
 
         public System.Drawing.Bitmap ToBitmap()
         {
-            var bmp = new System.Drawing.Bitmap(Math.Max(Width, 1), Math.Max(Height, 1), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            if (Width == 0 || Height == 0) return bmp;
-            var bd = bmp.LockBits(new System.Drawing.Rectangle(0, 0, Width, Height),
-                System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            try
+            return WriteBgrRows((y, row) =>
             {
-                var row = new byte[bd.Stride];
-                for (int y = 0; y < Height; y++)
+                for (int x = 0; x < Width; x++)
                 {
-                    for (int x = 0; x < Width; x++)
-                    {
-                        int i = y * Width + x;
-                        row[x * 3] = Planes[2][i]; row[x * 3 + 1] = Planes[1][i]; row[x * 3 + 2] = Planes[0][i];
-                    }
-                    Marshal.Copy(row, 0, bd.Scan0 + y * bd.Stride, bd.Stride);
+                    int i = y * Width + x;
+                    row[x * 3] = Planes[2][i]; row[x * 3 + 1] = Planes[1][i]; row[x * 3 + 2] = Planes[0][i];
                 }
-            }
-            finally { bmp.UnlockBits(bd); }
-            return bmp;
+            });
         }
     }
 }
