@@ -586,14 +586,15 @@ namespace Oblelor.Alignment
 
 			// Pass one copies each old column x to new column round(PitchX * x / px). For example,
 			// PitchX 18 and px 6 send column 2 to column 6. Columns in between are left null for
-			// pass two.
+			// pass two. Both passes start at the first row the old grid holds (RowRange.Min).
+			int top = ( int )Math.Round( PitchY * RowRange.Min / py, 0 );
 			for ( int x = 0; x < old.GetLength( 1 ); ++x )
 			{
 				int xx = ( int )Math.Round( PitchX * x / px, 0 );
 				if ( xx >= MAX_X )
 					break;
 
-				for ( int y = 0; y < old.GetLength( 0 ) - 1; ++y )
+				for ( int y = RowRange.Min; y < old.GetLength( 0 ) - 1; ++y )
 				{
 					// Rows of a column are filled only up to the first null cell, so a column
 					// stops at the first gap in the old grid.
@@ -623,25 +624,25 @@ namespace Oblelor.Alignment
 				}
 			}
 
-			// Pass two fills the gaps between copied columns, using row 0 to find which columns
-			// were filled. For example, if columns 0 and 3 are set, cp = 3 and columns 0..2 get
+			// Pass two fills the gaps between copied columns, using the new first row (top) to find
+			// which columns were filled. For example, if columns 0 and 3 are set, cp = 3 and columns 0..2 get
 			// steps of one third of the difference, down to the first row pass one left null.
 			for ( int x = 0; x < MAX_X;  )
 			{
 				int xs;
 				for ( xs = x; xs < 99; ++xs )
-					if ( Offset[0,xs] != null )
+					if ( Offset[top,xs] != null )
 						break;
 
 				int xe;
 				for ( xe = xs + 1; xe < 99; ++xe )
-					if ( Offset[0,xe] != null )
+					if ( Offset[top,xe] != null )
 						break;
 
 				int cp = xe - xs;
-				if ( 2 <= cp && Offset[0,xs] != null && Offset[0,xe] != null )
+				if ( 2 <= cp && Offset[top,xs] != null && Offset[top,xe] != null )
 				{
-					for ( int y = 0; y < 249; ++y )
+					for ( int y = top; y < 249; ++y )
 					{
 						if ( Offset[y,xs] == null || Offset[y,xe] == null )
 							break;

@@ -35,15 +35,19 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
-        public void AlignCoordinates_ChangePitchInterpolatesTheGrid()
+        public void AlignCoordinates_ChangePitchKeepsTheCorrectionOfAChannel()
         {
-            AlignCoordinates coord = new AlignCoordinates(AlignMachineType.DXP3512, 0, 125.0);
-            coord.Offset[10, 4] = new OblelorPointD(0.010, 0.020);
+            // channel 1 holds rows 32..91 only; every node gets a linear field (a scale error) of its nominal position
+            AlignCoordinates coord = new AlignCoordinates(AlignMachineType.DXP3512, 1, 125.0);
+            for (int y = coord.RowRange.Min; y <= coord.RowRange.Max; y++)
+                for (int x = 0; x < coord.Offset.GetLength(1); x++)
+                    coord.Offset[y, x] = new OblelorPointD(0.001 * x * 18.0, -0.002 * y * 4.5);
+            MarkResult before = coord.Calibrate(at(200.3, 300.7));
+
             coord.ChangePitch(9.0, 2.25);
-            // old node [10, 4] is new node [20, 8]; the new nodes beside it lie halfway to its zero neighbours
-            Assert.Equal(0.010, coord.Offset[20, 8].X, 9);
-            Assert.Equal(0.005, coord.Offset[20, 9].X, 9);
-            Assert.Equal(0.005, coord.Offset[21, 9].Y, 9);
+            MarkResult after = coord.Calibrate(at(200.3, 300.7));
+            Assert.Equal(before.X, after.X, 6);
+            Assert.Equal(before.Y, after.Y, 6);
         }
 
         [Fact]
