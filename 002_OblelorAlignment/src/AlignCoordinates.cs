@@ -625,8 +625,9 @@ namespace Oblelor.Alignment
 			}
 
 			// Pass two fills the gaps between copied columns, using the new first row (top) to find
-			// which columns were filled. For example, if columns 0 and 3 are set, cp = 3 and columns 0..2 get
-			// steps of one third of the difference, down to the first row pass one left null.
+			// which columns were filled. For example, if columns 0 and 3 are set, cp = 3 and
+			// columns 0..2 get steps of one third of the difference, down to the first row pass one
+			// left null.
 			for ( int x = 0; x < MAX_X;  )
 			{
 				int xs;
