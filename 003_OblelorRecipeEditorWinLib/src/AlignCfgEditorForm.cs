@@ -27,18 +27,22 @@ namespace Oblelor.RecipeEditorWinLib
         private void InitializeComponent()
         {
             cfgEditor = new AlignCfgEditor();
+            Panel scrollPanel = new Panel();
             SuspendLayout();
-            // The panel keeps its own font (the form's would scale it up) and size, and scrolls
-            // where the window is smaller.
+            // The panel keeps its own font (the form's would scale it up) and size. A plain Panel
+            // scrolls it where the window is smaller: Mono scrolls a scrolling UserControl when a
+            // grid in it takes the focus, and the second press of a double-click then lands on
+            // another point of the grid and is no double-click.
             cfgEditor.Font = DefaultFont;
-            cfgEditor.AutoScrollMinSize = cfgEditor.Size;
-            cfgEditor.Dock = DockStyle.Fill;
             cfgEditor.Name = "cfgEditor";
+            scrollPanel.AutoScroll = true;
+            scrollPanel.Dock = DockStyle.Fill;
+            scrollPanel.Controls.Add(cfgEditor);
             ClientSize = new System.Drawing.Size(900, 700);
-            Controls.Add(cfgEditor);
+            Controls.Add(scrollPanel);
             Name = "AlignCfgEditorForm";
             StartPosition = FormStartPosition.CenterParent;
-            Controls.SetChildIndex(cfgEditor, 0);
+            Controls.SetChildIndex(scrollPanel, 0);
             ResumeLayout(false);
         }
 

@@ -18,14 +18,19 @@ namespace Oblelor.Tests.RecipeEditor
                 UiDriver ui = new UiDriver();
                 ui.Keypad("0.75")            // score limit of channel 2: in range
                   .Keypad("1.5")             // score limit of channel 1: above 1.0
-                  .Keypad("0.5");            // Y pitch-error Min above its Max (0.1)
+                  .Keypad("0.25")            // Y pitch-error Max of channel 0
+                  .Keypad("0.5");            // Y pitch-error Min of channel 1 above its Max (0.1)
                 ui.Run(() => {
                     AlignCfgEditorForm form = new AlignCfgEditorForm();
                     form.SetInfo(file);
+                    form.Show();
+                    UiDriver.Find<TabControl>(form, "tabControl1").SelectedTab = UiDriver.Find<TabPage>(form, "tabPage4");
                     DataGridView grid = UiDriver.Find<DataGridView>(form, "markLimitGridView");
                     UiDriver.DoubleClickCell(grid, 1, 1);
                     UiDriver.DoubleClickCell(grid, 0, 1);
-                    UiDriver.DoubleClickCell(UiDriver.Find<DataGridView>(form, "peGridView2"), 0, 2);
+                    DataGridView pe2 = UiDriver.Find<DataGridView>(form, "peGridView2");
+                    UiDriver.ClickCell(pe2, 0, 3, 2);
+                    UiDriver.DoubleClickCell(pe2, 1, 2);
                     UiDriver.ClickTool(form, "saveStripButton");
                     form.Dispose();
                 });
@@ -36,7 +41,8 @@ namespace Oblelor.Tests.RecipeEditor
                 cfg.Read(file);
                 Assert.Equal(0.75, cfg.Limit.MarkScoreLimit[1].Min);
                 Assert.Equal(new OblelorAlignCfgFile().Limit.MarkScoreLimit[0].Min, cfg.Limit.MarkScoreLimit[0].Min);
-                Assert.Equal(-0.1, cfg.Limit.PitchErrorLimit[1, 0].Min);
+                Assert.Equal(0.25, cfg.Limit.PitchErrorLimit[1, 0].Max);
+                Assert.Equal(-0.1, cfg.Limit.PitchErrorLimit[1, 1].Min);
             }
         }
 
@@ -65,13 +71,13 @@ namespace Oblelor.Tests.RecipeEditor
             new UiDriver().Run(() => {
                 using (AlignCfgEditorForm form = new AlignCfgEditorForm()) {
                     form.Show();
-                    AlignCfgEditor ed = form.Editor;
+                    Control scroller = form.Editor.Parent;
                     // The lower right light group, the pitch-error grids and the thickness box.
                     foreach (string name in new[] { "groupBox12", "pitchErrorGroupBox", "groupBox14" }) {
-                        Control c = UiDriver.Find<Control>(ed, name);
+                        Control c = UiDriver.Find<Control>(scroller, name);
                         Rectangle r = c.Bounds;
-                        for (Control p = c.Parent; p != ed; p = p.Parent) r.Offset(p.Location);
-                        Assert.True(ed.DisplayRectangle.Contains(r), name + " " + r);
+                        for (Control p = c.Parent; p != scroller; p = p.Parent) r.Offset(p.Location);
+                        Assert.True(scroller.DisplayRectangle.Contains(r), name + " " + r);
                     }
                 }
             });

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Oblelor.ControlTools;
@@ -111,20 +112,33 @@ namespace Oblelor.Tests.RecipeEditor
         }
 
         /// <summary>
-        /// A real left click (clicks 2: double-click) on a cell, as Mono's X11 driver hands it over:
-        /// the pointer is moved there (Mono's double-click hit-tests the pointer) and the button
-        /// messages go through Mono's message dispatch; the second press comes as WM_LBUTTONDBLCLK.
+        /// A real left click (clicks 2: double-click) on a cell: the X server's test extension moves
+        /// the pointer there and presses the button, and Mono's X11 driver makes the messages of it,
+        /// as of a user's clicks. (Mono takes a second press for a double-click only where it lands
+        /// on the same client point as the first.)
         /// </summary>
         public static void ClickCell(DataGridView grid, int row, int col, int clicks)
         {
             Rectangle r = grid.GetCellDisplayRectangle(col, row, false);
-            Point p = new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
-            Cursor.Position = grid.PointToScreen(p);
-            for (int i = 0; i < clicks; i++) {
-                send(grid, i == 0 ? WM_LBUTTONDOWN : WM_LBUTTONDBLCLK, 1, p);
-                send(grid, WM_LBUTTONUP, 0, p);
+            Point p = grid.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            try {
+                XTestFakeMotionEvent(display, -1, p.X, p.Y, 0);
+                for (int i = 0; i < clicks; i++) {
+                    XTestFakeButtonEvent(display, 1, true, 0);
+                    XTestFakeButtonEvent(display, 1, false, 0);
+                    XSync(display, false);
+                    for (int n = 0; n < 5; n++) { Thread.Sleep(10); Application.DoEvents(); }
+                }
             }
+            finally { XCloseDisplay(display); }
         }
+
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern int XSync(IntPtr display, bool discard);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, uint delay);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, uint delay);
 
         /// <summary>Drags with the left button from one point of the control to another (down, move, up).</summary>
         public static void Drag(Control c, Point from, Point to)
@@ -134,7 +148,7 @@ namespace Oblelor.Tests.RecipeEditor
             send(c, WM_LBUTTONUP, 0, to);
         }
 
-        private const int WM_MOUSEMOVE = 0x200, WM_LBUTTONDOWN = 0x201, WM_LBUTTONUP = 0x202, WM_LBUTTONDBLCLK = 0x203;
+        private const int WM_MOUSEMOVE = 0x200, WM_LBUTTONDOWN = 0x201, WM_LBUTTONUP = 0x202;
 
         /// <summary>
         /// Mono's XplatUI.SendMessage: the message reaches the control's window procedure as the X11
