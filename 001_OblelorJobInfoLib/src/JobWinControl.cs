@@ -684,8 +684,7 @@ namespace Oblelor.JobInfoLib
         /// <summary>
         /// Builds the index buttons from idxLabel. The "aaa"/"bbb" slots are replaced by
         /// JobNamePattern.txt names when enabled, and otherwise blanked and skipped. Blank labels
-        /// skip AddPanelNewButton but still take up an index i, so indexButtonList[i] assumes every
-        /// earlier label was added.
+        /// skip AddPanelNewButton, so each label's button is the last one added to the list.
         /// </summary>
         private void CreateAlphaButton()
         {
@@ -732,18 +731,19 @@ namespace Oblelor.JobInfoLib
                 }
 
                 indexButtonList.AddPanelNewButton(idxLabel[i], idxLabel[i]);
+                CheckBox addedButton = indexButtonList[indexButtonList.Count - 1];
                 if (wildCardMode)
                 {
-                    indexButtonList[i].CheckedChanged += new EventHandler(filterButton_CheckedChanged);
-                    indexButtonList[i].Checked = false;
+                    addedButton.CheckedChanged += new EventHandler(filterButton_CheckedChanged);
+                    addedButton.Checked = false;
                 }
                 else
                 {
                     if (labelIndexList.Contains(idxLabel[i]))
                     {
-                        indexButtonList[i].Checked = true;
+                        addedButton.Checked = true;
                     }
-                    indexButtonList[i].CheckedChanged += new EventHandler(JobWinControl_CheckedChanged);
+                    addedButton.CheckedChanged += new EventHandler(JobWinControl_CheckedChanged);
                 }
             }
 
@@ -3583,22 +3583,25 @@ namespace Oblelor.JobInfoLib
             selectedProductName = productName;
             TextBox textBox = filterTextBoxArray[0];
             textBox.Text = productName;
+            bool interlockMode = kbdInterLockMode;
             try
             {
                 filterFocusChgTextTimer.Enabled = false;
+                kbdInterLockMode = false;
                 KeyPressEventArgs keyArgs = new KeyPressEventArgs((char)Keys.Enter);
                 filterTextBox_KeyPress(textBox, keyArgs);
                 SelectedListByBarcode();
             }
             catch (Exception ex)
             {
+                selectedProductName = string.Empty;
                 throw ex;
             }
             finally
             {
+                kbdInterLockMode = interlockMode;
                 NextPanelWhenPairIsOne = false;
                 filterFocusChgTextTimer.Enabled = true;
-                selectedProductName = string.Empty;
             }
         }
 
