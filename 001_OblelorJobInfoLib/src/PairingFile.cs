@@ -38,6 +38,8 @@ namespace Oblelor.JobInfoLib
         protected override void initialize()
         {
             this.pairList.Clear();
+            this.setTempItem = null;
+            this.setIndex = -1;
         }
 
         public PairingParameter this[int idx]
