@@ -577,10 +577,10 @@ namespace Oblelor.JobInfoLib
 								int rforReport = row + 1;
 								int cforReport = col + 1;
 
-								// Reads the single character after the 12-character prefix
-								// "alignregion(", so an area number is one digit (0 to 9) and also
+								// Reads the single character after the opening bracket, so an
+								// area number is one digit (0 to 9) and also
 								// indexes AlignAreaName and numRows/numCols, which hold 8 entries.
-								string scnoStr = key.Substring(12, 1);
+								string scnoStr = key.Substring(key.IndexOf("(") + 1, 1);
 								// AlignAreaCount keeps the area number from the last bracketed key
 								// read. CorrectionCenter, AlignMark and MarkPosition lines that
 								// follow store into that area, so the order of lines in the file
@@ -1648,7 +1648,7 @@ namespace Oblelor.JobInfoLib
 						d2 = 1.0 - d1;
 						if (d1 > 1.0)
 						{
-							FixScaleTolerance[i].Set(1 - d2, d1);
+							FixScaleTolerance[i].Set(1 + d2, d1);
 						}
 						else
 						{
@@ -2876,7 +2876,7 @@ namespace Oblelor.JobInfoLib
 				{
 					double dmax = getDouble(token, 1);// 1.0;
 					// The default used when ScaleYLimitMax is read before ScaleYLimitMin.
-					double dmin = 1.005;// 0.995 から値を変更
+					double dmin = 0.995;// X軸と同じ値
 					int val1 = (int)(dmax * 1000.0 + 0.5);// 有効桁数小数第四位まで（文字列上の処理）
 					if (val1 >= 800 && val1 <= 1200)
 					{
