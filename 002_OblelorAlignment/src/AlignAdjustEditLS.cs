@@ -259,7 +259,7 @@ namespace Oblelor.Alignment
 		{
 			using (StreamWriter writer = new StreamWriter(path))
 			{
-				writer.WriteLine("DT(X), DT(Y), PAD(X), PAD(Y), RING(X), RING(Y), ADJ(X), ADJ(Y)");
+				writer.WriteLine("DT(X), DT(Y), RING(X), RING(Y), ADJ(X), ADJ(Y)");
 
 				for (int r = 0; r < data.GetLength(0); r++)
 				{
