@@ -265,7 +265,10 @@ namespace Oblelor.Alignment
 
 		private void redraw()
 		{
+			Image oldImage = picture.Image;
 			picture.Image = null;
+			if ( oldImage != null )
+				oldImage.Dispose();
 
 			// A zero-size bitmap cannot be created, so a collapsed panel is left without an image.
 			if ( picture.Size.Width==0 || picture.Size.Height==0 )
@@ -284,6 +287,7 @@ namespace Oblelor.Alignment
 			drawXYAxes( gr, (float)xdiv, (float)ydiv );
 			drawMarks( gr, (float)xdiv, (float)ydiv );
 			drawValues( gr, (float)xdiv, (float)ydiv );
+			gr.Dispose();
 		}
 
 		private void picture_SizeChanged(object sender, System.EventArgs e)
