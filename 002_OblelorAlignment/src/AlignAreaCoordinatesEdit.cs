@@ -508,8 +508,10 @@ namespace Oblelor.Alignment
 
                 // The offset keeps the master glass term at the first cell. It is the residual
                 // translation once the glass error there is taken out.
-                offset.X = meas[rowMin, colMin].X - data[rowMin, colMin].X - master.Offset[rowMin, colMin].X;
-                offset.Y = meas[rowMin, colMin].Y - data[rowMin, colMin].Y - master.Offset[rowMin, colMin].Y;
+                offset.X = meas[rowMin, colMin].X - data[rowMin, colMin].X
+                    - (master.Offset[rowMin, colMin] != null ? master.Offset[rowMin, colMin].X : 0.0);
+                offset.Y = meas[rowMin, colMin].Y - data[rowMin, colMin].Y
+                    - (master.Offset[rowMin, colMin] != null ? master.Offset[rowMin, colMin].Y : 0.0);
             }
 
             double s = Math.Sin(rotate);
@@ -544,11 +546,11 @@ namespace Oblelor.Alignment
 
             if (AverageMode == AverageType.AverageX || AverageMode == AverageType.AverageY)
             {
-                // These bounds stop one short of the inclusive ranges used elsewhere. rowMax,
-                // colMin and colMax - 1 are never spike-checked here.
-                for (int r = rowMin; r < rowMax; r++)
+                // Every row is checked. colMin and colMax have only one horizontal neighbour and
+                // are never spike-checked here.
+                for (int r = rowMin; r <= rowMax; r++)
                 {
-                    for (int col = colMin + 1; col < colMax - 1; col++)
+                    for (int col = colMin + 1; col <= colMax - 1; col++)
                     {
                         if (p1[r, col - 1] != null && p1[r, col] != null && p1[r, col + 1] != null)
                         {
@@ -574,9 +576,9 @@ namespace Oblelor.Alignment
                 }
                 // The column pass runs after the row pass and sees values the row pass already
                 // replaced.
-                for (int col = colMin; col < colMax; col++)
+                for (int col = colMin; col <= colMax; col++)
                 {
-                    for (int r = rowMin + 1; r < rowMax - 1; r++)
+                    for (int r = rowMin + 1; r <= rowMax - 1; r++)
                     {
                         if (p1[r - 1, col] != null && p1[r, col] != null && p1[r + 1, col] != null)
                         {
