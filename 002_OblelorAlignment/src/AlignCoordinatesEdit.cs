@@ -170,9 +170,9 @@ namespace Oblelor.Alignment
 		/// </summary>
 		public void Calcurate()
 		{
-			// Throws FormatException if the read-only text boxes hold anything not parseable.
-			double org = double.Parse(originX.Text);
-			double pitch = double.Parse(pitchX.Text);
+			// Origin and pitch are taken at full precision from the grid, not from the text boxes.
+			double org = coordinates.OriginX;
+			double pitch = coordinates.PitchX;
 			double[] xx = new double[coordinates.Offset.GetLength(1)];
 			double[] yy = new double[coordinates.Offset.GetLength(1)];
 			// With fewer than two adjustment rows nothing is interpolated and every column keeps
