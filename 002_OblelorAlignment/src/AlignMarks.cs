@@ -268,16 +268,16 @@ namespace Oblelor.Alignment
                 // pass does, so both passes land on the same results.
                 for (int count = 0; count < xy.Count; count++)
                 {
-                    // Two reference views in a row (no marks, AveX not zero, ViewRowNo not -1)
-                    // form one scale pair and use two results. The check reads xy[count + 1], so a
-                    // reference view must never be the last entry.
-                    if (xy[count].Count == 0 && (xy[count].AveX != 0) && (xy[count].ViewRowNo != -1) 
-                        && xy[count + 1].Count == 0 && (xy[count + 1].AveX != 0) && (xy[count + 1].ViewRowNo != -1))
+                    // Two reference views in a row (no marks, AveX not zero) form one scale pair
+                    // and use two results. The check reads xy[count + 1], so a reference view must
+                    // never be the last entry.
+                    if (xy[count].Count == 0 && (xy[count].AveX != 0) 
+                        && xy[count + 1].Count == 0 && (xy[count + 1].AveX != 0))
                     {
                         count++;
                         resultCount += 2;
                     }
-                    else if (xy[count].Count == 0 && (xy[count].AveX != 0) && (xy[count].ViewRowNo != -1))
+                    else if (xy[count].Count == 0 && (xy[count].AveX != 0))
                     {
                         resultCount++;
                     }
@@ -307,10 +307,9 @@ namespace Oblelor.Alignment
                 // 新Align
                 resultCount = 0;
                 cameraCount = 0;
-                // Second pass: does the actual conversion. Unlike the first pass, this one does
-                // not test ViewRowNo, so a view with ViewRowNo -1 and non-zero AveX counts as a
-                // reference view here but not in the first pass, and the two result indices can
-                // drift apart.
+                // Second pass: does the actual conversion. It takes the same views as reference
+                // views as the first pass, ViewRowNo -1 included, so the two result indices stay in
+                // step.
                 for (int count = 0; count < xy.Count; count++)
                 {
                     // A reference pair. The stage moved by offsetX between the two views, so the
@@ -541,8 +540,7 @@ namespace Oblelor.Alignment
             MarkResults = new Oblelor.VisionControls.MarkResults[1, 1][,];
             MarkResults[0, 0] = new Oblelor.VisionControls.MarkResults[order.MarkPosition[0, 0].GetLength(0), order.MarkPosition[0, 0].GetLength(1)];
 
-            // Counts stored marks. MarkResults has only row 0, so a second stored mark makes
-            // MarkResults[rowNo, 0] go out of range.
+            // Counts stored marks for the log text. All marks are stored in block [0, 0].
             int rowNo = 0;
 
             for (int ch = 0; ch < order.CameraCount; ch++)
@@ -637,11 +635,11 @@ namespace Oblelor.Alignment
                         // resultCount still moves on so the later views stay aligned.
                         if (0 < results[resultCount].Count)
                         {
-                            MarkResults[rowNo, 0][aRow, aCol] = new Oblelor.VisionControls.MarkResults();
+                            MarkResults[0, 0][aRow, aCol] = new Oblelor.VisionControls.MarkResults();
                             MarkResult r = cameraScale.GetMarkPosition(ch, offsetX, sight.correct(results[resultCount][0]));
-                            MarkResults[rowNo, 0][aRow, aCol].Add(coordinates.Calibrate(r));
-                            MarkPositions[rowNo, 0][aRow, aCol] = new OblelorPointD(xy[count].AveX, xy[count].AveY);
-                            sb.AppendLine("AlignResult " + objectNo + ", MarkResults[" + rowNo + "] = " + results[resultCount][0].ToString() + ", " + MarkResults[rowNo, 0][aRow, aCol][0].ToString());
+                            MarkResults[0, 0][aRow, aCol].Add(coordinates.Calibrate(r));
+                            MarkPositions[0, 0][aRow, aCol] = new OblelorPointD(xy[count].AveX, xy[count].AveY);
+                            sb.AppendLine("AlignResult " + objectNo + ", MarkResults[" + rowNo + "] = " + results[resultCount][0].ToString() + ", " + MarkResults[0, 0][aRow, aCol][0].ToString());
                             rowNo++;
                         }
                         resultCount++;
