@@ -195,6 +195,7 @@ namespace Oblelor.Alignment
 				{
 					throw new Exception("Bad Outside Align Region, Cannot Extract Align Results");
 				}
+				int listed = LastRotate.Count;
 				try
 				{
 					// In auto mode a judge failure is swallowed so that NG die can be cleared and
@@ -232,6 +233,14 @@ namespace Oblelor.Alignment
 				// even when auto is true.
 				if (0 < err)
 				{
+					if (listed < LastRotate.Count)
+					{
+						AlignCenter.RemoveAt(listed);
+						PlotCenter.RemoveAt(listed);
+						LastRotate.RemoveAt(listed);
+						LastOffset.RemoveAt(listed);
+						LastScale.RemoveAt(listed);
+					}
 					checkJudgeError(min_row, max_row, min_col, max_col, align, org);
 				}
 				interpolateAligns(min_row, max_row, min_col, max_col, align, org);
@@ -485,8 +494,11 @@ namespace Oblelor.Alignment
 				theta_x += Math.Atan(theta2) - Math.Atan(theta);
 				cnt++;
 			}
-			// theta_x is the mean over every contributing row and column.
-			theta_x /= cnt;
+			// theta_x is the mean over every contributing row and column, or 0.0 when none do.
+			if (0 < cnt)
+			{
+				theta_x /= cnt;
+			}
 			System.Diagnostics.Debug.WriteLine("Rotate, " + theta_x.ToString("F7") + ", Center = " + center.X.ToString("F4") + ", " + center.Y.ToString("F4"));
 			for (int i = min_row; i < max_row; i++)
 			{
