@@ -525,10 +525,10 @@ namespace Oblelor.Alignment {
 				this.MarkPosition[0, 0] = new OblelorPointD[mark_row_count, mark_col_count];
 				this.MarkShapeId[0, 0] = new int[mark_row_count, mark_col_count][];
 
-				// There is no 1.0 floor here, so marks that share an X or Y value make the range
-				// zero and the division yields infinity or NaN.
-				double x_range = (max.X - min.X) / mark_col_count;
-				double y_range = (max.Y - min.Y) / mark_row_count;
+				// Marks that share an X or Y value make the span zero; that axis then uses a cell
+				// size of 1.0.
+				double x_range = (max.X == min.X) ? 1.0 : (max.X - min.X) / mark_col_count;
+				double y_range = (max.Y == min.Y) ? 1.0 : (max.Y - min.Y) / mark_row_count;
 
 				bool found_flag = true;
 
@@ -769,6 +769,7 @@ namespace Oblelor.Alignment {
 				for (int mark_row = 0; mark_row < this.MarkPosition[align_row, align_col].GetLength(0); ++mark_row)
 				{
 					if (this.MarkPosition[align_row, align_col][mark_row, last_col] == null
+						|| this.MarkPosition[align_row, align_col + 1].GetLength(0) <= mark_row
 						|| this.MarkPosition[align_row, align_col + 1][mark_row, 0] == null
 					) { continue; }
 
