@@ -470,8 +470,8 @@ namespace Oblelor.Alignment
 
         public void MakeAlignPositions(OblelorPointD offset, OblelorPointD margin)
         {
-            // Any exception, including the ones thrown below, ends the method with no error passed
-            // to the caller. Fields assigned before the throw keep whatever they held at that
+            // Any exception, including the ones thrown below, ends the method and is passed on to
+            // the caller. Fields assigned before the throw keep whatever they held at that
             // point.
             try
             {
@@ -708,6 +708,7 @@ namespace Oblelor.Alignment
             }
             catch
             {
+                throw;
             }
 
         }
