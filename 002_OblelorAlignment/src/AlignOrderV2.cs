@@ -4719,7 +4719,7 @@ namespace Oblelor.Alignment
             }
 
             double sum234 = Math.Abs(y1 - A2Origin.Y) + Math.Abs(y2 - A3Origin.Y) + Math.Abs(y3 - A4Origin.Y);
-            if (CameraPitch <= y1 - A1Origin.Y && CameraPitch <= y2 - y1 && CameraPitch <= y2 - y1)
+            if (CameraPitch <= y1 - A1Origin.Y && CameraPitch <= y2 - y1 && CameraPitch <= y3 - y2)
             {
                 res.Add(sum234);
             }
