@@ -103,16 +103,16 @@ namespace Oblelor.Alignment
             OblelorPointD baseLength;
             OblelorPointD resLength;
             baseLength = new OblelorPointD();
-            // baseLength.X measures from the first-row midpoint to the first-column midpoint, and
-            // baseLength.Y from the last-row to the last-column midpoint, so each is half a
-            // diagonal of the corner rectangle, not the length of a side.
-            baseLength.X = (plotPos[0].X - plotPos[2].X) * (plotPos[0].X - plotPos[2].X) + (plotPos[0].Y - plotPos[2].Y) * (plotPos[0].Y - plotPos[2].Y);
-            baseLength.Y = (plotPos[1].X - plotPos[3].X) * (plotPos[1].X - plotPos[3].X) + (plotPos[1].Y - plotPos[3].Y) * (plotPos[1].Y - plotPos[3].Y);
+            // baseLength.X measures from the first-row midpoint to the last-row midpoint, and
+            // baseLength.Y from the first-column to the last-column midpoint, so each is the
+            // span of the corner rectangle along one axis.
+            baseLength.X = (plotPos[1].X - plotPos[0].X) * (plotPos[1].X - plotPos[0].X) + (plotPos[1].Y - plotPos[0].Y) * (plotPos[1].Y - plotPos[0].Y);
+            baseLength.Y = (plotPos[3].X - plotPos[2].X) * (plotPos[3].X - plotPos[2].X) + (plotPos[3].Y - plotPos[2].Y) * (plotPos[3].Y - plotPos[2].Y);
             baseLength.X = Math.Sqrt(baseLength.X);
             baseLength.Y = Math.Sqrt(baseLength.Y);
             resLength = new OblelorPointD();
-            resLength.X = (resPos[0].X - resPos[2].X) * (resPos[0].X - resPos[2].X) + (resPos[0].Y - resPos[2].Y) * (resPos[0].Y - resPos[2].Y);
-            resLength.Y = (resPos[1].X - resPos[3].X) * (resPos[1].X - resPos[3].X) + (resPos[1].Y - resPos[3].Y) * (resPos[1].Y - resPos[3].Y);
+            resLength.X = (resPos[1].X - resPos[0].X) * (resPos[1].X - resPos[0].X) + (resPos[1].Y - resPos[0].Y) * (resPos[1].Y - resPos[0].Y);
+            resLength.Y = (resPos[3].X - resPos[2].X) * (resPos[3].X - resPos[2].X) + (resPos[3].Y - resPos[2].Y) * (resPos[3].Y - resPos[2].Y);
             resLength.X = Math.Sqrt(resLength.X);
             resLength.Y = Math.Sqrt(resLength.Y);
 
