@@ -55,17 +55,18 @@ namespace Oblelor.Alignment
                      * n^2 + m^2 = 1
                      * */
                     OblelorPointD po = new OblelorPointD(p2.X - p1.X, p2.Y - p1.Y);
-                    // Solves dx*m + dy*n = 1 with m^2 + n^2 = 1, which reduces to a*m^2 - 2*dx*m +
-                    // (1 - dy^2) = 0. Only the root with the plus sign is taken. A negative
-                    // discriminant makes Sqrt return NaN, and the NaN carries through to th.
+                    // Solves dx*m + dy*n = xpitch with m^2 + n^2 = 1, which reduces to a*m^2 -
+                    // 2*xpitch*dx*m + (xpitch^2 - dy^2) = 0, as the marks lie xpitch apart in X
+                    // once the tilt is taken out. Only the root with the plus sign is taken. A
+                    // negative discriminant makes Sqrt return NaN, and the NaN carries through to th.
                     double a = po.X * po.X + po.Y * po.Y;
-                    double b = -po.X;
-                    double c = 1 - Math.Pow(po.Y, 2);
+                    double b = -xpitch * po.X;
+                    double c = xpitch * xpitch - Math.Pow(po.Y, 2);
                     double m = (-b + Math.Sqrt(b * b - a * c)) / a;
                     // dy is not zero here, because this branch needs |dy| >= ypitch / 2.
-                    double n = (1 - po.X * m) / po.Y;
-                    // This is atan(cos/sin), not atan(sin/cos), so th is measured from the other
-                    // axis than in the same-row branch.
+                    double n = (xpitch - po.X * m) / po.Y;
+                    // m is the cosine and n the sine of the tilt here, so atan(n/m) is the tilt
+                    // itself, as in the same-row branch.
                     th = Math.Atan(n / m);
                     Messages = Messages + "CameraSight, TH2, " + th.ToString("F7") + System.Environment.NewLine;                   
                 }
