@@ -123,13 +123,15 @@ namespace Oblelor.Alignment
             {
                 LX.Add(getDouble(args, 1));
                 HX.Add(getDouble(args, 2));
-                FX.Add(getDouble(args, 3));
+                // FX[i] also belongs to the i-th region (Save writes it with both lines), so a
+                // ScaleRegion line read before keeps its factor.
+                if (FX.Count < LX.Count) FX.Add(getDouble(args, 3));
             }
             else if (args.Count == 4 && args[0] == "ScaleRangeY")
             {
                 LY.Add(getDouble(args, 1));
                 HY.Add(getDouble(args, 2));
-                FY.Add(getDouble(args, 3));
+                if (FY.Count < LY.Count) FY.Add(getDouble(args, 3));
             }
             else if (args.Count == 7 && args[0] == "ScaleRegion")
             {							//旧式。
@@ -138,16 +140,16 @@ namespace Oblelor.Alignment
                 GroupNo.Add(GroupNo.Count);
                 Region.Add(new OblelorRegionD(getDouble(args, 1), getDouble(args, 3),
                                           getDouble(args, 2), getDouble(args, 4))	);
-                FX.Add(getDouble(args, 5));
-                FY.Add(getDouble(args, 6));
+                setFactor(FX, Region.Count - 1, getDouble(args, 5));
+                setFactor(FY, Region.Count - 1, getDouble(args, 6));
             }
             else if (args.Count == 8 && args[0] == "ScaleRegion")
             {
                 GroupNo.Add(getInteger(args, 1));
                 Region.Add(new OblelorRegionD(getDouble(args, 2), getDouble(args, 4),
                                           getDouble(args, 3), getDouble(args, 5)));
-                FX.Add(getDouble(args, 6));
-                FY.Add(getDouble(args, 7));
+                setFactor(FX, Region.Count - 1, getDouble(args, 6));
+                setFactor(FY, Region.Count - 1, getDouble(args, 7));
             }
             else if (args.Count == 8 && args[0] == "ScaleRegionP")
             {
@@ -156,8 +158,8 @@ namespace Oblelor.Alignment
                 // becomes 0.99.
                 Region.Add(new OblelorRegionD((getDouble(args, 2) / 100.0) + 1.0, (getDouble(args, 4) / 100.0) + 1.0,
                                           (getDouble(args, 3) / 100.0) + 1.0, (getDouble(args, 5) / 100.0) + 1.0));
-                FX.Add((getDouble(args, 6) / 100.0) + 1.0);
-                FY.Add((getDouble(args, 7) / 100.0) + 1.0);
+                setFactor(FX, Region.Count - 1, (getDouble(args, 6) / 100.0) + 1.0);
+                setFactor(FY, Region.Count - 1, (getDouble(args, 7) / 100.0) + 1.0);
             }
             else if (args.Count == 7 && args[0] == "OutOfScale")
             {
@@ -175,6 +177,18 @@ namespace Oblelor.Alignment
                 ADDX = getDouble(args, 5) / 100.0;
                 ADDY = getDouble(args, 6) / 100.0;
             }
+        }
+
+
+        /// <summary>
+        /// Puts a region's factor at the region's index. Save writes FX[i] and FY[i] with both the
+        /// i-th ScaleRange line and the i-th ScaleRegion line, so a range line read before may
+        /// already hold that index; the region's factor then replaces it.
+        /// </summary>
+        private static void setFactor(List<double> factors, int index, double value)
+        {
+            if (index < factors.Count) factors[index] = value;
+            else factors.Add(value);
         }
 
 
