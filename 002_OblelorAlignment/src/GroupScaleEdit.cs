@@ -410,64 +410,72 @@ namespace Oblelor.Alignment
 		}
 
 		/// <summary>
+		/// Returns the table row shown at the given grid row index.
+		/// </summary>
+		private DataRow tableRow(int gridRowIndex)
+		{
+			return ((DataRowView)gridView.Rows[gridRowIndex].DataBoundItem).Row;
+		}
+
+		/// <summary>
 		/// The old value is saved by its runtime type: GNO as an int, every other column as a
 		/// double.
 		/// </summary>
 		private void gridView_CellBeginEdit(object sender, System.Windows.Forms.DataGridViewCellCancelEventArgs e)
 		{
-			if(scaleTab.Rows[e.RowIndex][e.ColumnIndex].GetType() == System.Type.GetType("System.Int32"))
+			if(tableRow(e.RowIndex)[e.ColumnIndex].GetType() == System.Type.GetType("System.Int32"))
 			{
-				cellEditInt = (int)scaleTab.Rows[e.RowIndex][e.ColumnIndex];
+				cellEditInt = (int)tableRow(e.RowIndex)[e.ColumnIndex];
 			}
 			else
 			{
-				cellEditDouble = (double)scaleTab.Rows[e.RowIndex][e.ColumnIndex];
+				cellEditDouble = (double)tableRow(e.RowIndex)[e.ColumnIndex];
 			}
 		}
 
 		private void gridView_CellEndEdit(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
 		{
-			DataRow rowBuf = scaleTab.Rows[e.RowIndex];
+			DataRow rowBuf = tableRow(e.RowIndex);
 			// Clearing a cell is not allowed, so the saved value is written back.
 			if(rowBuf.IsNull(e.ColumnIndex) == true)
 			{
-				if(scaleTab.Rows[e.RowIndex][e.ColumnIndex].GetType() == System.Type.GetType("System.Int32"))
+				if(scaleTab.Columns[e.ColumnIndex].DataType == System.Type.GetType("System.Int32"))
 				{
 					rowBuf[e.ColumnIndex] = 0;
-					scaleTab.Rows[e.RowIndex][e.ColumnIndex] = cellEditInt;
+					rowBuf[e.ColumnIndex] = cellEditInt;
 				}
 				else
 				{
 					rowBuf[e.ColumnIndex] = 0.0;
-					scaleTab.Rows[e.RowIndex][e.ColumnIndex] = cellEditDouble;
+					rowBuf[e.ColumnIndex] = cellEditDouble;
 				}
 				return;
 			}
 
-			if(scaleTab.Rows[e.RowIndex][e.ColumnIndex].GetType() == System.Type.GetType("System.Int32"))
+			if(rowBuf[e.ColumnIndex].GetType() == System.Type.GetType("System.Int32"))
 			{
-				int val = (int)scaleTab.Rows[e.RowIndex][e.ColumnIndex];
+				int val = (int)rowBuf[e.ColumnIndex];
 
 				// A group number outside 0..MAX_ROWS-1, or one already used by another row, is
 				// reverted to the saved value. This keeps numbers unique.
 				if(val < 0 || MAX_ROWS <= val) 
 				{
-					scaleTab.Rows[e.RowIndex][e.ColumnIndex] = cellEditInt;
+					rowBuf[e.ColumnIndex] = cellEditInt;
 					return;
 				}
 
 				for(int i = 0 ; i < scaleTab.Rows.Count ; i++)
 				{
-					if(i != e.RowIndex && val == (int)scaleTab.Rows[i]["GNO"])
+					if(scaleTab.Rows[i] != rowBuf && val == (int)scaleTab.Rows[i]["GNO"])
 					{
-						scaleTab.Rows[e.RowIndex][e.ColumnIndex] = cellEditInt;
+						rowBuf[e.ColumnIndex] = cellEditInt;
 						break;
 					}
 				}
 			}
 			else
 			{
-				double val = (double)scaleTab.Rows[e.RowIndex][e.ColumnIndex];
+				double val = (double)rowBuf[e.ColumnIndex];
 
 				// The region bounds and scale factors typed in the grid must lie in 0.9..1.1.
 				// Anything outside is reverted. This range is wider than the 0.99..1.01 allowed in
@@ -476,7 +484,7 @@ namespace Oblelor.Alignment
 					(e.ColumnIndex == 3 && (val < 0.9 || 1.1 < val)) || (e.ColumnIndex == 4 && (val < 0.9 || 1.1 < val)) ||
 					(e.ColumnIndex == 5 && (val < 0.9 || 1.1 < val)) || (e.ColumnIndex == 6 && (val < 0.9 || 1.1 < val)))
 				{
-					scaleTab.Rows[e.RowIndex][e.ColumnIndex] = cellEditDouble;
+					rowBuf[e.ColumnIndex] = cellEditDouble;
 				}
 			}
 		}
@@ -490,13 +498,13 @@ namespace Oblelor.Alignment
 			int rowIndex = e.RowIndex;
 			int columnIndex = e.ColumnIndex;
 
-			if(scaleTab.Rows[rowIndex][columnIndex].GetType() == System.Type.GetType("System.Int32"))
+			if(tableRow(rowIndex)[columnIndex].GetType() == System.Type.GetType("System.Int32"))
 			{
-				scaleTab.Rows[rowIndex][columnIndex] = cellEditInt;
+				tableRow(rowIndex)[columnIndex] = cellEditInt;
 			}
 			else
 			{
-				scaleTab.Rows[rowIndex][columnIndex] = cellEditDouble;
+				tableRow(rowIndex)[columnIndex] = cellEditDouble;
 			}
 		}
 
@@ -517,7 +525,7 @@ namespace Oblelor.Alignment
 			for(int i = 0 ; i < rowBuf.Count ; i++)
 			{
 				int idx = rowBuf[i].Index;
-				scaleTab.Rows.Remove(scaleTab.Rows[idx]);
+				scaleTab.Rows.Remove(tableRow(idx));
 			}
 		}
 
