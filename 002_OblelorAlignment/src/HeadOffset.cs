@@ -151,9 +151,9 @@ namespace Oblelor.Alignment
                 // is excluded. For 8 heads that is 256 masks per pass, so the cost grows as
                 // 2^HeadNum.
                 int row = (int)Math.Pow(2, headNum);				// bit pattern
-                // Starts at 1 rather than infinity, so a passing mask is only kept if its in-limit
-                // offset spread is below 1.
-                double max = 1;
+                // Starts at the largest double, so any passing mask can be kept whatever its
+                // in-limit offset spread.
+                double max = double.MaxValue;
                 int index = -1;
                 for (int rot = 0; rot < row; rot++)
                 {
@@ -275,7 +275,7 @@ namespace Oblelor.Alignment
             for (i2 = 0; i2 < headNum / 2; i2++)
             {
                 int row = (int)Math.Pow(2, headNum);  // bit pattern
-                double max = 1;
+                double max = double.MaxValue;
                 int index = -1;
                 for (int rot = 0; rot < row; rot++)
                 {
