@@ -276,8 +276,7 @@ namespace Oblelor.Alignment
         }
 
         /// <summary>
-        /// Takes only the first hole of each zone; a zone with an empty HolePos list throws on the
-        /// index.
+        /// Takes only the first hole of each zone; a zone with an empty HolePos list is skipped.
         /// </summary>
         public void SetBarcodePosition(Oblelor.CommonControls.AlignHoleInfo[,] info)
         {
@@ -290,7 +289,7 @@ namespace Oblelor.Alignment
                     {
                         continue;
                     }
-                    if (info[i, j].HolePos[0] == null)
+                    if (info[i, j].HolePos.Count == 0 || info[i, j].HolePos[0] == null)
                     {
                         continue;
                     }
