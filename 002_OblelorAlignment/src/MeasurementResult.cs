@@ -122,6 +122,7 @@ namespace Oblelor.Alignment
             data.Clear();
             result1.Clear();
             result2.Clear();
+            alignType = 0;
         }
 
         protected override void setParameter(List<string> args)
