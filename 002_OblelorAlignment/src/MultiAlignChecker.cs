@@ -683,9 +683,9 @@ namespace Oblelor.Alignment
                         writer.WriteLine("#");
 
                         int zone_count = 0;
-                        for (int row = 0; row < zoneOffset.GetLength(0); row++)
+                        for (int row = 0; row < CalculatedAlign.GetLength(0); row++)
                         {
-                            for (int column = 0; column < zoneOffset.GetLength(1); column++)
+                            for (int column = 0; column < CalculatedAlign.GetLength(1); column++)
                             {
                                 // NG zones are left out of the file. Repaired zones are written
                                 // with their interpolated values.
@@ -736,9 +736,9 @@ namespace Oblelor.Alignment
                         writer.WriteLine("# Local Coordinates(Area " + n + ")");
                         writer.WriteLine("#");
 
-                        for (int row = 0; row < zoneOffset.GetLength(0); row++)
+                        for (int row = 0; row < CalculatedAlign.GetLength(0); row++)
                         {
-                            for (int column = 0; column < zoneOffset.GetLength(1); column++)
+                            for (int column = 0; column < CalculatedAlign.GetLength(1); column++)
                             {
                                 if (CalculatedAlign[row, column] == null) continue;
                                 if (CalculatedAlign[row, column].Status == AlignMethod.AlignStatus.NG) continue;
