@@ -787,12 +787,11 @@ namespace Oblelor.Alignment
       offset.X /= cnt;
       offset.Y /= cnt;
 
-      // Min and max are seeded from the window's corner cell before the loop subtracts offset, so
-      // the seed is already offset-free like the values it is compared with.
-      errorX.Min = filter[miny, minx].X - offset.X;
-      errorX.Max = filter[miny, minx].X - offset.X;
-      errorY.Min = filter[miny, minx].Y - offset.Y;
-      errorY.Max = filter[miny, minx].Y - offset.Y;
+      // Min and max start from the extreme double values, so the first filtered cell sets both.
+      errorX.Min = double.MaxValue;
+      errorX.Max = double.MinValue;
+      errorY.Min = double.MaxValue;
+      errorY.Max = double.MinValue;
 
       double aver = 0;
       double stdev = 0;
@@ -841,13 +840,16 @@ namespace Oblelor.Alignment
             result[yno, xno] = new OblelorPointD(position.Offset[yno, xno].X + filter[yno, xno].X,
                                              position.Offset[yno, xno].Y + filter[yno, xno].Y);
           }
+          else
+          {
+            result[yno, xno] = new OblelorPointD(position.Offset[yno, xno]);
+          }
         }
       }
 
       // Cells outside the measured window [miny..maxy, minx..maxx] copy the nearest edge cell,
       // e.g. with minx = 2 the cells at xno 0 and 1 take the value at xno 2 of the same clamped
-      // row. This assumes result[ys, xs] was filled above, which holds only where filter was
-      // non-null.
+      // row. result[ys, xs] was filled above, from position.Offset where filter was null.
       for (int yno = 0; yno < result.GetLength(0); yno++)
       {
         for (int xno = 0; xno < result.GetLength(1); xno++)
@@ -1181,10 +1183,10 @@ namespace Oblelor.Alignment
       offset.X /= cnt;
       offset.Y /= cnt;
 
-      errorX.Min = filter[miny, minx].X - offset.X;
-      errorX.Max = filter[miny, minx].X - offset.X;
-      errorY.Min = filter[miny, minx].Y - offset.Y;
-      errorY.Max = filter[miny, minx].Y - offset.Y;
+      errorX.Min = double.MaxValue;
+      errorX.Max = double.MinValue;
+      errorY.Min = double.MaxValue;
+      errorY.Max = double.MinValue;
 
       double aver = 0;
       double stdev = 0;
@@ -1228,6 +1230,10 @@ namespace Oblelor.Alignment
           {
             result[yno, xno] = new OblelorPointD(position.Offset[yno, xno].X + filter[yno, xno].X,
                                              position.Offset[yno, xno].Y + filter[yno, xno].Y);
+          }
+          else
+          {
+            result[yno, xno] = new OblelorPointD(position.Offset[yno, xno]);
           }
         }
       }
