@@ -104,9 +104,10 @@ namespace Oblelor.Alignment {
             }
 
             for (int ix = 0; ix < this.orgResult.GetLength(0); ix++) {
-                // Each row ix needs at least two found marks to fit a line, for example a 2x4 grid
-                // with results at [0,1] and [0,3] passes for row 0.
-                if (ix_result_count[ix] < 2) {
+                // Each row ix needs at least two found marks, and rows 0 and 1 need two before the
+                // last column to fit a line, for example a 2x4 grid with results at [0,1] and [0,2]
+                // passes for row 0.
+                if (ix_result_count[ix] - (ix < 2 && this.orgResult[ix, this.orgResult.GetLength(1) - 1] != null ? 1 : 0) < 2) {
                     throw new Exception("Cannot Create Slope, Result Count[" + ix + ", n] = " + ix_result_count[ix]);
                 }
             }
@@ -222,14 +223,13 @@ namespace Oblelor.Alignment {
                     }
                 }
 
-                // At least two last-column marks are needed. If more rows exist, the sum is still
-                // divided by the total row count, not by _mark_count.
+                // At least two last-column marks are needed. The sum is divided by _mark_count.
                 if (_mark_count < 2) {
                     throw new Exception("Bad Mark Count by Exposure, Count = " + _mark_count);
                 }
 
-                this.CreatedOffset.X /= orgResult.GetLength(0);
-                this.CreatedOffset.Y /= orgResult.GetLength(0);
+                this.CreatedOffset.X /= _mark_count;
+                this.CreatedOffset.Y /= _mark_count;
 
                 Messages += "Created Offset(Right) = " + this.CreatedOffset.ToString(4) + Environment.NewLine;
 
@@ -512,9 +512,9 @@ namespace Oblelor.Alignment {
                 for (int ix = 0; ix < _pos.Count; ix++) {
                     double _error = _pos[ix].Y - (slope * _pos[ix].X + intercept);
                     Messages += "P1[" + ix + "] = " + _pos[ix].ToString(4) + ", Y Error = " + _error.ToString("F4") + Environment.NewLine;
-                    // This compares the signed error, so only the worst positive residual sets
-                    // _y_err. Points below the line never trigger removal.
-                    if (_y_err < _error) {
+                    // This compares the absolute error, so the worst residual on either side of
+                    // the line sets _y_err.
+                    if (_y_err < Math.Abs(_error)) {
                         _y_err = Math.Abs(_error);
                     }
                 }
