@@ -675,7 +675,7 @@ namespace Oblelor.RecipeEditorWinLib
                 editForm.StartPosition = FormStartPosition.CenterParent;
             }
 
-            string testFile = @"C:\Home\DXP3301\Settings\left\Alignment\PitchErrorScale-1.pes";
+            string testFile = loadFname;
             editForm.ShowDialog(this, testFile);
         }
 
