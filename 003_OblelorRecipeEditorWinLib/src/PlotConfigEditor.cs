@@ -229,7 +229,7 @@ namespace Oblelor.RecipeEditorWinLib
 
 		/// <summary>
 		/// Entries are replaced in place by index, so the PlotDirection mapping stays the same.
-		/// Clearing the items also drops the current selection.
+		/// The current selection is kept when the items are refilled.
 		/// </summary>
 		private void MakeDirectComboBoxItems()
 		{
@@ -238,8 +238,10 @@ namespace Oblelor.RecipeEditorWinLib
 			directionType[2] = MsgNoToString.ToMsg(dimMsg, 33343, "復路");
 			directionType[3] = MsgNoToString.ToMsg(dimMsg, 33344, "螺旋");
 
+			int selectedIndex = directComboBox.SelectedIndex;
 			directComboBox.Items.Clear();
 			directComboBox.Items.AddRange(directionType);
+			directComboBox.SelectedIndex = selectedIndex;
 
 		}
 
