@@ -358,7 +358,7 @@ namespace Oblelor.VisionControls
             // Loop is the number of times the encoder counter wrapped at CountMax. The expected
             // total is CalcResult: 2000 counts per scan times 20 scans gives 40000, and with
             // CountMax 30000 that is one wrap.
-            double Loop = Math.Floor((double)CalcResult / (double)CountMax);
+            double Loop = Math.Floor((double)CalcResult / ((double)CountMax + 1));
             long LoopScanCountMax = camera.Parameters[PLCamera.ShaftEncoderModuleCounter].GetValue();
             // Each wrap adds CountMax plus one, because the counter runs through 0..CountMax
             // inclusive. With one wrap and a current counter of 9999, this gives 30000 + 1 + 9999
@@ -556,6 +556,7 @@ namespace Oblelor.VisionControls
                 }
             }catch(SEHException)
             {
+                throw;
             }
         }
         private void StreamGrabber_ImageGrabbed(Object sender, ImageGrabbedEventArgs e)
