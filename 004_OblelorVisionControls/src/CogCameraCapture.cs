@@ -126,14 +126,14 @@ namespace Oblelor.VisionControls
 
                 // For GigE boards PortName becomes the camera's current IP address, because the
                 // GigE branch of the search compares PortName against that address. Other boards
-                // store the numeric port.
+                // store the numeric port, or the board index for the model matched by index.
                 if (cogFrameGrabbers[boardNo].OwnedGigEAccess != null)
                 {
                     AcqParams.PortName = cogFrameGrabbers[boardNo].OwnedGigEAccess.CurrentIPAddress;
                 }
                 else
                 {
-                    AcqParams.PortName = cameraPort.ToString();
+                    AcqParams.PortName = cogFrameGrabbers[boardNo].Name.Contains("acA3800-14um") ? boardNo.ToString() : cameraPort.ToString();
                 }
             }
 
@@ -169,8 +169,13 @@ namespace Oblelor.VisionControls
                         else
                         {
                             // Other grabbers take PortName as the camera port passed to
-                            // CreateAcqFifo, so it must parse as an int.
-                            AcqFifo = cogFrameGrabbers[boardNo].CreateAcqFifo(AcqParams.VideoFormat, CogAcqFifoPixelFormatConstants.Format8Grey, int.Parse(AcqParams.PortName), true);
+                            // CreateAcqFifo, or CameraPort when PortName is not numeric.
+                            int portNo;
+                            if (!int.TryParse(AcqParams.PortName, out portNo))
+                            {
+                                portNo = cameraPort;
+                            }
+                            AcqFifo = cogFrameGrabbers[boardNo].CreateAcqFifo(AcqParams.VideoFormat, CogAcqFifoPixelFormatConstants.Format8Grey, portNo, true);
                             break;
                         }
                     }
@@ -238,9 +243,9 @@ namespace Oblelor.VisionControls
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetFeature("TimerTriggerSource", "ExposureStart");        // 타이머1의 start 시간을 캠의 노출 신호가들어가는 시간으로함
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetDoubleFeature("TimerDelayAbs", 0);         // Exposure start신호가 들어온 후 타이머1의 시간설정
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetDoubleFeature("TimerDurationAbs", 1000);    // 셔터가 닫히기 전까지 타이머1의 활성화 숫자
-                AcqFifo.FrameGrabber.OwnedGigEAccess.SetFeature("LineInverter", CommonParams.GigELineInverter);      //true, 라이트 상승 (흰색)
-                
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetFeature("LineSelector", "Out1");      // 사용할 핀, 기본 설정 상태가 꺼진상태임
+                
+                AcqFifo.FrameGrabber.OwnedGigEAccess.SetFeature("LineInverter", CommonParams.GigELineInverter);      //true, 라이트 상승 (흰색)
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetFeature("LineSource", "TimerActive"); // 설정한 타이머가 기본 작동될때 out1핀이 출력으로 나가게함
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetFeature("LineSource", "FlashWindow"); // 타임으로 기본 작동하더라도 셔터가 닫을 때 out1핀이 출력으로 나가게함  
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetFeature("GlobalResetReleaseModeEnable", "1");    // 라인 스캔에서 하나의 라인이 잡모션에 의해 순차적으로 찍히는것을 방지함
@@ -290,6 +295,8 @@ namespace Oblelor.VisionControls
             // The FIFO is flushed before the handlers are attached, so images queued during
             // configuration are not passed to addImage.
             AcqFifo.Flush();
+            AcqFifo.Complete -= new CogCompleteEventHandler(AcqFifo_Complete);
+            AcqFifo.Overrun -= new CogOverrunEventHandler(AcqFifo_Overrun);
             AcqFifo.Complete += new CogCompleteEventHandler(AcqFifo_Complete);
             AcqFifo.Overrun += new CogOverrunEventHandler(AcqFifo_Overrun);
         }
