@@ -12,6 +12,8 @@ namespace Oblelor.VisionControls
     public class CogIdbCaptureLS : ImageCaptureLS
     {
         private System.Threading.Timer dummyTriggerTimerLS;
+        private readonly object autoTriggerLockLS = new object();
+        private bool autoTriggerOnLS = false;
         private CogImageFileTool ImageFileToolLS = new CogImageFileTool();
 
         public CogIdbCaptureLS(int capture_num, int id, double pixelSize, int scanCount) : base(capture_num, id, pixelSize, scanCount)
@@ -106,14 +108,18 @@ namespace Oblelor.VisionControls
         ///<param name="flag">trueのとき連続取得開始、falseのとき連続取得中止</param>
         protected override void setAutoTrigger(bool flag)
         {
-            if (flag)
+            lock (autoTriggerLockLS)
             {
-                // Same 500 ms cycle as the area-camera simulator.
-                dummyTriggerTimerLS.Change(0, 500);
-            }
-            else
-            {
-                dummyTriggerTimerLS.Change(Timeout.Infinite, Timeout.Infinite);
+                autoTriggerOnLS = flag;
+                if (flag)
+                {
+                    // Same 500 ms cycle as the area-camera simulator.
+                    dummyTriggerTimerLS.Change(0, 500);
+                }
+                else
+                {
+                    dummyTriggerTimerLS.Change(Timeout.Infinite, Timeout.Infinite);
+                }
             }
         }
 
@@ -170,9 +176,12 @@ namespace Oblelor.VisionControls
             {
                 // With the sleep in Ran, each timed capture takes about 1 s: 500 ms delay plus 500
                 // ms sleep.
-                if (writeCount < captureTotal)
+                lock (autoTriggerLockLS)
                 {
-                    dummyTriggerTimerLS.Change(500, 500);
+                    if (autoTriggerOnLS && writeCount < captureTotal)
+                    {
+                        dummyTriggerTimerLS.Change(500, 500);
+                    }
                 }
             }
         }
