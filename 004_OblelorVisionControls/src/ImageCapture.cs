@@ -321,10 +321,10 @@ namespace Oblelor.VisionControls
 
             //CalibFixツールの設定をキャリブーションボードに併せる
             CalibCheckerTool.Calibration.ComputationMode = CogCalibFixComputationModeConstants.LinearPlusRadialPlusTangential;
-            // Tile size is the dot pitch converted to pixels and truncated, e.g. pitch 2.0 at
-            // resolution 0.03 gives 66.
-            CalibCheckerTool.Calibration.PhysicalTileSizeX = (int)(CalibParams.CalibrationDotPitch / CommonParams.Resolution);
-            CalibCheckerTool.Calibration.PhysicalTileSizeY = (int)(CalibParams.CalibrationDotPitch / CommonParams.Resolution);
+            // Tile size is the dot pitch converted to pixels, e.g. pitch 2.0 at
+            // resolution 0.03 gives about 66.7.
+            CalibCheckerTool.Calibration.PhysicalTileSizeX = (CalibParams.CalibrationDotPitch / CommonParams.Resolution);
+            CalibCheckerTool.Calibration.PhysicalTileSizeY = (CalibParams.CalibrationDotPitch / CommonParams.Resolution);
             CalibCheckerTool.Calibration.FeatureFinder = CogCalibCheckerboardFeatureFinderConstants.Square;
             CalibCheckerTool.Calibration.FiducialMark = CogCalibCheckerboardFiducialConstants.UpperLeft;
             CalibCheckerTool.Calibration.CalibratedOriginSpace = CogCalibCheckerboardAdjustmentSpaceConstants.Root;
@@ -411,9 +411,9 @@ namespace Oblelor.VisionControls
                 return;
             }
 
-            // Overflow is reported only when unread images exceed the buffer length, so one more
-            // than the length can be written before the check fires.
-            if (captureImage.Length < (writeCount - readCount))
+            // Overflow is reported when unread images fill the buffer, so no unread slot is
+            // overwritten.
+            if (captureImage.Length <= (writeCount - readCount))
             {
                 throw new Exception("Buffer of Capture Image is Overflow");
             }
