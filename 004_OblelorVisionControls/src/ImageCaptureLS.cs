@@ -920,7 +920,7 @@ namespace Oblelor.VisionControls
                         }
                         else
                         {
-                            OutputImage = imageFilter(captureImage[triggerEnableNo]);
+                            OutputImage = imageFilter(captureImage[triggerEnableNo % captureImage.Length]);
                         }
 
                         readCount++;//⑤'XXXXXXXXXOOOOOOOO'＞'XXXXXXXXX-------O'
