@@ -466,8 +466,8 @@ namespace Oblelor.VisionControls
         /// <summary>
         /// brightness is read as a percentage (0–100) in percentage mode and as a 0–15 step
         /// otherwise. In overdrive mode the value goes to the flash voltage instead of the light
-        /// intensity. Outside overdrive mode the cached brightLed is compared with the argument, so
-        /// a value that matches the cache sends nothing.
+        /// intensity. Outside overdrive mode the cached brightLed is compared with the argument,
+        /// converted to a raw value in percentage mode, so a value that matches the cache sends nothing.
         /// </summary>
         public void SetBrightness(int ch, int brightness)
         {
@@ -475,7 +475,7 @@ namespace Oblelor.VisionControls
             {
                 try
                 {
-                    if (brightness != this.brightLed[ch])
+                    if ((this.SetPercentageMode ? (int)((brightness / 100f) * 255f) : brightness) != this.brightLed[ch])
                     {
                         if (!this.sock.Opened)
                         {
@@ -487,12 +487,12 @@ namespace Oblelor.VisionControls
                             if (!LedLightControllerOverDriveEnabled)
                             {
                                 // For example, 50 % gives 127.5, which is truncated to 127.
-                                // brightLed then holds 127, so a repeated call with 50 does not
-                                // match the cache and sends the command again.
+                                // brightLed then holds 127, so a repeated call with 50 matches
+                                // the cache and sends nothing.
                                 float num = (brightness / 100f) * 255f;
+                                this.setLightIntensity(ch, (int)num);
+                                if (noComError == false) { throw new Exception("ComError:" + "setLightIntensity(" + ch + ", " + (int)num + ");"); }
                                 this.brightLed[ch] = (int)num;
-                                this.setLightIntensity(ch, this.brightLed[ch]);
-                                if (noComError == false) { throw new Exception("ComError:" + "setLightIntensity(" + ch + ", " + this.brightLed[ch] + ");"); }
                             }
                             else
                             {
@@ -667,6 +667,7 @@ namespace Oblelor.VisionControls
                     }
                     this.setSwitch(0xff, 0);
                     if (noComError == false) { throw new Exception("ComError:" + "setLightMode(" + 0xff + ", " + 0 + ");"); }
+                    Array.Clear(this.swmode, 0, this.swmode.Length);
                     for (int i = 0; i < 8; i++)
                     {
                         if ((this.lightmode[i] < 0) || (10 < this.lightmode[i]))
@@ -869,6 +870,7 @@ namespace Oblelor.VisionControls
                             {
                                 this.Open(this.ip, this.portNo);
                             }
+                            int previousFlashTime = this.flashTime[ch];
                             if ((0 < time) && (time <= 1000))
                             {
                                 this.flashTime[ch] = (int)time;
@@ -882,7 +884,7 @@ namespace Oblelor.VisionControls
                                 this.flashTime[ch] = 1000;
                             }
                             this.setLightIntensityOD(ch, this.flashTime[ch]);
-                            if (noComError == false) { throw new Exception("ComError:" + "setLightIntensityOD(" + ch + ", " + this.flashTime[ch] + ");"); }
+                            if (noComError == false) { int failedFlashTime = this.flashTime[ch]; this.flashTime[ch] = previousFlashTime; throw new Exception("ComError:" + "setLightIntensityOD(" + ch + ", " + failedFlashTime + ");"); }
                             this.addText("Ch:" + Convert.ToString(ch) + ", FlashTime:" + time + "ms , SetFlashTime = " + Convert.ToString(this.flashTime[ch]));
                             // After this assignment, flashTime and sendFlashTime point to the same
                             // array.
@@ -966,9 +968,10 @@ namespace Oblelor.VisionControls
                             {
                                 this.Open(this.ip, this.portNo);
                             }
+                            int previousFlashDelayTime = this.flashDelayTime[ch];
                             this.flashDelayTime[ch] = (int)delayTime;
                             this.setLightModeOD(ch, this.flashDelayTime[ch]);
-                            if (noComError == false) { throw new Exception("ComError:" + "setLightModeOD(" + ch + ", " + this.flashDelayTime[ch] + ");"); }
+                            if (noComError == false) { int failedFlashDelayTime = this.flashDelayTime[ch]; this.flashDelayTime[ch] = previousFlashDelayTime; throw new Exception("ComError:" + "setLightModeOD(" + ch + ", " + failedFlashDelayTime + ");"); }
                             this.addText("Ch:" + Convert.ToString(ch) + ", FlashTime:" + delayTime + "ms , SetFlashDelayTime = " + Convert.ToString(this.flashDelayTime[ch]));
                             this.sendFlashDelayTime = this.flashDelayTime;
                         }
