@@ -202,7 +202,7 @@ namespace Oblelor.VisionControls
             {
                 // ファーム機はμsの制御が出来るように
                 // [ms]で入力される値をμsで
-                nextFlashTime[unit][ch] = (int)(flash_time * 1000 * 1000);
+                nextFlashTime[unit][ch] = (int)(flash_time * 1000);
             }
 
             Debug.WriteLine("Unit = " + unit + ", Ch = " + ch + ", Intensity = " + nextIntensity[unit][ch] + ", Flash Time = " + nextFlashTime[unit][ch]);
