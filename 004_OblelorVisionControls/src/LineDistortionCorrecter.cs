@@ -398,14 +398,16 @@ namespace Oblelor.VisionControls
             {
                 for (int pixel = 0; pixel < pixels; pixel++)
                 {
-                    greys[line, pixel] = greys[line + lines - OVERLAP_LINES / 2, pixel];
-                    rates[line, pixel] = rates[line + lines - OVERLAP_LINES / 2, pixel];
+                    greys[line + OVERLAP_LINES / 2, pixel] = greys[line + lines - OVERLAP_LINES / 2, pixel];
+                    rates[line + OVERLAP_LINES / 2, pixel] = rates[line + lines - OVERLAP_LINES / 2, pixel];
                 }
             }
 
             // Clear Unused Buffer of Upper Line
-            for (int line = OVERLAP_LINES / 2; line < lines; line++)
+            for (int line = 0; line < lines; line++)
             {
+                if (OVERLAP_LINES / 2 <= line && line < OVERLAP_LINES)
+                    continue;
                 for (int pixel = 0; pixel < pixels; pixel++)
                 {
                     greys[line, pixel] = 0.0f;
