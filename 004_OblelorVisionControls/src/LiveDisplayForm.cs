@@ -16,18 +16,21 @@ namespace Oblelor.VisionControls
             // Bind Tools
             markDisplay.AddToolBar(toolBar);
             markDisplay.AddStatusBar(statusBar);
+
+            Disposed += (s, e) => { if (capture != null) capture.CycleCaptureCompleted -= capture_CycleCaptureCompleted; };
         }
 
 
 
         /// <summary>
-        /// Live does nothing until a capture is assigned. Each assignment adds another frame
-        /// handler.
+        /// Live does nothing until a capture is assigned. Each assignment replaces the previous
+        /// capture's frame handler.
         /// </summary>
         public ImageCapture Capture
         {
             set
             {
+                if (capture != null) capture.CycleCaptureCompleted -= capture_CycleCaptureCompleted;
                 capture = value;
                 capture.CycleCaptureCompleted += capture_CycleCaptureCompleted;
             }
