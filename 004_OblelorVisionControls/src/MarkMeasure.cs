@@ -880,10 +880,12 @@ namespace Oblelor.VisionControls
                 AlignTool.RunParams.TimeoutEnabled = false;
 
             int i = 0;
+            int count = (AlignParams.Margin.X != 0 || AlignParams.Margin.Y != 0) ? positions.Count : 1;
 
             MarkResults res = new MarkResults();
-            // This variant visits every position even when the margins are zero.
-            for (i = 0; i < positions.Count; i++)
+            // With zero margins the whole image is searched once. Otherwise each position gets its
+            // own region.
+            for (i = 0; i < count; i++)
             {
                 if (AlignParams.Margin.X == 0 && AlignParams.Margin.Y == 0)
                     AlignTool.SearchRegion = null;
@@ -1004,7 +1006,7 @@ namespace Oblelor.VisionControls
                         continue;
 
                     // Only the first blob of the region is used.
-                    OblelorPointD nowPos = new OblelorPointD(blobs[0].CenterOfMassX / 1000.0, blobs[0].CenterOfMassY / 1000.0);
+                    OblelorPointD nowPos = new OblelorPointD(blobs[0].CenterOfMassX * CommonParams.Resolution, blobs[0].CenterOfMassY * CommonParams.Resolution);
                     nowPos.X -= onTheFlyShift.GetShiftValue(TableSpeed, ExposureTime, LightPower);
                     Records.Add(BlobTool.CreateLastRunRecord());
                     // The blob area, converted to physical units, is stored in the scale slot.
@@ -3354,7 +3356,7 @@ namespace Oblelor.VisionControls
                 region.Width = xhi - xlo + 20;
                 region.Height = yhi - ylo + 20;
                 alignModels[now_model].TrainRegion = region;
-                if (TrainParams.TrainWithImage == false || alignModels[now_model].TrainImage == null)
+                if (TrainParams.TrainWithImage == false || image == null)
                 {
                     alignModels[now_model].TrainImage = null;
                     alignModels[now_model].TrainMode = CogPMAlignTrainModeConstants.ShapeModelsWithTransform;
@@ -3370,6 +3372,7 @@ namespace Oblelor.VisionControls
                 }
                 catch (Exception e)
                 {
+                    alignModels.RemoveAt(now_model);
                     throw new Exception("Cannot Train Model(" + e.Message + ")");
                 }
                 // An untrained model is removed so the two lists stay parallel.
