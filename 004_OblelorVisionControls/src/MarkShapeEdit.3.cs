@@ -120,11 +120,11 @@ namespace Oblelor.VisionControls
             CogPolygon shape = new CogPolygon();
 
             // 불필요한 도형 제거
-            if (Math.Round(crossMarkSizeX.Value, 3) == Math.Round(crossMarkWidth.Value, 3) ||
+            if (Math.Round(crossMarkSizeX.Value, 3) == Math.Round(crossMarkWidth.Value, 3) &&
 				Math.Round(crossMarkSizeY.Value, 3) == Math.Round(crossMarkHeight.Value, 3))
             {
-                // When either arm length equals the arm thickness, compared to 3 decimals, the
-                // cross has no protruding arms in that direction. The outline collapses to a plain
+                // When both arm lengths equal the arm thickness, compared to 3 decimals, the
+                // cross has no protruding arms in either direction. The outline collapses to a plain
                 // width x height rectangle with four vertices.
                 shape.AddVertex(
                 (dispMarkCenter[ch].X - (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
