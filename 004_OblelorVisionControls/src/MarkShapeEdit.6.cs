@@ -781,9 +781,13 @@ namespace Oblelor.VisionControls
             {
                 ch = 1;
             }
-            else
+            else if(this.camSelectCh3.Checked == true)
             {
                 ch = 2;
+            }
+            else
+            {
+                ch = 3;
             }
             List<int> chList = new List<int>();
             chList.Add(ch);
