@@ -23,6 +23,17 @@ namespace Oblelor.VisionControls
                 // editing the controls no longer writes to a measure tool.
                 if (value == null)  // Release User Measurement Tool
                 {
+                    if (measure != null)
+                    {
+                        measure.ImageCapturedShotMode -= new LineScanImageCapturedHandler(measure_ImageCaptured);
+                        for (int i = 0; i < channelCount; i++)
+                        {
+                            if (measure.Capture[i] != null)
+                            {
+                                measure.Capture[i].CycleCaptureCompleted -= Capture_CycleCaptureCompleted;
+                            }
+                        }
+                    }
                     measure = null;
                     enableCommonParamsChangeEvent(false);
                     enableCamParamChangeEvent(false);
