@@ -232,9 +232,9 @@ namespace Oblelor.VisionControls
 
             CogPolygon cross = new CogPolygon();
             // The values are compared after rounding to 3 decimals. When the overall size equals
-            // the bar width in either axis, a plain width by height rectangle is drawn instead of
+            // the bar width in both axes, a plain width by height rectangle is drawn instead of
             // the 12-vertex cross outline.
-            if (Math.Round(crossMarkSizeX.Value, 3) == Math.Round(crossMarkWidth.Value, 3) || Math.Round(crossMarkSizeY.Value, 3) == Math.Round(crossMarkHeight.Value, 3))
+            if (Math.Round(crossMarkSizeX.Value, 3) == Math.Round(crossMarkWidth.Value, 3) && Math.Round(crossMarkSizeY.Value, 3) == Math.Round(crossMarkHeight.Value, 3))
             {
                 cross.AddVertex((dispMarkCenter[ch].X - (double)crossMarkWidth.Value / 2.0) / resolution, (dispMarkCenter[ch].Y - (double)crossMarkHeight.Value / 2.0) / resolution, -1);
                 cross.AddVertex((dispMarkCenter[ch].X + (double)crossMarkWidth.Value / 2.0) / resolution, (dispMarkCenter[ch].Y - (double)crossMarkHeight.Value / 2.0) / resolution, -1);
