@@ -580,9 +580,10 @@ namespace Oblelor.VisionControls
                         break;
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 timer.Stop();
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion
