@@ -127,10 +127,10 @@ namespace Oblelor.VisionControls
                     display[i].MouseMode = CogDisplayMouseModeConstants.Pointer; // mouse -> pointer
                     display[i].ScrollBarEnable = false;           // hide scroll bar
                     display[i].DoubleClick += new EventHandler(display_DoubleClick); // edit result position
-                    // Channels are placed right to left, so channel 0 is in the last column. With
-                    // more displays than channelCount, the column index goes negative for the
-                    // extra ones.
-                    layoutPanel.Controls.Add(display[i], channelCount - i - 1, 0);
+                    // Channels are placed right to left, so channel 0 is in the last column.
+                    // Displays beyond channelCount are created but not placed.
+                    if (i < channelCount)
+                        layoutPanel.Controls.Add(display[i], channelCount - i - 1, 0);
                 }
             }
         }
@@ -481,7 +481,12 @@ namespace Oblelor.VisionControls
             backDisplay[row, column].DisplayResults(Display.Linescan);
 
             // result modify
-            results[row, column] = markEdit.AllResults;
+            results[row, column] = new MarkResults();
+            for (int i = 0; i < markEdit.AllResults.Count; i++)
+            {
+                if ((markEdit.AllResults[i].Type != MarkResult.AlignType.ScaleError) && (markEdit.AllResults[i].Type != MarkResult.AlignType.ScoreError)) // no error
+                    results[row, column].Add(markEdit.AllResults[i]);
+            }
             List<XyGraph.RectFill> RectFills = markPosition.GetRectFills();
             for (int i = 0; i < RectFills.Count; i++)
             {
