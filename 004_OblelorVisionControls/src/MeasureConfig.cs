@@ -1124,6 +1124,17 @@ namespace Oblelor.VisionControls
 			writer.WriteLine();
 
 			// Acquisition Parameters
+			// The loader reads VideoFormat only for all cameras at once, so the format of a
+			// camera selected by board and port is written once, before the five-argument
+			// CameraPort lines that set their own.
+			for (int ch = 0; ch < Common.ChannelCount; ch++)
+			{
+				if (Acquisition[ch].BoardNo >= 0)
+				{
+					writer.WriteLine("VideoFormat = \"" + Acquisition[ch].VideoFormat + "\"");
+					break;
+				}
+			}
 			for (int ch = 0; ch < Common.ChannelCount; ch++)
 			{
 				writer.WriteLine("# Acquisition Parameters[" + ch + "]");
@@ -1133,9 +1144,12 @@ namespace Oblelor.VisionControls
 				writer.WriteLine("ImageFile = " + ch + ", " + Acquisition[ch].ImageFile);
 				writer.WriteLine("ImageSize = " + ch + ", " + Acquisition[ch].ImageSize.Width + ", " + Acquisition[ch].ImageSize.Height);
 				writer.WriteLine("BandOffset = " + ch + ", " + Acquisition[ch].BandOffset);
-				// The store always writes the five-argument CameraPort form, so board and port
-				// numbers are not saved.
-				writer.WriteLine("CameraPort = " + ch + ", \"" + Acquisition[ch].FrameGrabber + "\", \"" + Acquisition[ch].VideoFormat + "\", " + Acquisition[ch].PortName);
+				// A camera selected by frame grabber (board -1) is written in the five-argument
+				// CameraPort form, otherwise board and port are written in the four-argument form.
+				if (Acquisition[ch].BoardNo < 0)
+					writer.WriteLine("CameraPort = " + ch + ", \"" + Acquisition[ch].FrameGrabber + "\", \"" + Acquisition[ch].VideoFormat + "\", " + Acquisition[ch].PortName);
+				else
+					writer.WriteLine("CameraPort = " + ch + ", " + Acquisition[ch].BoardNo + ", " + Acquisition[ch].CameraPort);
 				writer.WriteLine("Brightness = " + ch + ", " + Acquisition[ch].Brightness);
 				writer.WriteLine("Contrast = " + ch + ", " + Acquisition[ch].Contrast);
 				writer.WriteLine("Exposure = " + ch + ", " + Acquisition[ch].Exposure);
@@ -1149,14 +1163,13 @@ namespace Oblelor.VisionControls
                 // Each channel gets its own block of calibration lines, in channel order.
                 writer.WriteLine("# Calibration Parameters[" + ch + "]");
                 writer.WriteLine("CalibrationType = " + ch + ", " + Calibration[ch].CalibrationType);
-                // Each written channel must hold at least three uncalibrated points and three raw
-                // calibrated points. Fewer points make the list indexing throw. Points beyond the
-                // third are not written.
-                for (int i = 0; i < 3; i++)
+                // Every uncalibrated point and every raw calibrated point of the channel is
+                // written.
+                for (int i = 0; i < Calibration[ch].UncalibratedPointX.Count; i++)
 				{
 					writer.WriteLine("UncalibratedPoint = " + ch + ", " + Calibration[ch].UncalibratedPointX[i] + ", " + Calibration[ch].UncalibratedPointY[i]);
 				}
-				for (int i = 0; i < 3; i++)
+				for (int i = 0; i < Calibration[ch].RawCalibratedPointX.Count; i++)
 				{
 					writer.WriteLine("RawCalibratedPoint = " + ch + ", " + Calibration[ch].RawCalibratedPointX[i] + ", " + Calibration[ch].RawCalibratedPointY[i]);
 				}
