@@ -115,6 +115,7 @@ namespace Oblelor.VisionControls
                     findLineTool.Add(tools.Measure[cnt, fcnt].FindLineTool);
                     blobTool.Add(tools.Measure[cnt, fcnt].BlobTool);
                     findCircleTool.Add(tools.Measure[cnt, fcnt].FindCircleTool);
+                    break;
                 }
             }
             symbolTool = tools.Barcode.SymbolTool;
