@@ -398,6 +398,10 @@ namespace Oblelor.VisionControls
         {
             for (int ch = 0; ch < cnt.Length; ch++)
             {
+                tabSpeedChangeAt[ch] = new List<int> { cnt[ch] };
+                tabSpeed[ch] = new List<double> { table_speed };
+                tabScanNo[ch] = 0;
+                lightPower = light_power;
                 Capture[ch].StartCaptureWithTrigger(cnt[ch]);
                 Measure[ch].TableSpeed = table_speed;
                 Measure[ch].LightPower = light_power;
@@ -539,8 +543,8 @@ namespace Oblelor.VisionControls
                 if (!sender.Equals(Capture[ch])) continue;
 
                 int scanNo = tabScanNo[ch];
-                // Without a prior per-scan StartCapture for this channel the list is null and this
-                // line throws.
+                // Without a prior StartCapture for this channel the list is null and this line
+                // throws.
                 if (trig == tabSpeedChangeAt[ch][scanNo])
                 {
                     // With limits 3, 5 the trigger that equals 3 already reports speed 20; a
