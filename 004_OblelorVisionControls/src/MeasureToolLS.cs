@@ -566,10 +566,9 @@ namespace Oblelor.VisionControls
                             }
                         }
 
-                        // Each image has its own column of CalibImage here, and that array has
-                        // only 25 columns. More than 25 queued images in one call would run past
-                        // the array.
-                        outputImage[j] = (CogImage8Grey)CalibImage[ch, j].CalibrateImage(searchImageList[j], ch);
+                        // Each slot has its own column of CalibImage here, so only one search
+                        // at a time uses it.
+                        outputImage[j] = (CogImage8Grey)CalibImage[ch, i[j]].CalibrateImage(searchImageList[j], ch);
 
                         MarkResults results = SearchMarkPositionsParallel(ch, shapes[j], posList[j], outputImage[j], i[j]);
 
@@ -659,10 +658,12 @@ namespace Oblelor.VisionControls
         /// <param name="pixelSize">カメラが認識するピクセルサイズ</param>
         public void LoadConfig(string filename, int capture_num, double pixelSize)
         {
+            LoadConfig(filename, capture_num, pixelSize, 1, true);
+
             CameraScaleBrightness = new double[Config.Common.ChannelCount];     // 2019/11/01
             CameraScaleContrast = new double[Config.Common.ChannelCount];       // 2019/11/01
-            // These are sized from the channel count before the config is reloaded, so they follow
-            // the previous config's count.
+            // These are sized from the channel count after the config is reloaded, so they follow
+            // the new config's count.
             CameraScaleExposureTime = new double[Config.Common.ChannelCount];       // 2019/11/01
 
             // 最初はキャリブレーションをオフにしておく
@@ -672,12 +673,11 @@ namespace Oblelor.VisionControls
                 CameraScaleContrast[i] = 0.5;       // 2019/11/01
                 CameraScaleExposureTime[i] = 1;       // 2019/11/01
 
-                // Calibration is dropped before the reload. This uses the Capture array from
-                // before the reload.
-                Capture[i].CalibCheckerTool.Calibration.Uncalibrate();
+                // Calibration is dropped after the reload. This uses the Capture array from
+                // the reload. A line camera capture has no checkerboard tool.
+                if (Capture[i].CalibCheckerTool != null)
+                    Capture[i].CalibCheckerTool.Calibration.Uncalibrate();
             }
-
-            LoadConfig(filename, capture_num, pixelSize, 1, true);
         }
 
         /// <summary>コンストラクタ</summary>
@@ -706,7 +706,7 @@ namespace Oblelor.VisionControls
                 }
 
                 // CalibImage always has 25 columns, whatever ThreadCount is. Parallel search
-                // indexes it by queue position.
+                // indexes it by thread slot.
                 CalibImage = new CalibrateImages[CameraCount, 25];
                 Measure = new MarkMeasure[CameraCount, ThreadCount];
                 OutputImages = new CogImage8Grey[CameraCount];
@@ -720,6 +720,14 @@ namespace Oblelor.VisionControls
                 alignCaptureEnd = new bool[CameraCount];
 
                 AlignScanEnable = new bool[ScanCount];  // アライメント撮像するバンドを決める配列
+                if (Capture != null)
+                {
+                    for (int c = 0; c < Capture.Length; c++)
+                    {
+                        if (Capture[c] != null)
+                            Capture[c].Terminate();
+                    }
+                }
                 Capture = new ImageCaptureLS[CameraCount];
 
                 //  アライメント撮像する時のバンド枚数
@@ -1548,12 +1556,12 @@ namespace Oblelor.VisionControls
             int threshold = (int)Math.Floor(CameraPitch / 3);
 
             // Where in the camera's pitch the barcode lies decides the band start: low, middle or
-            // high. The exact threshold value falls to the last branch.
+            // high. The middle third falls to the last branch.
             if (offsetInCamera < threshold)
             {
                 BarcodeModeStagePosition[0] = -captureWidth / 2 - 15;
             }
-            else if (offsetInCamera > threshold)
+            else if (offsetInCamera >= CameraPitch * 2.0 / 3.0)
             {
                 BarcodeModeStagePosition[0] = LineScanPitch + captureWidth / 2 - 15;
             }
