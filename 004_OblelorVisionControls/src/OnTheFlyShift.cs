@@ -107,6 +107,10 @@ namespace Oblelor.VisionControls
 			{
 				return 0.0;
 			}
+			while (this.powerShifts.Count < this.speedTable.Count)
+			{
+				this.powerShifts.Add(new List<OblelorPointD>());
+			}
 			int index = 0;
 			int i = 0;
 			while (true)
@@ -134,12 +138,12 @@ namespace Oblelor.VisionControls
 					value = this.speedTable[i + 1];
 					value2 = this.speedTable[i];
 				}
-				if (tabspeed == value)
+				if (tabspeed == this.speedTable[i])
 				{
 					index = i;
 					break;
 				}
-				if (tabspeed == value2)
+				if (tabspeed == this.speedTable[i + 1])
 				{
 					index = i + 1;
 					break;
@@ -148,14 +152,13 @@ namespace Oblelor.VisionControls
 				// and 0.4 give 0.3.
 				if (value < tabspeed && tabspeed < value2)
 				{
-					double num = (tabspeed - value) / (value2 - value);
+					double num = (tabspeed - this.speedTable[i]) / (this.speedTable[i + 1] - this.speedTable[i]);
 					// The interpolated speed is inserted into the tables, so later calls with this
 					// speed hit it as an exact match. The tables grow with each new speed.
-					this.speedTable.Insert(i + 1, tabspeed);
-					this.exposureShifts.Insert(i + 1, new List<OblelorPointD>());
+					List<OblelorPointD> newExposure = new List<OblelorPointD>();
 					// Both neighbouring speeds must have the same number of points with identical
 					// X values, because only Y is interpolated.
-					if (this.exposureShifts[i].Count != this.exposureShifts[i + 2].Count)
+					if (this.exposureShifts[i].Count != this.exposureShifts[i + 1].Count)
 					{
 						throw new Exception(string.Concat(new object[]
 						{
@@ -168,7 +171,7 @@ namespace Oblelor.VisionControls
 					}
 					for (int j = 0; j < this.exposureShifts[i].Count; j++)
 					{
-						if (this.exposureShifts[i][j].X != this.exposureShifts[i + 2][j].X)
+						if (this.exposureShifts[i][j].X != this.exposureShifts[i + 1][j].X)
 						{
 							throw new Exception(string.Concat(new object[]
 							{
@@ -179,11 +182,11 @@ namespace Oblelor.VisionControls
 								" [mm/sec], Cannot Interpolate"
 							}));
 						}
-						double y = this.exposureShifts[i][j].Y + (this.exposureShifts[i + 2][j].Y - this.exposureShifts[i][j].Y) * num;
-						this.exposureShifts[i + 1].Add(new OblelorPointD(this.exposureShifts[i][j].X, y));
+						double y = this.exposureShifts[i][j].Y + (this.exposureShifts[i + 1][j].Y - this.exposureShifts[i][j].Y) * num;
+						newExposure.Add(new OblelorPointD(this.exposureShifts[i][j].X, y));
 					}
-					this.powerShifts.Insert(i + 1, new List<OblelorPointD>());
-					if (this.powerShifts[i].Count != this.powerShifts[i + 2].Count)
+					List<OblelorPointD> newPower = new List<OblelorPointD>();
+					if (this.powerShifts[i].Count != this.powerShifts[i + 1].Count)
 					{
 						throw new Exception(string.Concat(new object[]
 						{
@@ -196,7 +199,7 @@ namespace Oblelor.VisionControls
 					}
 					for (int k = 0; k < this.powerShifts[i].Count; k++)
 					{
-						if (this.powerShifts[i][k].X != this.powerShifts[i + 2][k].X)
+						if (this.powerShifts[i][k].X != this.powerShifts[i + 1][k].X)
 						{
 							throw new Exception(string.Concat(new object[]
 							{
@@ -207,9 +210,12 @@ namespace Oblelor.VisionControls
 								" [mm/sec], Cannot Interpolate"
 							}));
 						}
-						double y2 = this.powerShifts[i][k].Y + (this.powerShifts[i + 2][k].Y - this.powerShifts[i][k].Y) * num;
-						this.powerShifts[i + 1].Add(new OblelorPointD(this.powerShifts[i][k].X, y2));
+						double y2 = this.powerShifts[i][k].Y + (this.powerShifts[i + 1][k].Y - this.powerShifts[i][k].Y) * num;
+						newPower.Add(new OblelorPointD(this.powerShifts[i][k].X, y2));
 					}
+					this.speedTable.Insert(i + 1, tabspeed);
+					this.exposureShifts.Insert(i + 1, newExposure);
+					this.powerShifts.Insert(i + 1, newPower);
 					index = i + 1;
 					break;
 				}
