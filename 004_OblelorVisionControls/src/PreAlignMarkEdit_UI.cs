@@ -562,7 +562,7 @@ namespace Oblelor.VisionControls
             //回転したMarkの中央座標算出
             OblelorPointD rollBackMark = new OblelorPointD((rotMarkPos[1].X + rotMarkPos[0].X) / 2.0, (rotMarkPos[1].Y + rotMarkPos[0].Y) / 2.0);
             //回転したMarkの中央座標からカメラ回転中心の差分を取る
-            OblelorPointD offset = new OblelorPointD(rollBackMark.X - Camera.RotateCenter.X, rollBackMark.Y);
+            OblelorPointD offset = new OblelorPointD(rollBackMark.X - Camera.RotateCenter.X, rollBackMark.Y - Camera.RotateCenter.Y);
 
             // The sign conventions differ by side. On the right, H keeps the sign of offset.Y, and
             // the slope term for V1 is subtracted instead of added.
