@@ -174,6 +174,7 @@ namespace Oblelor.VisionControls
             ch.Add(1);
             tool.CaptureImages(ch);
             TargetRadius = radius;
+            bool camera0Found = false;
             for (int n = 0; n < 2; n++)
             {
                 List<MarkShape> shapes = new List<MarkShape>();
@@ -235,17 +236,18 @@ namespace Oblelor.VisionControls
                     return;
                 }
                 Camera[n] = new OblelorPointD(-markResults[0].X, -markResults[0].Y);
+                if (n == 0) camera0Found = true;
             }
             // The side offsets are added after both channels are found, and only when channel 1
             // found a mark. Camera[1] is shifted by twice the rotate centre X. The side other than
-            // LEFT also adds RotateCenter.Y plus 72.5 to both camera Y values.
+            // LEFT also adds RotateCenter.Y plus 72.5 to each camera Y value found in this run.
             if (string.Compare(Side, "LEFT", true) == 0)
             {
                 Camera[1].X += Camera.RotateCenter.X * 2;
             }
             else
             {
-                Camera[0].Y += Camera.RotateCenter.Y + 72.5;
+                if (camera0Found) Camera[0].Y += Camera.RotateCenter.Y + 72.5;
                 Camera[1].Y += Camera.RotateCenter.Y + 72.5;
                 Camera[1].X += Camera.RotateCenter.X * 2;
             }
