@@ -219,10 +219,12 @@ namespace Oblelor.VisionControls
             double y = (this.center.Y + this.region.Min.Y) / (double)this.tool.Measure[this.channel].CommonParams.Resolution;
             double num2 = (this.region.Max.X - this.region.Min.X) / (double)this.tool.Measure[this.channel].CommonParams.Resolution;
             double num3 = (this.region.Max.Y - this.region.Min.Y) / (double)this.tool.Measure[this.channel].CommonParams.Resolution;
-            // Rotate the corner about the image origin by the mark angle (radians) so the box
-            // turns with the mark.
-            double originX = x * Math.Cos(num) - y * Math.Sin(num);
-            double originY = x * Math.Sin(num) + y * Math.Cos(num);
+            // Rotate the corner about the box center by the mark angle (radians) so the box
+            // turns with the mark, as the train region does.
+            double cx = x + num2 / 2.0;
+            double cy = y + num3 / 2.0;
+            double originX = cx + (x - cx) * Math.Cos(num) - (y - cy) * Math.Sin(num);
+            double originY = cy + (x - cx) * Math.Sin(num) + (y - cy) * Math.Cos(num);
             cogRectangleAffine.SetOriginLengthsRotationSkew(originX, originY, num2, num3, num, 0.0);
             markShapes.Add(cogRectangleAffine);
             this.markDisplay.ClearResults();
