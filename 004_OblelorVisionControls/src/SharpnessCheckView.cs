@@ -125,6 +125,11 @@ namespace Oblelor.VisionControls
                 sharpnessDisplay.Fit(true);
             }
 
+            headSelect.Value = 0;
+            xPosSelect.Minimum = 0;
+            xPosSelect.Value = 0;
+            yPosSelect.Minimum = 0;
+            yPosSelect.Value = 0;
             xPos = new double[xp.Length];
             yPos = new double[yp.Length];
 
