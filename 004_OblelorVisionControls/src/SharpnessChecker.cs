@@ -68,6 +68,10 @@ namespace Oblelor.VisionControls
                         throw new Exception("Blob Result is not Found");
                     }
                 }
+                else
+                {
+                    throw new Exception("Blob Tool run failed");
+                }
                 double num = 80.0;
                 // Centers the square on the blob: center 500 gives a corner at 460 and width 80.
                 cogRectangle.X = cogBlobResultCollection[0].CenterOfMassX - num / 2.0;
@@ -101,6 +105,7 @@ namespace Oblelor.VisionControls
             {
                 this.Score = 0.0;
                 this.StandardDeviation = 0.0;
+                return;
             }
             this.Score = this.SharpnessTool.Score;
             this.HistgramTool.InputImage = image;
