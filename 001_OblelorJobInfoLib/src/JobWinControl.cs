@@ -3788,22 +3788,25 @@ namespace Oblelor.JobInfoLib
             selectedProductName = productName;
             TextBox textBox = filterTextBoxArray[0];
             textBox.Text = productName;
+            bool interlockMode = kbdInterLockMode;
             try
             {
                 filterFocusChgTextTimer.Enabled = false;
+                kbdInterLockMode = false;
                 KeyPressEventArgs keyArgs = new KeyPressEventArgs((char)Keys.Enter);
                 filterTextBox_KeyPress(textBox, keyArgs);
                 SelectedListByBarcode();
             }
             catch (Exception ex)
             {
+                selectedProductName = string.Empty;
                 throw ex;
             }
             finally
             {
+                kbdInterLockMode = interlockMode;
                 NextPanelWhenPairIsOne = nextPanel;
                 filterFocusChgTextTimer.Enabled = true;
-                selectedProductName = string.Empty;
             }
         }
 
@@ -3822,9 +3825,11 @@ namespace Oblelor.JobInfoLib
             dupLayerNoPairSelection4Ecs = false;
             TextBox textBox = filterTextBoxArray[0];
             textBox.Text = productName;
+            bool interlockMode = kbdInterLockMode;
             try
             {
                 filterFocusChgTextTimer.Enabled = false;
+                kbdInterLockMode = false;
                 KeyPressEventArgs keyArgs = new KeyPressEventArgs((char)Keys.Enter);
                 filterTextBox_KeyPress(textBox, keyArgs);
                 SelectedListByBarcode(pairSelKeyword);
@@ -3835,13 +3840,14 @@ namespace Oblelor.JobInfoLib
             }
             catch (Exception ex)
             {
+                selectedProductName = string.Empty;
                 throw ex;
             }
             finally
             {
+                kbdInterLockMode = interlockMode;
                 NextPanelWhenPairIsOne = nextPanel;
                 filterFocusChgTextTimer.Enabled = true;
-                selectedProductName = string.Empty;
                 layerNoPairSelection4Ecs = -1;
                 dupLayerNoPairSelection4Ecs = false;
             }
