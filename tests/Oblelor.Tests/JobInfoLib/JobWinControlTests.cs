@@ -135,5 +135,47 @@ namespace Oblelor.Tests.JobInfoLib
                 Assert.True(cleared > 0);
             }
         }
+
+        [Fact]
+        public void JobButtonPatternWithBlankFirstName_BuildsTheSecondJobButton()
+        {
+            using (JobInfoTestDir dir = new JobInfoTestDir())
+            {
+                dir.Write("Settings/none.txt", "AddJobSearchBtn = true");   // the environment file NewControl reads
+                dir.Write("Settings/Init/JobNamePattern.txt", "", "SR$");
+                JobWinControl ctl = NewControl(dir);
+                Assert.Equal("SR$", Find<CheckBox>(ctl, "indexButton41").Text);
+            }
+        }
+
+        [Fact]
+        public void SelectJobName_KeyboardInterlockOn_PicksThePair_ARefreshKeepsIt()
+        {
+            using (JobInfoTestDir dir = new JobInfoTestDir())
+            {
+                dir.Write("Jobs/ABC-1/Info/ABC-1.par", "Top=Data/a.ovf");
+                dir.Write("Jobs/ABC-12/Info/ABC-12.par", "Top=Data/b.ovf");
+                JobWinControl ctl = NewControl(dir);
+                ctl.NumOfProductFilters = 1;
+                ctl.BarcodeTextBoxVisible = false;
+                ctl.SetKbdInterLockMode(true, 5, 100);
+                List<string> picked = new List<string>();
+                int cleared = 0;
+                ctl.OnPairSelectedNext += (name, no, next) => picked.Add(name + "|" + no);
+                ctl.OnPairSelClearEvent += (name, no) => cleared++;
+                // The job box has had the focus, as on the shown screen.
+                typeof(Control).GetMethod("OnEnter", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Find<TextBox>(ctl, "filterTextBox"), new object[] { System.EventArgs.Empty });
+
+                ctl.SelectJobName("ABC-1");
+                Assert.Equal(new[] { dir["Jobs/ABC-1/Info/ABC-1.par"] + "|0" }, picked);
+
+                // The refresh that the job box's timer runs after the call keeps the pick.
+                cleared = 0;
+                ctl.CreateProductListByWildCard();
+                Assert.Equal(0, cleared);
+                Assert.True(Find<DataGridView>(ctl, "productGridView").Rows[0].Selected);
+            }
+        }
     }
 }
