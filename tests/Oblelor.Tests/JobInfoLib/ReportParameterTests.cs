@@ -62,6 +62,26 @@ namespace Oblelor.Tests.JobInfoLib
         }
 
         [Fact]
+        public void Read_BracketedAlignArea_SingleValueTolerance_YLimitMaxOnly()
+        {
+            using (JobInfoTestDir dir = new JobInfoTestDir())
+            {
+                ReportParameter rp = new ReportParameter(true);
+                Assert.True(rp.Read(dir.Write("a.rpt",
+                    "AlignArea(1) = 0, 0, 0.0, 0.0, 510.0, 610.0",
+                    "FixScaleTolerance = 1.003, 0.998",
+                    "ScaleYLimitMax = 1.002")), rp.GetErrorMsg());
+                Assert.Equal(1, rp.AlignAreaCount);
+                Assert.NotNull(rp.algInfo[1, 0, 0]);
+                Assert.Equal(0.997, rp.FixScaleTolerance[0].Min, 6);
+                Assert.Equal(1.003, rp.FixScaleTolerance[0].Max, 6);
+                Assert.Equal(0.998, rp.FixScaleTolerance[1].Min, 6);
+                Assert.Equal(1.002, rp.FixScaleTolerance[1].Max, 6);
+                Assert.True(rp.ScaleYLimit.Min < rp.ScaleYLimit.Max);
+            }
+        }
+
+        [Fact]
         public void CopiesIntoSettingsAndAlignRecipe_LightsClippedToMachineMax()
         {
             using (JobInfoTestDir dir = new JobInfoTestDir())
