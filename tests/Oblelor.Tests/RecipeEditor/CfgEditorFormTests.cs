@@ -46,6 +46,25 @@ namespace Oblelor.Tests.RecipeEditor
         }
 
         [Fact]
+        public void PlotCfgEditorForm_ChangeLabelAfterOpen_SaveKeepsDirection()
+        {
+            using (RecipeTree tree = new RecipeTree()) {
+                string file = Path.Combine(tree.Mdir[0].PlotDir, "PLOT0.cfg");
+                UiDriver ui = new UiDriver();
+                ui.Run(() => {
+                    PlotCfgEditorForm form = new PlotCfgEditorForm();
+                    form.SetInfo(file);
+                    form.ChangeLabel();
+                    UiDriver.ClickTool(form, "saveStripButton");
+                    form.Dispose();
+                });
+                OblelorPlotCfgFile cfg = new OblelorPlotCfgFile();
+                cfg.Read(file);
+                Assert.Equal(PlotDirection.RoundTrip, cfg.PlotDirection.Value);
+            }
+        }
+
+        [Fact]
         public void PositionCfgEditorForm_HeadsFromBootFile_EditSaveReadBack()
         {
             using (RecipeTree tree = new RecipeTree()) {
