@@ -459,13 +459,15 @@ namespace Oblelor.Alignment
                 rotate = Math.Atan(sss / ccc);
 
                 // The pivot and the offset both come from the corner cell at rowMin, colMin. That
-                // cell must hold data and meas, and master.Corrections must be non-null there, or
-                // this throws.
+                // cell must hold data and meas, or this throws. A null master.Corrections there
+                // counts as no plate error.
                 origin.X = data[rowMin, colMin].X;
                 origin.Y = data[rowMin, colMin].Y;
 
-                offset.X = meas[rowMin, colMin].X - data[rowMin, colMin].X - master.Corrections[rowMin, colMin].X;
-                offset.Y = meas[rowMin, colMin].Y - data[rowMin, colMin].Y - master.Corrections[rowMin, colMin].Y;
+                offset.X = meas[rowMin, colMin].X - data[rowMin, colMin].X
+                    - (master.Corrections[rowMin, colMin] != null ? master.Corrections[rowMin, colMin].X : 0.0);
+                offset.Y = meas[rowMin, colMin].Y - data[rowMin, colMin].Y
+                    - (master.Corrections[rowMin, colMin] != null ? master.Corrections[rowMin, colMin].Y : 0.0);
             }
             //マトリックス係数
             double Sin = Math.Sin(rotate);
