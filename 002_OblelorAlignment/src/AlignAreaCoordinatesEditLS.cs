@@ -499,7 +499,7 @@ namespace Oblelor.Alignment
             if (AverageMode != AverageType.None)
             {
                 //測定データのゆがみ判定
-                for (int yy = rowMin; yy < rowMax; yy++) for (int xx = colMin + 1; xx < colMax - 1; xx++)
+                for (int yy = rowMin; yy <= rowMax; yy++) for (int xx = colMin + 1; xx <= colMax - 1; xx++)
                     {
                         if (minus[yy, xx - 1] != null && minus[yy, xx] != null && minus[yy, xx + 1] != null)
                         {
@@ -524,9 +524,9 @@ namespace Oblelor.Alignment
                             }
                         }
                     }
-                // The same test runs down the columns. The loop bounds leave out the last column
-                // and the two end rows.
-                for (int xx = colMin; xx < colMax; xx++) for (int yy = rowMin + 1; yy < rowMax - 1; yy++)
+                // The same test runs down the columns. The two end rows have only one vertical
+                // neighbour and are not checked.
+                for (int xx = colMin; xx <= colMax; xx++) for (int yy = rowMin + 1; yy <= rowMax - 1; yy++)
                     {
                         if (minus[yy - 1, xx] != null && minus[yy, xx] != null && minus[yy + 1, xx] != null)
                         {
