@@ -247,7 +247,7 @@ namespace Oblelor.Alignment
 			if (posTable.Rows.Count==0) return;
 			List<OblelorPointD> gx = new List<OblelorPointD>();
 			List<OblelorPointD> gy = new List<OblelorPointD>();
-			double pitch = double.Parse(pitchX.Text);
+			double pitch = coordinates.PitchX;
 			int yno = (int)posTable.Rows[0]["YNO"];
 			for (int i=0; i<posTable.Rows.Count; i++) {
 				int xno = (int)posTable.Rows[i]["XNO"];
