@@ -132,5 +132,80 @@ namespace Oblelor.Tests.Alignment
             Assert.Equal(280.0, Math.Round(dx, 1));
             Assert.Equal(230.0, Math.Round(dy, 1));
         }
+
+        /// <summary>AlignMarks with every camera's scale taken as 1.0 over 700</summary>
+        private static AlignMarks scaledMarks()
+        {
+            AlignMarks marks = new AlignMarks();
+            foreach (CameraScale cs in new[] { marks.A1CameraScale, marks.A2CameraScale, marks.A3CameraScale, marks.A4CameraScale })
+            {
+                cs.SetScalePitch(1.0, 700);
+                cs.SetDefault();
+            }
+            return marks;
+        }
+
+        /// <summary>Per camera: scale-mark readings 1.0 apart for the views with no mark away from AveX 0, then mark(ch) per mark view</summary>
+        private static void readViews(AlignMarks marks, List<CameraViewInfo>[] cams, Func<int, MarkResults> mark)
+        {
+            for (int ch = 0; ch < cams.Length; ch++)
+            {
+                int refs = 0;
+                foreach (CameraViewInfo v in cams[ch])
+                {
+                    if (v.Count == 0 && v.AveX != 0) marks.Add(ch, reading(refs++ % 2, 0.0));
+                    else if (0 < v.Count) marks.Add(ch, mark(ch));
+                }
+            }
+        }
+
+        [Fact]
+        public void AlignMarks_MeasurementResultsHoldEveryMark()
+        {
+            AlignOrderV2 order = PlannedOrder();
+            AlignMarks marks = scaledMarks();
+            readViews(marks, new[] { order.A1Info, order.A2Info, order.A3Info, order.A4Info }, ch => reading(0.0, 0.0));
+            marks.MakeMeasurementResults(order, null);
+
+            foreach (MarkResults m in marks.MarkResults[0, 0])
+                Assert.Single(m);
+        }
+
+        [Fact]
+        public void AlignMarks_ManualReadingReplacesItsMarkAfterAnIdleCameraReadsItsScale()
+        {
+            // With the scale read at the origins, camera 2 has no mark in the first step and reads
+            // its scale marks there, in views with no view number; its mark view later relies on them.
+            AlignHoleInfo h = new AlignHoleInfo();
+            foreach (OblelorPointD p in new[] { new OblelorPointD(10, 50), new OblelorPointD(290, 50), new OblelorPointD(10, 250), new OblelorPointD(10, 450), new OblelorPointD(290, 450) })
+                h.AddPosition(p, new List<int> { 0 });
+            AlignOrderV1 order = new AlignOrderV1();
+            order.CameraCount = 3;
+            order.Params = new AlignParams();
+            order.Params.SetMarks(h);
+            order.Params.SetMarkOffset(new MarkShape[] { new CircleMarkShape(0.5, 0, 0, 0) });
+            order.Params.BoardSize = new OblelorBoardSizeD(300, 500, 1);
+            order.A1Origin = new OblelorPointD(50, -320);
+            order.A2Origin = new OblelorPointD(50, 0);
+            order.A3Origin = new OblelorPointD(50, 320);
+            order.CsPitch = 1.0;
+            order.MeasureScaleOrigin = true;
+            order.MakeAlignPositions(20, 20);
+
+            AlignMarks marks = scaledMarks();
+            // camera 2 misreads its mark by 0.5, and the operator's manual reading replaces it
+            readViews(marks, new[] { order.A1Info, order.A2Info, order.A3Info }, ch => reading(ch == 1 ? 0.5 : 0.0, 0.0));
+            MarkResults[,] manual = new MarkResults[2, 3];
+            for (int i = 0; i < manual.Length; i++) manual[i / 3, i % 3] = new MarkResults();
+            CameraViewInfo view = order.A2Info.Find(v => 0 < v.Count);
+            manual[view.ViewRowNo, view.ViewColNo] = reading(0.0, 0.0);
+            marks.MakeAlignResults(order, manual, null);
+
+            // camera 2's mark lies on the line of the marks above and below it, 200 from each
+            MarkResults[,] g = marks.MarkResults[0, 0];
+            Assert.Equal(0.0, Math.Round(g[1, 0][0].X - g[0, 0][0].X, 1));
+            Assert.Equal(200.0, Math.Round(g[1, 0][0].Y - g[0, 0][0].Y, 1));
+            Assert.Equal(200.0, Math.Round(g[2, 0][0].Y - g[1, 0][0].Y, 1));
+        }
     }
 }
