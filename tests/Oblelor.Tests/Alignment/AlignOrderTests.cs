@@ -91,6 +91,32 @@ namespace Oblelor.Tests.Alignment
             Assert.Equal(4, marks);
         }
 
+        private static AlignHoleInfo holes(params double[] xy)
+        {
+            AlignHoleInfo h = new AlignHoleInfo();
+            for (int i = 0; i < xy.Length; i += 2)
+                h.AddPosition(new OblelorPointD(xy[i], xy[i + 1]), new List<int> { 0 });
+            return h;
+        }
+
+        [Fact]
+        public void AlignOrderV2_PlansMarksThatShareALine()
+        {
+            // two edge marks side by side
+            AlignOrderV2 edge = PlannedOrder();
+            edge.Params.SetMarks(holes(10, 125, 290, 125));
+            edge.MakeAlignPositionsWithEdge(20, 20);
+            Assert.Equal(1, edge.MarkPosition[0, 0].GetLength(0));
+            Assert.Equal(-140.0, edge.MarkPosition[0, 0][0, 0].X, 6);
+
+            // a block of 2 x 2 marks, and right of it a block of one row that starts at its top right mark
+            AlignOrderV2 blocks = PlannedOrder();
+            blocks.Params.SetMarks(new AlignHoleInfo[,] { { holes(10, 10, 150, 10, 10, 240, 150, 240), holes(150, 10, 290, 10) } });
+            blocks.MakeAlignPositions(20, 20);
+            Assert.Equal(1, blocks.MarkPosition[0, 1].GetLength(0));
+            Assert.Equal(140.0, blocks.MarkPosition[0, 1][0, 1].X, 6);
+        }
+
         private static MarkResults reading(double x, double y)
         {
             MarkResults r = new MarkResults();
@@ -176,13 +202,10 @@ namespace Oblelor.Tests.Alignment
         {
             // With the scale read at the origins, camera 2 has no mark in the first step and reads
             // its scale marks there, in views with no view number; its mark view later relies on them.
-            AlignHoleInfo h = new AlignHoleInfo();
-            foreach (OblelorPointD p in new[] { new OblelorPointD(10, 50), new OblelorPointD(290, 50), new OblelorPointD(10, 250), new OblelorPointD(10, 450), new OblelorPointD(290, 450) })
-                h.AddPosition(p, new List<int> { 0 });
             AlignOrderV1 order = new AlignOrderV1();
             order.CameraCount = 3;
             order.Params = new AlignParams();
-            order.Params.SetMarks(h);
+            order.Params.SetMarks(holes(10, 50, 290, 50, 10, 250, 10, 450, 290, 450));
             order.Params.SetMarkOffset(new MarkShape[] { new CircleMarkShape(0.5, 0, 0, 0) });
             order.Params.BoardSize = new OblelorBoardSizeD(300, 500, 1);
             order.A1Origin = new OblelorPointD(50, -320);
