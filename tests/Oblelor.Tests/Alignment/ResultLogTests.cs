@@ -154,6 +154,23 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void AlignMarksChecker_KeepsOneFitPerZone()
+        {
+            // zone 0: the left column of dies, the middle one not measured; zone 1: a single die,
+            // measured 0.1 further off in Y
+            DieByDieAlignment[,] dies = new DieByDieAlignment[3, 3];
+            for (int r = 0; r < 3; r++)
+                dies[r, 0] = die(r, 0, 0, 0);
+            dies[1, 0].ClearResult();
+            dies[0, 2] = die(0, 2, 0, -0.1);
+            AlignMarksChecker checker = new AlignMarksChecker();
+            checker.InterpolateResults(dies, new OblelorPointD(0, 0), new List<OblelorRegionD> { new OblelorRegionD(0, 0, 100, 300), new OblelorRegionD(200, 0, 300, 100) }, true);
+
+            Assert.Equal(AlignMethodTests.Shift.Y - 0.1, checker.LastOffset[1].Y, 4);
+            Assert.Equal(Math.Abs(AlignMethodTests.Shift.Y - 0.1), checker.GetMaxShiftY(), 4);
+        }
+
+        [Fact]
         public void OverlayAlignFunction_NestedAreasGiveTheBoardShift()
         {
             OverlayAlignFunction overlay = new OverlayAlignFunction(new OblelorPointD(0, 0));
