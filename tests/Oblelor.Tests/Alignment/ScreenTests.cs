@@ -112,6 +112,39 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void AlignAreaCoordinatesEdits_GridPastTheMasterGlassAndSpikeInTheLastRow()
+        {
+            using (AlignAreaCoordinatesEdit edit = new AlignAreaCoordinatesEdit())
+            {
+                edit.SetDefault(AlignMachineType.DXP3512, 1, 125.0);
+                // the first row (Y = 192.75) lies below channel 1's master glass, which starts at 195
+                OblelorPointD[,] d = grid(3, 4, 81, 192.75, 18, 4.5);
+                OblelorPointD[,] m = grid(3, 4, 81, 192.75, 18, 4.5, 0.01, 0.01);
+                m[1, 1].X += 0.003;
+                edit.Calcurate(d, m, true);
+                Assert.Equal(-0.003, edit.ErrorX.Min, 6);
+
+                // averaged along X, a node 0.003 off in the last row is a spike and is left out
+                edit.AverageMode = AlignAreaCoordinatesEdit.AverageType.AverageX;
+                d = grid(3, 4, 81, 233.25, 18, 4.5);
+                m = grid(3, 4, 81, 233.25, 18, 4.5, 0.01, 0.01);
+                m[2, 1].X += 0.003;
+                edit.Calcurate(d, m, true);
+                Assert.Equal(0.0, edit.ErrorX.Min, 6);
+            }
+            using (AlignAreaCoordinatesEditLS edit = new AlignAreaCoordinatesEditLS())
+            {
+                edit.SetDefault(6, 26.3, 85.4, 3.05);
+                edit.AverageMode = AlignAreaCoordinatesEditLS.AverageType.AverageX;
+                OblelorPointD[,] d = grid(3, 4, 72.5, 30.875, 10, 3.05);
+                OblelorPointD[,] m = grid(3, 4, 72.5, 30.875, 10, 3.05, 0.01, 0.01);
+                m[2, 1].X += 0.003;
+                edit.Calcurate(d, m);
+                Assert.Equal(0.0, edit.ErrorX.Min, 6);
+            }
+        }
+
+        [Fact]
         public void AlignAreaCoordinatesEditLS_MakesGridCorrectionsFromMasterGlass()
         {
             using (AlignAreaCoordinatesEditLS edit = new AlignAreaCoordinatesEditLS())
