@@ -37,6 +37,14 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void AlignOrderLS_PlanningErrorReachesTheCaller()
+        {
+            AlignOrderLS order = new AlignOrderLS();
+            Exception e = Assert.Throws<Exception>(() => order.MakeAlignPositions(new OblelorPointD(0, 0), new OblelorPointD(0, 0)));
+            Assert.Contains("not Substituted", e.Message);
+        }
+
+        [Fact]
         public void AlignOrderLS_MasterGlassPlanListsEachMarkOnce()
         {
             AlignOrderLS order = plannedOrder();
