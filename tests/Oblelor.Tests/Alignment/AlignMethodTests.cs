@@ -167,6 +167,17 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void CameraAlignment_StretchAlongOneAxisOnly()
+        {
+            OblelorPointD[,] d = new OblelorPointD[2, 2];
+            for (int i = 0; i < 2; i++)
+                for (int j = 0; j < 2; j++)
+                    d[i, j] = new OblelorPointD(i * 250, j * 180);
+            AlignMethod a = run(new CameraAlignment(), d, Measure(d, 1.0003, 0.9998, TH, Shift));
+            assertTransform(a, 1.0003, 0.9998, TH);
+        }
+
+        [Fact]
         public void TrainAlignment_OffsetFromLastColumn()
         {
             AlignMethod.ScaleType = AlignMethod.ScaleMode.FIX;
