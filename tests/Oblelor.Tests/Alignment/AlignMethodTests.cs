@@ -198,6 +198,27 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void TrainAlignment_MarksNotFound()
+        {
+            AlignMethod.ScaleType = AlignMethod.ScaleMode.FIX;
+            // the offset is the mean over the last-column marks found
+            OblelorPointD[,] d = Grid(3, 4, 50, 30);
+            MarkResults[,] m = Measure(d, 1.0, 1.0, 0, Shift);
+            m[2, 3] = new MarkResults();
+            TrainAlignment a = new TrainAlignment { AlignRegion = new OblelorRegionD(0, 0, 150, 60) };
+            run(a, d, m);
+            Assert.Equal(Shift.X, a.CreatedOffset.X, 6);
+            Assert.Equal(Shift.Y, a.CreatedOffset.Y, 6);
+
+            // a row fit needs two marks before the last column
+            d = Grid(2, 4, 50, 30);
+            m = Measure(d, 1.0, 1.0, 0, Shift);
+            m[0, 1] = new MarkResults();
+            m[0, 2] = new MarkResults();
+            Assert.ThrowsAny<Exception>(() => run(new TrainAlignment { AlignRegion = a.AlignRegion }, d, m));
+        }
+
+        [Fact]
         public void DieByDieAlignment_OneMarkOffset()
         {
             OblelorPointD[,] d = { { new OblelorPointD(40, 25) } };
