@@ -153,6 +153,18 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void HeadOffset_AllHeadsWithinTheLimitSpreadOverOne()
+        {
+            // gaps 0.6, -0.6, 0.6, -0.6 fit a line with offsets 0.24, -0.72, 0.72, -0.24: all within
+            // the limit of 1, so no head is left out of the fit
+            HeadOffset head = new HeadOffset { HeadNum = 4, HeadPitch = 1 };
+            head.Calcurate(new[] { new OblelorPointD(0.6, 0.1), new OblelorPointD(-0.6, 0.1), new OblelorPointD(0.6, 0.1), new OblelorPointD(-0.6, 0.1) });
+            Assert.Equal(-0.72, head.Offset[1].X, 9);
+            Assert.Equal(0.72, head.Offset[2].X, 9);
+            Assert.DoesNotContain(true, head.OffsetErrorX);
+        }
+
+        [Fact]
         public void CameraSight_TiltFromTwoMarksIsTakenOut()
         {
             CameraSight sight = new CameraSight();
