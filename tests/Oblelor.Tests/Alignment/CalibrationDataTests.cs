@@ -176,5 +176,16 @@ namespace Oblelor.Tests.Alignment
             Assert.Equal(0.0, c.Y, 9);
             Assert.Throws<Exception>(() => sight.createSlope(new OblelorPointD(0, 0), new OblelorPointD(0, 1), 1.0, 1.0, false));
         }
+
+        [Fact]
+        public void CameraSight_TiltFromAStageStepOtherThanOne()
+        {
+            // one mark read before and after a stage step of 2 along X; with no scale pitch (CsPitch 0)
+            // the pair takes the second formula
+            CameraSight sight = new CameraSight();
+            double th = 0.002;
+            sight.createSlope(new OblelorPointD(0, 0), new OblelorPointD(2 * Math.Cos(th), 2 * Math.Sin(th)), 2.0, 0.0, false);
+            Assert.Equal(th, sight.Th, 9);
+        }
     }
 }
