@@ -103,6 +103,24 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void FixScale_RegionKeepsItsFactorBesideRanges()
+        {
+            string file = Path.Combine(dir, "fix.txt");
+            File.WriteAllLines(file, new[]
+            {
+                "ScaleRangeX = 0.99, 1.0, 0.995", "ScaleRangeX = 1.0, 1.01, 1.005",
+                "ScaleRangeY = 0.99, 1.0, 0.995", "ScaleRangeY = 1.0, 1.01, 1.005",
+                "ScaleRegion = 2, 0.999, 1.001, 0.999, 1.001, 1.0002, 0.9998",
+            });
+            FixScale fs = new FixScale();
+            fs.Load(file);
+            Assert.Equal(1.0002, fs.FX[0], 7);
+            Assert.Equal(0.9998, fs.FY[0], 7);
+            // the second range keeps its own factor
+            Assert.Equal(1.005, fs.FX[1], 7);
+        }
+
+        [Fact]
         public void AlignAdjustResult_AndMeasurementResult_ReadMeasuredFiles()
         {
             string file = Path.Combine(dir, "adjust.csv");
