@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -258,6 +259,34 @@ namespace Oblelor.Tests.Alignment
                 Assert.Equal(1.001, fs.FX[1], 6);
                 Assert.Equal(0.995, fs.LimitRegion.Min.X, 6);
             }
+        }
+
+        [Fact]
+        public void GroupScaleEdit_SortedGridEditsAndDeletesTheRowsShown()
+        {
+            new UiDriver().Run(() => {
+                GroupScaleEdit edit = new GroupScaleEdit();
+                using (UiDriver.Host(edit, 600, 400))
+                {
+                    edit.Editable = true;
+                    foreach (double sc in new[] { 0.998, 1.0, 1.002 })
+                        edit.AddCell(new OblelorPointD(0.995, 0.995), new OblelorPointD(1.005, 1.005), new OblelorPointD(sc, sc));
+                    // the user sorts by the X factor, largest first, so group 2 is the top row
+                    DataGridView grid = UiDriver.Find<DataGridView>(edit, "gridView");
+                    grid.Sort(grid.Columns["XSC"], ListSortDirection.Descending);
+                    // a factor outside 0.9..1.1 typed into the top row is put back
+                    grid.CurrentCell = grid.Rows[0].Cells["XSC"];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "1.5";
+                    grid.EndEdit();
+                    Assert.Equal(1.002, edit.FixScales.FX[2], 6);
+                    // the selected top row is the one deleted
+                    grid.ClearSelection();
+                    grid.Rows[0].Selected = true;
+                    UiDriver.Find<Button>(edit, "deleteButton").PerformClick();
+                    Assert.Equal(new[] { 0, 1 }, edit.FixScales.GroupNo);
+                }
+            });
         }
 
         [Fact]
