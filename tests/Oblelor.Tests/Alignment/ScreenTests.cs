@@ -216,6 +216,28 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void PlotPositionEdit_UnmeasuredCellsKeepTheirOffset()
+        {
+            using (PlotPositionEdit edit = new PlotPositionEdit())
+            {
+                edit.SetDefault(AlignMachineType.DXP3512);
+                // an L of marks at cells [40, 3], [40, 4], [41, 2] and [41, 3]: the corner [40, 2]
+                // and the cell [41, 4] are not measured
+                OblelorPointD[,] d = { { new OblelorPointD(99, 233.25), new OblelorPointD(117, 233.25) },
+                                       { new OblelorPointD(81, 237.75), new OblelorPointD(99, 237.75) } };
+                OblelorPointD[,] p = new OblelorPointD[2, 2];
+                for (int r = 0; r < 2; r++)
+                    for (int c = 0; c < 2; c++)
+                        p[r, c] = new OblelorPointD(d[r, c].X + 0.005, d[r, c].Y - 0.005);
+                p[1, 1].X += 0.002;
+                edit.Calcurate(d, p);
+                Assert.Equal(0.002, edit.ErrorX.Max - edit.ErrorX.Min, 9);
+                Assert.Equal(0.0, edit.Positions.Offset[40, 2].X, 9);
+                Assert.Equal(0.0, edit.Positions.Offset[41, 4].Y, 9);
+            }
+        }
+
+        [Fact]
         public void FixScaleEdit_EditedRangesSurviveSaveAndReload()
         {
             using (FixScaleEdit edit = new FixScaleEdit())
