@@ -202,5 +202,28 @@ namespace Oblelor.Tests.Alignment
             overlay.GetCalculatedResults(log);
             Assert.Equal(4, log.RowCount);
         }
+
+        [Fact]
+        public void MultiAlignChecker_SavesAGridWhoseLastRowIsEmpty()
+        {
+            MultiAlignChecker checker = new MultiAlignChecker();
+            checker.AreaRegion = new List<OblelorRegionD> { new OblelorRegionD(0, 0, 300, 300) };
+            OblelorRegionD[,] zones = new OblelorRegionD[4, 3];
+            AlignMethod[,] align = new AlignMethod[4, 3];
+            for (int r = 0; r < 3; r++)
+                for (int c = 0; c < 3; c++)
+                {
+                    zones[r, c] = new OblelorRegionD(100 * c, 100 * r, 100 * c + 100, 100 * r + 100);
+                    align[r, c] = die(r, c, 0, 0);
+                }
+            checker.ZoneRegion = zones;
+            checker.InterpolateResults(align, new OblelorPointD(0, 0));
+
+            string config = Path.Combine(dir, "local.txt");
+            checker.SaveLocalAlignConfig(config, new OblelorPointD(0, 0));
+            LocalTransformConfig local = new LocalTransformConfig();
+            local.Load(config);
+            Assert.Equal(9, local.GetLocalZone(0, 0).Length);
+        }
     }
 }
