@@ -230,5 +230,16 @@ namespace Oblelor.Tests.Alignment
             Assert.Equal(200.0, Math.Round(g[1, 0][0].Y - g[0, 0][0].Y, 1));
             Assert.Equal(200.0, Math.Round(g[2, 0][0].Y - g[1, 0][0].Y, 1));
         }
+
+        [Fact]
+        public void AlignParams_BarcodeOfAZoneWithoutHolesIsLeftEmpty()
+        {
+            AlignHoleInfo[,] info = { { new AlignHoleInfo(), new AlignHoleInfo() } };
+            info[0, 1].AddPosition(new OblelorPointD(5, 6), new List<int> { 0 });
+            AlignParams ap = new AlignParams();
+            ap.SetBarcodePosition(info);
+            Assert.Null(ap.BarcodePosition[0, 0]);
+            Assert.Equal(6, ap.BarcodePosition[0, 1].Y, 9);
+        }
     }
 }
