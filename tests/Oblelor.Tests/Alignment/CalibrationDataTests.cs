@@ -157,6 +157,19 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void MeasurementResult_FileWithoutRowHeaderAfterOneWithIt()
+        {
+            string withR = Path.Combine(dir, "measure_r.csv"), plain = Path.Combine(dir, "measure.csv");
+            File.WriteAllLines(withR, new[] { "R, No, DX, DY, RX, RY, EX", "0, 0, 0.0, 0.0, 0.01, 0.02, 0" });
+            File.WriteAllLines(plain, new[] { "No, DX, DY, RX, RY, EX, EY", "0, 50.0, 20.0, 50.01, 19.98, 0, 0" });
+            MeasurementResult mr = new MeasurementResult();
+            mr.Load(withR);
+            mr.Load(plain);
+            Assert.Equal(50.0, mr.SortedData[0, 0].X, 6);
+            Assert.Equal(19.98, mr.SortedResult[0, 0].Y, 6);
+        }
+
+        [Fact]
         public void HeadOffset_OutlyingHeadIsLeftOutOfTheFit()
         {
             HeadOffset head = new HeadOffset { HeadNum = 4, HeadPitch = 2, Limit = 0.01 };
