@@ -644,6 +644,10 @@ namespace Oblelor.VisionControls
                     }
                     this.setSwitch(0xff, 1);
                     if (noComError == false) { throw new Exception("ComError:" + "setLightMode(" + 0xff + ", " + 1 + ");"); }
+                    for (int i = 0; i < 8; i++)
+                    {
+                        this.swmode[i] = 1;
+                    }
                 }
             }
             else
