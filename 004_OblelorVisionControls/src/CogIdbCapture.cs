@@ -83,6 +83,7 @@ namespace Oblelor.VisionControls
                 ImageFileTool.Operator.Open(AcqParams.ImageFile, CogImageFileModeConstants.Read);
             }
             // Captured images are delivered through the Ran event, not by the Run call's return.
+            ImageFileTool.Ran -= new EventHandler(ImageFileTool_Ran);
             ImageFileTool.Ran += new EventHandler(ImageFileTool_Ran);
         }
 
