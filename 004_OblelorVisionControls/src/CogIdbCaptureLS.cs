@@ -75,6 +75,7 @@ namespace Oblelor.VisionControls
             // Unlike the area-camera version there is no "none" check, so an image file is
             // required here.
             ImageFileToolLS.Operator.Open(AcqParams.ImageFile, CogImageFileModeConstants.Read);
+            ImageFileToolLS.Ran -= new EventHandler(ImageFileToolLS_Ran);
             ImageFileToolLS.Ran += new EventHandler(ImageFileToolLS_Ran);
         }
 
