@@ -749,7 +749,7 @@ namespace Oblelor.VisionControls
         {
             if (captureTotal <= writeCount)
                 return;
-            if (captureImage.Length < writeCount - readCount)
+            if (captureImage.Length <= writeCount - readCount)
             {
                 throw new Exception("Buffer of Capture Image is Overflow");
             }
@@ -757,7 +757,7 @@ namespace Oblelor.VisionControls
             lock (this)
             {
                 // Ring buffer indexed by writeCount modulo the buffer length. The check above
-                // throws when unread frames exceed the buffer length.
+                // throws when unread frames fill the buffer, so no unread slot is overwritten.
                 captureImage[writeCount % captureImage.Length] = image;
             }
             writeCount++;
