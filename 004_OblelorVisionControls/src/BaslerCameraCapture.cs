@@ -295,8 +295,8 @@ namespace Oblelor.VisionControls {
                 camera.Parameters[PLCamera.TimerTriggerSource].SetValue("ExposureStart");
                 camera.Parameters[PLCamera.TimerDelayAbs].SetValue(0.0);
                 camera.Parameters[PLCamera.TimerDurationAbs].SetValue(1000.0);
-                camera.Parameters[PLCamera.LineInverter].SetValue(false);
                 camera.Parameters[PLCamera.LineSelector].SetValue("Out1");
+                camera.Parameters[PLCamera.LineInverter].SetValue(false);
                 camera.Parameters[PLCamera.LineSource].SetValue("FlashWindow");
                 camera.Parameters[PLCamera.GlobalResetReleaseModeEnable].SetValue(true);
                 camera.Parameters[PLCamera.GevHeartbeatTimeout].SetValue(2147483647);
