@@ -96,6 +96,23 @@ namespace Oblelor.Tests.VisionControls
         }
 
         [Fact]
+        public void CogCameraCapture_FindsTheUsbCameraOfTheBoardByItsBoardNumber()
+        {
+            // no IP address: a USB camera, which the capture matches by board number
+            CogStandInFrameGrabber grabber = new CogStandInFrameGrabber("USB3 Vision: acA3800-14um", null, 400, 300);
+            lock (CogFrameGrabbers.Attached) CogFrameGrabbers.Attached.Add(grabber);
+            try
+            {
+                // board 1 (after the default camera), port 0
+                captureOne(setUp(new CogCameraCapture(4), config("1, 0", W, H)));
+            }
+            finally
+            {
+                lock (CogFrameGrabbers.Attached) CogFrameGrabbers.Attached.Remove(grabber);
+            }
+        }
+
+        [Fact]
         public void CogCameraCapture_FindsTheDefaultCamera_AndDeliversThePictureTheSettingNames()
         {
             using (TempDir dir = new TempDir())
