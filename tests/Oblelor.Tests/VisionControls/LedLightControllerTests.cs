@@ -70,6 +70,38 @@ namespace Oblelor.Tests.VisionControls
         }
 
         [Fact]
+        public void LedLightController_CachedStateDoesNotSkipACommandTheUnitNeeds()
+        {
+            LedPowerSupplyServer supply = new LedPowerSupplyServer();
+            supply.Start(0);
+            try
+            {
+                LedLightController led = new LedLightController();
+                led.InitOpen("127.0.0.1", supply.Port);
+                // switched on again after all were switched off
+                led.SwitchOn_Off(2, 1);
+                led.SwitchOff();
+                led.SwitchOn_Off(2, 1);
+                Assert.Equal(1, supply.GetValue('L', 2));
+                // switched off after all were switched on
+                led.SwitchOn();
+                led.SwitchOn_Off(4, 0);
+                Assert.Equal(0, supply.GetValue('L', 4));
+
+                // percentage mode: 20 % is raw 51, then 51 % is raw 130
+                led.SetPercentageMode = true;
+                led.SetBrightness(1, 20);
+                led.SetBrightness(1, 51);
+                Assert.Equal(130, supply.GetValue('F', 1));
+                led.Close();
+            }
+            finally
+            {
+                supply.Stop();
+            }
+        }
+
+        [Fact]
         public void LedPowerController_UpdateValues_SendsFlashStepAndIntensity()
         {
             LedPowerSupplyServer supply = new LedPowerSupplyServer();
