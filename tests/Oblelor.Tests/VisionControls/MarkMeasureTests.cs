@@ -137,6 +137,37 @@ namespace Oblelor.Tests.VisionControls
         }
 
         [Fact]
+        public void MarkMeasure_BlobSearchOverTheWholeImageGivesEachMarkOnceWhereItIs()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                // no margins: one search over the whole image for the two places asked for
+                MarkMeasure m = newMeasure(dir);
+                m.AlignParams.BlobEnable = true;
+                MarkShape circle = new CircleMarkShape(24 * Res, 0, 0, 0);
+                List<OblelorPointD> places = new List<OblelorPointD> { new OblelorPointD(0, 0), new OblelorPointD(1, 0) };
+                MarkResults res = m.SearchMarkPositions(TestImages.Grey(TestImages.Picture(320, 240, g => { TestImages.Disk(g, 90, 110, 24); TestImages.Disk(g, 220, 110, 24); })),
+                    new List<MarkShape> { circle, circle }, places);
+                Assert.Equal(2, res.Count);
+                List<double> xs = new List<double>();
+                foreach (MarkResult r in res)
+                {
+                    Assert.Equal(MarkResult.AlignType.BlobSearch, r.Type);
+                    Assert.Equal(110 * Res, r.Y, 1);
+                    xs.Add(r.X);
+                }
+                xs.Sort();
+                Assert.Equal(90 * Res, xs[0], 1);
+                Assert.Equal(220 * Res, xs[1], 1);
+
+                // only one of the two marks on the board: not found twice
+                res = m.SearchMarkPositions(TestImages.Grey(TestImages.Picture(320, 240, g => TestImages.Disk(g, 90, 110, 24))),
+                    new List<MarkShape> { circle, circle }, places);
+                Assert.Empty(res);
+            }
+        }
+
+        [Fact]
         public void MarkMeasure_PolarityFreeCircleIsTheDiskDarkOrLight_NotItsRim()
         {
             using (TempDir dir = new TempDir())
