@@ -176,6 +176,24 @@ namespace Oblelor.Tests.VisionControls
             Assert.Equal(24, darkestRow(output, 195));
         }
 
+        [Fact]
+        public void LineDistortionCorrecter_CarriesTheRowsSlidPastAFrameIntoTheNext()
+        {
+            const int w = 200, h = 40;
+            List<OblelorPointD> marks = new List<OblelorPointD>();
+            for (int y = 20; y <= 180; y += 40)
+                marks.Add(new OblelorPointD(22 - 0.02 * y, y));
+            LineDistortionCorrecter correcter = new LineDistortionCorrecter(new Size(w, h));
+            correcter.CreateCorrections(marks, 40);
+
+            // at column 195 rows slide down by 3.9, so the last rows of a frame of 100 make the
+            // first rows of the next frame
+            correcter.Run(grey(w, h, (x, y) => 100), true);
+            CogImage8Grey next = correcter.Run(grey(w, h, (x, y) => 200), true);
+            for (int y = 0; y <= 2; y++)
+                Assert.InRange(at(next, 195, y), 99, 100);
+        }
+
         /// <summary>The darkest of rows 10 .. 30 (the top rows of a first frame get nothing: rows slide down).</summary>
         private static int darkestRow(CogImage8Grey img, int x)
         {
