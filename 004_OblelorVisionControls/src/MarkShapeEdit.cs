@@ -118,11 +118,19 @@ namespace Oblelor.VisionControls
         {
             set
             {
-                // A null tool clears measure and detaches the common, camera and alignment
-                // parameter change events, then selects the circle mark. It returns before any
-                // channel or layout work.
+                // A null tool detaches the capture handlers from the released tool, clears measure
+                // and detaches the common, camera and alignment parameter change events, then
+                // selects the circle mark. It returns before any channel or layout work.
                 if (value == null)
                 {
+                    if (measure != null)
+                    {
+                        measure.ImageCaptured -= new ImageCapturedHandler(measure_ImageCaptured);
+                        for (int i = 0; i < channelCount; i++)
+                        {
+                            measure.Capture[i].CycleCaptureCompleted -= new FreeRunHandler(this.MarkShapeEdit_CycleCaptureCompleted);
+                        }
+                    }
                     measure = null;
                     enableCommonParamsChangeEvent(false);
                     enableCamParamChangeEvent(false);
