@@ -676,11 +676,12 @@ namespace Oblelor.VisionControls
 						break;
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
 				// Any failure during a tick stops the timer, so a repeated error does not fire on
-				// every tick.
+				// every tick, and the error is shown.
 				timer.Stop();			
+				MessageBox.Show(ex.Message);
 			}
 		}
         // 画像リサイズ
