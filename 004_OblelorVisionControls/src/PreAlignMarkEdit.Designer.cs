@@ -770,9 +770,10 @@ namespace Oblelor.VisionControls
                     MeasureMarks();
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 timer.Stop();
+                MessageBox.Show(ex.Message);
             }
         }
 
