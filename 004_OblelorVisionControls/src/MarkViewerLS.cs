@@ -789,7 +789,13 @@ namespace Oblelor.VisionControls
             backDisplayInfo[key].Results = markEdit.AllResults; // captureTime,searchTime　は領域保存の際に登録済み
             backDisplayInfo[key].Shapes = markEdit.AllShapes;
             backDisplayInfo[key].DisplayResults((int)MarkDisplay.DisplayResult.Zero | (int)MarkDisplay.DisplayResult.One | (int)MarkDisplay.DisplayResult.Two);
-            results[alignRow, alignColumn][markRow, markColumn] = markEdit.AllResults;
+            // Scale and score errors are dropped, so results holds only accepted marks.
+            results[alignRow, alignColumn][markRow, markColumn] = new MarkResults();
+            for (int i = 0; i < markEdit.AllResults.Count; i++)
+            {
+                if ((markEdit.AllResults[i].Type != MarkResult.AlignType.ScaleError) && (markEdit.AllResults[i].Type != MarkResult.AlignType.ScoreError)) // no error
+                    results[alignRow, alignColumn][markRow, markColumn].Add(markEdit.AllResults[i]);
+            }
             for (int index = 0; index < rectFrameList.Length; index++)
             {
                 if (rectFrameList[index] == null)
