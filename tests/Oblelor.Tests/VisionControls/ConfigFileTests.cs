@@ -70,6 +70,33 @@ namespace Oblelor.Tests.VisionControls
         }
 
         [Fact]
+        public void MeasureConfig_KeepsTheBoardAndPortCamera_AndSavesAChannelWithoutCalibrationPoints()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                // a two-camera config, camera 0 by board and port, camera 1 by frame grabber name;
+                // neither has calibration points yet
+                File.WriteAllLines(dir.File("in.cfg"), new[]
+                {
+                    "ChannelCount = 2",
+                    "VideoFormat = \"Generic GigEVision (Mono)\"",
+                    "InputSelect = 0, CAMERA", "CameraPort = 0, 1, 0",
+                    "InputSelect = 1, CAMERA", "CameraPort = 1, \"GigE Vision: Basler acA2500-14gm\", \"Basler 8-bit\", 127.0.0.1",
+                });
+                MeasureConfig mc = new MeasureConfig();
+                mc.Load(dir.File("in.cfg"), new[] { ' ', '=', ',', '\t' });
+                mc.Save(dir.File("out.cfg"));
+                MeasureConfig mc2 = new MeasureConfig();
+                mc2.Load(dir.File("out.cfg"), new[] { ' ', '=', ',', '\t' });
+                Assert.Equal(1, mc2.Acquisition[0].BoardNo);
+                Assert.Equal(0, mc2.Acquisition[0].CameraPort);
+                Assert.Equal("Generic GigEVision (Mono)", mc2.Acquisition[0].VideoFormat);
+                Assert.Equal("GigE Vision: Basler acA2500-14gm", mc2.Acquisition[1].FrameGrabber);
+                Assert.Equal("Basler 8-bit", mc2.Acquisition[1].VideoFormat);
+            }
+        }
+
+        [Fact]
         public void FocusLog_ReadsDepthsIntoRowsAndShiftedColumns()
         {
             using (TempDir dir = new TempDir())
