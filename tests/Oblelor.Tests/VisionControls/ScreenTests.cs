@@ -215,6 +215,20 @@ namespace Oblelor.Tests.VisionControls
         }
 
         [Fact]
+        public void MarkViewer_LaysOutOneColumnPerCamera()
+        {
+            using (MarkViewer viewer = new MarkViewer())
+            {
+                TableLayoutPanel layout = find<TableLayoutPanel>(viewer, "layoutPanel");
+                foreach (int n in new[] { 3, 2, 1 })
+                {
+                    viewer.ChannelCount = n;
+                    Assert.Equal(n, layout.Controls.Count);
+                }
+            }
+        }
+
+        [Fact]
         public void MarkDisplayForm_MeasuresAMarkByHandWithTheCircleCaliper()
         {
             using (MarkDisplayForm form = new MarkDisplayForm())
@@ -371,6 +385,25 @@ namespace Oblelor.Tests.VisionControls
                 edit.ClearTools();
                 Assert.Equal(0, edit.Channels);
                 Assert.Null(alignEdit.Subject);
+                tool.Terminate();
+            }
+        }
+
+        [Fact]
+        public void MeasureConfigEdit_ShowsTheLineScanToolsOfEachChannel()
+        {
+            using (TempDir dir = new TempDir())
+            using (MeasureConfigEdit edit = new MeasureConfigEdit())
+            {
+                // two cameras, two search threads each
+                string cfg = twoChannelConfig(dir, markImage(dir, "a.png", 180, 110), markImage(dir, "b.png", 100, 60));
+                File.AppendAllText(cfg, "ThreadNum = 2\n");
+                MeasureToolLS tool = new MeasureToolLS();
+                tool.LoadConfig(cfg, 4, Res, 1, true);
+                edit.SetTools(tool);
+                Assert.Equal(2, edit.Channels);
+                edit.selectChannel(1);
+                Assert.Same(tool.Measure[1, 0].AlignTool, find<Cognex.VisionPro.PMAlign.CogPMAlignEditV2>(edit, "alignEdit").Subject);
                 tool.Terminate();
             }
         }
