@@ -128,5 +128,25 @@ namespace Oblelor.Tests.VisionControls
                 Assert.ThrowsAny<System.Exception>(() => shift.GetShiftValue(300, 5, 50));
             }
         }
+
+        [Fact]
+        public void OnTheFlyShift_ReadsSpeedsListedHighToLow_AndFilesWithoutPowerShifts()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                File.WriteAllText(dir.File("down.txt"),
+                    "Shift = 200, 0, 0\nShift = 200, 10, 0.03\nShift = 100, 0, 0\nShift = 100, 10, 0.01\n" +
+                    "PowerShift = 200, 0, 0\nPowerShift = 200, 100, 0.01\nPowerShift = 100, 0, 0\nPowerShift = 100, 100, 0.01\n");
+                OnTheFlyShift down = new OnTheFlyShift();
+                down.Load(dir.File("down.txt"));
+                Assert.Equal(0.01, down.GetShiftValue(100, 5, 50), 6);
+                Assert.Equal(0.012, down.GetShiftValue(120, 5, 50), 6);
+
+                File.WriteAllText(dir.File("exposure.txt"), "Shift = 100, 0, 0\nShift = 100, 10, 0.01\nShift = 200, 0, 0\nShift = 200, 10, 0.03\n");
+                OnTheFlyShift exposureOnly = new OnTheFlyShift();
+                exposureOnly.Load(dir.File("exposure.txt"));
+                Assert.Equal(0.01, exposureOnly.GetShiftValue(150, 5, 50), 6);
+            }
+        }
     }
 }
