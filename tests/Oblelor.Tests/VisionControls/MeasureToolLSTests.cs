@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Threading;
 using Oblelor.CommonControls;
 using Oblelor.McLibs;
@@ -51,6 +52,38 @@ namespace Oblelor.Tests.VisionControls
                 finally
                 {
                     tool.Terminate();
+                }
+            }
+        }
+
+        [Fact]
+        public void MeasureToolLS_FirstLoadOfALineCameraConfig_SetsTheScaleDefaultsOfEachCamera()
+        {
+            List<Basler.Pylon.CameraInfo> attached = Basler.Pylon.CameraFinder.Cameras;
+            Basler.Pylon.CameraFinder.Cameras = new List<Basler.Pylon.CameraInfo>
+            {
+                new Basler.Pylon.CameraInfo { SerialNumber = "23100001", ModelName = "raL12288-8gm" },
+            };
+            using (TempDir dir = new TempDir())
+            {
+                File.WriteAllLines(dir.File("ls.cfg"), new[]
+                {
+                    "ChannelCount = 1", "InputSelect = 0, CAMERA", "CameraPort = 0, raL12288-8gm, none, 23100001",
+                    "ImageSize = 0, 400, 64", "InputCopyRegion = 0, 0, 0, 400, 64",
+                    "UncalibratedPoint = 0, 0, 0", "UncalibratedPoint = 0, 100, 0", "UncalibratedPoint = 0, 0, 100",
+                    "RawCalibratedPoint = 0, 0, 0", "RawCalibratedPoint = 0, 100, 0", "RawCalibratedPoint = 0, 0, 100",
+                });
+                MeasureToolLS tool = new MeasureToolLS();
+                try
+                {
+                    tool.LoadConfig(dir.File("ls.cfg"), 4, Res);
+                    Assert.IsType<BaslerCameraCaptureLS>(tool.Capture[0]);
+                    Assert.Equal(new[] { 0.5 }, tool.CameraScaleBrightness);
+                    tool.Terminate();
+                }
+                finally
+                {
+                    Basler.Pylon.CameraFinder.Cameras = attached;
                 }
             }
         }
