@@ -427,11 +427,10 @@ namespace Oblelor.VisionControls
             OblelorPointD center = new OblelorPointD(
                 (moveMark[1].X + moveMark[0].X) / 2,
                 (moveMark[1].Y + moveMark[0].Y) / 2);
-            // X is measured from the rotate centre, but Y is the raw centre Y and does not
-            // subtract RotateCenter.Y.
+            // X and Y are both measured from the rotate centre.
             OblelorPointD axisMove = new OblelorPointD(
                 center.X - Camera.RotateCenter.X,
-                center.Y);
+                center.Y - Camera.RotateCenter.Y);
             if (string.Compare(Side, "LEFT", true) == 0)
             {
                 // V1 adds a tilt term of 450 times the mark slope, so the two vertical axes move
