@@ -185,6 +185,7 @@ namespace Oblelor.VisionControls
             chNo.Add(1);
             measure.CaptureImages(chNo);
             updateMarkModel();
+            bool camera0Found = false;
             for (int i = 0; i < 2; i++)
             {
                 List<MarkShape> shapes = new List<MarkShape>();
@@ -213,18 +214,19 @@ namespace Oblelor.VisionControls
                 }
                 //Cameraから見た相対位置
                 Camera[i] = new OblelorPointD(-ma[0].X, -ma[0].Y);   //すでにCaliperベースの補正してあるので，
+                if (i == 0) camera0Found = true;
             }
 
-            // The side adjustment is applied only after both cameras have new positions.
+            // The side adjustment is applied only after camera 2 has a new position.
             // RotateCenter.X * 2.0 is added to camera 2 on both sides, and only the right side
-            // shifts both Y values.
+            // shifts the Y of each camera found in this run.
             if (string.Compare(Side, "LEFT", true) == 0)
             {
                 Camera[1].X += Camera.RotateCenter.X * 2.0;
             }
             else
             {
-                Camera[0].Y += Camera.RotateCenter.Y + 72.5;
+                if (camera0Found) Camera[0].Y += Camera.RotateCenter.Y + 72.5;
                 Camera[1].Y += Camera.RotateCenter.Y + 72.5;
                 Camera[1].X += Camera.RotateCenter.X * 2.0;
             }
