@@ -183,6 +183,24 @@ namespace Oblelor.Tests.VisionControls
         }
 
         [Fact]
+        public void PreAlignView_CameraCalibrationLeavesACameraThatFoundNoMark()
+        {
+            using (TempDir dir = new TempDir())
+            using (PreAlignView view = new PreAlignView())
+            {
+                view.Side = "RIGHT";
+                string blank = TestImages.SavePng(TestImages.Picture(320, 240, null), dir.File("blank.png"));
+                view.LoadConfig(twoChannelConfig(dir, blank, markImage(dir, "b.png", 100, 60)));
+                File.WriteAllText(dir.File("org.txt"), "CAMERA_ORG = 0, 10, 20\nCAMERA_ORG = 1, 300, 20\n");
+                view.LoadCameraPosition(dir.File("org.txt"));
+                view.CalibrateCameraPosition(24 * Res);
+                Assert.Equal(20, view.Camera[0].Y);
+                Assert.NotEqual(20, view.Camera[1].Y);
+                view.Close();
+            }
+        }
+
+        [Fact]
         public void MarkViewerAndMatrix_KeepTheResultsOfEachCell()
         {
             using (TempDir dir = new TempDir())
