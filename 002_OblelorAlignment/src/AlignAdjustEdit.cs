@@ -749,7 +749,10 @@ namespace Oblelor.Alignment
         /// </summary>
         private void redraw()
         {
+            Image oldImage = picture.Image;
             picture.Image = null;
+            if (oldImage != null)
+                oldImage.Dispose();
 
             // 測定結果が無ければ帰還
             if (data == null) return;
@@ -794,6 +797,7 @@ namespace Oblelor.Alignment
 			// 文字を描くときは反転を解除しておく
 			gr.Transform = new Matrix(1, 0, 0, 1, 0, 0);
 			drawValues(gr, xDiv, yDiv, sRing, sAdj);
+			gr.Dispose();
         }
 
 		/// <summary>

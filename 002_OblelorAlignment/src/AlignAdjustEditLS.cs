@@ -286,7 +286,10 @@ namespace Oblelor.Alignment
 
 		private void redraw()
 		{
+			Image oldImage = picture.Image;
 			picture.Image = null;
+			if (oldImage != null)
+				oldImage.Dispose();
 
 			if (data == null)
 			{
@@ -339,6 +342,7 @@ namespace Oblelor.Alignment
 			gr.Transform = new System.Drawing.Drawing2D.Matrix(1, 0, 0, 1, 0, 0);
 
 			drawValues(gr, xdiv, ydiv, e1, e2);
+			gr.Dispose();
 		}
 
 		/// <summary>
