@@ -118,7 +118,7 @@ namespace Oblelor.Tests.VisionControls
         [Fact]
         public void MarkMeasure_FindsOneDiskAtOnePlaceByPatternCaliperAndBlob()
         {
-            // 1 um a pixel: the blob search reads the image's space in um, the others in pixels; polarity 0,
+            // 1 um a pixel: each search, the blob search too, gives pixel positions times the resolution; polarity 0,
             // as the pattern takes polarity 1 for a dark mark and the calipers and blobs for a light one
             const double res = 0.001;
             using (TempDir dir = new TempDir())
