@@ -2073,7 +2073,7 @@ namespace Oblelor.JobInfoLib
 					int idx = -1;
 					if (!string.IsNullOrEmpty(lastchar))
 					{
-						if (StrNumConvert.IntTryParse(lastchar, out idx, (int)-1))
+						if (StrNumConvert.IntTryParse(lastchar, out idx, -1))
 						{
 							// The suffix runs 1..10 and maps to index 0..9: "numberofstrips3" sets
 							// element 2. A suffix outside that range or not a number is ignored.
@@ -3075,7 +3075,7 @@ namespace Oblelor.JobInfoLib
 					// Accepted 0.8..1.2 after rounding to five places. The other axis keeps its
 					// stored value, or 1.0 if none is stored yet.
 					int val1 = (int)(d * 100000.0 + 0.5);// 有効桁数小数第五位まで（文字列上の処理）
-					if (val1 >= (int)(80000) && val1 <= (int)(120000))
+					if (val1 >= 80000 && val1 <= 120000)
 					{
 						if (AlignScale != null)
 						{
@@ -3242,7 +3242,7 @@ namespace Oblelor.JobInfoLib
 					double d2 = 5.0;
 					int val1 = (int)(d * 100000.0 + 0.5);// 有効桁数小数第五位まで（文字列上の処理）
 					// Accepted 2..10; the other axis defaults to 5.0 until its key is read.
-					if (val1 >= (int)(200000) && val1 <= (int)(1000000))
+					if (val1 >= 200000 && val1 <= 1000000)
 					{
 						if (ClampArea != null)
 						{
@@ -3260,7 +3260,7 @@ namespace Oblelor.JobInfoLib
 					double d = getDouble(token, 1);// 1.0;
 					double d2 = 5.0;
 					int val1 = (int)(d * 100000.0 + 0.5);// 有効桁数小数第五位まで（文字列上の処理）
-					if (val1 >= (int)(200000) && val1 <= (int)(1000000))
+					if (val1 >= 200000 && val1 <= 1000000)
 					{
 						if (ClampArea != null)
 						{
