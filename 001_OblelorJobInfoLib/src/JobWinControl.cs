@@ -202,7 +202,7 @@ namespace Oblelor.JobInfoLib
         private int numOfFilters = 3;
 
         /// <summary>BarcodeText検索モード</summary>
-        private bool bkcSearchEnabled = (bool)true;       // BKN検索モードは有効(default)
+        private bool bkcSearchEnabled = true;       // BKN検索モードは有効(default)
 
         /// <summary>計測系アプリケーション</summary>
         private bool measMode = false;
@@ -333,13 +333,13 @@ namespace Oblelor.JobInfoLib
 
         /// <summary>ジョブ名フィルタ入力フォーカスが移動したときに入力する文字列のタイマー</summary>
         private Timer filterFocusChgTextTimer = null;
-        private bool lotNoLengthCheck = (bool)false;
+        private bool lotNoLengthCheck = false;
 
         /// <summary>ロット名文字数</summary>
-        private int maxLotNoLength = (int)8;
-        private bool showProductNameSearchError = (bool)false;
+        private int maxLotNoLength = 8;
+        private bool showProductNameSearchError = false;
 
-        private bool codeReaderUse = (bool)false;
+        private bool codeReaderUse = false;
 
         private bool importFileDateCheck = false;
         private string importFileDateCheckDir = string.Empty;
@@ -450,7 +450,7 @@ namespace Oblelor.JobInfoLib
         private RmsInterLockTypeID rmsActionMode = RmsInterLockTypeID.NotActive;
 
         /// <summary>キーボードのみの入力判断モード</summary>
-        private bool kbdInterLockMode = (bool)false;
+        private bool kbdInterLockMode = false;
 
         /// <summary>キーが最初に入力された時刻</summary>
         private DateTime keyDownStart = DateTime.MinValue;
@@ -1738,7 +1738,7 @@ namespace Oblelor.JobInfoLib
                 pairGridView.Visible = true;
                 pairGridView.BringToFront();
                 pairGridView.Dock = DockStyle.Fill;
-                SetPairInfo2Grid((string)null);
+                SetPairInfo2Grid(null);
             }
             faceSelGroupBox.Visible = ovfMode;
             resetOvfIndex();
