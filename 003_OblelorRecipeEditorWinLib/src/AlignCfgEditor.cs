@@ -1043,8 +1043,8 @@ public class AlignCfgEditor : System.Windows.Forms.UserControl {
   private void scaleFileEditButton_Click(object sender, EventArgs e) {
     string kind = (string)((Button)sender).Tag;
     string fName = string.Empty;
-    if (kind == "Fix") fName = (string)fixScFileTextBox.Text;
-    else if (kind == "UvMark") fName = (string)uvMarkFileTextBox.Text;
+    if (kind == "Fix") fName = fixScFileTextBox.Text;
+    else if (kind == "UvMark") fName = uvMarkFileTextBox.Text;
     else return;
     try {
       if (recipePath.Length > 0 && fName.Length > 0 && fName != "none") {

@@ -106,7 +106,7 @@ namespace Oblelor.RecipeEditorWinLib
 
             // The null check happens after copyScale, which already built a new region from
             // srcScale.LimitRegion and assigned it.
-            if ((object)modScale.LimitRegion != null)
+            if (modScale.LimitRegion != null)
             {
                 modScale.LimitRegion.Min.X += xOffset;
                 modScale.LimitRegion.Max.X += xOffset;

@@ -180,10 +180,10 @@ namespace Oblelor.RecipeEditorWinLib
 
             // val.Value must be a PitchErrorScale, or this cast throws.
             Oblelor.McLibs.PitchErrorScale peScale = (Oblelor.McLibs.PitchErrorScale)val.Value;
-            val0[gridView.Columns["peMin"].Index] = (double)peScale.PeRange.Min;
-            val0[gridView.Columns["peMax"].Index] = (double)peScale.PeRange.Max;
-            val0[gridView.Columns["scaleX"].Index] = (double)peScale.ScaleXY.X;
-            val0[gridView.Columns["scaleY"].Index] = (double)peScale.ScaleXY.Y;
+            val0[gridView.Columns["peMin"].Index] = peScale.PeRange.Min;
+            val0[gridView.Columns["peMax"].Index] = peScale.PeRange.Max;
+            val0[gridView.Columns["scaleX"].Index] = peScale.ScaleXY.X;
+            val0[gridView.Columns["scaleY"].Index] = peScale.ScaleXY.Y;
 
             // ファイルから読み込んだものをDataGridに追加する
             gridView.Rows.Add(val0);

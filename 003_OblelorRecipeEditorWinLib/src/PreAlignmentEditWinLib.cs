@@ -209,7 +209,7 @@ namespace Oblelor.RecipeEditorWinLib
           
             // Column 0 is settingName, the first column the designer adds. e.ColumnIndex is the
             // column Index, not its display position.
-            if (e.ColumnIndex == (int)0)
+            if (e.ColumnIndex == 0)
             {
                 if (gridView.Columns[e.ColumnIndex].ValueType == Type.GetType("System.String"))
                 {
@@ -237,7 +237,7 @@ namespace Oblelor.RecipeEditorWinLib
             int rowIndex = e.RowIndex;
             int columnIndex = e.ColumnIndex;
 
-            if (e.ColumnIndex == (int)0)
+            if (e.ColumnIndex == 0)
             {
                 // A cleared cell comes back as DBNull rather than an empty string.
                 if (gridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == System.DBNull.Value)
@@ -307,7 +307,7 @@ namespace Oblelor.RecipeEditorWinLib
             int rowIndex = e.RowIndex;
             int columnIndex = e.ColumnIndex;
 
-            if (e.ColumnIndex == (int)0)
+            if (e.ColumnIndex == 0)
             {
                 if (gridView.Columns[e.ColumnIndex].ValueType == Type.GetType("System.String"))
                 {
