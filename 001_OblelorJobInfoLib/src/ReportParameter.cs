@@ -596,8 +596,7 @@ namespace Oblelor.JobInfoLib
 								this.algInfo[this.AlignAreaCount, row, col].Region = new OblelorRegionD(region);
 
 								// Row and column 2,0 is named "3x1".
-								string newScNoStr = string.Format("{0}x{1}", rforReport, cforReport);
-								this.AlignAreaName[this.AlignAreaCount] = newScNoStr;
+								this.AlignAreaName[this.AlignAreaCount] = string.Format("{0}x{1}", rforReport, cforReport);
 							}
 							else
 							{
@@ -1913,8 +1912,7 @@ namespace Oblelor.JobInfoLib
 				if (2 <= n)
 				{
 					// Stored as read, negative values included; -1 is the initial value.
-					int err = getInteger(token, 1);
-					AlignRegionErrors = err;
+					AlignRegionErrors = getInteger(token, 1);
 				}
 			}
 			else if (key == "DataMatrix".ToLower())
@@ -1926,7 +1924,6 @@ namespace Oblelor.JobInfoLib
 					// collects variables for the report header.
 					data.SetArgsWithTextList(token);
 					DataMatrixList.Add(data);
-					string text = token[0];
 					for (int i = 1; i < token.Count; i++)
 					{
 						addDataMatrixVariable(token[i]);//マクロ文ではないもの 又は 他の変数が護送していた場合も考慮する
@@ -1971,16 +1968,14 @@ namespace Oblelor.JobInfoLib
 			{
 				if (2 <= n)
 				{
-					int num = getInteger(token, 1);
-					DataMatrixNumVariable = num;
+					DataMatrixNumVariable = getInteger(token, 1);
 				}
 			}
 			else if (key == "NumberOfDataMatrix".ToLower())
 			{
 				if (2 <= n)
 				{
-					int num = getInteger(token, 1);
-					NumberOfDataMatrix = num;
+					NumberOfDataMatrix = getInteger(token, 1);
 				}
 			}
 
@@ -1988,8 +1983,7 @@ namespace Oblelor.JobInfoLib
 			{
 				if (2 <= n)
 				{
-					int num = getInteger(token, 1);
-					NumberOfPieces = num;
+					NumberOfPieces = getInteger(token, 1);
 				}
 			}
 			else if (key == "DfrNameForMagazineChange".ToLower())
@@ -2178,8 +2172,7 @@ namespace Oblelor.JobInfoLib
 			{
 				if (2 <= n)
 				{
-					int num = getInteger(token, 1);
-					NumberOfTextStamps = num;
+					NumberOfTextStamps = getInteger(token, 1);
 				}
 			}
 			else if (key == "MesMethod".ToLower())
@@ -3414,32 +3407,28 @@ namespace Oblelor.JobInfoLib
 			{
 				if (2 <= n)
 				{
-					int val = getInteger(token, 1);
-					NumberOfAlignInfo = val;
+					NumberOfAlignInfo = getInteger(token, 1);
 				}
 			}
 			else if (key == "NumberOfAlignRegions".ToLower())
 			{
 				if (2 <= n)
 				{
-					int val = getInteger(token, 1);
-					NumberOfAlignRegions = val;
+					NumberOfAlignRegions = getInteger(token, 1);
 				}
 			}
 			else if (key == "NumberOfRows".ToLower())
 			{
 				if (2 <= n)
 				{
-					int val = getInteger(token, 1);
-					NumberOfRows = val;
+					NumberOfRows = getInteger(token, 1);
 				}
 			}
 			else if (key == "NumberOfColumns".ToLower())
 			{
 				if (2 <= n)
 				{
-					int val = getInteger(token, 1);
-					NumberOfColumns = val;
+					NumberOfColumns = getInteger(token, 1);
 				}
 			}
 			else if (key == "AlignTransmittedLightEnabled".ToLower())
@@ -3581,9 +3570,8 @@ namespace Oblelor.JobInfoLib
 		protected override void storeParameters(StreamWriter writer)
 		{
 			//ファイルビューアの表示・ＮＴファイルの出力用に単独表示作成へ戻す 2014.6.24
-			string strDummy = SaveParamToString();
 			// The file is written in the same key form that setParameter reads.
-			writer.Write(strDummy);
+			writer.Write(SaveParamToString());
 			return ;
 		}
 
@@ -4402,8 +4390,7 @@ namespace Oblelor.JobInfoLib
 				{
 
 					//タイムスタンプ試験評価中
-					bool? dummy = SettingsFileManager.TimeStampEnable;
-					if (dummy==true)
+					if (SettingsFileManager.TimeStampEnable==true)
 					{
 						settingsFile.FileIF_Flag.OutputCfg(fname, flags.ToString(), false);		//TimeStampEnable  
 						settingsFile.FileIF_Flag.OutputManyCfgs(fname, flags.ToString(), false);// 専用ファイル用
