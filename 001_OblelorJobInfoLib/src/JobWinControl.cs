@@ -2488,8 +2488,7 @@ namespace Oblelor.JobInfoLib
         {
             set
             {
-                bool visible = value;
-                jobNoSettingGroupBox.Visible = visible;
+                jobNoSettingGroupBox.Visible = value;
             }
         }
 

@@ -1476,8 +1476,7 @@ public class AlignCfgEditor : System.Windows.Forms.UserControl {
     editForm.SetRecipeDir(rPath);
     rPath = rPath + Path.DirectorySeparatorChar + fName;
     //  編集モードをセット(true == 編集モード)
-    bool editMode = true;
-    editForm.SetEditMode(editMode);
+    editForm.SetEditMode(true);
     //  レシピから指定されたパスで画面を開く
     editForm.ShowDialog(this,rPath);
   }

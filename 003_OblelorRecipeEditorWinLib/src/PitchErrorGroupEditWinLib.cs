@@ -675,8 +675,7 @@ namespace Oblelor.RecipeEditorWinLib
                 editForm.StartPosition = FormStartPosition.CenterParent;
             }
 
-            string testFile = loadFname;
-            editForm.ShowDialog(this, testFile);
+            editForm.ShowDialog(this, loadFname);
         }
 
         #region NumKeyPadForm
