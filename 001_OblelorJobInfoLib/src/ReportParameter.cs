@@ -1704,16 +1704,16 @@ namespace Oblelor.JobInfoLib
 			{
 				if (2 <= n)
 				{
-					string dummy;
+					string fileName;
 
-					OblelorParameterParser.ParseValue(token[0], token[1], out dummy);
+					OblelorParameterParser.ParseValue(token[0], token[1], out fileName);
 					// FixScaleFile keeps the first file name, while the list keeps every line,
 					// repeats included.
 					if (this.FixScaleFile.Length <= 0)
 					{
-						FixScaleFile = dummy;
+						FixScaleFile = fileName;
 					}
-					this.FixScaleFileList.Add(dummy);
+					this.FixScaleFileList.Add(fileName);
 				}
 			}
 			else if (key == "MeasStartingShapeId".ToLower())
@@ -1727,10 +1727,10 @@ namespace Oblelor.JobInfoLib
 			{
 				if (2 <= n)
 				{
-					string dummy;
+					string fileName;
 
-					OblelorParameterParser.ParseValue(token[0], token[1], out dummy);
-					this.FixScaleCenterList.Add(dummy);
+					OblelorParameterParser.ParseValue(token[0], token[1], out fileName);
+					this.FixScaleCenterList.Add(fileName);
 				}
 			}
 
@@ -1893,10 +1893,10 @@ namespace Oblelor.JobInfoLib
 			{
 				if (2 <= n)
 				{
-					int num = getInteger(token, 1);
-					if (num > 0)
+					int sheets = getInteger(token, 1);
+					if (sheets > 0)
 					{
-						NumberOfSheets = num;
+						NumberOfSheets = sheets;
 					}
 				}
 			}
@@ -2062,7 +2062,7 @@ namespace Oblelor.JobInfoLib
 			{
 				if (2 <= n)
 				{
-					int num = getInteger(token, 1);
+					int strips = getInteger(token, 1);
 					string lastchar = key.Replace("numberofstrips", "");
 					int idx = -1;
 					if (!string.IsNullOrEmpty(lastchar))
@@ -2073,20 +2073,20 @@ namespace Oblelor.JobInfoLib
 							// element 2. A suffix outside that range or not a number is ignored.
 							if (idx > 0 && idx <= NumberOfStripsArray.Length)
 							{
-								NumberOfStripsArray[idx - 1] = num;
+								NumberOfStripsArray[idx - 1] = strips;
 								// "numberofstrips1" and the key with no suffix both keep
 								// NumberOfStrips and element 0 equal.
 								if (idx == 1)
 								{
-									NumberOfStrips = num;
+									NumberOfStrips = strips;
 								}
 							}
 						}
 					}
 					else
 					{
-						NumberOfStrips = num;
-						NumberOfStripsArray[0] = num;
+						NumberOfStrips = strips;
+						NumberOfStripsArray[0] = strips;
 					}
 				}
 			}
@@ -4822,7 +4822,7 @@ namespace Oblelor.JobInfoLib
 				return;
 			}
 
-			bool flag = false;
+			bool setFromReport = false;
 
 			#region アライメント設定
 			//  ReportParameter to SettingParams
@@ -4840,7 +4840,7 @@ namespace Oblelor.JobInfoLib
 							tmp = envParam.LightMaxPower[idx];
 						}
 						param.CamRing[idx][i] = tmp;
-						flag = true;
+						setFromReport = true;
 					}
 				}
 			}
@@ -4857,7 +4857,7 @@ namespace Oblelor.JobInfoLib
 							tmp = envParam.LightMaxPower[idx];
 						}
 						param.CamRing2[idx][i] = tmp;
-						flag = true;
+						setFromReport = true;
 					}
 				}
 			}
@@ -4874,7 +4874,7 @@ namespace Oblelor.JobInfoLib
 							tmp = envParam.LightMaxPower[idx];
 						}
 						param.CamVert[idx][i] = tmp;
-						flag = true;
+						setFromReport = true;
 					}
 				}
 			}
@@ -4891,7 +4891,7 @@ namespace Oblelor.JobInfoLib
 							tmp = envParam.LightMaxPower[idx];
 						}
 						param.ScaleCamRingYellow[idx][i] = tmp;
-						flag = true;
+						setFromReport = true;
 					}
 				}
 			}
@@ -4908,7 +4908,7 @@ namespace Oblelor.JobInfoLib
 							tmp = envParam.LightMaxPower[idx];
 						}
 						param.ScaleCamRingIr[idx][i] = tmp;
-						flag = true;
+						setFromReport = true;
 					}
 				}
 			}
@@ -4925,7 +4925,7 @@ namespace Oblelor.JobInfoLib
 							tmp = envParam.LightMaxPower[idx];
 						}
 						param.ScaleCamRingGreen[idx][i] = tmp;
-						flag = true;
+						setFromReport = true;
 					}
 				}
 			}
@@ -4933,17 +4933,17 @@ namespace Oblelor.JobInfoLib
 			if (this.LightPosition != Values.LightPosition.NONE)
 			{
 				param.LightPosition[idx] = this.LightPosition;
-				flag = true;
+				setFromReport = true;
 			}
 			if (!String.IsNullOrEmpty(RingDimmerFile))
 			{
 				param.RingDimmerFile[idx] = RingDimmerFile;
-				flag = true;
+				setFromReport = true;
 			}
 			if (!String.IsNullOrEmpty(MeasIniFile))
 			{
 				param.MeasIniFile[idx] = MeasIniFile;
-				flag = true;
+				setFromReport = true;
 			}
 
 
@@ -4952,7 +4952,7 @@ namespace Oblelor.JobInfoLib
 				for (int i = 0; i < MarkScoreLimit.Length; i++)
 				{
 					param.MarkScoreLimit[idx, i] = MarkScoreLimit[i];
-					flag = true;
+					setFromReport = true;
 				}
 			}
 			if (MarkScaleLimit != null)
@@ -4960,19 +4960,19 @@ namespace Oblelor.JobInfoLib
 				for (int i = 0; i < MarkScaleLimit.Length; i++)
 				{
 					param.MarkScaleLimit[idx, i] = MarkScaleLimit[i];
-					flag = true;
+					setFromReport = true;
 				}
 			}
 
 			if (ScaleXLimit != null)
 			{
 				param.ScaleXLimit[idx] = ScaleXLimit;
-				flag = true;
+				setFromReport = true;
 			}
 			if (ScaleYLimit != null)
 			{
 				param.ScaleYLimit[idx] = ScaleYLimit;
-				flag = true;
+				setFromReport = true;
 			}
 
 
@@ -4981,13 +4981,13 @@ namespace Oblelor.JobInfoLib
 			if (ThicknessMeasUse > 0)
 			{
 				param.ThickMeasEnabled = (ThicknessMeasUse == 1) ? true : false;
-				flag = true;
+				setFromReport = true;
 			}
 
 			if (Math.Abs(ThicknessMeasLimit) < 0.000001 || ThicknessMeasLimit >= 0)
 			{
 				param.ThickMeasLimit = ThicknessMeasLimit;
-				flag = true;
+				setFromReport = true;
 			}
 
 			if (SameCaptureLength != null)
@@ -4995,14 +4995,14 @@ namespace Oblelor.JobInfoLib
 				if (Math.Abs(SameCaptureLength.X) <= 0.000001 || SameCaptureLength.X >= 0 && Math.Abs(SameCaptureLength.Y) <= 0.000001 || SameCaptureLength.Y >= 0)
 				{
 					param.SameCapture = SameCaptureLength;
-					flag = true;
+					setFromReport = true;
 				}
 			}
 
 			if (this.PlotMode != Values.PlotMode.None)
 			{
 				param.PlotMode = this.PlotMode;
-				flag = true;
+				setFromReport = true;
 			}
 
 			if (AlignType != Values.AlignTypeID.Unknown)
@@ -5043,57 +5043,57 @@ namespace Oblelor.JobInfoLib
 				{
 					param.AlignType[idx].Value = Values.AlignType.DIE_BY_DIE;
 				}
-				flag = true;
+				setFromReport = true;
 			}
 			if (ScaleType != Values.ScaleType.None)
 			{
 				param.ScaleType[idx].Value = ScaleType;
-				flag = true;
+				setFromReport = true;
 			}
 			if (AlignScale != null)
 			{
 				param.AlignScale[idx].CopyFrom(AlignScale);
-				flag = true;
+				setFromReport = true;
 			}
 			if (AlignOffset != null)
 			{
 				param.AlignOffset[idx].CopyFrom(AlignOffset);
-				flag = true;
+				setFromReport = true;
 			}
 			if (AlignSlope != null)
 			{
 				param.AlignRotate[idx].CopyFrom(AlignSlope);
-				flag = true;
+				setFromReport = true;
 			}
 			if (BoardOffset != null)
 			{
 				param.BoardOffset[idx].CopyFrom(BoardOffset);
-				flag = true;
+				setFromReport = true;
 			}
 			if (ClampOperation != Values.ClampOperationMode.None)
 			{
 				param.ClampOperation = ClampOperation;
-				flag = true;
+				setFromReport = true;
 			}
 			if (ClampArea != null)
 			{
 				param.ClampArea.CopyFrom(ClampArea);
-				flag = true;
+				setFromReport = true;
 			}
 			if (Math.Abs(AutoFocusOffset) >= 0.000001)
 			{
 				param.AutoFocusOffset = AutoFocusOffset;
-				flag = true;
+				setFromReport = true;
 			}
 			if (NumberingEnabled != -1)
 			{
 				param.Numbering = (NumberingEnabled == 1) ? true:false;
-				flag = true;
+				setFromReport = true;
 			}
 			if (!String.IsNullOrEmpty(SeqNo))
 			{
 				param.SeqNo =SeqNo;
-				flag = true;
+				setFromReport = true;
 			}
 
 
@@ -5108,12 +5108,12 @@ namespace Oblelor.JobInfoLib
 				{
 					param.PeJeMode = 1;
 				}
-				flag = true;
+				setFromReport = true;
 			}
 			if (JeLimit >= 0.0)
 			{
 				param.JeLimit = JeLimit;
-				flag = true;
+				setFromReport = true;
 			}
 			if (!String.IsNullOrEmpty(SeqNoBottom))
 			{
@@ -5127,22 +5127,22 @@ namespace Oblelor.JobInfoLib
 				{
 					param.SeqNoBottom = SeqNo;
 				}
-				flag = true;
+				setFromReport = true;
 			}
 			if (ScaleMeasMode != -1)
 			{
 				param.ScaleMeasMode = ScaleMeasMode;
-				flag = true;
+				setFromReport = true;
 			}
 			if (!String.IsNullOrEmpty(NumberOfScaleMeasCount))
 			{
 				param.NumberOfScaleMeasCount = NumberOfScaleMeasCount;
-				flag = true;
+				setFromReport = true;
 			}
 			if(!string.IsNullOrEmpty(this.LotNumber))
 			{
 				param.LotNo = this.LotNumber;
-				flag = true;
+				setFromReport = true;
 			}
 
 			// for exposure check
@@ -5158,7 +5158,7 @@ namespace Oblelor.JobInfoLib
 							tmp = envParam.LightMaxPower[idx];
 						}
 						param.ScaleCamCoaxial[idx][i] = tmp;
-						flag = true;
+						setFromReport = true;
 					}
 				}
 			}
@@ -5174,14 +5174,14 @@ namespace Oblelor.JobInfoLib
 							tmp = envParam.LightMaxPower[idx];
 						}
 						param.CamCoaxial[idx][i] = tmp;
-						flag = true;
+						setFromReport = true;
 					}
 				}
 			}
 			if (AlignTransmittedLightEnabled != -1)
 			{
 				param.AlgLightTransEnableChecked = (AlignTransmittedLightEnabled == 1) ? true : false;
-				flag = true;
+				setFromReport = true;
 			}
 			if(PreCamLightPower != null)
 			{
@@ -5195,7 +5195,7 @@ namespace Oblelor.JobInfoLib
 							tmp = envParam.LightMaxPower[idx];
 						}
 						param.PreCamLightPower[idx][i] = tmp;
-						flag = true;
+						setFromReport = true;
 					}
 				}
 			}
@@ -5211,7 +5211,7 @@ namespace Oblelor.JobInfoLib
 							tmp = envParam.LightMaxPower[idx];
 						}
 						param.TransmittedLight[idx][i] = tmp;
-						flag = true;
+						setFromReport = true;
 					}
 				}
 			}
@@ -5220,9 +5220,9 @@ namespace Oblelor.JobInfoLib
 
 			// The flag is only set, never cleared here, so an earlier report's setting survives a
 			// call that passes nothing.
-			if (flag)
+			if (setFromReport)
 			{
-				param.SetParamFromReport = flag;
+				param.SetParamFromReport = setFromReport;
 			}
 		}
 
