@@ -390,20 +390,20 @@ namespace Oblelor.JobInfoLib
                 {
                     // Both bounds are made non-negative. Their order is taken as written and is
                     // not checked.
-                    double value = Math.Abs(this.getDouble(args, 1));
-                    double value2 = Math.Abs(this.getDouble(args, 2));
-                    autoRange.Min = value;
-                    autoRange.Max = value2;
+                    double min = Math.Abs(this.getDouble(args, 1));
+                    double max = Math.Abs(this.getDouble(args, 2));
+                    autoRange.Min = min;
+                    autoRange.Max = max;
                 }
             }
             else if (cmd == "confrange")
             {
                 if (args.Count >= 3)
                 {
-                    double value = Math.Abs(this.getDouble(args, 1));
-                    double value2 = Math.Abs(this.getDouble(args, 2));
-                    confRange.Min = value;
-                    confRange.Max = value2;
+                    double min = Math.Abs(this.getDouble(args, 1));
+                    double max = Math.Abs(this.getDouble(args, 2));
+                    confRange.Min = min;
+                    confRange.Max = max;
                 }
             }
             else if (cmd == "boardsizemargin")
