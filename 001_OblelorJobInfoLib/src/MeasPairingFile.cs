@@ -33,8 +33,8 @@ namespace Oblelor.JobInfoLib
 		/// </summary>
 		protected override void setParameter(List<string> args)
         {
-            int num = args.Count;
-            if (num <= 1)
+            int num_params = args.Count;
+            if (num_params <= 1)
             {
                 return;
             }
@@ -46,7 +46,7 @@ namespace Oblelor.JobInfoLib
             else if (args[0] == "Top")
             {
                 this.NewTempItem();
-                if (num == 2)
+                if (num_params == 2)
                 {
                     this.setTempItem.SetDataName(0, "none", this.GetPathName(args[1]));
                 }
@@ -57,7 +57,7 @@ namespace Oblelor.JobInfoLib
                 {
                     this.NewTempItem();
                 }
-                if (num == 2)
+                if (num_params == 2)
                 {
                     this.setTempItem.SetDataName(1, "none", this.GetPathName(args[1]));
                 }

@@ -684,14 +684,14 @@ namespace Oblelor.JobInfoLib
             }
  
             // 一気に代入 
-            for (int array = 0, i = 0; i < list.Count; i++)
+            for (int col = 0, i = 0; i < list.Count; i++)
             {
                 // The list alternates data name then report name, so it must have an even count or
                 // list[i+1] runs past the end.
-                dataNames[idx, array] = list[i];
-                rptNames[idx, array] = list[i+1];
+                dataNames[idx, col] = list[i];
+                rptNames[idx, col] = list[i+1];
                 i++;
-                array++;
+                col++;
             }
 
             // The face's current names start at the first long-data segment.
