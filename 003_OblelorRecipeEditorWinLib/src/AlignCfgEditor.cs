@@ -746,8 +746,8 @@ public class AlignCfgEditor : System.Windows.Forms.UserControl {
       cfg.Correct.AlignShrink.X = data1[3];
       cfg.Correct.AlignShrink.Y = data2[3];
     }
-    catch (Exception ex2) {
-      throw ex2;
+    catch (Exception ex) {
+      throw ex;
     }
   }
 
