@@ -72,28 +72,28 @@ namespace Oblelor.VisionControls
                 {
                     throw new Exception("Blob Tool run failed");
                 }
-                double num = 80.0;
+                double size = 80.0;
                 // Centers the square on the blob: center 500 gives a corner at 460 and width 80.
-                cogRectangle.X = cogBlobResultCollection[0].CenterOfMassX - num / 2.0;
-                cogRectangle.Y = cogBlobResultCollection[0].CenterOfMassY - num / 2.0;
-                cogRectangle.Width = num;
-                cogRectangle.Height = num;
+                cogRectangle.X = cogBlobResultCollection[0].CenterOfMassX - size / 2.0;
+                cogRectangle.Y = cogBlobResultCollection[0].CenterOfMassY - size / 2.0;
+                cogRectangle.Width = size;
+                cogRectangle.Height = size;
             }
             else
             {
-                double num2;
-                double num3;
+                double farX;
+                double farY;
                 // The far corner is mapped first and used as the start; width is near corner minus
                 // far corner minus 2000, so 1000 is trimmed from each side. Example: mapped span
                 // 5000 gives width 3000.
-                cogTransform2DLinear.MapPoint((double)image.Width, (double)image.Height, out num2, out num3);
-                double num4;
-                double num5;
-                cogTransform2DLinear.MapPoint(0.0, 0.0, out num4, out num5);
-                cogRectangle.X = num2 + 1000.0;
-                cogRectangle.Y = num3 + 1000.0;
-                cogRectangle.Width = num4 - num2 - 2000.0;
-                cogRectangle.Height = num5 - num3 - 2000.0;
+                cogTransform2DLinear.MapPoint(image.Width, image.Height, out farX, out farY);
+                double nearX;
+                double nearY;
+                cogTransform2DLinear.MapPoint(0.0, 0.0, out nearX, out nearY);
+                cogRectangle.X = farX + 1000.0;
+                cogRectangle.Y = farY + 1000.0;
+                cogRectangle.Width = nearX - farX - 2000.0;
+                cogRectangle.Height = nearY - farY - 2000.0;
             }
             this.SharpnessTool.InputImage = image;
             this.SharpnessTool.Region = cogRectangle;
@@ -117,7 +117,7 @@ namespace Oblelor.VisionControls
             this.StandardDeviation = this.HistgramTool.Result.StandardDeviation;
             stopwatch.Stop();
             // Elapsed run time in seconds, covering blob search, sharpness and histogram.
-            this.RunTime = (double)stopwatch.ElapsedMilliseconds / 1000.0;
+            this.RunTime = stopwatch.ElapsedMilliseconds / 1000.0;
         }
     }
 }
