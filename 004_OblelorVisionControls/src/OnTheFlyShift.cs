@@ -65,31 +65,31 @@ namespace Oblelor.VisionControls
 			}
 			else if (args.Count == 4 && args[0].ToLower() == "powershift")
 			{
-				double speed2 = base.getDouble(args, 1);
-				double point2 = base.getDouble(args, 2);
-				double after2 = base.getDouble(args, 3);
-				int index2 = 0;
+				double speed = base.getDouble(args, 1);
+				double point = base.getDouble(args, 2);
+				double after = base.getDouble(args, 3);
+				int index = 0;
 				int j = 0;
 				while (true)
 				{
 					if (j == this.speedTable.Count)
 					{
-						this.speedTable.Add(speed2);
-						index2 = j;
+						this.speedTable.Add(speed);
+						index = j;
 						break;
 					}
-					if (speed2 == this.speedTable[j])
+					if (speed == this.speedTable[j])
 					{
-						index2 = j;
+						index = j;
 						break;
 					}
 					j++;
 				}
-				if (this.powerShifts.Count <= index2)
+				if (this.powerShifts.Count <= index)
 				{
 					this.powerShifts.Add(new List<OblelorPointD>());
 				}
-				this.powerShifts[index2].Add(new OblelorPointD(point2, after2));
+				this.powerShifts[index].Add(new OblelorPointD(point, after));
 			}
 			else
 			{
@@ -126,17 +126,17 @@ namespace Oblelor.VisionControls
 						" mm/sec), No Correction Values"
 					}));
 				}
-				double value;
-				double value2;
+				double lowSpeed;
+				double highSpeed;
 				if (this.speedTable[i] <= this.speedTable[i + 1])
 				{
-					value = this.speedTable[i];
-					value2 = this.speedTable[i + 1];
+					lowSpeed = this.speedTable[i];
+					highSpeed = this.speedTable[i + 1];
 				}
 				else
 				{
-					value = this.speedTable[i + 1];
-					value2 = this.speedTable[i];
+					lowSpeed = this.speedTable[i + 1];
+					highSpeed = this.speedTable[i];
 				}
 				if (tabspeed == this.speedTable[i])
 				{
@@ -148,11 +148,11 @@ namespace Oblelor.VisionControls
 					index = i + 1;
 					break;
 				}
-				// Example: speeds 100 and 200 with tabspeed 150 give num = 0.5, and Y values 0.2
+				// Example: speeds 100 and 200 with tabspeed 150 give ratio = 0.5, and Y values 0.2
 				// and 0.4 give 0.3.
-				if (value < tabspeed && tabspeed < value2)
+				if (lowSpeed < tabspeed && tabspeed < highSpeed)
 				{
-					double num = (tabspeed - this.speedTable[i]) / (this.speedTable[i + 1] - this.speedTable[i]);
+					double ratio = (tabspeed - this.speedTable[i]) / (this.speedTable[i + 1] - this.speedTable[i]);
 					// The interpolated speed is inserted into the tables, so later calls with this
 					// speed hit it as an exact match. The tables grow with each new speed.
 					List<OblelorPointD> newExposure = new List<OblelorPointD>();
@@ -163,9 +163,9 @@ namespace Oblelor.VisionControls
 						throw new Exception(string.Concat(new object[]
 						{
 							"Mismatch Exposure Delay Count between ",
-							value,
+							lowSpeed,
 							" [mm/sec] and ",
-							value2,
+							highSpeed,
 							" [mm/sec], Cannot Interpolate"
 						}));
 					}
@@ -176,13 +176,13 @@ namespace Oblelor.VisionControls
 							throw new Exception(string.Concat(new object[]
 							{
 								"Mismatch Exposure Delay Value between ",
-								value,
+								lowSpeed,
 								" [mm/sec] and ",
-								value2,
+								highSpeed,
 								" [mm/sec], Cannot Interpolate"
 							}));
 						}
-						double y = this.exposureShifts[i][j].Y + (this.exposureShifts[i + 1][j].Y - this.exposureShifts[i][j].Y) * num;
+						double y = this.exposureShifts[i][j].Y + (this.exposureShifts[i + 1][j].Y - this.exposureShifts[i][j].Y) * ratio;
 						newExposure.Add(new OblelorPointD(this.exposureShifts[i][j].X, y));
 					}
 					List<OblelorPointD> newPower = new List<OblelorPointD>();
@@ -191,9 +191,9 @@ namespace Oblelor.VisionControls
 						throw new Exception(string.Concat(new object[]
 						{
 							"Mismatch Power Delay Count between ",
-							value,
+							lowSpeed,
 							" [mm/sec] and ",
-							value2,
+							highSpeed,
 							" [mm/sec], Cannot Interpolate"
 						}));
 					}
@@ -204,14 +204,14 @@ namespace Oblelor.VisionControls
 							throw new Exception(string.Concat(new object[]
 							{
 								"Mismatch Power Delay Value between ",
-								value,
+								lowSpeed,
 								" [mm/sec] and ",
-								value2,
+								highSpeed,
 								" [mm/sec], Cannot Interpolate"
 							}));
 						}
-						double y2 = this.powerShifts[i][k].Y + (this.powerShifts[i + 1][k].Y - this.powerShifts[i][k].Y) * num;
-						newPower.Add(new OblelorPointD(this.powerShifts[i][k].X, y2));
+						double y = this.powerShifts[i][k].Y + (this.powerShifts[i + 1][k].Y - this.powerShifts[i][k].Y) * ratio;
+						newPower.Add(new OblelorPointD(this.powerShifts[i][k].X, y));
 					}
 					this.speedTable.Insert(i + 1, tabspeed);
 					this.exposureShifts.Insert(i + 1, newExposure);
@@ -231,7 +231,7 @@ namespace Oblelor.VisionControls
 					exposure
 				}));
 			}
-			double num7 = 0.0;
+			double shift = 0.0;
 			// The exposure must fall inside a tabulated X range, otherwise this throws. A list
 			// with one point always throws.
 			for (i = 0; i < this.exposureShifts[index].Count; i++)
@@ -246,14 +246,14 @@ namespace Oblelor.VisionControls
 						exposure
 					}));
 				}
-				double x = this.exposureShifts[index][i].X;
+				double x1 = this.exposureShifts[index][i].X;
 				double x2 = this.exposureShifts[index][i + 1].X;
-				double y3 = this.exposureShifts[index][i].Y;
-				double y4 = (i < this.exposureShifts[index].Count) ? this.exposureShifts[index][i + 1].Y : this.exposureShifts[index][i].Y;
-				if (x <= exposure && exposure <= x2)
+				double y1 = this.exposureShifts[index][i].Y;
+				double y2 = (i < this.exposureShifts[index].Count) ? this.exposureShifts[index][i + 1].Y : this.exposureShifts[index][i].Y;
+				if (x1 <= exposure && exposure <= x2)
 				{
-					double num9 = (exposure - x) / (x2 - x);
-					num7 = y3 + (y4 - y3) * num9;
+					double ratio = (exposure - x1) / (x2 - x1);
+					shift = y1 + (y2 - y1) * ratio;
 					break;
 				}
 			}
@@ -264,18 +264,18 @@ namespace Oblelor.VisionControls
 				{
 					break;
 				}
-				double x3 = this.powerShifts[index][i].X;
-				double x4 = this.powerShifts[index][i + 1].X;
-				double y5 = this.powerShifts[index][i].Y;
-				double y6 = (i < this.powerShifts[index].Count) ? this.powerShifts[index][i + 1].Y : this.powerShifts[index][i].Y;
-				if (x3 <= power && power <= x4)
+				double x1 = this.powerShifts[index][i].X;
+				double x2 = this.powerShifts[index][i + 1].X;
+				double y1 = this.powerShifts[index][i].Y;
+				double y2 = (i < this.powerShifts[index].Count) ? this.powerShifts[index][i + 1].Y : this.powerShifts[index][i].Y;
+				if (x1 <= power && power <= x2)
 				{
-					double num11 = (power - x3) / (x4 - x3);
-					num7 += y5 + (y6 - y5) * num11;
+					double ratio = (power - x1) / (x2 - x1);
+					shift += y1 + (y2 - y1) * ratio;
 					break;
 				}
 			}
-			return num7;
+			return shift;
 		}
 	}
 }
