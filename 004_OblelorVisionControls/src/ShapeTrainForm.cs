@@ -65,28 +65,28 @@ namespace Oblelor.VisionControls
             {
                 // Lock-free add: retry until no other thread has swapped the handler list between
                 // the read and the exchange.
-                EventHandler eventHandler = this.closingHandler;
-                EventHandler eventHandler2;
+                EventHandler current = this.closingHandler;
+                EventHandler seen;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.closingHandler, value2, eventHandler2);
+                    seen = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(seen, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.closingHandler, updated, seen);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != seen);
             }
             remove
             {
                 // Same compare-and-swap retry as add, so a concurrent add or remove is never lost.
-                EventHandler eventHandler = this.closingHandler;
-                EventHandler eventHandler2;
+                EventHandler current = this.closingHandler;
+                EventHandler seen;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.closingHandler, value2, eventHandler2);
+                    seen = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(seen, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.closingHandler, updated, seen);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != seen);
             }
         }
 
@@ -212,20 +212,20 @@ namespace Oblelor.VisionControls
             }
             CogRectangleAffine cogRectangleAffine = new CogRectangleAffine();
             cogRectangleAffine.Color = CogColorConstants.Blue;
-            double num = this.rotate;
+            double angle = this.rotate;
             // Offset the region corner by the mark center, then convert to pixels. Example: center
             // 2.0, Min -1.0, Resolution 0.01 gives 100 px.
-            double x = (this.center.X + this.region.Min.X) / (double)this.tool.Measure[this.channel].CommonParams.Resolution;
-            double y = (this.center.Y + this.region.Min.Y) / (double)this.tool.Measure[this.channel].CommonParams.Resolution;
-            double num2 = (this.region.Max.X - this.region.Min.X) / (double)this.tool.Measure[this.channel].CommonParams.Resolution;
-            double num3 = (this.region.Max.Y - this.region.Min.Y) / (double)this.tool.Measure[this.channel].CommonParams.Resolution;
+            double x = (this.center.X + this.region.Min.X) / this.tool.Measure[this.channel].CommonParams.Resolution;
+            double y = (this.center.Y + this.region.Min.Y) / this.tool.Measure[this.channel].CommonParams.Resolution;
+            double width = (this.region.Max.X - this.region.Min.X) / this.tool.Measure[this.channel].CommonParams.Resolution;
+            double height = (this.region.Max.Y - this.region.Min.Y) / this.tool.Measure[this.channel].CommonParams.Resolution;
             // Rotate the corner about the box center by the mark angle (radians) so the box
             // turns with the mark, as the train region does.
-            double cx = x + num2 / 2.0;
-            double cy = y + num3 / 2.0;
-            double originX = cx + (x - cx) * Math.Cos(num) - (y - cy) * Math.Sin(num);
-            double originY = cy + (x - cx) * Math.Sin(num) + (y - cy) * Math.Cos(num);
-            cogRectangleAffine.SetOriginLengthsRotationSkew(originX, originY, num2, num3, num, 0.0);
+            double cx = x + width / 2.0;
+            double cy = y + height / 2.0;
+            double originX = cx + (x - cx) * Math.Cos(angle) - (y - cy) * Math.Sin(angle);
+            double originY = cy + (x - cx) * Math.Sin(angle) + (y - cy) * Math.Cos(angle);
+            cogRectangleAffine.SetOriginLengthsRotationSkew(originX, originY, width, height, angle, 0.0);
             markShapes.Add(cogRectangleAffine);
             this.markDisplay.ClearResults();
             this.markDisplay.Shapes = markShapes;
@@ -252,40 +252,40 @@ namespace Oblelor.VisionControls
             MeasureConfig.TrainParams trainParams = this.tool.Measure[this.channel].TrainParams;
             try
             {
-                MeasureConfig.TrainParams trainParams2 = new MeasureConfig.TrainParams();
+                MeasureConfig.TrainParams dialogParams = new MeasureConfig.TrainParams();
                 switch (this.trainAlgorithm.SelectedIndex)
                 {
                     case 0:
-                        trainParams2.Algorithm = CogPMAlignTrainAlgorithmConstants.PatMax;
+                        dialogParams.Algorithm = CogPMAlignTrainAlgorithmConstants.PatMax;
                         break;
                     case 1:
-                        trainParams2.Algorithm = CogPMAlignTrainAlgorithmConstants.PatQuick;
+                        dialogParams.Algorithm = CogPMAlignTrainAlgorithmConstants.PatQuick;
                         break;
                     case 2:
-                        trainParams2.Algorithm = CogPMAlignTrainAlgorithmConstants.PatFlex;
+                        dialogParams.Algorithm = CogPMAlignTrainAlgorithmConstants.PatFlex;
                         break;
                     case 3:
-                        trainParams2.Algorithm = CogPMAlignTrainAlgorithmConstants.PatMaxAndPatQuick;
+                        dialogParams.Algorithm = CogPMAlignTrainAlgorithmConstants.PatMaxAndPatQuick;
                         break;
                     default:
-                        trainParams2.Algorithm = CogPMAlignTrainAlgorithmConstants.PatMaxHighSensitivity;
+                        dialogParams.Algorithm = CogPMAlignTrainAlgorithmConstants.PatMaxHighSensitivity;
                         break;
                 }
-                trainParams2.Elasticity = (double)this.trainElasticity.Value;
-                trainParams2.TrainWithImage = true;
+                dialogParams.Elasticity = (double)this.trainElasticity.Value;
+                dialogParams.TrainWithImage = true;
                 if (this.trainGrainLimitAutoSelect.Checked)
                 {
-                    trainParams2.GrainLimitAutoSelect = true;
+                    dialogParams.GrainLimitAutoSelect = true;
                 }
                 else
                 {
-                    trainParams2.GrainLimitAutoSelect = false;
+                    dialogParams.GrainLimitAutoSelect = false;
                 }
-                trainParams2.GrainLimitCoarse = (double)this.trainGrainLimitCoarse.Value;
-                trainParams2.GrainLimitFine = (double)this.trainGrainLimitFine.Value;
+                dialogParams.GrainLimitCoarse = (double)this.trainGrainLimitCoarse.Value;
+                dialogParams.GrainLimitFine = (double)this.trainGrainLimitFine.Value;
                 // Training reads its parameters from the tool, so they must be set before
                 // CreateAlignModelFromImage.
-                this.tool.Measure[this.channel].TrainParams = trainParams2;
+                this.tool.Measure[this.channel].TrainParams = dialogParams;
                 this.pattern = this.tool.Measure[this.channel].CreateAlignModelFromImage(this.markDisplay.Image, this.ignorePolarity.Checked, this.region, this.center, this.rotate);
                 // The align tool keeps the new pattern after training; only TrainParams are
                 // restored.
