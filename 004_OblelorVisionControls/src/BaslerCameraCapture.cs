@@ -22,83 +22,83 @@ namespace Oblelor.VisionControls {
             try {
                 converter = new PixelDataConverter();
             } catch (Exception e) {
-                string hoge = e.StackTrace;
+                string stackTrace = e.StackTrace;
             }
         }
 
         public override double ExposureTime {
             get {
-                double exp1 = 0.0;
-                double exp2 = 0.0;
+                double cam_exposure = 0.0;
+                double timer = 0.0;
                 if (camera.Parameters.Contains(PLCamera.ExposureTimeAbs)) {
-                    exp1 = camera.Parameters[PLCamera.ExposureTimeAbs].GetValue() / 1e3; // [ms]
+                    cam_exposure = camera.Parameters[PLCamera.ExposureTimeAbs].GetValue() / 1e3; // [ms]
                 } else if (camera.Parameters.Contains(PLCamera.ExposureTime)) {
-                    exp1 = camera.Parameters[PLCamera.ExposureTime].GetValue() / 1e3; // [ms]
+                    cam_exposure = camera.Parameters[PLCamera.ExposureTime].GetValue() / 1e3; // [ms]
                 } else {
                     throw new Exception("Cannot Get Exposure Time");
                 }
                 if (camera.Parameters.Contains(PLCamera.TimerDurationAbs)) {
-                    exp2 = camera.Parameters[PLCamera.TimerDurationAbs].GetValue() / 1e3; // [ms]
+                    timer = camera.Parameters[PLCamera.TimerDurationAbs].GetValue() / 1e3; // [ms]
                 } else if (camera.Parameters.Contains(PLCamera.TimerDuration)) {
-                    exp2 = camera.Parameters[PLCamera.TimerDuration].GetValue() / 1e3; // [ms]
+                    timer = camera.Parameters[PLCamera.TimerDuration].GetValue() / 1e3; // [ms]
                 } else {
                     // Models without a timer fall back to the exposure value, so the Min has no
                     // effect.
-                    exp2 = exp1;
+                    timer = cam_exposure;
                 }
                 // Reports the shorter of exposure time and timer duration. The setter clamps the
                 // timer to its maximum, so a long exposure reads back as the timer maximum. For
                 // example, with exposure 5000 us and timer 1000 us this returns 1.0 ms.
-                return Math.Min(exp1, exp2);
+                return Math.Min(cam_exposure, timer);
             }
             set {
-                double exp1, exp2, exp3, tmp1, tmp2;
+                double cam_min, cam_max, paramValue, timer_min, timer_max;
                 lock (this) {
                     // Callers pass milliseconds and the camera takes microseconds: 2.5 ms becomes
                     // 2500 us.
-                    exp3 = value * 1e3; // [us]
+                    paramValue = value * 1e3; // [us]
                     if (camera.Parameters.Contains(PLCamera.ExposureTimeAbs)) {
-                        exp1 = camera.Parameters[PLCamera.ExposureTimeAbs].GetMinimum();
-                        exp2 = camera.Parameters[PLCamera.ExposureTimeAbs].GetMaximum();
+                        cam_min = camera.Parameters[PLCamera.ExposureTimeAbs].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.ExposureTimeAbs].GetMaximum();
                         // Only the lower bound is clamped here; a value above the maximum goes to
-                        // SetValue as given. exp2 is read but never used for the exposure.
-                        if (exp3 < exp1) {
-                            camera.Parameters[PLCamera.ExposureTimeAbs].SetValue(exp1);
+                        // SetValue as given. cam_max is read but never used for the exposure.
+                        if (paramValue < cam_min) {
+                            camera.Parameters[PLCamera.ExposureTimeAbs].SetValue(cam_min);
                         } else {
-                            camera.Parameters[PLCamera.ExposureTimeAbs].SetValue(exp3);
+                            camera.Parameters[PLCamera.ExposureTimeAbs].SetValue(paramValue);
                         }
                     } else if (camera.Parameters.Contains(PLCamera.ExposureTime)) {
-                        exp1 = camera.Parameters[PLCamera.ExposureTime].GetMinimum();
-                        exp2 = camera.Parameters[PLCamera.ExposureTime].GetMaximum();
-                        if (exp3 < exp1) {
-                            camera.Parameters[PLCamera.ExposureTime].SetValue(exp1);
+                        cam_min = camera.Parameters[PLCamera.ExposureTime].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.ExposureTime].GetMaximum();
+                        if (paramValue < cam_min) {
+                            camera.Parameters[PLCamera.ExposureTime].SetValue(cam_min);
                         } else {
-                            camera.Parameters[PLCamera.ExposureTime].SetValue(exp3);
+                            camera.Parameters[PLCamera.ExposureTime].SetValue(paramValue);
                         }
                     } else {
                         throw new Exception("Cannot Set Exposure Time");
                     }
                     if (camera.Parameters.Contains(PLCamera.TimerDurationAbs)) {
-                        tmp1 = camera.Parameters[PLCamera.TimerDurationAbs].GetMinimum();
-                        tmp2 = camera.Parameters[PLCamera.TimerDurationAbs].GetMaximum();
+                        timer_min = camera.Parameters[PLCamera.TimerDurationAbs].GetMinimum();
+                        timer_max = camera.Parameters[PLCamera.TimerDurationAbs].GetMaximum();
                         // The timer output pulse follows the exposure length, clamped on both ends
                         // into the timer's own range.
-                        if (exp3 < tmp1) {
-                            camera.Parameters[PLCamera.TimerDurationAbs].SetValue(tmp1);
-                        } else if (exp3 < tmp2) {
-                            camera.Parameters[PLCamera.TimerDurationAbs].SetValue(exp3);
+                        if (paramValue < timer_min) {
+                            camera.Parameters[PLCamera.TimerDurationAbs].SetValue(timer_min);
+                        } else if (paramValue < timer_max) {
+                            camera.Parameters[PLCamera.TimerDurationAbs].SetValue(paramValue);
                         } else {
-                            camera.Parameters[PLCamera.TimerDurationAbs].SetValue(tmp2);
+                            camera.Parameters[PLCamera.TimerDurationAbs].SetValue(timer_max);
                         }
                     } else if (camera.Parameters.Contains(PLCamera.TimerDuration)) {
-                        tmp1 = camera.Parameters[PLCamera.TimerDuration].GetMinimum();
-                        tmp2 = camera.Parameters[PLCamera.TimerDuration].GetMaximum();
-                        if (exp3 < tmp1) {
-                            camera.Parameters[PLCamera.TimerDuration].SetValue(tmp1);
-                        } else if (exp3 < tmp2) {
-                            camera.Parameters[PLCamera.TimerDuration].SetValue(exp3);
+                        timer_min = camera.Parameters[PLCamera.TimerDuration].GetMinimum();
+                        timer_max = camera.Parameters[PLCamera.TimerDuration].GetMaximum();
+                        if (paramValue < timer_min) {
+                            camera.Parameters[PLCamera.TimerDuration].SetValue(timer_min);
+                        } else if (paramValue < timer_max) {
+                            camera.Parameters[PLCamera.TimerDuration].SetValue(paramValue);
                         } else {
-                            camera.Parameters[PLCamera.TimerDuration].SetValue(tmp2);
+                            camera.Parameters[PLCamera.TimerDuration].SetValue(timer_max);
                         }
                     }
                 }
@@ -111,58 +111,58 @@ namespace Oblelor.VisionControls {
         /// </summary>
         public override double Brightness {
             get {
-                double tmp1, tmp2, tmp3;
+                double cam_min, cam_max, cam_val;
                 lock (this) {
                     if (camera.Parameters.Contains(PLCamera.BlackLevelAbs)) {
-                        tmp1 = camera.Parameters[PLCamera.BlackLevelAbs].GetMinimum();
-                        tmp2 = camera.Parameters[PLCamera.BlackLevelAbs].GetMaximum();
-                        tmp3 = camera.Parameters[PLCamera.BlackLevelAbs].GetValue();
+                        cam_min = camera.Parameters[PLCamera.BlackLevelAbs].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.BlackLevelAbs].GetMaximum();
+                        cam_val = camera.Parameters[PLCamera.BlackLevelAbs].GetValue();
                     } else if (camera.Parameters.Contains(PLCamera.BlackLevel)) {
-                        tmp1 = camera.Parameters[PLCamera.BlackLevel].GetMinimum();
-                        tmp2 = camera.Parameters[PLCamera.BlackLevel].GetMaximum();
-                        tmp3 = camera.Parameters[PLCamera.BlackLevel].GetValue();
+                        cam_min = camera.Parameters[PLCamera.BlackLevel].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.BlackLevel].GetMaximum();
+                        cam_val = camera.Parameters[PLCamera.BlackLevel].GetValue();
                     } else if (camera.Parameters.Contains(PLCamera.BlackLevelRaw)) {
-                        tmp1 = camera.Parameters[PLCamera.BlackLevelRaw].GetMinimum();
-                        tmp2 = camera.Parameters[PLCamera.BlackLevelRaw].GetMaximum();
-                        tmp3 = camera.Parameters[PLCamera.BlackLevelRaw].GetValue();
+                        cam_min = camera.Parameters[PLCamera.BlackLevelRaw].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.BlackLevelRaw].GetMaximum();
+                        cam_val = camera.Parameters[PLCamera.BlackLevelRaw].GetValue();
                     } else {
                         throw new Exception("Cannot Get Brightness");
                     }
                     // Normalises the current value into 0..1 over the device range. For example,
                     // min 0, max 4095 and value 1024 give about 0.25. If min equals max this
                     // divides by zero.
-                    return (tmp3 - tmp1) / (tmp2 - tmp1);
+                    return (cam_val - cam_min) / (cam_max - cam_min);
                 }
             }
             set {
-                double tmp1, tmp2, tmp3, tmp4;
+                double param_val, cam_min, cam_max, cam_val;
                 lock (this) {
-                    tmp1 = value;
+                    param_val = value;
                     // Input is clamped to 0..1 before it is mapped onto the device range.
-                    if (tmp1 < 0.0) {
-                        tmp1 = 0.0;
-                    } else if (tmp1 > 1.0) {
-                        tmp1 = 1.0;
+                    if (param_val < 0.0) {
+                        param_val = 0.0;
+                    } else if (param_val > 1.0) {
+                        param_val = 1.0;
                     }
                     if (camera.Parameters.Contains(PLCamera.BlackLevelAbs)) {
-                        tmp2 = camera.Parameters[PLCamera.BlackLevelAbs].GetMinimum();
-                        tmp3 = camera.Parameters[PLCamera.BlackLevelAbs].GetMaximum();
+                        cam_min = camera.Parameters[PLCamera.BlackLevelAbs].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.BlackLevelAbs].GetMaximum();
                         // Linear map from 0..1 onto min..max. For example, 0.5 over 0..4095 gives
                         // 2047.5.
-                        tmp4 = tmp2 + ((tmp3 - tmp2) * tmp1);
-                        camera.Parameters[PLCamera.BlackLevelAbs].SetValue(tmp4);
+                        cam_val = cam_min + ((cam_max - cam_min) * param_val);
+                        camera.Parameters[PLCamera.BlackLevelAbs].SetValue(cam_val);
                     } else if (camera.Parameters.Contains(PLCamera.BlackLevel)) {
-                        tmp2 = camera.Parameters[PLCamera.BlackLevel].GetMinimum();
-                        tmp3 = camera.Parameters[PLCamera.BlackLevel].GetMaximum();
-                        tmp4 = tmp2 + ((tmp3 - tmp2) * tmp1);
-                        camera.Parameters[PLCamera.BlackLevel].SetValue(tmp4);
+                        cam_min = camera.Parameters[PLCamera.BlackLevel].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.BlackLevel].GetMaximum();
+                        cam_val = cam_min + ((cam_max - cam_min) * param_val);
+                        camera.Parameters[PLCamera.BlackLevel].SetValue(cam_val);
                     } else if (camera.Parameters.Contains(PLCamera.BlackLevelRaw)) {
-                        tmp2 = camera.Parameters[PLCamera.BlackLevelRaw].GetMinimum();
-                        tmp3 = camera.Parameters[PLCamera.BlackLevelRaw].GetMaximum();
-                        tmp4 = tmp2 + ((tmp3 - tmp2) * tmp1);
+                        cam_min = camera.Parameters[PLCamera.BlackLevelRaw].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.BlackLevelRaw].GetMaximum();
+                        cam_val = cam_min + ((cam_max - cam_min) * param_val);
                         // The Raw node is an integer, so the fraction is truncated toward zero:
                         // 2047.5 becomes 2047.
-                        camera.Parameters[PLCamera.BlackLevelRaw].SetValue((long)tmp4);
+                        camera.Parameters[PLCamera.BlackLevelRaw].SetValue((long)cam_val);
                     } else {
                         throw new Exception("Cannot Set Brightness");
                     }
@@ -176,51 +176,51 @@ namespace Oblelor.VisionControls {
         /// </summary>
         public override double Contrast {
             get {
-                double tmp1, tmp2, tmp3;
+                double cam_min, cam_max, cam_val;
                 lock (this) {
                     if (camera.Parameters.Contains(PLCamera.GainAbs)) {
-                        tmp1 = camera.Parameters[PLCamera.GainAbs].GetMinimum();
-                        tmp2 = camera.Parameters[PLCamera.GainAbs].GetMaximum();
-                        tmp3 = camera.Parameters[PLCamera.GainAbs].GetValue();
+                        cam_min = camera.Parameters[PLCamera.GainAbs].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.GainAbs].GetMaximum();
+                        cam_val = camera.Parameters[PLCamera.GainAbs].GetValue();
                     } else if (camera.Parameters.Contains(PLCamera.Gain)) {
-                        tmp1 = camera.Parameters[PLCamera.Gain].GetMinimum();
-                        tmp2 = camera.Parameters[PLCamera.Gain].GetMaximum();
-                        tmp3 = camera.Parameters[PLCamera.Gain].GetValue();
+                        cam_min = camera.Parameters[PLCamera.Gain].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.Gain].GetMaximum();
+                        cam_val = camera.Parameters[PLCamera.Gain].GetValue();
                     } else if (camera.Parameters.Contains(PLCamera.GainRaw)) {
-                        tmp1 = camera.Parameters[PLCamera.GainRaw].GetMinimum();
-                        tmp2 = camera.Parameters[PLCamera.GainRaw].GetMaximum();
-                        tmp3 = camera.Parameters[PLCamera.GainRaw].GetValue();
+                        cam_min = camera.Parameters[PLCamera.GainRaw].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.GainRaw].GetMaximum();
+                        cam_val = camera.Parameters[PLCamera.GainRaw].GetValue();
                     } else {
                         throw new Exception("Cannot Get Contrast");
                     }
-                    return (tmp3 - tmp1) / (tmp2 - tmp1);
+                    return (cam_val - cam_min) / (cam_max - cam_min);
                 }
             }
             set {
-                double tmp1, tmp2, tmp3, tmp4;
+                double param_val, cam_min, cam_max, cam_val;
                 lock (this) {
-                    tmp1 = value;
-                    if (tmp1 < 0.0) {
-                        tmp1 = 0.0;
-                    } else if (tmp1 > 1.0) {
-                        tmp1 = 1.0;
+                    param_val = value;
+                    if (param_val < 0.0) {
+                        param_val = 0.0;
+                    } else if (param_val > 1.0) {
+                        param_val = 1.0;
                     }
                     if (camera.Parameters.Contains(PLCamera.GainAbs)) {
-                        tmp2 = camera.Parameters[PLCamera.GainAbs].GetMinimum();
-                        tmp3 = camera.Parameters[PLCamera.GainAbs].GetMaximum();
-                        tmp4 = tmp2 + ((tmp3 - tmp2) * tmp1);
-                        camera.Parameters[PLCamera.GainAbs].SetValue(tmp4);
+                        cam_min = camera.Parameters[PLCamera.GainAbs].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.GainAbs].GetMaximum();
+                        cam_val = cam_min + ((cam_max - cam_min) * param_val);
+                        camera.Parameters[PLCamera.GainAbs].SetValue(cam_val);
                     } else if (camera.Parameters.Contains(PLCamera.Gain)) {
-                        tmp2 = camera.Parameters[PLCamera.Gain].GetMinimum();
-                        tmp3 = camera.Parameters[PLCamera.Gain].GetMaximum();
-                        tmp4 = tmp2 + ((tmp3 - tmp2) * tmp1);
-                        camera.Parameters[PLCamera.Gain].SetValue(tmp4);
+                        cam_min = camera.Parameters[PLCamera.Gain].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.Gain].GetMaximum();
+                        cam_val = cam_min + ((cam_max - cam_min) * param_val);
+                        camera.Parameters[PLCamera.Gain].SetValue(cam_val);
                     } else if (camera.Parameters.Contains(PLCamera.GainRaw)) {
-                        tmp2 = camera.Parameters[PLCamera.GainRaw].GetMinimum();
-                        tmp3 = camera.Parameters[PLCamera.GainRaw].GetMaximum();
-                        tmp4 = tmp2 + ((tmp3 - tmp2) * tmp1);
+                        cam_min = camera.Parameters[PLCamera.GainRaw].GetMinimum();
+                        cam_max = camera.Parameters[PLCamera.GainRaw].GetMaximum();
+                        cam_val = cam_min + ((cam_max - cam_min) * param_val);
                         // GainRaw is an integer node, so the mapped value is truncated.
-                        camera.Parameters[PLCamera.GainRaw].SetValue((long)tmp4);
+                        camera.Parameters[PLCamera.GainRaw].SetValue((long)cam_val);
                     } else {
                         throw new Exception("Cannot Set Contrast");
                     }
