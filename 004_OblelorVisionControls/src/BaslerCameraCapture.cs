@@ -284,7 +284,7 @@ namespace Oblelor.VisionControls {
                 camera.Parameters[PLCamera.LineSource].SetValue("TimerActive");
                 // Sets the heartbeat timeout to int.MaxValue, so the camera will not drop the
                 // connection while the host is paused, for example in a debugger.
-                camera.Parameters[PLCamera.GevHeartbeatTimeout].SetValue(2147483647);
+                camera.Parameters[PLCamera.GevHeartbeatTimeout].SetValue(int.MaxValue);
                 camera.Parameters[PLCamera.GevSCPSPacketSize].SetValue(CommonParams.GigEPacketSize);
                 // Zero inter-packet delay and zero frame transmission delay.
                 camera.Parameters[PLCamera.GevSCPD].SetValue(0);
@@ -299,7 +299,7 @@ namespace Oblelor.VisionControls {
                 camera.Parameters[PLCamera.LineInverter].SetValue(false);
                 camera.Parameters[PLCamera.LineSource].SetValue("FlashWindow");
                 camera.Parameters[PLCamera.GlobalResetReleaseModeEnable].SetValue(true);
-                camera.Parameters[PLCamera.GevHeartbeatTimeout].SetValue(2147483647);
+                camera.Parameters[PLCamera.GevHeartbeatTimeout].SetValue(int.MaxValue);
                 camera.Parameters[PLCamera.GevSCPSPacketSize].SetValue(CommonParams.GigEPacketSize);
                 camera.Parameters[PLCamera.GevSCPD].SetValue(0);
                 camera.Parameters[PLCamera.GevSCFTD].SetValue(0);

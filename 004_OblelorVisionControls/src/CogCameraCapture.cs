@@ -225,7 +225,7 @@ namespace Oblelor.VisionControls
                 
                 // The largest int value is used so the GigE heartbeat timeout is effectively never
                 // reached while the connection is idle.
-                AcqFifo.FrameGrabber.OwnedGigEAccess.SetIntegerFeature("GevHeartbeatTimeout", 2147483647);
+                AcqFifo.FrameGrabber.OwnedGigEAccess.SetIntegerFeature("GevHeartbeatTimeout", int.MaxValue);
                 // The packet size comes from CommonParams and is cast to uint for
                 // SetIntegerFeature. Packet delay and frame transmission delay are both set to
                 // zero.
@@ -249,7 +249,7 @@ namespace Oblelor.VisionControls
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetFeature("LineSource", "TimerActive"); // 설정한 타이머가 기본 작동될때 out1핀이 출력으로 나가게함
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetFeature("LineSource", "FlashWindow"); // 타임으로 기본 작동하더라도 셔터가 닫을 때 out1핀이 출력으로 나가게함  
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetFeature("GlobalResetReleaseModeEnable", "1");    // 라인 스캔에서 하나의 라인이 잡모션에 의해 순차적으로 찍히는것을 방지함
-                AcqFifo.FrameGrabber.OwnedGigEAccess.SetIntegerFeature("GevHeartbeatTimeout", 2147483647);
+                AcqFifo.FrameGrabber.OwnedGigEAccess.SetIntegerFeature("GevHeartbeatTimeout", int.MaxValue);
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetIntegerFeature("GevSCPSPacketSize", (uint)CommonParams.GigEPacketSize);
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetIntegerFeature("GevSCPD", 0);
                 AcqFifo.FrameGrabber.OwnedGigEAccess.SetIntegerFeature("GevSCFTD", 0);
