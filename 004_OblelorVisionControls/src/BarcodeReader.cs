@@ -27,7 +27,7 @@ namespace Oblelor.VisionControls
             //測定終了
             sw.Stop();
             // RunTime is in seconds and includes subsampling as well as decoding.
-            RunTime = (double)(sw.ElapsedMilliseconds / 1000.0);
+            RunTime = sw.ElapsedMilliseconds / 1000.0;
 
             // A run that completes but decodes nothing still fails, so callers get either a
             // decoded string or an exception, never an empty result.

@@ -358,7 +358,7 @@ namespace Oblelor.VisionControls {
                 camera.Parameters[PLCamera.UserOutputValue].SetValue(false);
                 camera.Parameters[PLCamera.SoftwareSignalSelector].SetValue("SoftwareSignal1");
                 camera.Parameters[PLCamera.TimerSelector].SetValue("Timer1");
-                camera.Parameters[PLCamera.TimerDuration].SetValue((double)1000.0);
+                camera.Parameters[PLCamera.TimerDuration].SetValue(1000.0);
                 camera.Parameters[PLCamera.TimerDelay].SetValue(0.0);
                 camera.Parameters[PLCamera.TimerTriggerSource].SetValue("ExposureStart");
                 camera.Parameters[PLCamera.CounterSelector].SetValue("Counter1");

@@ -178,7 +178,7 @@ namespace Oblelor.VisionControls
                 semaphore = null;
 
                 stopWatch.Stop();
-                RunTime = (double)(stopWatch.ElapsedMilliseconds / 1000.0);
+                RunTime = stopWatch.ElapsedMilliseconds / 1000.0;
                 Debug.WriteLine(DateTime.Now.ToString("mm:ss:fff") + " <=== Stop Capture, Ch = " + channel + ", W = " + writeCount + ", R = " + readCount + ", T = " + captureTotal);
             }
         }
@@ -720,7 +720,7 @@ namespace Oblelor.VisionControls
                         OutputImage = filterImage(captureImage[readCount % captureImage.Length]);
 
                         stopWatch.Stop();
-                        RunTime = (double)(stopWatch.ElapsedMilliseconds / 1000.0);
+                        RunTime = stopWatch.ElapsedMilliseconds / 1000.0;
 
                         CaptureCompleted(this, readCount);
 

@@ -1010,8 +1010,8 @@ namespace Oblelor.VisionControls
                     nowPos.X -= onTheFlyShift.GetShiftValue(TableSpeed, ExposureTime, LightPower);
                     Records.Add(BlobTool.CreateLastRunRecord());
                     // The blob area, converted to physical units, is stored in the scale slot.
-                    Results.Add(new MarkResult(nowPos.X, nowPos.Y, blobs[0].Area * Math.Pow((double)CommonParams.Resolution, 2), 0, 0, MarkResult.AlignType.BlobSearch));
-                    res.Add(new MarkResult(nowPos.X, nowPos.Y, blobs[0].Area * Math.Pow((double)CommonParams.Resolution, 2), 0, 0, MarkResult.AlignType.BlobSearch));
+                    Results.Add(new MarkResult(nowPos.X, nowPos.Y, blobs[0].Area * Math.Pow(CommonParams.Resolution, 2), 0, 0, MarkResult.AlignType.BlobSearch));
+                    res.Add(new MarkResult(nowPos.X, nowPos.Y, blobs[0].Area * Math.Pow(CommonParams.Resolution, 2), 0, 0, MarkResult.AlignType.BlobSearch));
                 }
             }
             if (res.Count < positions.Count)
@@ -2242,8 +2242,8 @@ namespace Oblelor.VisionControls
                     double calcPosX = (bias34 - bias12) / (slope12 - slope34);
                     double calcPosY = slope12 * calcPosX + bias12;
                     // The blob area, in physical units, is stored in the scale slot.
-                    Results.Add(new MarkResult(calcPosX * CommonParams.Resolution, calcPosY * CommonParams.Resolution, nowBlob.Area * Math.Pow((double)CommonParams.Resolution, 2), 0, 0, MarkResult.AlignType.CornerCaliper));
-                    mks.Add(new MarkResult(calcPosX * CommonParams.Resolution, calcPosY * CommonParams.Resolution, nowBlob.Area * Math.Pow((double)CommonParams.Resolution, 2), 0, 0, MarkResult.AlignType.CornerCaliper));
+                    Results.Add(new MarkResult(calcPosX * CommonParams.Resolution, calcPosY * CommonParams.Resolution, nowBlob.Area * Math.Pow(CommonParams.Resolution, 2), 0, 0, MarkResult.AlignType.CornerCaliper));
+                    mks.Add(new MarkResult(calcPosX * CommonParams.Resolution, calcPosY * CommonParams.Resolution, nowBlob.Area * Math.Pow(CommonParams.Resolution, 2), 0, 0, MarkResult.AlignType.CornerCaliper));
                 }
             }
             return mks;

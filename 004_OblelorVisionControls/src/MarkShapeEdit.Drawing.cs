@@ -40,9 +40,9 @@ namespace Oblelor.VisionControls
             int    countY = (int)matrixMarkPitchNumY.Value;      // 원(○) Y방향 갯수
             // The GUI values are in um, and dividing by Resolution turns them into display units.
             // All other mark sizes and offsets below use the same division.
-            double pitchX = (double)(double)matrixMarkPitchX.Value / ratio;     // 원(○) 중심간 X방향 간격 [픽셀 단위]
-            double pitchY = (double)(double)matrixMarkPitchY.Value / ratio;     // 원(○) 중심간 Y방향 간격 [픽셀 단위]
-            double radius = (double)(double)matrixMarkRadius.Value / ratio;     // 원(○) 반지름 [픽셀 단위]
+            double pitchX = (double)matrixMarkPitchX.Value / ratio;     // 원(○) 중심간 X방향 간격 [픽셀 단위]
+            double pitchY = (double)matrixMarkPitchY.Value / ratio;     // 원(○) 중심간 Y방향 간격 [픽셀 단위]
+            double radius = (double)matrixMarkRadius.Value / ratio;     // 원(○) 반지름 [픽셀 단위]
 
             // 원(○) 갯수는 홀수개/통상 3개
             // 그림의 중앙을 (0,0) 원점으로 가정했을때..
@@ -78,13 +78,13 @@ namespace Oblelor.VisionControls
             {
                 CogRectangle rect = new CogRectangle();
 
-                double alignX = (double)(double)alignCenterX.Value;   // [px]
-                double alignY = (double)(double)alignCenterY.Value;   // [px]
+                double alignX = (double)alignCenterX.Value;   // [px]
+                double alignY = (double)alignCenterY.Value;   // [px]
                 // The box spans the outer edges of the grid plus the margin on both sides. For
                 // example, pitch 100, three circles, radius 20 and margin 10 give 100*2 +
                 // (20+10)*2 = 260 um.
-                double width  = (double)(double)((matrixMarkPitchX.Value * (matrixMarkPitchNumX.Value - 1)) + ((matrixMarkRadius.Value + alignMarginX.Value) * 2));  // [um]
-                double height = (double)(double)((matrixMarkPitchY.Value * (matrixMarkPitchNumY.Value - 1)) + ((matrixMarkRadius.Value + alignMarginY.Value) * 2));  // [um]
+                double width  = (double)((matrixMarkPitchX.Value * (matrixMarkPitchNumX.Value - 1)) + ((matrixMarkRadius.Value + alignMarginX.Value) * 2));  // [um]
+                double height = (double)((matrixMarkPitchY.Value * (matrixMarkPitchNumY.Value - 1)) + ((matrixMarkRadius.Value + alignMarginY.Value) * 2));  // [um]
 
                 // The centre and size are all divided by ratio before drawing, like the mark
                 // itself. The box is centred on alignCenter, not on dispMarkCenter.
@@ -127,23 +127,23 @@ namespace Oblelor.VisionControls
                 // cross has no protruding arms in either direction. The outline collapses to a plain
                 // width x height rectangle with four vertices.
                 shape.AddVertex(
-                (dispMarkCenter[ch].X - (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                (dispMarkCenter[ch].Y - (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                (dispMarkCenter[ch].X - (double)crossMarkWidth.Value / 2) / ratio,       // x
+                (dispMarkCenter[ch].Y - (double)crossMarkHeight.Value / 2) / ratio,      // y
                 -1);
 
                 shape.AddVertex(
-                (dispMarkCenter[ch].X + (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                (dispMarkCenter[ch].Y - (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                (dispMarkCenter[ch].X + (double)crossMarkWidth.Value / 2) / ratio,       // x
+                (dispMarkCenter[ch].Y - (double)crossMarkHeight.Value / 2) / ratio,      // y
                 -1);
 
                 shape.AddVertex(
-                (dispMarkCenter[ch].X + (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                (dispMarkCenter[ch].Y + (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                (dispMarkCenter[ch].X + (double)crossMarkWidth.Value / 2) / ratio,       // x
+                (dispMarkCenter[ch].Y + (double)crossMarkHeight.Value / 2) / ratio,      // y
                 -1);
 
                 shape.AddVertex(
-                (dispMarkCenter[ch].X - (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                (dispMarkCenter[ch].Y + (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                (dispMarkCenter[ch].X - (double)crossMarkWidth.Value / 2) / ratio,       // x
+                (dispMarkCenter[ch].Y + (double)crossMarkHeight.Value / 2) / ratio,      // y
                 -1);
             }
             else
@@ -153,63 +153,63 @@ namespace Oblelor.VisionControls
                 // crossMarkSizeX wide and crossMarkHeight tall. Reordering the vertices would make
                 // the polygon cross itself.
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X - (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y - (double)(double)crossMarkSizeY.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X - (double)crossMarkWidth.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y - (double)crossMarkSizeY.Value / 2) / ratio,      // y
                     -1);
 
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X + (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y - (double)(double)crossMarkSizeY.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X + (double)crossMarkWidth.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y - (double)crossMarkSizeY.Value / 2) / ratio,      // y
                     -1);
 
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X + (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y - (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X + (double)crossMarkWidth.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y - (double)crossMarkHeight.Value / 2) / ratio,      // y
                     -1);
 
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X + (double)(double)crossMarkSizeX.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y - (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X + (double)crossMarkSizeX.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y - (double)crossMarkHeight.Value / 2) / ratio,      // y
                     -1);
 
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X + (double)(double)crossMarkSizeX.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y + (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X + (double)crossMarkSizeX.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y + (double)crossMarkHeight.Value / 2) / ratio,      // y
                     -1);
 
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X + (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y + (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X + (double)crossMarkWidth.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y + (double)crossMarkHeight.Value / 2) / ratio,      // y
                     -1);
 
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X + (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y + (double)(double)crossMarkSizeY.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X + (double)crossMarkWidth.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y + (double)crossMarkSizeY.Value / 2) / ratio,      // y
                     -1);
 
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X - (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y + (double)(double)crossMarkSizeY.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X - (double)crossMarkWidth.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y + (double)crossMarkSizeY.Value / 2) / ratio,      // y
                     -1);
 
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X - (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y + (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X - (double)crossMarkWidth.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y + (double)crossMarkHeight.Value / 2) / ratio,      // y
                     -1);
 
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X - (double)(double)crossMarkSizeX.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y + (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X - (double)crossMarkSizeX.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y + (double)crossMarkHeight.Value / 2) / ratio,      // y
                     -1);
 
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X - (double)(double)crossMarkSizeX.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y - (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X - (double)crossMarkSizeX.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y - (double)crossMarkHeight.Value / 2) / ratio,      // y
                     -1);
 
                 shape.AddVertex(
-                    (dispMarkCenter[ch].X - (double)(double)crossMarkWidth.Value / 2) / ratio,       // x
-                    (dispMarkCenter[ch].Y - (double)(double)crossMarkHeight.Value / 2) / ratio,      // y
+                    (dispMarkCenter[ch].X - (double)crossMarkWidth.Value / 2) / ratio,       // x
+                    (dispMarkCenter[ch].Y - (double)crossMarkHeight.Value / 2) / ratio,      // y
                     -1);
             }
 
@@ -224,11 +224,11 @@ namespace Oblelor.VisionControls
             {
                 CogRectangle rect = new CogRectangle();
 
-                double alignX = (double)(double)alignCenterX.Value;   // [px]
-                double alignY = (double)(double)alignCenterY.Value;   // [px]
+                double alignX = (double)alignCenterX.Value;   // [px]
+                double alignY = (double)alignCenterY.Value;   // [px]
                 // The margin box uses the full arm lengths sizeX and sizeY, not the arm thickness.
-                double width = (double)(double)(crossMarkSizeX.Value + (alignMarginX.Value * 2));   // [um]
-                double height = (double)(double)(crossMarkSizeY.Value + (alignMarginY.Value * 2));   // [um]
+                double width = (double)(crossMarkSizeX.Value + (alignMarginX.Value * 2));   // [um]
+                double height = (double)(crossMarkSizeY.Value + (alignMarginY.Value * 2));   // [um]
 
                 rect.SetCenterWidthHeight(alignX / ratio, alignY / ratio, width / ratio, height / ratio);
                 rect.Color = CogColorConstants.Cyan;
@@ -259,10 +259,10 @@ namespace Oblelor.VisionControls
 
             double midX   = (dispMarkCenter[ch].X / ratio);
             double midY   = (dispMarkCenter[ch].Y / ratio);
-            double startX = (double)(double)cornerStartX.Value / ratio;
-            double startY = (double)(double)cornerStartY.Value / ratio;
-            double endX   = (double)(double)cornerEndX.Value / ratio;
-            double endY   = (double)(double)cornerEndY.Value / ratio;
+            double startX = (double)cornerStartX.Value / ratio;
+            double startY = (double)cornerStartY.Value / ratio;
+            double endX   = (double)cornerEndX.Value / ratio;
+            double endY   = (double)cornerEndY.Value / ratio;
 
             // Corner 그리기
             makeArrowLine(ch, midX + startX, midY + startY, midX, midY, addList);
@@ -273,13 +273,13 @@ namespace Oblelor.VisionControls
             {
                 CogRectangle rect = new CogRectangle();
 
-                double alignX = (double)(double)alignCenterX.Value;   // [px]
-                double alignY = (double)(double)alignCenterY.Value;   // [px]
+                double alignX = (double)alignCenterX.Value;   // [px]
+                double alignY = (double)alignCenterY.Value;   // [px]
                 // Here the margin is added to the span before doubling: (|end - start| + margin) *
                 // 2. For example, a span of 50 with a margin of 10 gives 120, whereas drawEdge
                 // would give 50 + 20 = 70.
-                double width  = (double)(double)(Math.Abs(cornerEndX.Value - cornerStartX.Value) + alignMarginX.Value) * 2;   // [um]
-                double height = (double)(double)(Math.Abs(cornerEndY.Value - cornerStartY.Value) + alignMarginY.Value) * 2;   // [um]
+                double width  = (double)(Math.Abs(cornerEndX.Value - cornerStartX.Value) + alignMarginX.Value) * 2;   // [um]
+                double height = (double)(Math.Abs(cornerEndY.Value - cornerStartY.Value) + alignMarginY.Value) * 2;   // [um]
 
                 rect.SetCenterWidthHeight(alignX / ratio, alignY / ratio, width / ratio, height / ratio);
                 rect.Color = CogColorConstants.Cyan;
@@ -322,12 +322,12 @@ namespace Oblelor.VisionControls
             {
                 CogRectangle rect = new CogRectangle();
 
-                double alignX = (double)(double)alignCenterX.Value;
-                double alignY = (double)(double)alignCenterY.Value;
+                double alignX = (double)alignCenterX.Value;
+                double alignY = (double)alignCenterY.Value;
                 // The edge span plus a margin on each side. For example, a span of 50 with a
                 // margin of 10 gives 70.
-                double width  = (double)(double)(Math.Abs(edgeEndX.Value - edgeStartX.Value) + (alignMarginX.Value * 2));
-                double height = (double)(double)(Math.Abs(edgeEndY.Value - edgeStartY.Value) + (alignMarginY.Value * 2));
+                double width  = (double)(Math.Abs(edgeEndX.Value - edgeStartX.Value) + (alignMarginX.Value * 2));
+                double height = (double)(Math.Abs(edgeEndY.Value - edgeStartY.Value) + (alignMarginY.Value * 2));
 
                 rect.SetCenterWidthHeight(alignX / ratio, alignY / ratio, width / ratio, height / ratio);
                 rect.Color = CogColorConstants.Cyan;
@@ -524,11 +524,11 @@ namespace Oblelor.VisionControls
             {
                 CogRectangle rect = new CogRectangle();
 
-                double alignX = (double)(double)alignCenterX.Value;
-                double alignY = (double)(double)alignCenterY.Value;
+                double alignX = (double)alignCenterX.Value;
+                double alignY = (double)alignCenterY.Value;
                 // The align box size is the outside region size plus the margin on each side.
-                double width  = (double)(double)(multiShapeOutsideMaxX.Value - multiShapeOutsideMinX.Value + (alignMarginX.Value * 2));
-                double height = (double)(double)(multiShapeOutsideMaxY.Value - multiShapeOutsideMinY.Value + (alignMarginY.Value * 2));
+                double width  = (double)(multiShapeOutsideMaxX.Value - multiShapeOutsideMinX.Value + (alignMarginX.Value * 2));
+                double height = (double)(multiShapeOutsideMaxY.Value - multiShapeOutsideMinY.Value + (alignMarginY.Value * 2));
 
                 rect.SetCenterWidthHeight(alignX / ratio, alignY / ratio, width / ratio, height / ratio);
                 rect.Color = CogColorConstants.Cyan;
@@ -668,13 +668,13 @@ namespace Oblelor.VisionControls
                 // NumericUpDown.Value throws if a stored setting falls outside the control's
                 // Minimum/Maximum. In that case the remaining fields are not updated and the call
                 // to re-enable events is not reached.
-                exposure.Value     = (decimal)(double)measure.Capture[ch].ExposureTime;
-                brightness.Value   = (decimal)(double)measure.Capture[ch].Brightness;
-                contrast.Value     = (decimal)(double)measure.Capture[ch].Contrast;
-                inputOriginX.Value = (decimal)(double)measure.Config.Acquisition[ch].InputCopyRegion.X;
-                inputOriginY.Value = (decimal)(double)measure.Config.Acquisition[ch].InputCopyRegion.Y;
-                inputWidth.Value   = (decimal)(double)measure.Config.Acquisition[ch].InputCopyRegion.Width;
-                inputHeight.Value  = (decimal)(double)measure.Config.Acquisition[ch].InputCopyRegion.Height;
+                exposure.Value     = (decimal)measure.Capture[ch].ExposureTime;
+                brightness.Value   = (decimal)measure.Capture[ch].Brightness;
+                contrast.Value     = (decimal)measure.Capture[ch].Contrast;
+                inputOriginX.Value = (decimal)measure.Config.Acquisition[ch].InputCopyRegion.X;
+                inputOriginY.Value = (decimal)measure.Config.Acquisition[ch].InputCopyRegion.Y;
+                inputWidth.Value   = (decimal)measure.Config.Acquisition[ch].InputCopyRegion.Width;
+                inputHeight.Value  = (decimal)measure.Config.Acquisition[ch].InputCopyRegion.Height;
             }
             enableCamParamChangeEvent(true);
         }
@@ -703,14 +703,14 @@ namespace Oblelor.VisionControls
             {
                 // Exposure, brightness and contrast are written to the live capture object. The
                 // copy region below goes into the stored acquisition config.
-                measure.Capture[ch].ExposureTime = (double)(double)exposure.Value;
-                measure.Capture[ch].Brightness   = (double)(double)brightness.Value;
-                measure.Capture[ch].Contrast     = (double)(double)contrast.Value;
+                measure.Capture[ch].ExposureTime = (double)exposure.Value;
+                measure.Capture[ch].Brightness   = (double)brightness.Value;
+                measure.Capture[ch].Contrast     = (double)contrast.Value;
 
-                measure.Config.Acquisition[ch].InputCopyRegion.X = (double)(double)inputOriginX.Value;
-                measure.Config.Acquisition[ch].InputCopyRegion.Y = (double)(double)inputOriginY.Value;
-                measure.Config.Acquisition[ch].InputCopyRegion.Width = (double)(double)inputWidth.Value;
-                measure.Config.Acquisition[ch].InputCopyRegion.Height = (double)(double)inputHeight.Value;
+                measure.Config.Acquisition[ch].InputCopyRegion.X = (double)inputOriginX.Value;
+                measure.Config.Acquisition[ch].InputCopyRegion.Y = (double)inputOriginY.Value;
+                measure.Config.Acquisition[ch].InputCopyRegion.Width = (double)inputWidth.Value;
+                measure.Config.Acquisition[ch].InputCopyRegion.Height = (double)inputHeight.Value;
             }
         }
         #endregion

@@ -504,7 +504,7 @@ namespace Oblelor.VisionControls
             // disabled in the same pass. The selected type is redrawn on all channels.
             if (circleMarkSelect.Checked) {
                 for (int ch = 0; ch < channelCount; ch++) {
-                    drawCircle((int)ch);
+                    drawCircle(ch);
                 }
                 freeMarkGroup.Enabled = true;
             }
@@ -514,7 +514,7 @@ namespace Oblelor.VisionControls
 
             if (circularMarkSelect.Checked) {
                 for (int ch = 0; ch < channelCount; ch++) {
-                    drawRingCircles((int)ch);
+                    drawRingCircles(ch);
                 }
                 circularMarkGroup.Enabled = true;
             }
@@ -524,7 +524,7 @@ namespace Oblelor.VisionControls
 
             if (matrixMarkSelect.Checked) {
                 for (int ch = 0; ch < channelCount; ch++) {
-                    drawMatrixCircles((int)ch);
+                    drawMatrixCircles(ch);
                 }
                 matrixGroup.Enabled = true;
             }
@@ -536,7 +536,7 @@ namespace Oblelor.VisionControls
             {
                 for (int ch = 0; ch < channelCount; ch++)
                 {
-                    drawCrossMark((int)ch);
+                    drawCrossMark(ch);
                 }
                 crossMarkGroup.Enabled = true;
             }
@@ -547,7 +547,7 @@ namespace Oblelor.VisionControls
 
             if (cornerSelect.Checked) {
                 for (int ch = 0; ch < channelCount; ch++) {
-                    drawCorner((int)ch);
+                    drawCorner(ch);
                 }
                 cornerGroup.Enabled = true;
             }
@@ -557,7 +557,7 @@ namespace Oblelor.VisionControls
 
             if (edgeSelect.Checked) {
                 for (int ch = 0; ch < channelCount; ch++) {
-                    drawEdge((int)ch);
+                    drawEdge(ch);
                 }
                 edgeGroup.Enabled = true;
             }
@@ -567,7 +567,7 @@ namespace Oblelor.VisionControls
 
             if (multiShapeSelect.Checked) {
                 for (int ch = 0; ch < channelCount; ch++) {
-                    drawMultiShapes((int)ch);
+                    drawMultiShapes(ch);
                 }
                 // The multi-shape type is the only one that also enables the train group.
                 multiCircleGroup.Enabled = true;

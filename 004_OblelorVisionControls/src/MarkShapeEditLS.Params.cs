@@ -35,7 +35,7 @@ namespace Oblelor.VisionControls
             // The exposure control is clamped to the camera's maximum before it is stored, so the
             // stored exposure never exceeds what that camera reports it can do; the on-screen
             // value is changed too, so the user sees the clamped number.
-            if ((decimal)(double)measure.Capture[camNo].CameraMaxExposure < exposure.Value) exposure.Value = (decimal)(double)measure.Capture[camNo].CameraMaxExposure;
+            if ((decimal)measure.Capture[camNo].CameraMaxExposure < exposure.Value) exposure.Value = (decimal)measure.Capture[camNo].CameraMaxExposure;
             measure.Capture[camNo].ExposureTime = (double)exposure.Value;
             measure.Capture[camNo].Brightness = (double)brightness.Value;
             measure.Capture[camNo].Contrast = (double)contrast.Value;

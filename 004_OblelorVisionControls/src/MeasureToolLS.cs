@@ -1348,14 +1348,14 @@ namespace Oblelor.VisionControls
             // The region's Y span becomes the image width and its X span the height. Stitched
             // images are stored with axes swapped relative to the stage. decimal keeps the
             // subtraction exact before truncating.
-            decimal xMax = (decimal)(double)region.Max.Y;
-            decimal xMin = (decimal)(double)region.Min.Y;
+            decimal xMax = (decimal)region.Max.Y;
+            decimal xMin = (decimal)region.Min.Y;
             decimal xDiff = xMax - xMin;
-            int xSize = (int)(xDiff / (decimal)(double)Capture[ch].PixelSize);
-            xMax = (decimal)(double)region.Max.X;
-            xMin = (decimal)(double)region.Min.X;
+            int xSize = (int)(xDiff / (decimal)Capture[ch].PixelSize);
+            xMax = (decimal)region.Max.X;
+            xMin = (decimal)region.Min.X;
             xDiff = xMax - xMin;
-            int ySize = (int)(xDiff / (decimal)(double)Capture[ch].PixelSize);
+            int ySize = (int)(xDiff / (decimal)Capture[ch].PixelSize);
 
             if (SInfo[ch, band] == null)
             {
