@@ -358,9 +358,9 @@ namespace Oblelor.VisionControls
                 outsideRegionThreshold.Value = (decimal)alignTool.RunParams.OutsideRegionThreshold;
                 // The tool holds angles in radians and the controls show degrees. For example,
                 // 0.5236 rad times 180 over pi gives about 30 degrees.
-                angleNominal.Value = (decimal)(alignTool.RunParams.ZoneAngle.Nominal * 180.0 / 3.1415926535897931);
-                angleLow.Value = (decimal)(alignTool.RunParams.ZoneAngle.Low * 180.0 / 3.1415926535897931);
-                angleHigh.Value = (decimal)(alignTool.RunParams.ZoneAngle.High * 180.0 / 3.1415926535897931);
+                angleNominal.Value = (decimal)(alignTool.RunParams.ZoneAngle.Nominal * 180.0 / Math.PI);
+                angleLow.Value = (decimal)(alignTool.RunParams.ZoneAngle.Low * 180.0 / Math.PI);
+                angleHigh.Value = (decimal)(alignTool.RunParams.ZoneAngle.High * 180.0 / Math.PI);
                 // The button caption records the zone mode: ">>" means nominal only, so just the
                 // nominal control is enabled, and "<<" means low/high range.
                 // copyDisplayToAlignParams reads the mode back from this caption, so the captions
@@ -553,9 +553,9 @@ namespace Oblelor.VisionControls
                         else alignTool.RunParams.ZoneAngle.Configuration = CogPMAlignZoneConstants.LowHigh;
                         // Degrees from the controls are turned back into radians. For example, 30
                         // degrees times pi over 180 gives about 0.5236 rad.
-                        alignTool.RunParams.ZoneAngle.Nominal = (double)angleNominal.Value * 3.1415926535897931 / 180.0;
-                        alignTool.RunParams.ZoneAngle.Low = (double)angleLow.Value * 3.1415926535897931 / 180.0;
-                        alignTool.RunParams.ZoneAngle.High = (double)angleHigh.Value * 3.1415926535897931 / 180.0;
+                        alignTool.RunParams.ZoneAngle.Nominal = (double)angleNominal.Value * Math.PI / 180.0;
+                        alignTool.RunParams.ZoneAngle.Low = (double)angleLow.Value * Math.PI / 180.0;
+                        alignTool.RunParams.ZoneAngle.High = (double)angleHigh.Value * Math.PI / 180.0;
                         if (scaleButton.Text == ">>") alignTool.RunParams.ZoneScale.Configuration = CogPMAlignZoneConstants.Nominal;
                         else alignTool.RunParams.ZoneScale.Configuration = CogPMAlignZoneConstants.LowHigh;
                         alignTool.RunParams.ZoneScale.Nominal = (double)scaleNominal.Value;
