@@ -372,53 +372,53 @@ namespace Oblelor.VisionControls
         /// </summary>
         public void SetPulseLength(int ch, double time)
         {
-            int num;
+            int mode;
             if (this.strobeMode && (time != 0.0))
             {
                 if (time <= 0.07)
                 {
-                    num = 1;
+                    mode = 1;
                 }
                 else if (time <= 0.105)
                 {
-                    num = 2;
+                    mode = 2;
                 }
                 else if (time <= 0.175)
                 {
-                    num = 3;
+                    mode = 3;
                 }
                 else if (time <= 0.595)
                 {
-                    num = 4;
+                    mode = 4;
                 }
                 else if (time <= 0.98)
                 {
-                    num = 5;
+                    mode = 5;
                 }
                 else if (time <= 3.99)
                 {
-                    num = 6;
+                    mode = 6;
                 }
                 else if (time <= 9.975)
                 {
-                    num = 7;
+                    mode = 7;
                 }
                 else if (time <= 19.985)
                 {
-                    num = 8;
+                    mode = 8;
                 }
                 else if (time <= 39.97)
                 {
-                    num = 9;
+                    mode = 9;
                 }
                 else
                 {
-                    num = 10;
+                    mode = 10;
                 }
             }
             else
             {
-                num = 0;
+                mode = 0;
             }
             if (this.Connected)
             {
@@ -426,7 +426,7 @@ namespace Oblelor.VisionControls
                 {
                     // The comparison is against the cached step, so a new time that falls in the
                     // same step sends nothing and leaves exposureSetValue unchanged.
-                    if (num != this.lightmode[ch])
+                    if (mode != this.lightmode[ch])
                     {
                         if (!this.sock.Opened)
                         {
@@ -435,19 +435,19 @@ namespace Oblelor.VisionControls
                         this.exposureSetValue[ch] = time;
                         if (!LedLightControllerOverDriveEnabled)
                         {
-                            this.setLightMode(ch, num);
-                            if (noComError == false) { throw new Exception("ComError:" + "setLightMode(" + ch + ", " + num + ");"); }
+                            this.setLightMode(ch, mode);
+                            if (noComError == false) { throw new Exception("ComError:" + "setLightMode(" + ch + ", " + mode + ");"); }
                             // The cache is updated only after the command has gone through without
                             // a communication error. A failed send leaves the old mode in place,
                             // so the next call tries again.
-                            this.lightmode[ch] = num;
-                            this.addText("Ch:" + Convert.ToString(ch) + ", Exporsure:" + Math.Round(time, 0) + "ms , Mode " + Convert.ToString(num));
+                            this.lightmode[ch] = mode;
+                            this.addText("Ch:" + Convert.ToString(ch) + ", Exporsure:" + Math.Round(time, 0) + "ms , Mode " + Convert.ToString(mode));
                         }
                         else
                         {
                             this.setLightIntensityOD(ch, (int)(time * 1000));
                             if (noComError == false) { throw new Exception("ComError:" + "setLightIntensityOD(" + ch + ", " + time * 1000 + ");"); }
-                            this.addText("Ch:" + Convert.ToString(ch) + ", Exporsure:" + Math.Round(time, 0) + "ms , Mode " + Convert.ToString(num));
+                            this.addText("Ch:" + Convert.ToString(ch) + ", Exporsure:" + Math.Round(time, 0) + "ms , Mode " + Convert.ToString(mode));
                         }
                     }
                 }
@@ -489,15 +489,15 @@ namespace Oblelor.VisionControls
                                 // For example, 50 % gives 127.5, which is truncated to 127.
                                 // brightLed then holds 127, so a repeated call with 50 matches
                                 // the cache and sends nothing.
-                                float num = (brightness / 100f) * 255f;
-                                this.setLightIntensity(ch, (int)num);
-                                if (noComError == false) { throw new Exception("ComError:" + "setLightIntensity(" + ch + ", " + (int)num + ");"); }
-                                this.brightLed[ch] = (int)num;
+                                float rawValue = (brightness / 100f) * 255f;
+                                this.setLightIntensity(ch, (int)rawValue);
+                                if (noComError == false) { throw new Exception("ComError:" + "setLightIntensity(" + ch + ", " + (int)rawValue + ");"); }
+                                this.brightLed[ch] = (int)rawValue;
                             }
                             else
                             {
-                                float num = (brightness / 100f) * 255f;
-                                this.flashVoltage[ch] = (int)num;
+                                float rawValue = (brightness / 100f) * 255f;
+                                this.flashVoltage[ch] = (int)rawValue;
                                 this.setVoltageOD(ch, this.flashVoltage[ch]);
                                 if (noComError == false) { throw new Exception("ComError:" + "setVoltageOD(" + ch + ", " + this.flashVoltage[ch] + ");"); }
                             }
@@ -611,9 +611,9 @@ namespace Oblelor.VisionControls
                                 }
                             }
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
-                            this.addText(exception2.Message + "," + exception2.StackTrace);
+                            this.addText(exception.Message + "," + exception.StackTrace);
                             throw;
                         }
                     }
@@ -754,13 +754,13 @@ namespace Oblelor.VisionControls
                     byte[] bytes = Encoding.ASCII.GetBytes(msg.ToCharArray());
                     // The checksum is the byte sum of the ASCII command modulo 256, sent as two
                     // lowercase hex digits. For example, bytes adding up to 0x1A3 give "a3".
-                    byte num = 0;
+                    byte checksum = 0;
                     for (int j = 0; j < bytes.Length; j++)
                     {
-                        num = (byte)(num + bytes[j]);
+                        checksum = (byte)(checksum + bytes[j]);
                     }
-                    byte[] buffer2 = Encoding.ASCII.GetBytes(msg + num.ToString("x2") + Environment.NewLine);
-                    this.sock.Send(buffer2, buffer2.Length);
+                    byte[] packet = Encoding.ASCII.GetBytes(msg + checksum.ToString("x2") + Environment.NewLine);
+                    this.sock.Send(packet, packet.Length);
                     string olddata = string.Empty;
                     this.sock.Receive(ref olddata, 0x100);
                     string str = olddata.Trim(new char[] { ' ', '\0', '\r', '\n' });
@@ -1054,10 +1054,10 @@ namespace Oblelor.VisionControls
                         if (SetPercentageMode)
                         {
                             this.sendPercent[ch] = voltage;
-                            float num = (voltage / 100f) * 255f;
-                            if (num != this.sendFlashVoltage[ch])
+                            float rawValue = (voltage / 100f) * 255f;
+                            if (rawValue != this.sendFlashVoltage[ch])
                             {
-                                this.flashVoltage[ch] = (int)num;
+                                this.flashVoltage[ch] = (int)rawValue;
                             }
                         }
                         else
@@ -1105,10 +1105,10 @@ namespace Oblelor.VisionControls
                         if (SetPercentageMode)
                         {
                             this.sendPercent[i] = voltage[i];
-                            float num = (voltage[i] / 100f) * 255f;
-                            if (num != this.sendFlashVoltage[i])
+                            float rawValue = (voltage[i] / 100f) * 255f;
+                            if (rawValue != this.sendFlashVoltage[i])
                             {
-                                this.flashVoltage[i] = (int)num;
+                                this.flashVoltage[i] = (int)rawValue;
                             }
                         }
                         else
