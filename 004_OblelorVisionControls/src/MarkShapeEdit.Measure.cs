@@ -1191,7 +1191,7 @@ namespace Oblelor.VisionControls
         }
 
         /// <summary>
-        /// Draws num circles evenly spaced on a collection circle, with a dotted line to the first
+        /// Draws markNum circles evenly spaced on a collection circle, with a dotted line to the first
         /// circle to show the start angle.
         /// </summary>
         private void drawRingCircles(int ch)
@@ -1218,21 +1218,21 @@ namespace Oblelor.VisionControls
             makeReferenceLine(ch, graphics, new OblelorPointD(0, 0));
 
 
-            int num = (int)circularMarkNum.Value;
+            int markNum = (int)circularMarkNum.Value;
             double radius = (double)circularMarkRadius.Value / scale;
             double dist = (double)circularMarkCollectionsRadius.Value / scale;
             double startAngle = (double)circularMarkStartDegree.Value * Math.PI / 180.0;
 
             // A single circle sits at the mark center whatever the collection radius is.
-            if (num == 1)
+            if (markNum == 1)
             {
                 dist = 0.0;
             }
 
-            for (int j = 0; j < num; j++)
+            for (int j = 0; j < markNum; j++)
             {
-                // With num = 4 and a start of 45°, the circles sit at 45°, 135°, 225° and 315°.
-                double angle = 2.0 * Math.PI * j / num + startAngle;
+                // With markNum = 4 and a start of 45°, the circles sit at 45°, 135°, 225° and 315°.
+                double angle = 2.0 * Math.PI * j / markNum + startAngle;
 
                 Cognex.VisionPro.CogCircle circle = new Cognex.VisionPro.CogCircle();
                 circle.Color = Cognex.VisionPro.CogColorConstants.Magenta;

@@ -547,13 +547,13 @@ namespace Oblelor.VisionControls
         {
             // Opens the editor read-only for the live channel view. Row, column and shift are
             // reset because this view is not tied to a grid cell.
-            MarkDisplay obj = (MarkDisplay)sender;
+            MarkDisplay clicked = (MarkDisplay)sender;
 
             markEdit.RowNo = 0;
             markEdit.ColumnNo = 0;
             markEdit.DelayShift = 0;
 
-            markEdit.SetModelSize(obj.ModelSize);
+            markEdit.SetModelSize(clicked.ModelSize);
 
             if (sender.Equals(display[0]))                         // selected display2
                 markEdit.Text = "Mark Editor (Channel = 1)";
@@ -565,11 +565,11 @@ namespace Oblelor.VisionControls
                 markEdit.Text = "Mark Editor (Channel = 4)";
 
             markEdit.EditEnable = false;                        // for manual edit
-            if (obj.Image != null)
-                markEdit.Image = obj.Image;
-            markEdit.SetResults(obj.Shapes, obj.Results);
-            markEdit.CaptureTime = obj.CaptureTime;
-            markEdit.SearchTime = obj.SearchTime;
+            if (clicked.Image != null)
+                markEdit.Image = clicked.Image;
+            markEdit.SetResults(clicked.Shapes, clicked.Results);
+            markEdit.CaptureTime = clicked.CaptureTime;
+            markEdit.SearchTime = clicked.SearchTime;
 
             if (markEdit.Visible == false)                      // not opened
                 markEdit.Show();

@@ -1584,18 +1584,18 @@ namespace Oblelor.VisionControls
             int magichNum = 2;     // magick number
             // The number of frames needed to cover the board is truncated, and 2 more frames are
             // added. The extra length beyond the board is split into a margin on each side.
-            int num = (int)(BoardSize.Width / (Capture[ch].ImageHeight * Capture[ch].PixelSize)) + magichNum;      // ボード幅 / 1枚の撮像幅 + 余り　カメラ画像サイズに基づき設定
+            int frameCount = (int)(BoardSize.Width / (Capture[ch].ImageHeight * Capture[ch].PixelSize)) + magichNum;      // ボード幅 / 1枚の撮像幅 + 余り　カメラ画像サイズに基づき設定
             double diff = 0;
             if (Capture[ch].PixelSize == 0.0035 || Capture[ch].PixelSize == 0.00175)
             {
                 // Example: ImageHeight 1000 at 0.0035 mm is 3.5 mm per frame. A 100 mm board gives
-                // num 28 + 2 = 30, so 105 mm in all, and the margin is (105 - 100) / 2 = 2.5 mm.
+                // frameCount 28 + 2 = 30, so 105 mm in all, and the margin is (105 - 100) / 2 = 2.5 mm.
                 // Any other pixel size gives a margin of 0.
-                diff = ((num * Capture[ch].ImageHeight * Capture[ch].PixelSize) - BoardSize.Width) / 2;
+                diff = ((frameCount * Capture[ch].ImageHeight * Capture[ch].PixelSize) - BoardSize.Width) / 2;
             }
             else if (Capture[ch].PixelSize == 0.002333)
             {
-                diff = ((num * Capture[ch].ImageHeight * 0.0035 / 1.5) - BoardSize.Width) / 2;      // この1.5というパラメータは3500の場所から算出されているので、他の撮像に使い回せない　2019/07/09
+                diff = ((frameCount * Capture[ch].ImageHeight * 0.0035 / 1.5) - BoardSize.Width) / 2;      // この1.5というパラメータは3500の場所から算出されているので、他の撮像に使い回せない　2019/07/09
             }
 
             return diff;

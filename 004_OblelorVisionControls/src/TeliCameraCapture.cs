@@ -413,17 +413,17 @@ namespace Oblelor.VisionControls
 				Info += "  TeliCamApiDNet.dll version : " + sys_info.APIDNetDllVersion + Environment.NewLine;
 			}
 
-			int num = 0;
-			err = camSystem.GetNumOfCameras(ref num);
+			int numCameras = 0;
+			err = camSystem.GetNumOfCameras(ref numCameras);
 			if (err != CamApiStatus.SUCCESS)
 			{
 				throw new Exception(msg_pre + err.ToString());
 			}
 
             // AcqParams.PortName should be serial number.
-			for (int i = 0; i <= num; i++)
+			for (int i = 0; i <= numCameras; i++)
 			{
-				if (i == num)
+				if (i == numCameras)
 				{
 					throw new Exception("Please reset the PC." + Environment.NewLine + "Camera(Serial Number = " + AcqParams.PortName + ") is not found");
 				}
@@ -508,9 +508,9 @@ namespace Oblelor.VisionControls
 
 					// Status codes from this polling are ignored. Only the serial number match
 					// decides success.
-					camSystem.GetNumOfCameras(ref num);
+					camSystem.GetNumOfCameras(ref numCameras);
 					bool found = false;
-					for (int j = 0; j < num; j++)
+					for (int j = 0; j < numCameras; j++)
 					{
 						CameraInfo info = null;
 						camSystem.GetCameraInformation(j, ref info);
