@@ -714,8 +714,7 @@ namespace Oblelor.VisionControls
         {
             // "M" queries a channel's state. sendMessage returns the reply minus its first 4
             // characters only when the command letter is M.
-            string str = this.sendMessage("@" + ch.ToString("X2") + "M");
-            return str;
+            return this.sendMessage("@" + ch.ToString("X2") + "M");
         }
 
         private void setAddress(string send_ipaddress, string receive_ipaddress)
@@ -1217,13 +1216,11 @@ namespace Oblelor.VisionControls
 
         private string checkLedParamOD(int ch)
         {
-            string str = this.sendMessageOD("@" + ch.ToString("X2") + "M");
-            return str;
+            return this.sendMessageOD("@" + ch.ToString("X2") + "M");
         }
         private string checkLedParamODff()
         {
-            string str = this.sendMessageOD("@FFM");
-            return str;
+            return this.sendMessageOD("@FFM");
         }
         /// <summary>
         /// Same exchange as sendMessage, but without the checksum, as the overdrive protocol

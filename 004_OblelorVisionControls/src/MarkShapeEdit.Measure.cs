@@ -926,7 +926,7 @@ namespace Oblelor.VisionControls
 
                 try
                 {
-                    string str = measure.SearchBarcode(i);
+                    measure.SearchBarcode(i);
                 }
                 catch
                 {
@@ -975,8 +975,7 @@ namespace Oblelor.VisionControls
 
                 try
                 {
-                    string str = measure.SearchBarcode(i);
-                    bcdStr[i] = str;
+                    bcdStr[i] = measure.SearchBarcode(i);
                 }
                 catch
                 {

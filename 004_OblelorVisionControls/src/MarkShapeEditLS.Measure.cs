@@ -417,8 +417,7 @@ namespace Oblelor.VisionControls
         }
         public int GetLightValue(int ch)
         {
-            int val = 0;
-            return val;
+            return 0;
         }
         public bool LightSwitch
         {
@@ -903,8 +902,7 @@ namespace Oblelor.VisionControls
 
                 try
                 {
-                    string s = measure.SearchBarcode(ch);
-                    bcdStr[ch] = s;
+                    bcdStr[ch] = measure.SearchBarcode(ch);
                 }
                 catch
                 {
