@@ -336,43 +336,43 @@ namespace Oblelor.Alignment
             // which produces a single row.
             double yr1 = ya.Y;
             double yr2 = ya.Y;
-            int num = 0;
+            int step = 0;
             // yr1 is the first grid Y that lies strictly above the lower window edge,
             // TableCenter.Y - area.Y/2.
-            for (; num < 500; num++)
+            for (; step < 500; step++)
             {
-                if (TableCenter.Y - area.Y / 2 < (ya.Y + my * num))
+                if (TableCenter.Y - area.Y / 2 < (ya.Y + my * step))
                 {
-                    yr1 = ya.Y + my * num;
+                    yr1 = ya.Y + my * step;
                     break;
                 }
             }
             // This search resumes from the index where the first one stopped instead of restarting
             // at 0, because the upper edge can only lie further up. yr2 is the last grid Y that
             // does not exceed the upper edge.
-            for (; num < 500; num++)
+            for (; step < 500; step++)
             {
-                if (TableCenter.Y + area.Y / 2 < (ya.Y + my * num))
+                if (TableCenter.Y + area.Y / 2 < (ya.Y + my * step))
                 {
-                    yr2 = ya.Y + my * (num - 1);
+                    yr2 = ya.Y + my * (step - 1);
                     break;
                 }
             }
 
             double xr1 = ya.X;
             double xr2 = ya.X;
-            num = 0;
+            step = 0;
             // On the MMS models the X range is measured from ya.X itself, not from TableCenter.
             // The first column is skipped (xr1 = ya.X + dx), and the last column kept is the last
             // one within ya.X + area.X.
             if (type == AlignMachineType.MMS60 || type == AlignMachineType.MMS80)
             {
                 xr1 += dx;
-                for (; num < 100; num++)
+                for (; step < 100; step++)
                 {
-                    if (ya.X + area.X < (ya.X + dx * num))
+                    if (ya.X + area.X < (ya.X + dx * step))
                     {
-                        xr2 = ya.X + dx * (num - 1);
+                        xr2 = ya.X + dx * (step - 1);
                         break;
                     }
                 }
@@ -381,19 +381,19 @@ namespace Oblelor.Alignment
             {
                 // On the other models the X range follows the same first-inside and last-inside
                 // rule as Y, centred on TableCenter.X and capped at 100 steps.
-                for (; num < 100; num++)
+                for (; step < 100; step++)
                 {
-                    if (TableCenter.X - area.X / 2 < (ya.X + dx * num))
+                    if (TableCenter.X - area.X / 2 < (ya.X + dx * step))
                     {
-                        xr1 = ya.X + dx * num;
+                        xr1 = ya.X + dx * step;
                         break;
                     }
                 }
-                for (; num < 100; num++)
+                for (; step < 100; step++)
                 {
-                    if (TableCenter.X + area.X / 2 < (ya.X + dx * num))
+                    if (TableCenter.X + area.X / 2 < (ya.X + dx * step))
                     {
-                        xr2 = ya.X + dx * (num - 1);
+                        xr2 = ya.X + dx * (step - 1);
                         break;
                     }
                 }
@@ -439,42 +439,42 @@ namespace Oblelor.Alignment
             // visited.
             for (; n < RowCount; n++)
             {
-                bool flag1 = true;
+                bool strideFits = true;
                 for (int k = 0; k < RowCount; k++)
                 {
-                    double d = 0.0;
+                    double y1 = 0.0;
                     for (int l = 0; l < ColumnCount; l++)
                     {
                         // A Y of exactly 0.0 is treated as "no mark" throughout. The first
                         // non-zero Y in a row stands for the whole row.
                         if (MarkPosition[0, 0][k, l].Y != 0.0)
                         {
-                            d = MarkPosition[0, 0][k, l].Y;
+                            y1 = MarkPosition[0, 0][k, l].Y;
                             break;
                         }
                     }
 
-                    double d2 = 0.0;
+                    double y2 = 0.0;
                     if (k + n < RowCount)
                     {
                         for (int m = 0; m < ColumnCount; m++)
                         {
                             if (MarkPosition[0, 0][k + n, m].Y != 0.0)
                             {
-                                d2 = MarkPosition[0, 0][k + n, m].Y;
+                                y2 = MarkPosition[0, 0][k + n, m].Y;
                                 break;
                             }
                         }
                     }
 
-                    double d3 = 0.0;
+                    double y3 = 0.0;
                     if (k + 2 * n < RowCount)
                     {
                         for (int m = 0; m < ColumnCount; m++)
                         {
                             if (MarkPosition[0, 0][k + 2 * n, m].Y != 0.0)
                             {
-                                d3 = MarkPosition[0, 0][k + 2 * n, m].Y;
+                                y3 = MarkPosition[0, 0][k + 2 * n, m].Y;
                                 break;
                             }
                         }
@@ -483,29 +483,29 @@ namespace Oblelor.Alignment
                     // With all three rows present: adjacent cameras must be at least CameraPitch
                     // apart, A1's row must lie within A1's stroke, and A3's row must lie within
                     // A3's stroke.
-                    if (d != 0.0 && d2 != 0.0 && d3 != 0.0)
+                    if (y1 != 0.0 && y2 != 0.0 && y3 != 0.0)
                     {
-                        double num2 = A1Origin.Y + A1Stroke;
-                        double num3 = A3Origin.Y - A3Stroke;
-                        if (d2 - d < CameraPitch || d3 - d2 < CameraPitch || num2 < d || d3 < num3)
+                        double a1MaxY = A1Origin.Y + A1Stroke;
+                        double a3MinY = A3Origin.Y - A3Stroke;
+                        if (y2 - y1 < CameraPitch || y3 - y2 < CameraPitch || a1MaxY < y1 || y3 < a3MinY)
                         {
-                            flag1 = false;
+                            strideFits = false;
                             break;
                         }
                     }
-                    else if (d != 0.0 && d2 != 0.0 && d3 == 0.0)
+                    else if (y1 != 0.0 && y2 != 0.0 && y3 == 0.0)
                     {
-                        double num2 = A1Origin.Y + A1Stroke;
-                        double num3 = A3Origin.Y - A3Stroke;
-                        if (d2 - d < CameraPitch || (num2 < d && d < num3 && num2 < d2 && d2 < num3) || (d < num2 && d2 < num2) || (num3 < d && num3 < d2))
+                        double a1MaxY = A1Origin.Y + A1Stroke;
+                        double a3MinY = A3Origin.Y - A3Stroke;
+                        if (y2 - y1 < CameraPitch || (a1MaxY < y1 && y1 < a3MinY && a1MaxY < y2 && y2 < a3MinY) || (y1 < a1MaxY && y2 < a1MaxY) || (a3MinY < y1 && a3MinY < y2))
                         {
-                            flag1 = false;
+                            strideFits = false;
                             break;
                         }
                     }
                 }
 
-                if (flag1)
+                if (strideFits)
                 {
                     break;
                 }
@@ -515,44 +515,44 @@ namespace Oblelor.Alignment
             // each row is visited exactly once.
             for (int k = 0; k < n; k++)
             {
-                double[] array = new double[3];
+                double[] rowY = new double[3];
                 // Unlike the stride search, this scan keeps the last non-zero Y in each row, not
                 // the first.
                 for (int l = 0; l < ColumnCount; l++)
                 {
                     if (MarkPosition[0, 0][k, l].Y != 0.0)
                     {
-                        array[0] = MarkPosition[0, 0][k, l].Y;
+                        rowY[0] = MarkPosition[0, 0][k, l].Y;
                     }
 
                     if (k + n < RowCount && MarkPosition[0, 0][k + n, l].Y != 0.0)
                     {
-                        array[1] = MarkPosition[0, 0][k + n, l].Y;
+                        rowY[1] = MarkPosition[0, 0][k + n, l].Y;
                     }
 
                     if (k + 2 * n < RowCount && MarkPosition[0, 0][k + 2 * n, l].Y != 0.0)
                     {
-                        array[2] = MarkPosition[0, 0][k + 2 * n, l].Y;
+                        rowY[2] = MarkPosition[0, 0][k + 2 * n, l].Y;
                     }
                 }
 
-                if (array[0] != 0.0 && array[1] != 0.0 && array[2] != 0.0)
+                if (rowY[0] != 0.0 && rowY[1] != 0.0 && rowY[2] != 0.0)
                 {
                     // Columns are emitted from the highest index down to 0.
                     for (int m = ColumnCount - 1; m >= 0; m--)
                     {
-                        CameraViewInfo cameraViewInfo = null;
-                        CameraViewInfo cameraViewInfo2 = null;
-                        CameraViewInfo cameraViewInfo3 = null;
+                        CameraViewInfo view1 = null;
+                        CameraViewInfo view2 = null;
+                        CameraViewInfo view3 = null;
                         if (MarkShapeId[0, 0][k, m] != null)
                         {
                             // View column 2 goes to camera A1, 1 to A2 and 0 to A3. This matches
                             // the master-glass scans above.
-                            cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
-                            num = MarkShapeId[0, 0][k, m].Length;
-                            for (int l = 0; l < num; l++)
+                            view1 = new CameraViewInfo(0, 2, 0, 0);
+                            int markCount = MarkShapeId[0, 0][k, m].Length;
+                            for (int l = 0; l < markCount; l++)
                             {
-                                cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                             }
                         }
 
@@ -560,107 +560,107 @@ namespace Oblelor.Alignment
                         // stay inside the grid.
                         if (MarkShapeId[0, 0][k + n, m] != null)
                         {
-                            cameraViewInfo2 = new CameraViewInfo(0, 1, 0, 0);
-                            num = MarkShapeId[0, 0][k + n, m].Length;
-                            for (int l = 0; l < num; l++)
+                            view2 = new CameraViewInfo(0, 1, 0, 0);
+                            int markCount = MarkShapeId[0, 0][k + n, m].Length;
+                            for (int l = 0; l < markCount; l++)
                             {
-                                cameraViewInfo2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
+                                view2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
                             }
                         }
 
                         if (MarkShapeId[0, 0][k + 2 * n, m] != null)
                         {
-                            cameraViewInfo3 = new CameraViewInfo(0, 0, 0, 0);
-                            num = MarkShapeId[0, 0][k + 2 * n, m].Length;
-                            for (int l = 0; l < num; l++)
+                            view3 = new CameraViewInfo(0, 0, 0, 0);
+                            int markCount = MarkShapeId[0, 0][k + 2 * n, m].Length;
+                            for (int l = 0; l < markCount; l++)
                             {
-                                cameraViewInfo3.Add(new MarkInfo(0, 0, k + 2 * n, m, MarkPosition[0, 0][k + 2 * n, m].X, MarkPosition[0, 0][k + 2 * n, m].Y, MarkShapeId[0, 0][k + 2 * n, m][l]));
+                                view3.Add(new MarkInfo(0, 0, k + 2 * n, m, MarkPosition[0, 0][k + 2 * n, m].X, MarkPosition[0, 0][k + 2 * n, m].Y, MarkShapeId[0, 0][k + 2 * n, m][l]));
                             }
                         }
 
-                        addOrder(cameraViewInfo, cameraViewInfo2, cameraViewInfo3);
+                        addOrder(view1, view2, view3);
                     }
                 }
-                else if (array[0] != 0.0 && array[1] != 0.0 && array[2] == 0.0)
+                else if (rowY[0] != 0.0 && rowY[1] != 0.0 && rowY[2] == 0.0)
                 {
                     // Only two rows exist, so selectChannels picks which two cameras serve them.
                     // It returns 0 for A1+A2, 1 for A1+A3 and anything else for A2+A3. It throws
                     // if no pair is possible.
-                    int num3 = selectChannels(array[0], array[1]);
+                    int channelPair = selectChannels(rowY[0], rowY[1]);
                     for (int m = ColumnCount - 1; m >= 0; m--)
                     {
-                        CameraViewInfo cameraViewInfo = null;
-                        CameraViewInfo cameraViewInfo2 = null;
-                        switch (num3)
+                        CameraViewInfo view1 = null;
+                        CameraViewInfo view2 = null;
+                        switch (channelPair)
                         {
                             case 0:
                                 if (MarkShapeId[0, 0][k, m] != null)
                                 {
-                                    cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
-                                    num = MarkShapeId[0, 0][k, m].Length;
-                                    for (int l = 0; l < num; l++)
+                                    view1 = new CameraViewInfo(0, 2, 0, 0);
+                                    int markCount = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < markCount; l++)
                                     {
-                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                     }
                                 }
 
                                 if (MarkShapeId[0, 0][k + n, m] != null)
                                 {
-                                    cameraViewInfo2 = new CameraViewInfo(0, 1, 0, 0);
-                                    num = MarkShapeId[0, 0][k + n, m].Length;
-                                    for (int l = 0; l < num; l++)
+                                    view2 = new CameraViewInfo(0, 1, 0, 0);
+                                    int markCount = MarkShapeId[0, 0][k + n, m].Length;
+                                    for (int l = 0; l < markCount; l++)
                                     {
-                                        cameraViewInfo2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
+                                        view2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
                                     }
                                 }
 
-                                addOrder(cameraViewInfo, cameraViewInfo2, null);
+                                addOrder(view1, view2, null);
                                 break;
                             case 1:
                                 if (MarkShapeId[0, 0][k, m] != null)
                                 {
-                                    cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
-                                    num = MarkShapeId[0, 0][k, m].Length;
-                                    for (int l = 0; l < num; l++)
+                                    view1 = new CameraViewInfo(0, 2, 0, 0);
+                                    int markCount = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < markCount; l++)
                                     {
-                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                     }
                                 }
 
                                 if (MarkShapeId[0, 0][k + n, m] != null)
                                 {
-                                    cameraViewInfo2 = new CameraViewInfo(0, 0, 0, 0);
-                                    num = MarkShapeId[0, 0][k + n, m].Length;
-                                    for (int l = 0; l < num; l++)
+                                    view2 = new CameraViewInfo(0, 0, 0, 0);
+                                    int markCount = MarkShapeId[0, 0][k + n, m].Length;
+                                    for (int l = 0; l < markCount; l++)
                                     {
-                                        cameraViewInfo2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
+                                        view2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
                                     }
                                 }
 
-                                addOrder(cameraViewInfo, null, cameraViewInfo2);
+                                addOrder(view1, null, view2);
                                 break;
                             default:
                                 if (MarkShapeId[0, 0][k, m] != null)
                                 {
-                                    cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
-                                    num = MarkShapeId[0, 0][k, m].Length;
-                                    for (int l = 0; l < num; l++)
+                                    view1 = new CameraViewInfo(0, 1, 0, 0);
+                                    int markCount = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < markCount; l++)
                                     {
-                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                     }
                                 }
 
                                 if (MarkShapeId[0, 0][k + n, m] != null)
                                 {
-                                    cameraViewInfo2 = new CameraViewInfo(0, 0, 0, 0);
-                                    num = MarkShapeId[0, 0][k + n, m].Length;
-                                    for (int l = 0; l < num; l++)
+                                    view2 = new CameraViewInfo(0, 0, 0, 0);
+                                    int markCount = MarkShapeId[0, 0][k + n, m].Length;
+                                    for (int l = 0; l < markCount; l++)
                                     {
-                                        cameraViewInfo2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
+                                        view2.Add(new MarkInfo(0, 0, k + n, m, MarkPosition[0, 0][k + n, m].X, MarkPosition[0, 0][k + n, m].Y, MarkShapeId[0, 0][k + n, m][l]));
                                     }
                                 }
 
-                                addOrder(null, cameraViewInfo, cameraViewInfo2);
+                                addOrder(null, view1, view2);
                                 break;
                         }
                     }
@@ -669,50 +669,50 @@ namespace Oblelor.Alignment
                 {
                     // A single leftover row goes to whichever camera selectChannel assigns by its
                     // Y.
-                    int num3 = selectChannel(array[0]);
+                    int channel = selectChannel(rowY[0]);
                     for (int m = ColumnCount - 1; m >= 0; m--)
                     {
-                        CameraViewInfo cameraViewInfo = null;
-                        switch (num3)
+                        CameraViewInfo view1 = null;
+                        switch (channel)
                         {
                             case 0:
                                 if (MarkShapeId[0, 0][k, m] != null)
                                 {
-                                    cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
-                                    num = MarkShapeId[0, 0][k, m].Length;
-                                    for (int l = 0; l < num; l++)
+                                    view1 = new CameraViewInfo(0, 2, 0, 0);
+                                    int markCount = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < markCount; l++)
                                     {
-                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                     }
                                 }
 
-                                addOrder(cameraViewInfo, null, null);
+                                addOrder(view1, null, null);
                                 break;
                             case 1:
                                 if (MarkShapeId[0, 0][k, m] != null)
                                 {
-                                    cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
-                                    num = MarkShapeId[0, 0][k, m].Length;
-                                    for (int l = 0; l < num; l++)
+                                    view1 = new CameraViewInfo(0, 1, 0, 0);
+                                    int markCount = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < markCount; l++)
                                     {
-                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                     }
                                 }
 
-                                addOrder(null, cameraViewInfo, null);
+                                addOrder(null, view1, null);
                                 break;
                             default:
                                 if (MarkShapeId[0, 0][k, m] != null)
                                 {
-                                    cameraViewInfo = new CameraViewInfo(0, 0, 0, 0);
-                                    num = MarkShapeId[0, 0][k, m].Length;
-                                    for (int l = 0; l < num; l++)
+                                    view1 = new CameraViewInfo(0, 0, 0, 0);
+                                    int markCount = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < markCount; l++)
                                     {
-                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                     }
                                 }
 
-                                addOrder(null, null, cameraViewInfo);
+                                addOrder(null, null, view1);
                                 break;
                         }
                     }
