@@ -953,110 +953,110 @@ namespace Oblelor.Alignment
 
             // Start with ceil(RowCount / cameraCount) as the row stride, with a minimum of 1.
             // Example: 13 rows with 2 cameras give 6 + 1 = 7.
-            int num = RowCount / cameraCount;
-            if (num == 0)
+            int rowStride = RowCount / cameraCount;
+            if (rowStride == 0)
             {
-                num = 1;
+                rowStride = 1;
             }
             else if (RowCount % cameraCount != 0)
             {
-                num++;
+                rowStride++;
             }
             if (cameraCount == 2)
             {
-                // With two cameras the only rule is that row k+num must be at least CameraPitch
+                // With two cameras the only rule is that row k+rowStride must be at least CameraPitch
                 // above row k. Rows with no partner do not constrain the stride.
-                for (; num < RowCount; num++)
+                for (; rowStride < RowCount; rowStride++)
                 {
-                    bool flag = true;
+                    bool strideFits = true;
                     for (int k = 0; k < RowCount; k++)
                     {
-                        double d = 0.0;
+                        double y1 = 0.0;
                         for (int l = 0; l < ColumnCount; l++)
                         {
                             if (MarkPosition[0, 0][k, l].Y != 0.0)
                             {
-                                d = MarkPosition[0, 0][k, l].Y;
+                                y1 = MarkPosition[0, 0][k, l].Y;
                                 break;
                             }
                         }
 
-                        double d2 = 0.0;
-                        if (k + num < RowCount)
+                        double y2 = 0.0;
+                        if (k + rowStride < RowCount)
                         {
                             for (int m = 0; m < ColumnCount; m++)
                             {
-                                if (MarkPosition[0, 0][k + num, m].Y != 0.0)
+                                if (MarkPosition[0, 0][k + rowStride, m].Y != 0.0)
                                 {
-                                    d2 = MarkPosition[0, 0][k + num, m].Y;
+                                    y2 = MarkPosition[0, 0][k + rowStride, m].Y;
                                     break;
                                 }
                             }
                         }
 
                         // A Y of 0.0 means a row has no marks, so such pairs are not checked.
-                        if (d != 0.0 && d2 != 0.0)
+                        if (y1 != 0.0 && y2 != 0.0)
                         {
-                            if (d2 - d < CameraPitch)
+                            if (y2 - y1 < CameraPitch)
                             {
-                                flag = false;
+                                strideFits = false;
                                 break;
                             }
                         }
                     }
 
-                    if (flag)
+                    if (strideFits)
                     {
                         break;
                     }
                 }
 
                 // 行数に応じて処理しています。
-                for (int k = 0; k < num; k++) // num は　行数/チャンネル数
+                for (int k = 0; k < rowStride; k++) // rowStride は　行数/チャンネル数
                 {
-                    double[] array = new double[2];
+                    double[] rowY = new double[2];
                     for (int l = 0; l < ColumnCount; l++)
                     {
                         if (MarkPosition[0, 0][k, l].Y != 0.0)
                         {
-                            array[0] = MarkPosition[0, 0][k, l].Y;
+                            rowY[0] = MarkPosition[0, 0][k, l].Y;
                         }
 
-                        if (k + num < RowCount && MarkPosition[0, 0][k + num, l].Y != 0.0)
+                        if (k + rowStride < RowCount && MarkPosition[0, 0][k + rowStride, l].Y != 0.0)
                         {
-                            array[1] = MarkPosition[0, 0][k + num, l].Y;
+                            rowY[1] = MarkPosition[0, 0][k + rowStride, l].Y;
                         }
                     }
 
                     // With two cameras, A1 takes the lower row, tagged view column 1, and A2 takes
                     // the upper row, tagged view column 0.
-                    if (array[0] != 0.0 && array[1] != 0.0)
+                    if (rowY[0] != 0.0 && rowY[1] != 0.0)
                     {
                         for (int m = ColumnCount - 1; m >= 0; m--)
                         {
-                            CameraViewInfo cameraViewInfo = null;
-                            CameraViewInfo cameraViewInfo2 = null;
+                            CameraViewInfo view1 = null;
+                            CameraViewInfo view2 = null;
                             if (MarkShapeId[0, 0][k, m] != null)
                             {
-                                cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
-                                int num2 = MarkShapeId[0, 0][k, m].Length;
-                                for (int l = 0; l < num2; l++)
+                                view1 = new CameraViewInfo(0, 1, 0, 0);
+                                int markCount = MarkShapeId[0, 0][k, m].Length;
+                                for (int l = 0; l < markCount; l++)
                                 {
-                                    cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                    view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                 }
                             }
 
-                            if (MarkShapeId[0, 0][k + num, m] != null)
+                            if (MarkShapeId[0, 0][k + rowStride, m] != null)
                             {
-                                cameraViewInfo2 = new CameraViewInfo(0, 0, 0, 0);
-                                int num2 = MarkShapeId[0, 0][k + num, m].Length;
-                                for (int l = 0; l < num2; l++)
+                                view2 = new CameraViewInfo(0, 0, 0, 0);
+                                int markCount = MarkShapeId[0, 0][k + rowStride, m].Length;
+                                for (int l = 0; l < markCount; l++)
                                 {
-                                    cameraViewInfo2.Add(new MarkInfo(0, 0, k + num, m, MarkPosition[0, 0][k + num, m].X, MarkPosition[0, 0][k + num, m].Y, MarkShapeId[0, 0][k + num, m][l]));
+                                    view2.Add(new MarkInfo(0, 0, k + rowStride, m, MarkPosition[0, 0][k + rowStride, m].X, MarkPosition[0, 0][k + rowStride, m].Y, MarkShapeId[0, 0][k + rowStride, m][l]));
                                 }
                             }
 
-                            addOrder(cameraViewInfo, cameraViewInfo2, null);
+                            addOrder(view1, view2, null);
                         }
                     }
                     else
@@ -1066,34 +1066,34 @@ namespace Oblelor.Alignment
                         // A1.
                         for (int m = ColumnCount - 1; m >= 0; m--)
                         {
-                            CameraViewInfo cameraViewInfo = null;
+                            CameraViewInfo view1 = null;
                             if (MarkPosition[0, 0][k, m].Y - A1Origin.Y < A2Origin.Y - MarkPosition[0, 0][k, m].Y)
                             {
                                 if (MarkShapeId[0, 0][k, m] != null)
                                 {
-                                    cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
-                                    int num2 = MarkShapeId[0, 0][k, m].Length;
-                                    for (int l = 0; l < num2; l++)
+                                    view1 = new CameraViewInfo(0, 1, 0, 0);
+                                    int markCount = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < markCount; l++)
                                     {
-                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                     }
                                 }
 
-                                addOrder(cameraViewInfo, null, null);
+                                addOrder(view1, null, null);
                             }
                             else
                             {
                                 if (MarkShapeId[0, 0][k, m] != null)
                                 {
-                                    cameraViewInfo = new CameraViewInfo(0, 0, 0, 0);
-                                    int num2 = MarkShapeId[0, 0][k, m].Length;
-                                    for (int l = 0; l < num2; l++)
+                                    view1 = new CameraViewInfo(0, 0, 0, 0);
+                                    int markCount = MarkShapeId[0, 0][k, m].Length;
+                                    for (int l = 0; l < markCount; l++)
                                     {
-                                        cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                        view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                     }
                                 }
 
-                                addOrder(null, cameraViewInfo, null);
+                                addOrder(null, view1, null);
                             }
                         }
                     }
@@ -1103,265 +1103,265 @@ namespace Oblelor.Alignment
             {
                 // The three-camera stride search uses the same rules as the one in
                 // MakeMasterGlassPlotPositions.
-                for (; num < RowCount; num++)
+                for (; rowStride < RowCount; rowStride++)
                 {
-                    bool flag = true;
+                    bool strideFits = true;
                     for (int k = 0; k < RowCount; k++)
                     {
-                        double d = 0.0;
+                        double y1 = 0.0;
                         for (int l = 0; l < ColumnCount; l++)
                         {
                             if (MarkPosition[0, 0][k, l].Y != 0.0)
                             {
-                                d = MarkPosition[0, 0][k, l].Y;
+                                y1 = MarkPosition[0, 0][k, l].Y;
                                 break;
                             }
                         }
 
-                        double d2 = 0.0;
-                        if (k + num < RowCount)
+                        double y2 = 0.0;
+                        if (k + rowStride < RowCount)
                         {
                             for (int m = 0; m < ColumnCount; m++)
                             {
-                                if (MarkPosition[0, 0][k + num, m].Y != 0.0)
+                                if (MarkPosition[0, 0][k + rowStride, m].Y != 0.0)
                                 {
-                                    d2 = MarkPosition[0, 0][k + num, m].Y;
+                                    y2 = MarkPosition[0, 0][k + rowStride, m].Y;
                                     break;
                                 }
                             }
                         }
 
-                        double d3 = 0.0;
-                        if (k + 2 * num < RowCount)
+                        double y3 = 0.0;
+                        if (k + 2 * rowStride < RowCount)
                         {
                             for (int m = 0; m < ColumnCount; m++)
                             {
-                                if (MarkPosition[0, 0][k + 2 * num, m].Y != 0.0)
+                                if (MarkPosition[0, 0][k + 2 * rowStride, m].Y != 0.0)
                                 {
-                                    d3 = MarkPosition[0, 0][k + 2 * num, m].Y;
+                                    y3 = MarkPosition[0, 0][k + 2 * rowStride, m].Y;
                                     break;
                                 }
                             }
                         }
 
-                        if (d != 0.0 && d2 != 0.0 && d3 != 0.0)
+                        if (y1 != 0.0 && y2 != 0.0 && y3 != 0.0)
                         {
-                            double num2 = A1Origin.Y + A1Stroke;
-                            double num3 = A3Origin.Y - A3Stroke;
-                            if (d2 - d < CameraPitch || d3 - d2 < CameraPitch || num2 < d || d3 < num3)
+                            double a1MaxY = A1Origin.Y + A1Stroke;
+                            double a3MinY = A3Origin.Y - A3Stroke;
+                            if (y2 - y1 < CameraPitch || y3 - y2 < CameraPitch || a1MaxY < y1 || y3 < a3MinY)
                             {
-                                flag = false;
+                                strideFits = false;
                                 break;
                             }
                         }
-                        else if (d != 0.0 && d2 != 0.0 && d3 == 0.0)
+                        else if (y1 != 0.0 && y2 != 0.0 && y3 == 0.0)
                         {
-                            double num2 = A1Origin.Y + A1Stroke;
-                            double num3 = A3Origin.Y - A3Stroke;
-                            if (d2 - d < CameraPitch || (num2 < d && d < num3 && num2 < d2 && d2 < num3) || (d < num2 && d2 < num2) || (num3 < d && num3 < d2))
+                            double a1MaxY = A1Origin.Y + A1Stroke;
+                            double a3MinY = A3Origin.Y - A3Stroke;
+                            if (y2 - y1 < CameraPitch || (a1MaxY < y1 && y1 < a3MinY && a1MaxY < y2 && y2 < a3MinY) || (y1 < a1MaxY && y2 < a1MaxY) || (a3MinY < y1 && a3MinY < y2))
                             {
-                                flag = false;
+                                strideFits = false;
                                 break;
                             }
                         }
                     }
 
-                    if (flag)
+                    if (strideFits)
                     {
                         break;
                     }
                 }
 
-                for (int k = 0; k < num; k++)
+                for (int k = 0; k < rowStride; k++)
                 {
-                    double[] array = new double[3];
+                    double[] rowY = new double[3];
                     for (int l = 0; l < ColumnCount; l++)
                     {
                         if (MarkPosition[0, 0][k, l].Y != 0.0)
                         {
-                            array[0] = MarkPosition[0, 0][k, l].Y;
+                            rowY[0] = MarkPosition[0, 0][k, l].Y;
                         }
 
-                        if (k + num < RowCount && MarkPosition[0, 0][k + num, l].Y != 0.0)
+                        if (k + rowStride < RowCount && MarkPosition[0, 0][k + rowStride, l].Y != 0.0)
                         {
-                            array[1] = MarkPosition[0, 0][k + num, l].Y;
+                            rowY[1] = MarkPosition[0, 0][k + rowStride, l].Y;
                         }
 
-                        if (k + 2 * num < RowCount && MarkPosition[0, 0][k + 2 * num, l].Y != 0.0)
+                        if (k + 2 * rowStride < RowCount && MarkPosition[0, 0][k + 2 * rowStride, l].Y != 0.0)
                         {
-                            array[2] = MarkPosition[0, 0][k + 2 * num, l].Y;
+                            rowY[2] = MarkPosition[0, 0][k + 2 * rowStride, l].Y;
                         }
                     }
 
-                    if (array[0] != 0.0 && array[1] != 0.0 && array[2] != 0.0)
+                    if (rowY[0] != 0.0 && rowY[1] != 0.0 && rowY[2] != 0.0)
                     {
                         for (int m = ColumnCount - 1; m >= 0; m--)
                         {
-                            CameraViewInfo cameraViewInfo = null;
-                            CameraViewInfo cameraViewInfo2 = null;
-                            CameraViewInfo cameraViewInfo3 = null;
+                            CameraViewInfo view1 = null;
+                            CameraViewInfo view2 = null;
+                            CameraViewInfo view3 = null;
                             if (MarkShapeId[0, 0][k, m] != null)
                             {
-                                cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
-                                int num2 = MarkShapeId[0, 0][k, m].Length;
-                                for (int l = 0; l < num2; l++)
+                                view1 = new CameraViewInfo(0, 2, 0, 0);
+                                int markCount = MarkShapeId[0, 0][k, m].Length;
+                                for (int l = 0; l < markCount; l++)
                                 {
-                                    cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                    view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                 }
                             }
 
-                            if (MarkShapeId[0, 0][k + num, m] != null)
+                            if (MarkShapeId[0, 0][k + rowStride, m] != null)
                             {
-                                cameraViewInfo2 = new CameraViewInfo(0, 1, 0, 0);
-                                int num2 = MarkShapeId[0, 0][k + num, m].Length;
-                                for (int l = 0; l < num2; l++)
+                                view2 = new CameraViewInfo(0, 1, 0, 0);
+                                int markCount = MarkShapeId[0, 0][k + rowStride, m].Length;
+                                for (int l = 0; l < markCount; l++)
                                 {
-                                    cameraViewInfo2.Add(new MarkInfo(0, 0, k + num, m, MarkPosition[0, 0][k + num, m].X, MarkPosition[0, 0][k + num, m].Y, MarkShapeId[0, 0][k + num, m][l]));
+                                    view2.Add(new MarkInfo(0, 0, k + rowStride, m, MarkPosition[0, 0][k + rowStride, m].X, MarkPosition[0, 0][k + rowStride, m].Y, MarkShapeId[0, 0][k + rowStride, m][l]));
                                 }
                             }
 
-                            if (MarkShapeId[0, 0][k + 2 * num, m] != null)
+                            if (MarkShapeId[0, 0][k + 2 * rowStride, m] != null)
                             {
-                                cameraViewInfo3 = new CameraViewInfo(0, 0, 0, 0);
-                                int num2 = MarkShapeId[0, 0][k + 2 * num, m].Length;
-                                for (int l = 0; l < num2; l++)
+                                view3 = new CameraViewInfo(0, 0, 0, 0);
+                                int markCount = MarkShapeId[0, 0][k + 2 * rowStride, m].Length;
+                                for (int l = 0; l < markCount; l++)
                                 {
-                                    cameraViewInfo3.Add(new MarkInfo(0, 0, k + 2 * num, m, MarkPosition[0, 0][k + 2 * num, m].X, MarkPosition[0, 0][k + 2 * num, m].Y, MarkShapeId[0, 0][k + 2 * num, m][l]));
+                                    view3.Add(new MarkInfo(0, 0, k + 2 * rowStride, m, MarkPosition[0, 0][k + 2 * rowStride, m].X, MarkPosition[0, 0][k + 2 * rowStride, m].Y, MarkShapeId[0, 0][k + 2 * rowStride, m][l]));
                                 }
                             }
 
-                            addOrder(cameraViewInfo, cameraViewInfo2, cameraViewInfo3);
+                            addOrder(view1, view2, view3);
                         }
                     }
-                    else if (array[0] != 0.0 && array[1] != 0.0 && array[2] == 0.0)
+                    else if (rowY[0] != 0.0 && rowY[1] != 0.0 && rowY[2] == 0.0)
                     {
                         // Two rows present: selectChannels throws if the Y values fit no camera
                         // pair, and that aborts the whole order.
-                        int num3 = selectChannels(array[0], array[1]);
+                        int channelPair = selectChannels(rowY[0], rowY[1]);
                         for (int m = ColumnCount - 1; m >= 0; m--)
                         {
-                            CameraViewInfo cameraViewInfo = null;
-                            CameraViewInfo cameraViewInfo2 = null;
-                            switch (num3)
+                            CameraViewInfo view1 = null;
+                            CameraViewInfo view2 = null;
+                            switch (channelPair)
                             {
                                 case 0:
                                     if (MarkShapeId[0, 0][k, m] != null)
                                     {
-                                        cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
-                                        int num2 = MarkShapeId[0, 0][k, m].Length;
-                                        for (int l = 0; l < num2; l++)
+                                        view1 = new CameraViewInfo(0, 2, 0, 0);
+                                        int markCount = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < markCount; l++)
                                         {
-                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                            view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                         }
                                     }
 
-                                    if (MarkShapeId[0, 0][k + num, m] != null)
+                                    if (MarkShapeId[0, 0][k + rowStride, m] != null)
                                     {
-                                        cameraViewInfo2 = new CameraViewInfo(0, 1, 0, 0);
-                                        int num2 = MarkShapeId[0, 0][k + num, m].Length;
-                                        for (int l = 0; l < num2; l++)
+                                        view2 = new CameraViewInfo(0, 1, 0, 0);
+                                        int markCount = MarkShapeId[0, 0][k + rowStride, m].Length;
+                                        for (int l = 0; l < markCount; l++)
                                         {
-                                            cameraViewInfo2.Add(new MarkInfo(0, 0, k + num, m, MarkPosition[0, 0][k + num, m].X, MarkPosition[0, 0][k + num, m].Y, MarkShapeId[0, 0][k + num, m][l]));
+                                            view2.Add(new MarkInfo(0, 0, k + rowStride, m, MarkPosition[0, 0][k + rowStride, m].X, MarkPosition[0, 0][k + rowStride, m].Y, MarkShapeId[0, 0][k + rowStride, m][l]));
                                         }
                                     }
 
-                                    addOrder(cameraViewInfo, cameraViewInfo2, null);
+                                    addOrder(view1, view2, null);
                                     break;
                                 case 1:
                                     if (MarkShapeId[0, 0][k, m] != null)
                                     {
-                                        cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
-                                        int num2 = MarkShapeId[0, 0][k, m].Length;
-                                        for (int l = 0; l < num2; l++)
+                                        view1 = new CameraViewInfo(0, 2, 0, 0);
+                                        int markCount = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < markCount; l++)
                                         {
-                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                            view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                         }
                                     }
 
-                                    if (MarkShapeId[0, 0][k + num, m] != null)
+                                    if (MarkShapeId[0, 0][k + rowStride, m] != null)
                                     {
-                                        cameraViewInfo2 = new CameraViewInfo(0, 0, 0, 0);
-                                        int num2 = MarkShapeId[0, 0][k + num, m].Length;
-                                        for (int l = 0; l < num2; l++)
+                                        view2 = new CameraViewInfo(0, 0, 0, 0);
+                                        int markCount = MarkShapeId[0, 0][k + rowStride, m].Length;
+                                        for (int l = 0; l < markCount; l++)
                                         {
-                                            cameraViewInfo2.Add(new MarkInfo(0, 0, k + num, m, MarkPosition[0, 0][k + num, m].X, MarkPosition[0, 0][k + num, m].Y, MarkShapeId[0, 0][k + num, m][l]));
+                                            view2.Add(new MarkInfo(0, 0, k + rowStride, m, MarkPosition[0, 0][k + rowStride, m].X, MarkPosition[0, 0][k + rowStride, m].Y, MarkShapeId[0, 0][k + rowStride, m][l]));
                                         }
                                     }
 
-                                    addOrder(cameraViewInfo, null, cameraViewInfo2);
+                                    addOrder(view1, null, view2);
                                     break;
                                 default:
                                     if (MarkShapeId[0, 0][k, m] != null)
                                     {
-                                        cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
-                                        int num2 = MarkShapeId[0, 0][k, m].Length;
-                                        for (int l = 0; l < num2; l++)
+                                        view1 = new CameraViewInfo(0, 1, 0, 0);
+                                        int markCount = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < markCount; l++)
                                         {
-                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                            view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                         }
                                     }
 
-                                    if (MarkShapeId[0, 0][k + num, m] != null)
+                                    if (MarkShapeId[0, 0][k + rowStride, m] != null)
                                     {
-                                        cameraViewInfo2 = new CameraViewInfo(0, 0, 0, 0);
-                                        int num2 = MarkShapeId[0, 0][k + num, m].Length;
-                                        for (int l = 0; l < num2; l++)
+                                        view2 = new CameraViewInfo(0, 0, 0, 0);
+                                        int markCount = MarkShapeId[0, 0][k + rowStride, m].Length;
+                                        for (int l = 0; l < markCount; l++)
                                         {
-                                            cameraViewInfo2.Add(new MarkInfo(0, 0, k + num, m, MarkPosition[0, 0][k + num, m].X, MarkPosition[0, 0][k + num, m].Y, MarkShapeId[0, 0][k + num, m][l]));
+                                            view2.Add(new MarkInfo(0, 0, k + rowStride, m, MarkPosition[0, 0][k + rowStride, m].X, MarkPosition[0, 0][k + rowStride, m].Y, MarkShapeId[0, 0][k + rowStride, m][l]));
                                         }
                                     }
 
-                                    addOrder(null, cameraViewInfo, cameraViewInfo2);
+                                    addOrder(null, view1, view2);
                                     break;
                             }
                         }
                     }
                     else
                     {
-                        int num3 = selectChannel(array[0]);
+                        int channel = selectChannel(rowY[0]);
                         for (int m = ColumnCount - 1; m >= 0; m--)
                         {
-                            CameraViewInfo cameraViewInfo = null;
-                            switch (num3)
+                            CameraViewInfo view1 = null;
+                            switch (channel)
                             {
                                 case 0:
                                     if (MarkShapeId[0, 0][k, m] != null)
                                     {
-                                        cameraViewInfo = new CameraViewInfo(0, 2, 0, 0);
-                                        int num2 = MarkShapeId[0, 0][k, m].Length;
-                                        for (int l = 0; l < num2; l++)
+                                        view1 = new CameraViewInfo(0, 2, 0, 0);
+                                        int markCount = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < markCount; l++)
                                         {
-                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                            view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                         }
                                     }
 
-                                    addOrder(cameraViewInfo, null, null);
+                                    addOrder(view1, null, null);
                                     break;
                                 case 1:
                                     if (MarkShapeId[0, 0][k, m] != null)
                                     {
-                                        cameraViewInfo = new CameraViewInfo(0, 1, 0, 0);
-                                        int num2 = MarkShapeId[0, 0][k, m].Length;
-                                        for (int l = 0; l < num2; l++)
+                                        view1 = new CameraViewInfo(0, 1, 0, 0);
+                                        int markCount = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < markCount; l++)
                                         {
-                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                            view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                         }
                                     }
 
-                                    addOrder(null, cameraViewInfo, null);
+                                    addOrder(null, view1, null);
                                     break;
                                 default:
                                     if (MarkShapeId[0, 0][k, m] != null)
                                     {
-                                        cameraViewInfo = new CameraViewInfo(0, 0, 0, 0);
-                                        int num2 = MarkShapeId[0, 0][k, m].Length;
-                                        for (int l = 0; l < num2; l++)
+                                        view1 = new CameraViewInfo(0, 0, 0, 0);
+                                        int markCount = MarkShapeId[0, 0][k, m].Length;
+                                        for (int l = 0; l < markCount; l++)
                                         {
-                                            cameraViewInfo.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
+                                            view1.Add(new MarkInfo(0, 0, k, m, MarkPosition[0, 0][k, m].X, MarkPosition[0, 0][k, m].Y, MarkShapeId[0, 0][k, m][l]));
                                         }
                                     }
 
-                                    addOrder(null, null, cameraViewInfo);
+                                    addOrder(null, null, view1);
                                     break;
                             }
                         }
