@@ -1410,14 +1410,14 @@ namespace Oblelor.Alignment
             ViewRowCount = 0;
             ViewColumnCount = 0;
 
-            int num = 0;
+            int rowOffset = 0;
             for (int j = 0; j < RowCount; j++)
             {
-                int num2 = 0;
-                int num3 = 0;
+                int columnOffset = 0;
+                int rowHeight = 0;
                 for (int k = 0; k < ColumnCount; k++)
                 {
-                    // l and m index the views inside block (j, k). Offsetting them by num and num2
+                    // l and m index the views inside block (j, k). Offsetting them by rowOffset and columnOffset
                     // places them in the merged grid.
                     for (int l = 0; l < MarkPosition[j, k].GetLength(0); l++)
                     {
@@ -1426,25 +1426,25 @@ namespace Oblelor.Alignment
                             if (MarkPosition[j, k][l, m] != null)
                             {
                                 double x = MarkPosition[j, k][l, m].X;
-                                double d = MarkPosition[j, k][l, m].Y;
+                                double y = MarkPosition[j, k][l, m].Y;
                                 for (int n = 0; n < MarkShapeId[j, k][l, m].Length; n++)
                                 {
-                                    int num4 = MarkShapeId[j, k][l, m][n];
-                                    MarkInfo markInfo = new MarkInfo(j, k, l, m, x, d, num4);
+                                    int shapeId = MarkShapeId[j, k][l, m][n];
+                                    MarkInfo markInfo = new MarkInfo(j, k, l, m, x, y, shapeId);
                                     // Each mark's offset comes from Params.MarkOffset, indexed by
                                     // its shape id, so every shape id used must be present there.
-                                    double x2 = Params.MarkOffset[num4].X;
-                                    double y = Params.MarkOffset[num4].Y;
+                                    double offsetX = Params.MarkOffset[shapeId].X;
+                                    double offsetY = Params.MarkOffset[shapeId].Y;
                                     // Several marks can land in the same view cell. They
                                     // accumulate in one CameraViewInfo.
-                                    if (mixedMarks[num + l, num2 + m] == null)
+                                    if (mixedMarks[rowOffset + l, columnOffset + m] == null)
                                     {
-                                        mixedMarks[num + l, num2 + m] = new CameraViewInfo(0, 0, 0, 0);
-                                        mixedMarks[num + l, num2 + m].Add(markInfo, x2, y);
+                                        mixedMarks[rowOffset + l, columnOffset + m] = new CameraViewInfo(0, 0, 0, 0);
+                                        mixedMarks[rowOffset + l, columnOffset + m].Add(markInfo, offsetX, offsetY);
                                     }
                                     else
                                     {
-                                        mixedMarks[num + l, num2 + m].Add(markInfo, x2, y);
+                                        mixedMarks[rowOffset + l, columnOffset + m].Add(markInfo, offsetX, offsetY);
                                     }
                                 }
                             }
@@ -1455,33 +1455,33 @@ namespace Oblelor.Alignment
                     // is one less. The shared column's marks then fall into the same cells.
                     if (!sameNextAlignColumns(k))
                     {
-                        num2 += MarkPosition[j, k].GetLength(1);
+                        columnOffset += MarkPosition[j, k].GetLength(1);
                     }
                     else
                     {
-                        num2 += MarkPosition[j, k].GetLength(1) - 1;
+                        columnOffset += MarkPosition[j, k].GetLength(1) - 1;
                     }
 
-                    num3 = Math.Max(num3, MarkPosition[j, k].GetLength(0));
+                    rowHeight = Math.Max(rowHeight, MarkPosition[j, k].GetLength(0));
                 }
 
                 // Adjacent block rows that share an edge row overlap by one row in the same way.
                 if (!sameNextAlignRows(j))
                 {
-                    num += num3;
+                    rowOffset += rowHeight;
                 }
                 else
                 {
-                    num += num3 - 1;
+                    rowOffset += rowHeight - 1;
                 }
 
                 // The count of merged columns ends up in ViewRowCount and the count of merged rows
                 // ends up in ViewColumnCount. Every later loop indexes mixedMarks[first, second]
                 // with ViewColumnCount as the first bound, and the value from the last block row
                 // is the one kept.
-                ViewRowCount = num2;
+                ViewRowCount = columnOffset;
             }
-            ViewColumnCount = num;
+            ViewColumnCount = rowOffset;
 
             for (int j = 0; j < ViewColumnCount; j++)
             {
@@ -1496,11 +1496,11 @@ namespace Oblelor.Alignment
                     {
                         // Marks that coincide within 0.001 in both X and Y count as one. Later
                         // duplicates are dropped and the first one is kept.
-                        double num5 = Math.Round(mixedMarks[j, k][l].X, 3);
-                        double num6 = Math.Round(mixedMarks[j, k][l].Y, 3);
+                        double roundedX = Math.Round(mixedMarks[j, k][l].X, 3);
+                        double roundedY = Math.Round(mixedMarks[j, k][l].Y, 3);
                         for (int m = l + 1; m < mixedMarks[j, k].Count; m++)
                         {
-                            if (num5 == Math.Round(mixedMarks[j, k][m].X, 3) && num6 == Math.Round(mixedMarks[j, k][m].Y, 3))
+                            if (roundedX == Math.Round(mixedMarks[j, k][m].X, 3) && roundedY == Math.Round(mixedMarks[j, k][m].Y, 3))
                             {
                                 mixedMarks[j, k].RemoveAt(m);
                                 // Stepping back after RemoveAt keeps the element that shifted into
@@ -1517,7 +1517,7 @@ namespace Oblelor.Alignment
             // cover the whole line without moving.
             for (int j = 0; j < ViewColumnCount; j++)
             {
-                OblelorRangeD oblelorRangeD = null;
+                OblelorRangeD yRange = null;
                 for (int k = 0; k < ViewRowCount; k++)
                 {
                     if (mixedMarks[j, k] == null)
@@ -1525,26 +1525,26 @@ namespace Oblelor.Alignment
                         continue;
                     }
 
-                    if (oblelorRangeD == null)
+                    if (yRange == null)
                     {
-                        oblelorRangeD = new OblelorRangeD(mixedMarks[j, k].MinY, mixedMarks[j, k].MaxY);
+                        yRange = new OblelorRangeD(mixedMarks[j, k].MinY, mixedMarks[j, k].MaxY);
                     }
                     else
                     {
-                        oblelorRangeD.Min = Math.Min(oblelorRangeD.Min, mixedMarks[j, k].MinY);
-                        oblelorRangeD.Max = Math.Max(oblelorRangeD.Max, mixedMarks[j, k].MaxY);
+                        yRange.Min = Math.Min(yRange.Min, mixedMarks[j, k].MinY);
+                        yRange.Max = Math.Max(yRange.Max, mixedMarks[j, k].MaxY);
                     }
 
                     // As soon as the extent exceeds MeasureRangeY the line is abandoned, and its
                     // views keep their own Y values.
-                    if (MeasureRangeY < oblelorRangeD.Max - oblelorRangeD.Min)
+                    if (MeasureRangeY < yRange.Max - yRange.Min)
                     {
-                        oblelorRangeD = null;
+                        yRange = null;
                         break;
                     }
                 }
 
-                if (oblelorRangeD == null)
+                if (yRange == null)
                 {
                     continue;
                 }
@@ -1553,11 +1553,11 @@ namespace Oblelor.Alignment
                 {
                     if (mixedMarks[j, k] != null)
                     {
-                        mixedMarks[j, k].MinY = oblelorRangeD.Min;
-                        mixedMarks[j, k].MaxY = oblelorRangeD.Max;
+                        mixedMarks[j, k].MinY = yRange.Min;
+                        mixedMarks[j, k].MaxY = yRange.Max;
                         // Example: marks spanning Y 100.0 to 101.5 give every view in the line
                         // AveY 100.75.
-                        mixedMarks[j, k].AveY = (oblelorRangeD.Max + oblelorRangeD.Min) / 2.0;
+                        mixedMarks[j, k].AveY = (yRange.Max + yRange.Min) / 2.0;
                     }
                 }
             }
@@ -1596,47 +1596,47 @@ namespace Oblelor.Alignment
         /// </summary>
         private int selectChannels(double yl, double yh)
         {
-            bool[] array = new bool[3];
-            bool[] array2 = new bool[3];
+            bool[] lowReachable = new bool[3];
+            bool[] highReachable = new bool[3];
             if (yl <= A1Origin.Y + A1Stroke)
             {
-                array[0] = true;
+                lowReachable[0] = true;
             }
 
             if (Math.Abs(yl - A2Origin.Y) <= CameraPitch)
             {
-                array[1] = true;
+                lowReachable[1] = true;
             }
 
             if (A3Origin.Y - A3Stroke <= yl)
             {
-                array[2] = true;
+                lowReachable[2] = true;
             }
 
             if (yh <= A1Origin.Y + A1Stroke)
             {
-                array2[0] = true;
+                highReachable[0] = true;
             }
 
             if (Math.Abs(yh - A2Origin.Y) < CameraPitch)
             {
-                array2[1] = true;
+                highReachable[1] = true;
             }
 
             if (A3Origin.Y - A3Stroke <= yh)
             {
-                array2[2] = true;
+                highReachable[2] = true;
             }
 
-            if (array[0] && array2[1] && CameraPitch <= yh - yl)
+            if (lowReachable[0] && highReachable[1] && CameraPitch <= yh - yl)
             {
                 return 0;
             }
-            else if (array[0] && array2[2] && CameraPitch * 2.0 <= yh - yl)
+            else if (lowReachable[0] && highReachable[2] && CameraPitch * 2.0 <= yh - yl)
             {
                 return 1;
             }
-            else if (array[1] && array2[2] && CameraPitch <= yh - yl)
+            else if (lowReachable[1] && highReachable[2] && CameraPitch <= yh - yl)
             {
                 return 2;
             }
