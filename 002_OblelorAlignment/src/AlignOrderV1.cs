@@ -1653,60 +1653,60 @@ namespace Oblelor.Alignment
         /// </summary>
         private void makeOrderWithCam2()
         {
-            int num = ((ViewColumnCount / 2 <= 0) ? 1 : (ViewColumnCount / 2));
-            double num2 = A2Origin.Y - CameraPitch;
-            double num3 = A2Origin.Y + CameraPitch;
-            while (num < ViewColumnCount)
+            int stride = ((ViewColumnCount / 2 <= 0) ? 1 : (ViewColumnCount / 2));
+            double a2BandMin = A2Origin.Y - CameraPitch;
+            double a2BandMax = A2Origin.Y + CameraPitch;
+            while (stride < ViewColumnCount)
             {
-                bool flag = true;
+                bool strideFits = true;
                 for (int i = 0; i < ViewColumnCount; i++)
                 {
-                    if (i + num < ViewColumnCount)
+                    if (i + stride < ViewColumnCount)
                     {
                         // Only view cell 0 of each line is used here. It stands for the whole
                         // line, which the Y-merge has made uniform when it could.
-                        if (mixedMarks[i + num, 0].AveY - mixedMarks[i, 0].AveY < CameraPitch)
+                        if (mixedMarks[i + stride, 0].AveY - mixedMarks[i, 0].AveY < CameraPitch)
                         {
-                            flag = false;
+                            strideFits = false;
                             break;
                         }
 
-                        if (num2 <= mixedMarks[i, 0].AveY && mixedMarks[i, 0].AveY <= num3 && num2 <= mixedMarks[i + num, 0].AveY && mixedMarks[i + num, 0].AveY <= num3)
+                        if (a2BandMin <= mixedMarks[i, 0].AveY && mixedMarks[i, 0].AveY <= a2BandMax && a2BandMin <= mixedMarks[i + stride, 0].AveY && mixedMarks[i + stride, 0].AveY <= a2BandMax)
                         {
-                            flag = false;
+                            strideFits = false;
                             break;
                         }
                     }
                 }
 
-                if (flag)
+                if (strideFits)
                 {
                     break;
                 }
 
-                num++;
+                stride++;
             }
 
-            // Lines with no partner, where i+num is past the end, go to whichever camera origin
+            // Lines with no partner, where i+stride is past the end, go to whichever camera origin
             // they lie closer to.
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < stride; i++)
             {
-                int num4;
-                int num5;
-                if (ViewColumnCount > i + num)
+                int a1Line;
+                int a2Line;
+                if (ViewColumnCount > i + stride)
                 {
-                    num4 = i;
-                    num5 = i + num;
+                    a1Line = i;
+                    a2Line = i + stride;
                 }
                 else if (mixedMarks[i, 0].AveY - A1Origin.Y < A2Origin.Y - mixedMarks[i, 0].AveY)
                 {
-                    num4 = i;
-                    num5 = -1;
+                    a1Line = i;
+                    a2Line = -1;
                 }
                 else
                 {
-                    num4 = -1;
-                    num5 = i;
+                    a1Line = -1;
+                    a2Line = i;
                 }
 
                 // Views within a line are emitted in reverse, and ViewColNo is mirrored, so the
@@ -1715,18 +1715,18 @@ namespace Oblelor.Alignment
                 {
                     CameraViewInfo camera = null;
                     CameraViewInfo camera2 = null;
-                    if (num4 != -1)
+                    if (a1Line != -1)
                     {
-                        mixedMarks[num4, ViewRowCount - 1 - j].ViewRowNo = j;
-                        mixedMarks[num4, ViewRowCount - 1 - j].ViewColNo = ViewColumnCount - 1 - num4;
-                        camera = mixedMarks[num4, ViewRowCount - 1 - j];
+                        mixedMarks[a1Line, ViewRowCount - 1 - j].ViewRowNo = j;
+                        mixedMarks[a1Line, ViewRowCount - 1 - j].ViewColNo = ViewColumnCount - 1 - a1Line;
+                        camera = mixedMarks[a1Line, ViewRowCount - 1 - j];
                     }
 
-                    if (num5 != -1)
+                    if (a2Line != -1)
                     {
-                        mixedMarks[num5, ViewRowCount - 1 - j].ViewRowNo = j;
-                        mixedMarks[num5, ViewRowCount - 1 - j].ViewColNo = ViewColumnCount - 1 - num5;
-                        camera2 = mixedMarks[num5, ViewRowCount - 1 - j];
+                        mixedMarks[a2Line, ViewRowCount - 1 - j].ViewRowNo = j;
+                        mixedMarks[a2Line, ViewRowCount - 1 - j].ViewColNo = ViewColumnCount - 1 - a2Line;
+                        camera2 = mixedMarks[a2Line, ViewRowCount - 1 - j];
                     }
 
                     addOrder(camera, camera2, null);
@@ -1739,224 +1739,224 @@ namespace Oblelor.Alignment
         /// </summary>
         private void makeOrderWithCam3()
         {
-            int num = ((ViewColumnCount / 3 <= 0) ? 1 : (ViewColumnCount / 3));
-            while (num < ViewColumnCount)
+            int stride = ((ViewColumnCount / 3 <= 0) ? 1 : (ViewColumnCount / 3));
+            while (stride < ViewColumnCount)
             {
-                bool flag = true;
+                bool strideFits = true;
                 for (int i = 0; i < ViewColumnCount; i++)
                 {
-                    double num2 = A1Origin.Y + A1Stroke;
-                    double num3 = A3Origin.Y - A3Stroke;
-                    double num4 = 0.0;
-                    double num5 = 0.0;
-                    double num6 = 0.0;
+                    double a1MaxY = A1Origin.Y + A1Stroke;
+                    double a3MinY = A3Origin.Y - A3Stroke;
+                    double y1 = 0.0;
+                    double y2 = 0.0;
+                    double y3 = 0.0;
                     for (int j = 0; j < ViewRowCount; j++)
                     {
                         if (mixedMarks[i, j] != null)
                         {
-                            num4 = mixedMarks[i, j].AveY;
+                            y1 = mixedMarks[i, j].AveY;
                         }
 
-                        if (i + num < mixedMarks.GetLength(0) && mixedMarks[i + num, j] != null)
+                        if (i + stride < mixedMarks.GetLength(0) && mixedMarks[i + stride, j] != null)
                         {
-                            num5 = mixedMarks[i + num, j].AveY;
+                            y2 = mixedMarks[i + stride, j].AveY;
                         }
 
-                        if (i + 2 * num < mixedMarks.GetLength(0) && mixedMarks[i + 2 * num, j] != null)
+                        if (i + 2 * stride < mixedMarks.GetLength(0) && mixedMarks[i + 2 * stride, j] != null)
                         {
-                            num6 = mixedMarks[i + 2 * num, j].AveY;
+                            y3 = mixedMarks[i + 2 * stride, j].AveY;
                         }
 
                         // A missing third line is treated as sitting at A3's origin, and a missing
                         // middle line as sitting halfway between the other two. Gaps therefore
                         // still have to satisfy the spacing rules.
-                        if (num6 == 0.0)
+                        if (y3 == 0.0)
                         {
-                            num6 = A3Origin.Y;
+                            y3 = A3Origin.Y;
                         }
 
-                        if (num5 == 0.0)
+                        if (y2 == 0.0)
                         {
-                            num5 = (num4 + num6) / 2.0;
+                            y2 = (y1 + y3) / 2.0;
                         }
 
                         // Full triples must satisfy the pitch and stroke limits. Pairs that only
-                        // reach i+num must be splittable between two distinct cameras, just as in
+                        // reach i+stride must be splittable between two distinct cameras, just as in
                         // the row-based checks above.
-                        if (i + 2 * num < ViewColumnCount)
+                        if (i + 2 * stride < ViewColumnCount)
                         {
-                            if (num5 - num4 < CameraPitch || num6 - num5 < CameraPitch || num2 < num4 || num6 < num3)
+                            if (y2 - y1 < CameraPitch || y3 - y2 < CameraPitch || a1MaxY < y1 || y3 < a3MinY)
                             {
-                                flag = false;
+                                strideFits = false;
                                 break;
                             }
 
                             continue;
                         }
 
-                        if (i + num < ViewColumnCount)
+                        if (i + stride < ViewColumnCount)
                         {
-                            if (num5 - num4 < CameraPitch)
+                            if (y2 - y1 < CameraPitch)
                             {
-                                flag = false;
+                                strideFits = false;
                                 break;
                             }
 
-                            if ((num4 <= num2 && num5 <= num2) || (num2 <= num4 && num4 <= num3 && num2 <= num5 && num5 <= num3) || (num3 <= num4 && num3 <= num5))
+                            if ((y1 <= a1MaxY && y2 <= a1MaxY) || (a1MaxY <= y1 && y1 <= a3MinY && a1MaxY <= y2 && y2 <= a3MinY) || (a3MinY <= y1 && a3MinY <= y2))
                             {
-                                flag = false;
+                                strideFits = false;
                                 break;
                             }
                         }
                     }
 
-                    if (!flag)
+                    if (!strideFits)
                     {
                         break;
                     }
                 }
 
-                if (flag)
+                if (strideFits)
                 {
                     break;
                 }
 
-                num++;
+                stride++;
             }
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < stride; i++)
             {
                 for (int j = 0; j < ViewRowCount; j++)
                 {
-                    int num7 = -1;
-                    int num8 = -1;
-                    int num9 = -1;
-                    // num10 walks the view cells from last to first, matching the reversed order
+                    int line1 = -1;
+                    int line2 = -1;
+                    int line3 = -1;
+                    // cell walks the view cells from last to first, matching the reversed order
                     // used for two cameras.
-                    int num10 = ViewRowCount - j - 1;
-                    if (i < ViewColumnCount && mixedMarks[i, num10] != null)
+                    int cell = ViewRowCount - j - 1;
+                    if (i < ViewColumnCount && mixedMarks[i, cell] != null)
                     {
-                        num7 = i;
+                        line1 = i;
                     }
 
-                    if (i + num < ViewColumnCount && mixedMarks[i + num, num10] != null)
+                    if (i + stride < ViewColumnCount && mixedMarks[i + stride, cell] != null)
                     {
-                        num8 = i + num;
+                        line2 = i + stride;
                     }
 
-                    if (i + num * 2 < ViewColumnCount && mixedMarks[i + num * 2, num10] != null)
+                    if (i + stride * 2 < ViewColumnCount && mixedMarks[i + stride * 2, cell] != null)
                     {
-                        num9 = i + num * 2;
+                        line3 = i + stride * 2;
                     }
 
-                    int num11 = -1;
-                    int num12 = -1;
-                    int num13 = -1;
-                    if (num7 != -1 && num8 != -1 && num9 != -1)
+                    int a1Line = -1;
+                    int a2Line = -1;
+                    int a3Line = -1;
+                    if (line1 != -1 && line2 != -1 && line3 != -1)
                     {
-                        num11 = num7;
-                        num12 = num8;
-                        num13 = num9;
+                        a1Line = line1;
+                        a2Line = line2;
+                        a3Line = line3;
                     }
-                    else if (num7 != -1 && num8 != -1 && num9 == -1)
+                    else if (line1 != -1 && line2 != -1 && line3 == -1)
                     {
                         // When only two of the three lines have a view at this position,
                         // selectChannels decides which cameras take them. It throws if none fits.
-                        switch (selectChannels(mixedMarks[num7, num10].AveY, mixedMarks[num8, num10].AveY))
+                        switch (selectChannels(mixedMarks[line1, cell].AveY, mixedMarks[line2, cell].AveY))
                         {
                             case 0:
-                                num11 = num7;
-                                num12 = num8;
+                                a1Line = line1;
+                                a2Line = line2;
                                 break;
                             case 1:
-                                num11 = num7;
-                                num13 = num8;
+                                a1Line = line1;
+                                a3Line = line2;
                                 break;
                             default:
-                                num12 = num7;
-                                num13 = num8;
+                                a2Line = line1;
+                                a3Line = line2;
                                 break;
                         }
                     }
-                    else if (num7 != -1 && num8 == -1 && num9 != -1)
+                    else if (line1 != -1 && line2 == -1 && line3 != -1)
                     {
-                        switch (selectChannels(mixedMarks[num7, num10].AveY, mixedMarks[num9, num10].AveY))
+                        switch (selectChannels(mixedMarks[line1, cell].AveY, mixedMarks[line3, cell].AveY))
                         {
                             case 0:
-                                num11 = num7;
-                                num12 = num9;
+                                a1Line = line1;
+                                a2Line = line3;
                                 break;
                             case 1:
-                                num11 = num7;
-                                num13 = num9;
+                                a1Line = line1;
+                                a3Line = line3;
                                 break;
                             default:
-                                num12 = num7;
-                                num13 = num9;
+                                a2Line = line1;
+                                a3Line = line3;
                                 break;
                         }
                     }
-                    else if (num7 == -1 && num8 != -1 && num9 != -1)
+                    else if (line1 == -1 && line2 != -1 && line3 != -1)
                     {
-                        switch (selectChannels(mixedMarks[num8, num10].AveY, mixedMarks[num9, num10].AveY))
+                        switch (selectChannels(mixedMarks[line2, cell].AveY, mixedMarks[line3, cell].AveY))
                         {
                             case 0:
-                                num11 = num8;
-                                num12 = num9;
+                                a1Line = line2;
+                                a2Line = line3;
                                 break;
                             case 1:
-                                num11 = num8;
-                                num13 = num9;
+                                a1Line = line2;
+                                a3Line = line3;
                                 break;
                             default:
-                                num12 = num8;
-                                num13 = num9;
+                                a2Line = line2;
+                                a3Line = line3;
                                 break;
                         }
                     }
-                    else if (num7 != -1 && num8 == -1 && num9 == -1)
+                    else if (line1 != -1 && line2 == -1 && line3 == -1)
                     {
                         // A lone view is given to whichever camera selectChannel picks from its Y.
-                        switch (selectChannel(mixedMarks[num7, num10].AveY))
+                        switch (selectChannel(mixedMarks[line1, cell].AveY))
                         {
                             case 0:
-                                num11 = num7;
+                                a1Line = line1;
                                 break;
                             case 1:
-                                num12 = num7;
+                                a2Line = line1;
                                 break;
                             default:
-                                num13 = num7;
+                                a3Line = line1;
                                 break;
                         }
                     }
-                    else if (num7 == -1 && num8 != -1 && num9 == -1)
+                    else if (line1 == -1 && line2 != -1 && line3 == -1)
                     {
-                        switch (selectChannel(mixedMarks[num8, num10].AveY))
+                        switch (selectChannel(mixedMarks[line2, cell].AveY))
                         {
                             case 0:
-                                num11 = num8;
+                                a1Line = line2;
                                 break;
                             case 1:
-                                num12 = num8;
+                                a2Line = line2;
                                 break;
                             default:
-                                num13 = num8;
+                                a3Line = line2;
                                 break;
                         }
                     }
-                    else if (num7 == -1 && num8 == -1 && num9 != -1)
+                    else if (line1 == -1 && line2 == -1 && line3 != -1)
                     {
-                        switch (selectChannel(mixedMarks[num9, num10].AveY))
+                        switch (selectChannel(mixedMarks[line3, cell].AveY))
                         {
                             case 0:
-                                num11 = num9;
+                                a1Line = line3;
                                 break;
                             case 1:
-                                num12 = num9;
+                                a2Line = line3;
                                 break;
                             default:
-                                num13 = num9;
+                                a3Line = line3;
                                 break;
                         }
                     }
@@ -1964,25 +1964,25 @@ namespace Oblelor.Alignment
                     CameraViewInfo camera = null;
                     CameraViewInfo camera2 = null;
                     CameraViewInfo camera3 = null;
-                    if (num11 != -1)
+                    if (a1Line != -1)
                     {
-                        mixedMarks[num11, num10].ViewRowNo = j;
-                        mixedMarks[num11, num10].ViewColNo = ViewColumnCount - 1 - num11;
-                        camera = mixedMarks[num11, num10];
+                        mixedMarks[a1Line, cell].ViewRowNo = j;
+                        mixedMarks[a1Line, cell].ViewColNo = ViewColumnCount - 1 - a1Line;
+                        camera = mixedMarks[a1Line, cell];
                     }
 
-                    if (num12 != -1)
+                    if (a2Line != -1)
                     {
-                        mixedMarks[num12, num10].ViewRowNo = j;
-                        mixedMarks[num12, num10].ViewColNo = ViewColumnCount - 1 - num12;
-                        camera2 = mixedMarks[num12, num10];
+                        mixedMarks[a2Line, cell].ViewRowNo = j;
+                        mixedMarks[a2Line, cell].ViewColNo = ViewColumnCount - 1 - a2Line;
+                        camera2 = mixedMarks[a2Line, cell];
                     }
 
-                    if (num13 != -1)
+                    if (a3Line != -1)
                     {
-                        mixedMarks[num13, num10].ViewRowNo = j;
-                        mixedMarks[num13, num10].ViewColNo = ViewColumnCount - 1 - num13;
-                        camera3 = mixedMarks[num13, num10];
+                        mixedMarks[a3Line, cell].ViewRowNo = j;
+                        mixedMarks[a3Line, cell].ViewColNo = ViewColumnCount - 1 - a3Line;
+                        camera3 = mixedMarks[a3Line, cell];
                     }
 
                     addOrder(camera, camera2, camera3);
