@@ -2546,23 +2546,23 @@ namespace Oblelor.Alignment
 
                 if (array[0].X < array[1].X)
                 {
-                    oblelorPointD7 = array[0];
+                    OblelorPointD swap = array[0];
                     array[0] = array[1];
-                    array[1] = oblelorPointD7;
+                    array[1] = swap;
                 }
 
                 if (array[1].X < array[2].X)
                 {
-                    oblelorPointD7 = array[1];
+                    OblelorPointD swap = array[1];
                     array[1] = array[2];
-                    array[2] = oblelorPointD7;
+                    array[2] = swap;
                 }
 
                 if (array[0].X < array[1].X)
                 {
-                    oblelorPointD7 = array[0];
+                    OblelorPointD swap = array[0];
                     array[0] = array[1];
-                    array[1] = oblelorPointD7;
+                    array[1] = swap;
                 }
 
                 for (int i = 0; i < 3; i++)
