@@ -1999,121 +1999,121 @@ namespace Oblelor.Alignment
         /// </summary>
         private void addOrder(CameraViewInfo mark1, CameraViewInfo mark2, CameraViewInfo mark3)
         {
-            OblelorPointD oblelorPointD = null;
-            OblelorPointD oblelorPointD2 = null;
-            OblelorPointD oblelorPointD3 = null;
-            OblelorPointD oblelorPointD4 = null;
-            OblelorPointD oblelorPointD5 = null;
-            OblelorPointD oblelorPointD6 = null;
-            OblelorPointD oblelorPointD7 = null;
-            OblelorPointD oblelorPointD8 = null;
-            OblelorPointD oblelorPointD9 = null;
-            OblelorRangeD oblelorRangeD = null;
-            OblelorRangeD oblelorRangeD2 = null;
-            OblelorRangeD oblelorRangeD3 = null;
-            OblelorRangeD oblelorRangeD4 = null;
+            OblelorPointD center1 = null;
+            OblelorPointD center2 = null;
+            OblelorPointD center3 = null;
+            OblelorPointD min1 = null;
+            OblelorPointD min2 = null;
+            OblelorPointD min3 = null;
+            OblelorPointD max1 = null;
+            OblelorPointD max2 = null;
+            OblelorPointD max3 = null;
+            OblelorRangeD span12 = null;
+            OblelorRangeD span13 = null;
+            OblelorRangeD span23 = null;
+            OblelorRangeD span123 = null;
             // Every coordinate gets the global Offset, so the ranges and limits below are compared
             // in offset machine coordinates.
             if (mark1 != null)
             {
-                oblelorPointD = new OblelorPointD(mark1.AveX + Offset.X, mark1.AveY + Offset.Y);
-                oblelorPointD4 = new OblelorPointD(mark1.MinX + Offset.X, mark1.MinY + Offset.Y);
-                oblelorPointD7 = new OblelorPointD(mark1.MaxX + Offset.X, mark1.MaxY + Offset.Y);
+                center1 = new OblelorPointD(mark1.AveX + Offset.X, mark1.AveY + Offset.Y);
+                min1 = new OblelorPointD(mark1.MinX + Offset.X, mark1.MinY + Offset.Y);
+                max1 = new OblelorPointD(mark1.MaxX + Offset.X, mark1.MaxY + Offset.Y);
             }
 
             if (mark2 != null)
             {
-                oblelorPointD2 = new OblelorPointD(mark2.AveX + Offset.X, mark2.AveY + Offset.Y);
-                oblelorPointD5 = new OblelorPointD(mark2.MinX + Offset.X, mark2.MinY + Offset.Y);
-                oblelorPointD8 = new OblelorPointD(mark2.MaxX + Offset.X, mark2.MaxY + Offset.Y);
+                center2 = new OblelorPointD(mark2.AveX + Offset.X, mark2.AveY + Offset.Y);
+                min2 = new OblelorPointD(mark2.MinX + Offset.X, mark2.MinY + Offset.Y);
+                max2 = new OblelorPointD(mark2.MaxX + Offset.X, mark2.MaxY + Offset.Y);
             }
 
             if (mark3 != null)
             {
-                oblelorPointD3 = new OblelorPointD(mark3.AveX + Offset.X, mark3.AveY + Offset.Y);
-                oblelorPointD6 = new OblelorPointD(mark3.MinX + Offset.X, mark3.MinY + Offset.Y);
-                oblelorPointD9 = new OblelorPointD(mark3.MaxX + Offset.X, mark3.MaxY + Offset.Y);
+                center3 = new OblelorPointD(mark3.AveX + Offset.X, mark3.AveY + Offset.Y);
+                min3 = new OblelorPointD(mark3.MinX + Offset.X, mark3.MinY + Offset.Y);
+                max3 = new OblelorPointD(mark3.MaxX + Offset.X, mark3.MaxY + Offset.Y);
             }
 
             // A step with no views adds nothing, so the three lists stay aligned.
-            if (oblelorPointD == null && oblelorPointD2 == null && oblelorPointD3 == null)
+            if (center1 == null && center2 == null && center3 == null)
             {
                 return;
             }
 
             // These are the combined X spans for each pair of views and for all three. Each is
             // null unless every view it covers is present.
-            if (oblelorPointD != null && oblelorPointD2 != null)
+            if (center1 != null && center2 != null)
             {
-                oblelorRangeD = new OblelorRangeD(Math.Min(oblelorPointD4.X, oblelorPointD5.X), Math.Max(oblelorPointD7.X, oblelorPointD8.X));
+                span12 = new OblelorRangeD(Math.Min(min1.X, min2.X), Math.Max(max1.X, max2.X));
             }
 
-            if (oblelorPointD != null && oblelorPointD3 != null)
+            if (center1 != null && center3 != null)
             {
-                oblelorRangeD2 = new OblelorRangeD(Math.Min(oblelorPointD4.X, oblelorPointD6.X), Math.Max(oblelorPointD7.X, oblelorPointD9.X));
+                span13 = new OblelorRangeD(Math.Min(min1.X, min3.X), Math.Max(max1.X, max3.X));
             }
 
-            if (oblelorPointD2 != null && oblelorPointD3 != null)
+            if (center2 != null && center3 != null)
             {
-                oblelorRangeD3 = new OblelorRangeD(Math.Min(oblelorPointD5.X, oblelorPointD6.X), Math.Max(oblelorPointD8.X, oblelorPointD9.X));
+                span23 = new OblelorRangeD(Math.Min(min2.X, min3.X), Math.Max(max2.X, max3.X));
             }
 
-            if (oblelorPointD != null && oblelorPointD2 != null && oblelorPointD3 != null)
+            if (center1 != null && center2 != null && center3 != null)
             {
-                oblelorRangeD4 = new OblelorRangeD(Math.Min(Math.Min(oblelorPointD4.X, oblelorPointD5.X), oblelorPointD6.X), Math.Max(Math.Max(oblelorPointD7.X, oblelorPointD8.X), oblelorPointD9.X));
+                span123 = new OblelorRangeD(Math.Min(Math.Min(min1.X, min2.X), min3.X), Math.Max(Math.Max(max1.X, max2.X), max3.X));
             }
 
-            double y;
-            double y2;
+            double bandMinY;
+            double bandMaxY;
             // The legal Y band runs from A1's origin to the origin of the last camera: A2 with two
             // cameras, A3 with three.
             if (cameraCount == 2)
             {
-                y = A1Origin.Y;
-                y2 = A2Origin.Y;
+                bandMinY = A1Origin.Y;
+                bandMaxY = A2Origin.Y;
             }
             else
             {
-                y = A1Origin.Y;
-                y2 = A3Origin.Y;
+                bandMinY = A1Origin.Y;
+                bandMaxY = A3Origin.Y;
             }
 
-            if (oblelorPointD != null && (oblelorPointD.Y < y || y2 < oblelorPointD.Y))
+            if (center1 != null && (center1.Y < bandMinY || bandMaxY < center1.Y))
             {
-                throw new Exception("Mark Position Y(" + oblelorPointD.X + ", " + oblelorPointD.Y + ") is out of Range");
+                throw new Exception("Mark Position Y(" + center1.X + ", " + center1.Y + ") is out of Range");
             }
 
-            if (oblelorPointD2 != null && (oblelorPointD2.Y < y || y2 < oblelorPointD2.Y))
+            if (center2 != null && (center2.Y < bandMinY || bandMaxY < center2.Y))
             {
-                throw new Exception("Mark Position Y(" + oblelorPointD2.X + ", " + oblelorPointD2.Y + ") is out of Range");
+                throw new Exception("Mark Position Y(" + center2.X + ", " + center2.Y + ") is out of Range");
             }
 
-            if (oblelorPointD3 != null && (oblelorPointD3.Y < y || y2 < oblelorPointD3.Y))
+            if (center3 != null && (center3.Y < bandMinY || bandMaxY < center3.Y))
             {
-                throw new Exception("Mark Position Y(" + oblelorPointD3.X + ", " + oblelorPointD3.Y + ") is out of Range");
+                throw new Exception("Mark Position Y(" + center3.X + ", " + center3.Y + ") is out of Range");
             }
 
             // True when every present view's Y band already contains its camera's current
             // position, and that camera has been measured. In that case no move entries are
             // needed.
-            bool inView = (oblelorPointD == null || (a1Measured && !(oblelorPointD7.Y < A1CurPosition.Y) && !(A1CurPosition.Y < oblelorPointD4.Y)))
-                && (oblelorPointD2 == null || (a2Measured && !(oblelorPointD8.Y < A2CurPosition.Y) && !(A2CurPosition.Y < oblelorPointD5.Y)))
-                && (oblelorPointD3 == null || (a3Measured && !(oblelorPointD9.Y < A3CurPosition.Y) && !(A3CurPosition.Y < oblelorPointD6.Y)));
+            bool inView = (center1 == null || (a1Measured && !(max1.Y < A1CurPosition.Y) && !(A1CurPosition.Y < min1.Y)))
+                && (center2 == null || (a2Measured && !(max2.Y < A2CurPosition.Y) && !(A2CurPosition.Y < min2.Y)))
+                && (center3 == null || (a3Measured && !(max3.Y < A3CurPosition.Y) && !(A3CurPosition.Y < min3.Y)));
 
             // Moves are written in the order A1, A3, A2. A2's placement depends on where A1 and A3
             // have just ended up.
             if (!inView)
             {
-                if (oblelorPointD != null)
+                if (center1 != null)
                 {
-                    if (!a1Measured || oblelorPointD7.Y < A1CurPosition.Y || A1CurPosition.Y < oblelorPointD4.Y)
+                    if (!a1Measured || max1.Y < A1CurPosition.Y || A1CurPosition.Y < min1.Y)
                     {
                         // A move is two entries at the centre of the view's Y band, one at the
                         // origin X and one CsMeasurePitch to the left. The current position is
                         // then set to the view's average Y.
-                        A1Info.Add(new CameraViewInfo(mark1.ViewRowNo, mark1.ViewColNo, A1Origin.X, (oblelorPointD4.Y + oblelorPointD7.Y) / 2.0));
-                        A1Info.Add(new CameraViewInfo(mark1.ViewRowNo, mark1.ViewColNo, A1Origin.X - CsMeasurePitch, (oblelorPointD4.Y + oblelorPointD7.Y) / 2.0));
-                        A1CurPosition.Y = oblelorPointD.Y;
+                        A1Info.Add(new CameraViewInfo(mark1.ViewRowNo, mark1.ViewColNo, A1Origin.X, (min1.Y + max1.Y) / 2.0));
+                        A1Info.Add(new CameraViewInfo(mark1.ViewRowNo, mark1.ViewColNo, A1Origin.X - CsMeasurePitch, (min1.Y + max1.Y) / 2.0));
+                        A1CurPosition.Y = center1.Y;
                         a1Measured = true;
                     }
                     else
@@ -2122,7 +2122,7 @@ namespace Oblelor.Alignment
                         A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
                     }
                 }
-                else if (oblelorPointD2 != null && oblelorPointD2.Y - A1CurPosition.Y <= CameraPitch)
+                else if (center2 != null && center2.Y - A1CurPosition.Y <= CameraPitch)
                 {
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1Origin.Y));
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1Origin.Y));
@@ -2135,13 +2135,13 @@ namespace Oblelor.Alignment
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
                 }
 
-                if (oblelorPointD3 != null)
+                if (center3 != null)
                 {
-                    if (!a3Measured || oblelorPointD9.Y < A3CurPosition.Y || A3CurPosition.Y < oblelorPointD6.Y)
+                    if (!a3Measured || max3.Y < A3CurPosition.Y || A3CurPosition.Y < min3.Y)
                     {
-                        A3Info.Add(new CameraViewInfo(mark3.ViewRowNo, mark3.ViewColNo, A3Origin.X, (oblelorPointD6.Y + oblelorPointD9.Y) / 2.0));
-                        A3Info.Add(new CameraViewInfo(mark3.ViewRowNo, mark3.ViewColNo, A3Origin.X - CsMeasurePitch, (oblelorPointD6.Y + oblelorPointD9.Y) / 2.0));
-                        A3CurPosition.Y = oblelorPointD3.Y;
+                        A3Info.Add(new CameraViewInfo(mark3.ViewRowNo, mark3.ViewColNo, A3Origin.X, (min3.Y + max3.Y) / 2.0));
+                        A3Info.Add(new CameraViewInfo(mark3.ViewRowNo, mark3.ViewColNo, A3Origin.X - CsMeasurePitch, (min3.Y + max3.Y) / 2.0));
+                        A3CurPosition.Y = center3.Y;
                         a3Measured = true;
                     }
                     else
@@ -2150,7 +2150,7 @@ namespace Oblelor.Alignment
                         A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                     }
                 }
-                else if (cameraCount == 3 && oblelorPointD2 != null && A3CurPosition.Y - oblelorPointD2.Y <= CameraPitch)
+                else if (cameraCount == 3 && center2 != null && A3CurPosition.Y - center2.Y <= CameraPitch)
                 {
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3Origin.Y));
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3Origin.Y));
@@ -2163,13 +2163,13 @@ namespace Oblelor.Alignment
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                 }
 
-                if (oblelorPointD2 != null)
+                if (center2 != null)
                 {
-                    if (!a2Measured || oblelorPointD8.Y < A2CurPosition.Y || A2CurPosition.Y < oblelorPointD5.Y)
+                    if (!a2Measured || max2.Y < A2CurPosition.Y || A2CurPosition.Y < min2.Y)
                     {
-                        A2Info.Add(new CameraViewInfo(mark2.ViewRowNo, mark2.ViewColNo, A2Origin.X, (oblelorPointD5.Y + oblelorPointD8.Y) / 2.0));
-                        A2Info.Add(new CameraViewInfo(mark2.ViewRowNo, mark2.ViewColNo, A2Origin.X - CsMeasurePitch, (oblelorPointD5.Y + oblelorPointD8.Y) / 2.0));
-                        A2CurPosition.Y = oblelorPointD2.Y;
+                        A2Info.Add(new CameraViewInfo(mark2.ViewRowNo, mark2.ViewColNo, A2Origin.X, (min2.Y + max2.Y) / 2.0));
+                        A2Info.Add(new CameraViewInfo(mark2.ViewRowNo, mark2.ViewColNo, A2Origin.X - CsMeasurePitch, (min2.Y + max2.Y) / 2.0));
+                        A2CurPosition.Y = center2.Y;
                         a2Measured = true;
                     }
                     else
@@ -2178,14 +2178,14 @@ namespace Oblelor.Alignment
                         A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
                     }
                 }
-                else if (cameraCount == 2 && oblelorPointD != null && A2CurPosition.Y - A1CurPosition.Y <= CameraPitch)
+                else if (cameraCount == 2 && center1 != null && A2CurPosition.Y - A1CurPosition.Y <= CameraPitch)
                 {
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2Origin.Y));
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2Origin.Y));
                     A2CurPosition.Y = A2Origin.Y;
                     a2Measured = false;
                 }
-                else if ((cameraCount == 3 && oblelorPointD3 != null && A3CurPosition.Y - A2CurPosition.Y <= CameraPitch) || (cameraCount == 3 && oblelorPointD != null && A2CurPosition.Y - A1CurPosition.Y <= CameraPitch))
+                else if ((cameraCount == 3 && center3 != null && A3CurPosition.Y - A2CurPosition.Y <= CameraPitch) || (cameraCount == 3 && center1 != null && A2CurPosition.Y - A1CurPosition.Y <= CameraPitch))
                 {
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, (A1CurPosition.Y + A3CurPosition.Y) / 2.0));
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, (A1CurPosition.Y + A3CurPosition.Y) / 2.0));
@@ -2216,27 +2216,27 @@ namespace Oblelor.Alignment
                 // the first measurement.
                 if (A1Info.Count == 0)
                 {
-                    if (oblelorPointD != null)
+                    if (center1 != null)
                     {
-                        A1Info.Add(new CameraViewInfo(mark1.ViewRowNo, mark1.ViewColNo, A1Origin.X, oblelorPointD.Y));
+                        A1Info.Add(new CameraViewInfo(mark1.ViewRowNo, mark1.ViewColNo, A1Origin.X, center1.Y));
                     }
                     else
                     {
                         A1Info.Add(new CameraViewInfo(-1, -1, A1Origin.X, A1CurPosition.Y));
                     }
 
-                    if (oblelorPointD2 != null)
+                    if (center2 != null)
                     {
-                        A2Info.Add(new CameraViewInfo(mark2.ViewRowNo, mark2.ViewColNo, A2Origin.X, oblelorPointD2.Y));
+                        A2Info.Add(new CameraViewInfo(mark2.ViewRowNo, mark2.ViewColNo, A2Origin.X, center2.Y));
                     }
                     else
                     {
                         A2Info.Add(new CameraViewInfo(-1, -1, A2Origin.X, A2CurPosition.Y));
                     }
 
-                    if (oblelorPointD3 != null)
+                    if (center3 != null)
                     {
-                        A3Info.Add(new CameraViewInfo(mark3.ViewRowNo, mark3.ViewColNo, A3Origin.X, oblelorPointD3.Y));
+                        A3Info.Add(new CameraViewInfo(mark3.ViewRowNo, mark3.ViewColNo, A3Origin.X, center3.Y));
                     }
                     else
                     {
@@ -2247,9 +2247,9 @@ namespace Oblelor.Alignment
 
             // A single view is measured in one step at its own X. The other two cameras stay where
             // they are.
-            if (oblelorPointD != null && oblelorPointD2 == null && oblelorPointD3 == null)
+            if (center1 != null && center2 == null && center3 == null)
             {
-                mark1.AveX = oblelorPointD.X;
+                mark1.AveX = center1.X;
                 mark1.AveY = A1CurPosition.Y;
                 A1Info.Add(mark1);
                 A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
@@ -2257,21 +2257,21 @@ namespace Oblelor.Alignment
                 return;
             }
 
-            if (oblelorPointD == null && oblelorPointD2 != null && oblelorPointD3 == null)
+            if (center1 == null && center2 != null && center3 == null)
             {
                 A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
-                mark2.AveX = oblelorPointD2.X;
+                mark2.AveX = center2.X;
                 mark2.AveY = A2CurPosition.Y;
                 A2Info.Add(mark2);
                 A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                 return;
             }
 
-            if (oblelorPointD == null && oblelorPointD2 == null && oblelorPointD3 != null)
+            if (center1 == null && center2 == null && center3 != null)
             {
                 A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
                 A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
-                mark3.AveX = oblelorPointD3.X;
+                mark3.AveX = center3.X;
                 mark3.AveY = A3CurPosition.Y;
                 A3Info.Add(mark3);
                 return;
@@ -2280,30 +2280,30 @@ namespace Oblelor.Alignment
             // When two views fit within MeasureRangeX together, both are taken in one step at the
             // centre of their combined X span. Otherwise they take two steps and the view with the
             // larger X goes first.
-            if (oblelorPointD != null && oblelorPointD2 != null && oblelorPointD3 == null)
+            if (center1 != null && center2 != null && center3 == null)
             {
                 // Example: spans 10..12 and 14..16 combine to 10..16, which is 6 wide. With
                 // MeasureRangeX at least 6, both marks are measured at X 13.
-                if (oblelorRangeD.Max - oblelorRangeD.Min <= MeasureRangeX)
+                if (span12.Max - span12.Min <= MeasureRangeX)
                 {
-                    mark1.AveX = (oblelorRangeD.Min + oblelorRangeD.Max) / 2.0;
+                    mark1.AveX = (span12.Min + span12.Max) / 2.0;
                     mark1.AveY = A1CurPosition.Y;
                     A1Info.Add(mark1);
-                    mark2.AveX = (oblelorRangeD.Min + oblelorRangeD.Max) / 2.0;
+                    mark2.AveX = (span12.Min + span12.Max) / 2.0;
                     mark2.AveY = A2CurPosition.Y;
                     A2Info.Add(mark2);
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                     return;
                 }
 
-                if (oblelorPointD.X < oblelorPointD2.X)
+                if (center1.X < center2.X)
                 {
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
-                    mark2.AveX = oblelorPointD2.X;
+                    mark2.AveX = center2.X;
                     mark2.AveY = A2CurPosition.Y;
                     A2Info.Add(mark2);
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
-                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveX = center1.X;
                     mark1.AveY = A1CurPosition.Y;
                     A1Info.Add(mark1);
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
@@ -2311,13 +2311,13 @@ namespace Oblelor.Alignment
                 }
                 else
                 {
-                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveX = center1.X;
                     mark1.AveY = A1CurPosition.Y;
                     A1Info.Add(mark1);
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
-                    mark2.AveX = oblelorPointD2.X;
+                    mark2.AveX = center2.X;
                     mark2.AveY = A2CurPosition.Y;
                     A2Info.Add(mark2);
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
@@ -2326,28 +2326,28 @@ namespace Oblelor.Alignment
                 return;
             }
 
-            if (oblelorPointD != null && oblelorPointD2 == null && oblelorPointD3 != null)
+            if (center1 != null && center2 == null && center3 != null)
             {
-                if (oblelorRangeD2.Max - oblelorRangeD2.Min <= MeasureRangeX)
+                if (span13.Max - span13.Min <= MeasureRangeX)
                 {
-                    mark1.AveX = (oblelorRangeD2.Min + oblelorRangeD2.Max) / 2.0;
+                    mark1.AveX = (span13.Min + span13.Max) / 2.0;
                     mark1.AveY = A1CurPosition.Y;
                     // Here copies of mark1 and mark3 are added instead of the objects themselves.
                     // The marks' own AveX and AveY are still updated first.
                     A1Info.Add(new CameraViewInfo(mark1));
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
-                    mark3.AveX = (oblelorRangeD2.Min + oblelorRangeD2.Max) / 2.0;
+                    mark3.AveX = (span13.Min + span13.Max) / 2.0;
                     mark3.AveY = A3CurPosition.Y;
                     A3Info.Add(new CameraViewInfo(mark3));
                 }
-                else if (oblelorPointD.X < oblelorPointD3.X)
+                else if (center1.X < center3.X)
                 {
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
-                    mark3.AveX = oblelorPointD3.X;
+                    mark3.AveX = center3.X;
                     mark3.AveY = A3CurPosition.Y;
                     A3Info.Add(mark3);
-                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveX = center1.X;
                     mark1.AveY = A1CurPosition.Y;
                     A1Info.Add(mark1);
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
@@ -2355,14 +2355,14 @@ namespace Oblelor.Alignment
                 }
                 else
                 {
-                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveX = center1.X;
                     mark1.AveY = A1CurPosition.Y;
                     A1Info.Add(mark1);
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
-                    mark3.AveX = oblelorPointD3.X;
+                    mark3.AveX = center3.X;
                     mark3.AveY = A3CurPosition.Y;
                     A3Info.Add(mark3);
                 }
@@ -2370,29 +2370,29 @@ namespace Oblelor.Alignment
                 return;
             }
 
-            if (oblelorPointD == null && oblelorPointD2 != null && oblelorPointD3 != null)
+            if (center1 == null && center2 != null && center3 != null)
             {
-                if (oblelorRangeD3.Max - oblelorRangeD3.Min <= MeasureRangeX)
+                if (span23.Max - span23.Min <= MeasureRangeX)
                 {
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
-                    mark2.AveX = (oblelorRangeD3.Min + oblelorRangeD3.Max) / 2.0;
+                    mark2.AveX = (span23.Min + span23.Max) / 2.0;
                     mark2.AveY = A2CurPosition.Y;
                     A2Info.Add(mark2);
-                    mark3.AveX = (oblelorRangeD3.Min + oblelorRangeD3.Max) / 2.0;
+                    mark3.AveX = (span23.Min + span23.Max) / 2.0;
                     mark3.AveY = A3CurPosition.Y;
                     A3Info.Add(mark3);
                     return;
                 }
 
-                if (oblelorPointD2.X < oblelorPointD3.X)
+                if (center2.X < center3.X)
                 {
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
-                    mark3.AveX = oblelorPointD3.X;
+                    mark3.AveX = center3.X;
                     mark3.AveY = A3CurPosition.Y;
                     A3Info.Add(mark3);
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
-                    mark2.AveX = oblelorPointD2.X;
+                    mark2.AveX = center2.X;
                     mark2.AveY = A2CurPosition.Y;
                     A2Info.Add(mark2);
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
@@ -2400,13 +2400,13 @@ namespace Oblelor.Alignment
                 }
 
                 A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
-                mark2.AveX = oblelorPointD2.X;
+                mark2.AveX = center2.X;
                 mark2.AveY = A2CurPosition.Y;
                 A2Info.Add(mark2);
                 A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                 A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
                 A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
-                mark3.AveX = oblelorPointD3.X;
+                mark3.AveX = center3.X;
                 mark3.AveY = A3CurPosition.Y;
                 A3Info.Add(mark3);
                 return;
@@ -2414,15 +2414,15 @@ namespace Oblelor.Alignment
 
             // All three views fit together, so one step at the centre of their combined span
             // covers them.
-            if (oblelorRangeD4.Max - oblelorRangeD4.Min <= MeasureRangeX)
+            if (span123.Max - span123.Min <= MeasureRangeX)
             {
-                mark1.AveX = (oblelorRangeD4.Min + oblelorRangeD4.Max) / 2.0;
+                mark1.AveX = (span123.Min + span123.Max) / 2.0;
                 mark1.AveY = A1CurPosition.Y;
                 A1Info.Add(mark1);
-                mark2.AveX = (oblelorRangeD4.Min + oblelorRangeD4.Max) / 2.0;
+                mark2.AveX = (span123.Min + span123.Max) / 2.0;
                 mark2.AveY = A2CurPosition.Y;
                 A2Info.Add(mark2);
-                mark3.AveX = (oblelorRangeD4.Min + oblelorRangeD4.Max) / 2.0;
+                mark3.AveX = (span123.Min + span123.Max) / 2.0;
                 mark3.AveY = A3CurPosition.Y;
                 A3Info.Add(mark3);
                 return;
@@ -2431,102 +2431,102 @@ namespace Oblelor.Alignment
             // Otherwise, try to pair two of the views and measure the third separately, using the
             // first pair that fits in the order A1+A2, A1+A3, A2+A3. The part with the larger X is
             // taken first.
-            if (oblelorRangeD.Max - oblelorRangeD.Min <= MeasureRangeX)
+            if (span12.Max - span12.Min <= MeasureRangeX)
             {
-                double num = (oblelorRangeD.Min + oblelorRangeD.Max) / 2.0;
-                if (num < oblelorPointD3.X)
+                double pairX = (span12.Min + span12.Max) / 2.0;
+                if (pairX < center3.X)
                 {
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
-                    mark3.AveX = oblelorPointD3.X;
+                    mark3.AveX = center3.X;
                     mark3.AveY = A3CurPosition.Y;
                     A3Info.Add(mark3);
-                    mark1.AveX = num;
+                    mark1.AveX = pairX;
                     mark1.AveY = A1CurPosition.Y;
                     A1Info.Add(mark1);
-                    mark2.AveX = num;
+                    mark2.AveX = pairX;
                     mark2.AveY = A2CurPosition.Y;
                     A2Info.Add(mark2);
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                 }
                 else
                 {
-                    mark1.AveX = num;
+                    mark1.AveX = pairX;
                     mark1.AveY = A1CurPosition.Y;
                     A1Info.Add(mark1);
-                    mark2.AveX = num;
+                    mark2.AveX = pairX;
                     mark2.AveY = A2CurPosition.Y;
                     A2Info.Add(mark2);
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
-                    mark3.AveX = oblelorPointD3.X;
+                    mark3.AveX = center3.X;
                     mark3.AveY = A3CurPosition.Y;
                     A3Info.Add(mark3);
                 }
             }
-            else if (oblelorRangeD2.Max - oblelorRangeD2.Min <= MeasureRangeX)
+            else if (span13.Max - span13.Min <= MeasureRangeX)
             {
-                double num2 = (oblelorRangeD2.Min + oblelorRangeD2.Max) / 2.0;
-                if (num2 < oblelorPointD2.X)
+                double pairX = (span13.Min + span13.Max) / 2.0;
+                if (pairX < center2.X)
                 {
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
-                    mark2.AveX = oblelorPointD2.X;
+                    mark2.AveX = center2.X;
                     mark2.AveY = A2CurPosition.Y;
                     A2Info.Add(mark2);
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
-                    mark1.AveX = num2;
+                    mark1.AveX = pairX;
                     mark1.AveY = A1CurPosition.Y;
                     A1Info.Add(mark1);
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
-                    mark3.AveX = num2;
+                    mark3.AveX = pairX;
                     mark3.AveY = A3CurPosition.Y;
                     A3Info.Add(mark3);
                 }
                 else
                 {
-                    mark1.AveX = num2;
+                    mark1.AveX = pairX;
                     mark1.AveY = A1CurPosition.Y;
                     A1Info.Add(mark1);
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
-                    mark3.AveX = num2;
+                    mark3.AveX = pairX;
                     mark3.AveY = A3CurPosition.Y;
                     A3Info.Add(mark3);
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
-                    mark2.AveX = oblelorPointD2.X;
+                    mark2.AveX = center2.X;
                     mark2.AveY = A2CurPosition.Y;
                     A2Info.Add(mark2);
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                 }
             }
-            else if (oblelorRangeD3.Max - oblelorRangeD3.Min <= MeasureRangeX)
+            else if (span23.Max - span23.Min <= MeasureRangeX)
             {
-                double num3 = (oblelorRangeD3.Min + oblelorRangeD3.Max) / 2.0;
-                if (num3 < oblelorPointD.X)
+                double pairX = (span23.Min + span23.Max) / 2.0;
+                if (pairX < center1.X)
                 {
-                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveX = center1.X;
                     mark1.AveY = A1CurPosition.Y;
                     A1Info.Add(mark1);
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
                     A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
-                    mark2.AveX = num3;
+                    mark2.AveX = pairX;
                     mark2.AveY = A2CurPosition.Y;
                     A2Info.Add(mark2);
-                    mark3.AveX = num3;
+                    mark3.AveX = pairX;
                     mark3.AveY = A3CurPosition.Y;
                     A3Info.Add(mark3);
                 }
                 else
                 {
                     A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
-                    mark2.AveX = num3;
+                    mark2.AveX = pairX;
                     mark2.AveY = A2CurPosition.Y;
                     A2Info.Add(mark2);
-                    mark3.AveX = num3;
+                    mark3.AveX = pairX;
                     mark3.AveY = A3CurPosition.Y;
                     A3Info.Add(mark3);
-                    mark1.AveX = oblelorPointD.X;
+                    mark1.AveX = center1.X;
                     mark1.AveY = A1CurPosition.Y;
                     A1Info.Add(mark1);
                     A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
@@ -2537,50 +2537,50 @@ namespace Oblelor.Alignment
             {
                 // No pair fits, so there are three separate steps in descending X order. The three
                 // comparisons form a bubble sort of three elements.
-                OblelorPointD[] array = new OblelorPointD[]
+                OblelorPointD[] byX = new OblelorPointD[]
                 {
-					oblelorPointD,
-					oblelorPointD2,
-					oblelorPointD3
+					center1,
+					center2,
+					center3
 				};
 
-                if (array[0].X < array[1].X)
+                if (byX[0].X < byX[1].X)
                 {
-                    OblelorPointD swap = array[0];
-                    array[0] = array[1];
-                    array[1] = swap;
+                    OblelorPointD swap = byX[0];
+                    byX[0] = byX[1];
+                    byX[1] = swap;
                 }
 
-                if (array[1].X < array[2].X)
+                if (byX[1].X < byX[2].X)
                 {
-                    OblelorPointD swap = array[1];
-                    array[1] = array[2];
-                    array[2] = swap;
+                    OblelorPointD swap = byX[1];
+                    byX[1] = byX[2];
+                    byX[2] = swap;
                 }
 
-                if (array[0].X < array[1].X)
+                if (byX[0].X < byX[1].X)
                 {
-                    OblelorPointD swap = array[0];
-                    array[0] = array[1];
-                    array[1] = swap;
+                    OblelorPointD swap = byX[0];
+                    byX[0] = byX[1];
+                    byX[1] = swap;
                 }
 
                 for (int i = 0; i < 3; i++)
                 {
                     // Each sorted point is matched back to its camera by Equals. That only gives
                     // three separate steps when the three points compare unequal.
-                    if (array[i].Equals(oblelorPointD))
+                    if (byX[i].Equals(center1))
                     {
-                        mark1.AveX = oblelorPointD.X;
+                        mark1.AveX = center1.X;
                         mark1.AveY = A1CurPosition.Y;
                         A1Info.Add(mark1);
                         A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
                         A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
                     }
-                    else if (array[i].Equals(oblelorPointD2))
+                    else if (byX[i].Equals(center2))
                     {
                         A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
-                        mark2.AveX = oblelorPointD2.X;
+                        mark2.AveX = center2.X;
                         mark2.AveY = A2CurPosition.Y;
                         A2Info.Add(mark2);
                         A3Info.Add(new CameraViewInfo(-1, -1, 0, A3CurPosition.Y));
@@ -2589,7 +2589,7 @@ namespace Oblelor.Alignment
                     {
                         A1Info.Add(new CameraViewInfo(-1, -1, 0, A1CurPosition.Y));
                         A2Info.Add(new CameraViewInfo(-1, -1, 0, A2CurPosition.Y));
-                        mark3.AveX = oblelorPointD3.X;
+                        mark3.AveX = center3.X;
                         mark3.AveY = A3CurPosition.Y;
                         A3Info.Add(mark3);
                     }
