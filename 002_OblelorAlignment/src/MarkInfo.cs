@@ -138,17 +138,17 @@ namespace Oblelor.Alignment
             CorrectionCenter = new OblelorPointD[1, 1];
             MarkNo = new int[1, 1][][];
 
-            int num = info.HolePos.Count;
+            int holeCount = info.HolePos.Count;
             // The arrays are already replaced before this check, so an empty info leaves [0,0]
             // null.
-            if (num == 0)
+            if (holeCount == 0)
             {
                 throw new Exception("Measurement Mark is not found");
             }
-            MarkPosition[0, 0] = new OblelorPointD[num];
+            MarkPosition[0, 0] = new OblelorPointD[holeCount];
             CorrectionCenter[0, 0] = new OblelorPointD();
-            MarkNo[0, 0] = new int[num][];
-            for (int i = 0; i < num; i++)
+            MarkNo[0, 0] = new int[holeCount][];
+            for (int i = 0; i < holeCount; i++)
             {
                 MarkPosition[0, 0][i] = new OblelorPointD(info.HolePos[i]);
                 CorrectionCenter[0, 0].X += info.HolePos[i].X;
@@ -159,8 +159,8 @@ namespace Oblelor.Alignment
                     MarkNo[0, 0][i][j] = info.HoleNo[i][j];
                 }
             }
-            CorrectionCenter[0, 0].X /= (double)num;
-            CorrectionCenter[0, 0].Y /= (double)num;
+            CorrectionCenter[0, 0].X /= (double)holeCount;
+            CorrectionCenter[0, 0].Y /= (double)holeCount;
         }
 
         /// <summary>
@@ -169,8 +169,8 @@ namespace Oblelor.Alignment
         /// </summary>
         public void SetMarks(Oblelor.CommonControls.AlignHoleInfo[,] info)
         {
-            int num0 = 0;
-            int num1 = 0;
+            int zoneRowCount = 0;
+            int zoneColumnCount = 0;
             for (int i = 0; i < info.GetLength(0); i++)
             {
                 for (int j = 0; j < info.GetLength(1); j++)
@@ -183,17 +183,17 @@ namespace Oblelor.Alignment
                     {
                         continue;
                     }
-                    num0 = Math.Max(num0, i + 1);
-                    num1 = Math.Max(num1, j + 1);
+                    zoneRowCount = Math.Max(zoneRowCount, i + 1);
+                    zoneColumnCount = Math.Max(zoneColumnCount, j + 1);
                 }
             }
-            MarkPosition = new OblelorPointD[num0, num1][];
-            CorrectionCenter = new OblelorPointD[num0, num1];
-            MarkNo = new int[num0, num1][][];
+            MarkPosition = new OblelorPointD[zoneRowCount, zoneColumnCount][];
+            CorrectionCenter = new OblelorPointD[zoneRowCount, zoneColumnCount];
+            MarkNo = new int[zoneRowCount, zoneColumnCount][][];
 
-            for (int i = 0; i < num0; i++)
+            for (int i = 0; i < zoneRowCount; i++)
             {
-                for (int j = 0; j < num1; j++)
+                for (int j = 0; j < zoneColumnCount; j++)
                 {
                     if (info[i, j] == null)
                     {
@@ -201,10 +201,10 @@ namespace Oblelor.Alignment
                     }
                     // A zone inside the range with zero holes still gets empty arrays here, and
                     // the mean below then divides by zero, giving NaN.
-                    int num = info[i, j].HolePos.Count;
-                    MarkPosition[i, j] = new OblelorPointD[num];
-                    MarkNo[i, j] = new int[num][];
-                    for (int k = 0; k < num; k++)
+                    int holeCount = info[i, j].HolePos.Count;
+                    MarkPosition[i, j] = new OblelorPointD[holeCount];
+                    MarkNo[i, j] = new int[holeCount][];
+                    for (int k = 0; k < holeCount; k++)
                     {
                         MarkPosition[i, j][k] = new OblelorPointD(info[i, j].HolePos[k]);
                         MarkNo[i, j][k] = new int[info[i, j].HoleNo[k].Count];
@@ -221,13 +221,13 @@ namespace Oblelor.Alignment
                     else
                     {
                         CorrectionCenter[i, j] = new OblelorPointD();
-                        for (int k = 0; k < num; k++)
+                        for (int k = 0; k < holeCount; k++)
                         {
                             CorrectionCenter[i, j].X += info[i, j].HolePos[k].X;
                             CorrectionCenter[i, j].Y += info[i, j].HolePos[k].Y;
                         }
-                        CorrectionCenter[i, j].X /= (double)num;
-                        CorrectionCenter[i, j].Y /= (double)num;
+                        CorrectionCenter[i, j].X /= (double)holeCount;
+                        CorrectionCenter[i, j].Y /= (double)holeCount;
                     }
                 }
             }
