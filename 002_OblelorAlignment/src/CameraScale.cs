@@ -54,11 +54,11 @@ namespace Oblelor.Alignment
             // The mark count covers both ends of the length, rounded to the nearest pitch. For
             // example, with len 100 and pitch 10, 100/10 + 0.5 gives 10, plus 1 gives 11 marks at
             // positions 0 through 100.
-            int num = (int)(len/pitch +0.5) + 1;
+            int markCount = (int)(len/pitch +0.5) + 1;
             markPitch = pitch;
-            if (markNum != num)
+            if (markNum != markCount)
             {
-                markNum = num;
+                markNum = markCount;
             }
         }
 

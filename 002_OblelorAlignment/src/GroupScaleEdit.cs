@@ -353,7 +353,7 @@ namespace Oblelor.Alignment
 				useFlag[groupNo] = true;
 			}
 
-			int num = scaleTab.Rows.Count;				//追加番号初期値
+			int newGroupNo = scaleTab.Rows.Count;				//追加番号初期値
 
 			for(int i = 0 ; i < scaleTab.Rows.Count ; i++)
 			{
@@ -362,13 +362,13 @@ namespace Oblelor.Alignment
 
 				if(useFlag[i] == false)
 				{
-					if(i < num) num = i;
+					if(i < newGroupNo) newGroupNo = i;
 				}
 			}
 
 			rowBuf = (DataRow)scaleTab.NewRow();
 
-			rowBuf["GNO"]= num;
+			rowBuf["GNO"]= newGroupNo;
 			rowBuf["XLO"] = min.X;
 			rowBuf["XHI"]= max.X;
 			rowBuf["XSC"]= sc.X;

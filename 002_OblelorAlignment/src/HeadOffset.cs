@@ -157,13 +157,13 @@ namespace Oblelor.Alignment
                 int index = -1;
                 for (int rot = 0; rot < row; rot++)
                 {
-                    int num = 0;
+                    int excludedCount = 0;
                     for (int head = 0; head < headNum; head++)
                     {
-                        if (((rot >> head) & 1) == 1) num++;
+                        if (((rot >> head) & 1) == 1) excludedCount++;
                     }
                     // Only masks that exclude exactly i2 heads are tried in this pass.
-                    if (num != i2) { // 未選択のヘッドは↓の計算に含めない
+                    if (excludedCount != i2) { // 未選択のヘッドは↓の計算に含めない
                         continue;
                     }
                     List<OblelorPointD> xldata = new List<OblelorPointD>();
@@ -279,12 +279,12 @@ namespace Oblelor.Alignment
                 int index = -1;
                 for (int rot = 0; rot < row; rot++)
                 {
-                    int num = 0;
+                    int excludedCount = 0;
                     for (int head = 0; head < headNum; head++)
                     {
-                        if (((rot >> head) & 1) == 1) num++;
+                        if (((rot >> head) & 1) == 1) excludedCount++;
                     }
-                    if (num != i2)
+                    if (excludedCount != i2)
                     { // 未選択のヘッドは↓の計算に含めない
                         continue;
                     }
