@@ -396,10 +396,10 @@ namespace Oblelor.Alignment
             AlignRowCount = 1;
             AlignColumnCount = 1;
 
-            MarkRowCount = (int)yMarkCount;
-            MarkColumnCount = (int)xMarkCount;
-            NumMeasureMarkRowCount = (int)yMarkCount;
-            NumMeasureMarkColumnCount = (int)xMarkCount;
+            MarkRowCount = yMarkCount;
+            MarkColumnCount = xMarkCount;
+            NumMeasureMarkRowCount = yMarkCount;
+            NumMeasureMarkColumnCount = xMarkCount;
 
             // Params positions are relative to the board corner. This corner places the board
             // centred on TableCenter.
