@@ -179,7 +179,7 @@ namespace Oblelor.Alignment
 				for(int i = 0 ; i < scaleTab.Rows.Count ; i++)
 				{
 					//認識制御ファイル用データ
-					DataRow rowBuf = (DataRow)scaleTab.Rows[i];
+					DataRow rowBuf = scaleTab.Rows[i];
 					align.GroupNo.Add((int)rowBuf["GNO"]);
 					double xLow = (double)rowBuf["XLO"];
 					double xHigh = (double)rowBuf["XHI"];
@@ -194,14 +194,14 @@ namespace Oblelor.Alignment
 					align.FX.Add(fx);
 					align.FY.Add(fy);
 				}
-				double centerX = (double)(double)this.centerX.Value;
-				double centerY =(double)(double)this.centerY.Value;
-				double limitMinX = (double)(double)this.limitMinX.Value;
-				double limitMaxX = (double)(double)this.limitMaxX.Value;
-				double limitMinY = (double)(double)this.limitMinY.Value;
-				double limitMaxY = (double)(double)this.limitMaxY.Value;
-				double addX = (double)(double)this.addX.Value;
-				double addY = (double)(double)this.addY.Value;
+				double centerX = (double)this.centerX.Value;
+				double centerY =(double)this.centerY.Value;
+				double limitMinX = (double)this.limitMinX.Value;
+				double limitMaxX = (double)this.limitMaxX.Value;
+				double limitMinY = (double)this.limitMinY.Value;
+				double limitMaxY = (double)this.limitMaxY.Value;
+				double addX = (double)this.addX.Value;
+				double addY = (double)this.addY.Value;
 
 				align.LimitRegion.Min.X = limitMinX;
 				align.LimitRegion.Min.Y = limitMinY;
@@ -251,7 +251,7 @@ namespace Oblelor.Alignment
 				// many entries as GroupNo.
 				for(int i = 0 ; i < align.GroupNo.Count ; i++)
 				{
-					DataRow rowBuf = (DataRow)scaleTab.NewRow();
+					DataRow rowBuf = scaleTab.NewRow();
 
 					int groupNo = align.GroupNo[i];
 					double xLow = align.Region[i].Min.X;
@@ -278,7 +278,7 @@ namespace Oblelor.Alignment
 		{
 			get
 			{
-				return new OblelorRegionD((double)(double)limitMinX.Value, (double)(double)limitMinY.Value, (double)(double)limitMaxX.Value, (double)(double)limitMaxY.Value);
+				return new OblelorRegionD((double)limitMinX.Value, (double)limitMinY.Value, (double)limitMaxX.Value, (double)limitMaxY.Value);
 			}
 
 			set
@@ -345,7 +345,7 @@ namespace Oblelor.Alignment
 			for(int i = 0 ; i < useFlag.Length ; i++) useFlag[i] = false;
 			for(int i = 0 ; i < scaleTab.Rows.Count ; i++)
 			{
-				rowBuf = (DataRow)scaleTab.Rows[i];
+				rowBuf = scaleTab.Rows[i];
 				int groupNo = (int)rowBuf["GNO"];
 				// Any stored number outside 0..MAX_ROWS-1 stops the add with an exception, because
 				// it cannot be marked in useFlag.
@@ -366,7 +366,7 @@ namespace Oblelor.Alignment
 				}
 			}
 
-			rowBuf = (DataRow)scaleTab.NewRow();
+			rowBuf = scaleTab.NewRow();
 
 			rowBuf["GNO"]= newGroupNo;
 			rowBuf["XLO"] = min.X;
@@ -513,9 +513,9 @@ namespace Oblelor.Alignment
 			// A new row takes the current limit box as its region and the current scale centre as
 			// its X and Y factors.
 			AddCell(
-				new OblelorPointD((double)(double)limitMinX.Value, (double)(double)limitMinY.Value), 
-				new OblelorPointD((double)(double)limitMaxX.Value, (double)(double)limitMaxY.Value),
-				new OblelorPointD((double)(double)centerX.Value, (double)(double)centerY.Value));
+				new OblelorPointD((double)limitMinX.Value, (double)limitMinY.Value), 
+				new OblelorPointD((double)limitMaxX.Value, (double)limitMaxY.Value),
+				new OblelorPointD((double)centerX.Value, (double)centerY.Value));
 		}
 
 		private void deleteButton_Click(object sender, System.EventArgs e)
