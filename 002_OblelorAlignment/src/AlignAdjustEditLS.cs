@@ -567,13 +567,13 @@ namespace Oblelor.Alignment
 					// Millimetres are converted to micrometres and divided by 20, so a 20 um error
 					// moves a mark one full grid division. For example, 0.010 mm with xdiv 118
 					// gives 59 pixels.
-					xo = (int)Math.Round((double)ring[r, c].X * 1000 * xdiv / 20, 0);
-					yo = (int)Math.Round((double)ring[r, c].Y * 1000 * ydiv / 20, 0);
+					xo = (int)Math.Round(ring[r, c].X * 1000 * xdiv / 20, 0);
+					yo = (int)Math.Round(ring[r, c].Y * 1000 * ydiv / 20, 0);
 					brush = new SolidBrush(System.Drawing.Color.Red);
 					gr.FillRectangle(brush, xc + xo - 4, yc + yo - 4, 8, 8);
 
-					xo = (int)Math.Round((double)adj[r, c].X * 1000 * xdiv / 20, 0);
-					yo = (int)Math.Round((double)adj[r, c].Y * 1000 * ydiv / 20, 0);
+					xo = (int)Math.Round(adj[r, c].X * 1000 * xdiv / 20, 0);
+					yo = (int)Math.Round(adj[r, c].Y * 1000 * ydiv / 20, 0);
 					brush = new SolidBrush(System.Drawing.Color.Blue);
 					gr.FillRectangle(brush, xc + xo - 4, yc + yo - 4, 8, 8);
 				}
@@ -587,10 +587,10 @@ namespace Oblelor.Alignment
 				// Lines run only to the next column, so the last column starts no segment.
 				for (int c = 0; c < ring.GetLength(1) - 1; c++)
 				{
-					int xc1 = xdiv * (c + 1) + (int)Math.Round((double)ring[r, c].X * 1000 * xdiv / 20, 0);
-					int yc1 = ydiv * (r + 1) + (int)Math.Round((double)ring[r, c].Y * 1000 * ydiv / 20, 0);
-					int xc2 = xdiv * (c + 2) + (int)Math.Round((double)ring[r, c + 1].X * 1000 * xdiv / 20, 0);
-					int yc2 = ydiv * (r + 1) + (int)Math.Round((double)ring[r, c + 1].Y * 1000 * ydiv / 20, 0);
+					int xc1 = xdiv * (c + 1) + (int)Math.Round(ring[r, c].X * 1000 * xdiv / 20, 0);
+					int yc1 = ydiv * (r + 1) + (int)Math.Round(ring[r, c].Y * 1000 * ydiv / 20, 0);
+					int xc2 = xdiv * (c + 2) + (int)Math.Round(ring[r, c + 1].X * 1000 * xdiv / 20, 0);
+					int yc2 = ydiv * (r + 1) + (int)Math.Round(ring[r, c + 1].Y * 1000 * ydiv / 20, 0);
 
 					gr.DrawLine(pen, xc1, yc1, xc2, yc2);
 				}
@@ -599,10 +599,10 @@ namespace Oblelor.Alignment
 
 				for (int c = 0; c < ring.GetLength(1) - 1; c++)
 				{
-					int xc1 = xdiv * (c + 1) + (int)Math.Round((double)adj[r, c].X * 1000 * xdiv / 20, 0);
-					int yc1 = ydiv * (r + 1) + (int)Math.Round((double)adj[r, c].Y * 1000 * ydiv / 20, 0);
-					int xc2 = xdiv * (c + 2) + (int)Math.Round((double)adj[r, c + 1].X * 1000 * xdiv / 20, 0);
-					int yc2 = ydiv * (r + 1) + (int)Math.Round((double)adj[r, c + 1].Y * 1000 * ydiv / 20, 0);
+					int xc1 = xdiv * (c + 1) + (int)Math.Round(adj[r, c].X * 1000 * xdiv / 20, 0);
+					int yc1 = ydiv * (r + 1) + (int)Math.Round(adj[r, c].Y * 1000 * ydiv / 20, 0);
+					int xc2 = xdiv * (c + 2) + (int)Math.Round(adj[r, c + 1].X * 1000 * xdiv / 20, 0);
+					int yc2 = ydiv * (r + 1) + (int)Math.Round(adj[r, c + 1].Y * 1000 * ydiv / 20, 0);
 
 					gr.DrawLine(pen, xc1, yc1, xc2, yc2);
 				}
@@ -615,10 +615,10 @@ namespace Oblelor.Alignment
 
 				for (int r = 0; r < ring.GetLength(0) - 1; r++)
 				{
-					int xc1 = xdiv * (c + 1) + (int)Math.Round((double)ring[r, c].X * 1000 * xdiv / 20, 0);
-					int yc1 = ydiv * (r + 1) + (int)Math.Round((double)ring[r, c].Y * 1000 * ydiv / 20, 0);
-					int xc2 = xdiv * (c + 1) + (int)Math.Round((double)ring[r + 1, c].X * 1000 * xdiv / 20, 0);
-					int yc2 = ydiv * (r + 2) + (int)Math.Round((double)ring[r + 1, c].Y * 1000 * ydiv / 20, 0);
+					int xc1 = xdiv * (c + 1) + (int)Math.Round(ring[r, c].X * 1000 * xdiv / 20, 0);
+					int yc1 = ydiv * (r + 1) + (int)Math.Round(ring[r, c].Y * 1000 * ydiv / 20, 0);
+					int xc2 = xdiv * (c + 1) + (int)Math.Round(ring[r + 1, c].X * 1000 * xdiv / 20, 0);
+					int yc2 = ydiv * (r + 2) + (int)Math.Round(ring[r + 1, c].Y * 1000 * ydiv / 20, 0);
 
 					gr.DrawLine(pen, xc1, yc1, xc2, yc2);
 				}
@@ -627,10 +627,10 @@ namespace Oblelor.Alignment
 
 				for (int r = 0; r < ring.GetLength(0) - 1; r++)
 				{
-					int xc1 = xdiv * (c + 1) + (int)Math.Round((double)adj[r, c].X * 1000 * xdiv / 20, 0);
-					int yc1 = ydiv * (r + 1) + (int)Math.Round((double)adj[r, c].Y * 1000 * ydiv / 20, 0);
-					int xc2 = xdiv * (c + 1) + (int)Math.Round((double)adj[r + 1, c].X * 1000 * xdiv / 20, 0);
-					int yc2 = ydiv * (r + 2) + (int)Math.Round((double)adj[r + 1, c].Y * 1000 * ydiv / 20, 0);
+					int xc1 = xdiv * (c + 1) + (int)Math.Round(adj[r, c].X * 1000 * xdiv / 20, 0);
+					int yc1 = ydiv * (r + 1) + (int)Math.Round(adj[r, c].Y * 1000 * ydiv / 20, 0);
+					int xc2 = xdiv * (c + 1) + (int)Math.Round(adj[r + 1, c].X * 1000 * xdiv / 20, 0);
+					int yc2 = ydiv * (r + 2) + (int)Math.Round(adj[r + 1, c].Y * 1000 * ydiv / 20, 0);
 
 					gr.DrawLine(pen, xc1, yc1, xc2, yc2);
 				}

@@ -105,17 +105,17 @@ namespace Oblelor.Alignment
         {
             set
             {
-                if ((decimal)(double)value < areaJE.Minimum)
+                if ((decimal)value < areaJE.Minimum)
                 {
                     areaJE.Value = areaJE.Minimum;
                 }
-                else if (areaJE.Maximum < (decimal)(double)value)
+                else if (areaJE.Maximum < (decimal)value)
                 {
                     areaJE.Value = areaJE.Maximum;
                 }
                 else
                 {
-                    areaJE.Value = (decimal)(double)value;
+                    areaJE.Value = (decimal)value;
                 }
             }
         }
@@ -150,17 +150,17 @@ namespace Oblelor.Alignment
         {
             set
             {
-                if ((decimal)(double)value < unitJE.Minimum)
+                if ((decimal)value < unitJE.Minimum)
                 {
                     unitJE.Value = unitJE.Minimum;
                 }
-                else if (unitJE.Maximum < (decimal)(double)value)
+                else if (unitJE.Maximum < (decimal)value)
                 {
                     unitJE.Value = unitJE.Maximum;
                 }
                 else
                 {
-                    unitJE.Value = (decimal)(double)value;
+                    unitJE.Value = (decimal)value;
                 }
             }
         }
