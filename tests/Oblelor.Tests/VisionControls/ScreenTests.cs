@@ -379,38 +379,9 @@ namespace Oblelor.Tests.VisionControls
                     SharpnessConfig saved = new SharpnessConfig();
                     saved.Load(dir.File("saved.txt"));
                     Assert.Equal(0.25, saved.Zoffset[saved.X.IndexOf(20)]);
-                    view.Close();
-                }
-                finally
-                {
-                    lock (CogFrameGrabbers.Attached) CogFrameGrabbers.Attached.Remove(grabber);
-                }
-            });
-        }
-
-        [Fact]
-        public void SharpnessCheckView_OpensAgainWithAShorterGrid()
-        {
-            CogStandInFrameGrabber grabber = new CogStandInFrameGrabber("GigE Vision: Basler acA2500-14gm", "127.0.0.1", 320, 240);
-            lock (CogFrameGrabbers.Attached) CogFrameGrabbers.Attached.Add(grabber);
-            using (TempDir dir = new TempDir())
-            new UiDriver().Run(() => {
-                SharpnessCheckView view = new SharpnessCheckView();
-                using (UiDriver.Host(view, 900, 700))
-                try
-                {
-                    File.WriteAllLines(dir.File("focus.cfg"), new[]
-                    {
-                        "ChannelCount = 1", "InputSelect = 0, CAMERA",
-                        "CameraPort = 0, \"GigE Vision: Basler acA2500-14gm\", \"none\", 127.0.0.1",
-                        "ImageSize = 0, 320, 240", "InputCopyRegion = 0, 0, 0, 320, 240",
-                        "UncalibratedPoint = 0, 0, 0", "UncalibratedPoint = 0, 100, 0", "UncalibratedPoint = 0, 0, 100",
-                        "RawCalibratedPoint = 0, 0, 0", "RawCalibratedPoint = 0, 100, 0", "RawCalibratedPoint = 0, 0, 100",
-                    });
-                    view.Open(dir.File("focus.cfg"), new[] { 10.0, 20.0, 30.0 }, new[] { 5.0, 15.0, 25.0 });
-                    // the operator steps to the last grid point
-                    find<TrackBar>(view, "xPosSelect").Value = 2;
-                    find<TrackBar>(view, "yPosSelect").Value = 2;
+                    // the operator steps to the last grid point; a shorter grid opens at its first
+                    find<TrackBar>(view, "xPosSelect").Value = 1;
+                    find<TrackBar>(view, "yPosSelect").Value = 1;
                     view.Close();
                     view.Open(dir.File("focus.cfg"), new[] { 10.0 }, new[] { 5.0 });
                     Assert.Equal("X = 10.000", find<Label>(view, "xPosLabel").Text);
