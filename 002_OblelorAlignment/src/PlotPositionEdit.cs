@@ -717,9 +717,9 @@ namespace Oblelor.Alignment
           {
             // A window of mx columns is centred on xno and shifted back inside [minx, maxx] at the
             // edges. Example: minx = 0, maxx = 9, mx = 5 gives xpos = xno - 2, clamped to 0 for
-            // xno < 2 and to 4 for xno ≥ 6 (the last window ends at column 8).
+            // xno < 2 and to 5 for xno ≥ 7 (the last window ends at column 9).
             int xpos = xno - mx / 2;
-            if (xpos < minx) { xpos = minx; } else if (maxx < xpos + mx) { xpos = ((maxx - mx) < minx) ? minx : (maxx - mx); }
+            if (xpos < minx) { xpos = minx; } else if (maxx < xpos + mx - 1) { xpos = ((maxx - mx + 1) < minx) ? minx : (maxx - mx + 1); }
             //Y位置ごとに平均値を作る
             slst.Clear();
             for (int yno = yst; yno <= yed; yno++)
@@ -1124,7 +1124,7 @@ namespace Oblelor.Alignment
           for (int xno = minx; xno <= maxx; xno++)
           {
             int xpos = xno - mx / 2;
-            if (xpos < minx) { xpos = minx; } else if (maxx < xpos + mx) { xpos = ((maxx - mx) < minx) ? minx : (maxx - mx); }
+            if (xpos < minx) { xpos = minx; } else if (maxx < xpos + mx - 1) { xpos = ((maxx - mx + 1) < minx) ? minx : (maxx - mx + 1); }
             //Y位置ごとに平均値を作る
             slst.Clear();
             for (int yno = yst; yno <= yed; yno++)

@@ -216,6 +216,24 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void PlotPositionEdit_YLinesWindowTakesTheLastColumn()
+        {
+            using (PlotPositionEdit edit = new PlotPositionEdit())
+            {
+                edit.SetDefault(AlignMachineType.DXP3512);
+                edit.AverageMode = PlotPositionEdit.AverageType.YLines;
+                OblelorPointD[,] d = grid(3, 6, 81, 233.25, 18, 4.5);
+                OblelorPointD[,] p = grid(3, 6, 81, 233.25, 18, 4.5);
+                for (int r = 0; r < 3; r++)
+                    p[r, 5].X += 0.005;
+                edit.Calcurate(d, p);
+                // the five-column windows of columns 3 to 5 end at the last column, so a fifth of its
+                // deviation shows there and nowhere else
+                Assert.Equal(0.001, edit.ErrorX.Max - edit.ErrorX.Min, 9);
+            }
+        }
+
+        [Fact]
         public void PlotPositionEdit_UnmeasuredCellsKeepTheirOffset()
         {
             using (PlotPositionEdit edit = new PlotPositionEdit())
