@@ -854,7 +854,7 @@ namespace Oblelor.JobInfoLib
         {
             // '=', commas and whitespace all split tokens. So "okrange=0.003" and "okrange 0.003"
             // read alike, and a path containing a space becomes two tokens.
-            char[] chArray = new char[] { '=', '\n', '\r', '\t', ' ', ',' };
+            char[] delimiters = new char[] { '=', '\n', '\r', '\t', ' ', ',' };
             
             // The queue and lists are reset first, so reading again does not append to the
             // previous contents.
@@ -862,7 +862,7 @@ namespace Oblelor.JobInfoLib
 
             try
             {
-                this.Load(name, chArray);
+                this.Load(name, delimiters);
             }
             catch (Exception ex)
             {
