@@ -763,9 +763,8 @@ namespace Oblelor.JobInfoLib
             // アライメント時の画像取り込みモード
             else if (cmd == "capturemode")
             {
-                string str = args[1].ToLower();
                 // Only "fine" turns fine capture on. Any other value leaves it as it was.
-                if (str == "fine")
+                if (args[1].ToLower() == "fine")
                 {
                     this.adjCaptureMode = true;
                 }
