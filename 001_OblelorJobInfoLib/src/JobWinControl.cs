@@ -1292,8 +1292,7 @@ namespace Oblelor.JobInfoLib
             {
                 return false;
             }
-            string productName = GetProductNameFromGridView(row);
-            return SetPairInfo2Grid(productName);
+            return SetPairInfo2Grid(GetProductNameFromGridView(row));
         }
 
         public void ClearCurrentCell()
@@ -1373,8 +1372,7 @@ namespace Oblelor.JobInfoLib
 
             if (filterFocusTextBox == filterTextBoxArray[1])
             {
-                string productName = selectedProductName;
-                SetPairInfo2Grid(productName);
+                SetPairInfo2Grid(selectedProductName);
             }
             else if (filterFocusTextBox == filterTextBoxArray[0])
             {
@@ -1405,8 +1403,7 @@ namespace Oblelor.JobInfoLib
         private void pairGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0) return;
-            int row = e.RowIndex;
-            GetPairInfo(row);
+            GetPairInfo(e.RowIndex);
         }
 
         /// <summary>
@@ -1827,8 +1824,7 @@ namespace Oblelor.JobInfoLib
         #region filter TextBox events
         private void filterTextBox_Click(object sender, EventArgs e)
         {
-            TextBox textBox = (TextBox)sender;
-            filterFocusTextBox = textBox;
+            filterFocusTextBox = (TextBox)sender;
             filterTextBoxChangeColor();
         }
 
@@ -1925,8 +1921,7 @@ namespace Oblelor.JobInfoLib
         {
             if (filterFocusTextBox == filterTextBoxArray[1])
             {
-                string productName = selectedProductName;
-                SetPairInfo2Grid(productName);
+                SetPairInfo2Grid(selectedProductName);
             }
             else if (qrcodeJobSearchEnabled)
             {
@@ -3607,8 +3602,7 @@ namespace Oblelor.JobInfoLib
         public void SelectedListByBarcode()
         {
             SetSelectedProductName(selectedProductName);
-            int pairCount = pairGridView.Rows.Count;
-            if (pairCount != 1)
+            if (pairGridView.Rows.Count != 1)
             {
                 throw new Exception(MsgNoToString.ToMsg(alarmMsg, 32111) + "," + selectedProductName);
             }
@@ -3860,7 +3854,6 @@ namespace Oblelor.JobInfoLib
         public void SelectedListByBarcode(List<string> pairSelKeyword)
         {
             SetSelectedProductName(selectedProductName, pairSelKeyword);
-            int pairCount = pairGridView.Rows.Count;
             if (layerNoPairSelection4Ecs == -1)
             {
                 string keywords = "SearchKey=\"";
