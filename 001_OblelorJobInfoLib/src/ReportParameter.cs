@@ -2229,9 +2229,8 @@ namespace Oblelor.JobInfoLib
 			{
 				if (2 == n)
 				{
-					double val = getDouble(token, 1);
 					// Stored as float, so it is written back with three decimals.
-					StageAbsorptionFreq = (float)val;
+					StageAbsorptionFreq = (float)getDouble(token, 1);
 				}
 			}
 			#endregion
@@ -2891,9 +2890,7 @@ namespace Oblelor.JobInfoLib
 			{
 				if (n == 2)
 				{
-					bool val = getBoolean(token, 1);// 1.0;
-
-					ThicknessMeasUse = val ? 1 : 0;
+					ThicknessMeasUse = getBoolean(token, 1) ? 1 : 0;
 				}
 			}
 
@@ -3281,9 +3278,7 @@ namespace Oblelor.JobInfoLib
 			{
 				if (n == 2)
 				{
-					bool b = getBoolean(token, 1);
-
-					NumberingEnabled = (b) ? 1 : 0;
+					NumberingEnabled = getBoolean(token, 1) ? 1 : 0;
 				}
 			}
 			else if (key == "SeqNo".ToLower())
@@ -3365,9 +3360,7 @@ namespace Oblelor.JobInfoLib
 			{
 				if (n == 2)
 				{
-					bool b = getBoolean(token, 1);
-
-					ScaleMeasMode = (b) ? 1 : 0;
+					ScaleMeasMode = getBoolean(token, 1) ? 1 : 0;
 				}
 			}
 			else if (key == "NumberOfScaleMeasPanels".ToLower())
@@ -3435,9 +3428,7 @@ namespace Oblelor.JobInfoLib
 			{
 				if (n == 2)
 				{
-					bool b = getBoolean(token, 1);
-
-					AlignTransmittedLightEnabled = (b) ? 1 : 0;
+					AlignTransmittedLightEnabled = getBoolean(token, 1) ? 1 : 0;
 				}
 			}
 			else if (key == "OutsideAlignRegion".ToLower())
@@ -4470,8 +4461,7 @@ namespace Oblelor.JobInfoLib
 		}
 		public static bool TextStampFileExists(string path)
 		{
-			string fname = path + Path.DirectorySeparatorChar + StampName;
-			return File.Exists(fname);
+			return File.Exists(path + Path.DirectorySeparatorChar + StampName);
 		}
 
 		/// <summary>
@@ -5296,11 +5286,9 @@ namespace Oblelor.JobInfoLib
 			int row = 1;
 			int col = 1;
 
-			string text;
-			text = fname;
 			// Opened with ReadWrite sharing so the file can be read while another program has it
 			// open.
-			using (System.IO.FileStream fs = new System.IO.FileStream(text, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+			using (System.IO.FileStream fs = new System.IO.FileStream(fname, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 			{
 				System.IO.StreamReader reader = new System.IO.StreamReader(fs);
 
@@ -5364,8 +5352,7 @@ namespace Oblelor.JobInfoLib
 					}
 				}
 			}
-			NameValueParam p = new NameValueParam(name, no);
-			BlockSeq4DataMatrix.Add(p);
+			BlockSeq4DataMatrix.Add(new NameValueParam(name, no));
 		}
 		#endregion
 	}
