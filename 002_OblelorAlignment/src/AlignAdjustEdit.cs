@@ -955,17 +955,17 @@ namespace Oblelor.Alignment
 			// Y軸スキュー補正値を区間別に計算
 			for(int row=0; row<pad.GetLength(0)-1; row++)
 			{
-				double	parXSum = 0;
+				double	padXSum = 0;
 				double	ringXSum = 0;
 				double	ringYSum = 0;
 
 				for(int col=0; col<pad.GetLength(1); col++)
 				{
-					parXSum += pad[row+1, col].X - pad[row, col].X;
+					padXSum += pad[row+1, col].X - pad[row, col].X;
 					ringXSum += ring[row+1, col].X - ring[row, col].X;
 					ringYSum += ring[row+1, col].Y - ring[row, col].Y;
 				}
-				angle[row] = (parXSum - ringXSum) / ringYSum;
+				angle[row] = (padXSum - ringXSum) / ringYSum;
 			}
 
 			// Y軸スキュー補正後の座標を再計算する
@@ -1181,8 +1181,8 @@ namespace Oblelor.Alignment
 
 		private void drawXYAxes(Graphics gr, int xdiv, int ydiv)
 		{
-			Pen		bluePen = new Pen(Color.Black);
-			bluePen.DashStyle = DashStyle.Dash;
+			Pen		gridPen = new Pen(Color.Black);
+			gridPen.DashStyle = DashStyle.Dash;
 
 			// 各行X方向線
 			int maxY =  picture.Image.Height;
@@ -1191,13 +1191,13 @@ namespace Oblelor.Alignment
 			// drawMarks.
 			for(int y=0; y<=maxY; y+=ydiv)
 			{
-				gr.DrawLine(bluePen, 0, y, maxX, y);
+				gr.DrawLine(gridPen, 0, y, maxX, y);
 			}
 
 			// 各列Y方向線
 			for(int x=0; x<=maxX; x+=xdiv)
 			{
-				gr.DrawLine(bluePen, x, 0, x, maxY);
+				gr.DrawLine(gridPen, x, 0, x, maxY);
 			}
 		}
 			
