@@ -311,8 +311,8 @@ namespace Oblelor.Alignment
 				return;
 			}
 
-			OblelorPointD[,] e1 = new OblelorPointD[rowCount, colCount];
-			OblelorPointD[,] e2 = new OblelorPointD[rowCount, colCount];
+			OblelorPointD[,] measErrors = new OblelorPointD[rowCount, colCount];
+			OblelorPointD[,] adjustErrors = new OblelorPointD[rowCount, colCount];
 
 			// Errors are collected only for cells listed in resultTable. Red is measured minus
 			// target and blue is adjusted minus target.
@@ -321,8 +321,8 @@ namespace Oblelor.Alignment
 				int r = (int)resultTable.Rows[i]["R"];
 				int c = (int)resultTable.Rows[i]["C"];
 
-				e1[r, c] = new OblelorPointD(meas[r, c].X - data[r, c].X, meas[r, c].Y - data[r, c].Y);
-				e2[r, c] = new OblelorPointD(adjust[r, c].X - data[r, c].X, adjust[r, c].Y - data[r, c].Y);
+				measErrors[r, c] = new OblelorPointD(meas[r, c].X - data[r, c].X, meas[r, c].Y - data[r, c].Y);
+				adjustErrors[r, c] = new OblelorPointD(adjust[r, c].X - data[r, c].X, adjust[r, c].Y - data[r, c].Y);
 			}
 
 			picture.Image = new Bitmap(xdiv * (colCount + 1) + 1, ydiv * (rowCount + 1) + 1, System.Drawing.Imaging.PixelFormat.Format24bppRgb);	// 24 bpp: Mono cannot draw on 16 bpp RGB555
@@ -335,13 +335,13 @@ namespace Oblelor.Alignment
 			gr.Transform = new System.Drawing.Drawing2D.Matrix(1, 0, 0, -1, 0, picture.Image.Size.Height - 1);
 
 			drawXYAxes(gr, xdiv, ydiv);
-			drawMarks(gr, xdiv, ydiv, e1, e2);
+			drawMarks(gr, xdiv, ydiv, measErrors, adjustErrors);
 
 			// The identity transform is restored before text is drawn, so labels are not mirrored.
 			// drawValues therefore computes flipped row positions itself.
 			gr.Transform = new System.Drawing.Drawing2D.Matrix(1, 0, 0, 1, 0, 0);
 
-			drawValues(gr, xdiv, ydiv, e1, e2);
+			drawValues(gr, xdiv, ydiv, measErrors, adjustErrors);
 			gr.Dispose();
 		}
 
