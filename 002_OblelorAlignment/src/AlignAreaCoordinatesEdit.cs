@@ -468,8 +468,8 @@ namespace Oblelor.Alignment
             {
                 // 回転補正を行う.
 
-                double sum_m = 0;
-                double sum_n = 0;
+                double rowCount = 0;
+                double slopeSum = 0;
 
                 for (int r = rowMin; r <= rowMax; r++)
                 {
@@ -490,16 +490,16 @@ namespace Oblelor.Alignment
                             p0.Add(new OblelorPointD(meas[r, col].X, meas[r, col].Y));
                         }
                     }
-                    double m;
-                    double n;
-                    RegressionLine.CreateSlope(p0, out m, out n);
-                    sum_n += m;
-                    sum_m += 1;
+                    double slope;
+                    double intercept;
+                    RegressionLine.CreateSlope(p0, out slope, out intercept);
+                    slopeSum += slope;
+                    rowCount += 1;
                 }
-                // sum_n holds the total of the per-row slopes and sum_m the row count, so the
+                // slopeSum holds the total of the per-row slopes and rowCount the row count, so the
                 // angle is the arctangent of the mean slope. Example: slopes 0.0010 and 0.0030
                 // over two rows give atan(0.0020), about 0.0020 rad.
-                rotate = Math.Atan(sum_n / sum_m);
+                rotate = Math.Atan(slopeSum / rowCount);
 
                 // 原点補正を行う.
 
