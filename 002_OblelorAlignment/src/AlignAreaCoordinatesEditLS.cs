@@ -425,8 +425,8 @@ namespace Oblelor.Alignment
             if (rotate == 0 && offset.X == 0 && offset.Y == 0 && origin.X == 0 && origin.Y == 0)
             {
                 //水平方向の回転を算出
-                double ccc = 0;
-                double sss = 0;
+                double rowCount = 0;
+                double slopeSum = 0;
                 for (int yy = rowMin; yy <= rowMax; yy++)
                 {
                     List<OblelorPointD> list_xy = new List<OblelorPointD>();
@@ -451,12 +451,12 @@ namespace Oblelor.Alignment
                     // the dereference throws.
                     RegressionLine.CreateSlope(list_xy, out slope, out itcp);
 
-                    sss += slope;
-                    ccc++;
+                    slopeSum += slope;
+                    rowCount++;
                 }
                 // The rotation is the arctangent of the mean row slope. For example, row slopes of
                 // 0.001 and 0.003 give Atan(0.002), about 0.002 rad.
-                rotate = Math.Atan(sss / ccc);
+                rotate = Math.Atan(slopeSum / rowCount);
 
                 // The pivot and the offset both come from the corner cell at rowMin, colMin. That
                 // cell must hold data and meas, or this throws. A null master.Corrections there
