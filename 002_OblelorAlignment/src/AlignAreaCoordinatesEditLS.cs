@@ -709,8 +709,8 @@ namespace Oblelor.Alignment
             // An empty grid leaves the previous plot on screen.
             if (resultView.Rows.Count == 0) return;
 
-            List<OblelorPointD> ps = new List<OblelorPointD>();
-            List<OblelorPointD> rs = new List<OblelorPointD>();
+            List<OblelorPointD> origins = new List<OblelorPointD>();
+            List<OblelorPointD> measures = new List<OblelorPointD>();
             if (gridViewSelect.Checked)
             {
                 for (int mm = 0; mm < resultView.Rows.Count; mm++)
@@ -721,12 +721,12 @@ namespace Oblelor.Alignment
                     double y = (double)resultView.Rows[mm].Cells["YO"].Value;
                     // In grid view, each cell is placed at index × 0.01, and the offset is drawn
                     // at true scale on top of that position, matching the 0.0100 division label.
-                    ps.Add(new OblelorPointD(0.01 * xx + x, 0.01 * yy + y));
+                    origins.Add(new OblelorPointD(0.01 * xx + x, 0.01 * yy + y));
                     if (resultView.Rows[mm].Cells["XM"].Value != null && resultView.Rows[mm].Cells["YM"].Value != null)
                     {
                         double mx = (double)resultView.Rows[mm].Cells["XM"].Value;
                         double my = (double)resultView.Rows[mm].Cells["YM"].Value;
-                        rs.Add(new OblelorPointD(0.01 * xx + (mx - x), 0.01 * yy + (my - y)));
+                        measures.Add(new OblelorPointD(0.01 * xx + (mx - x), 0.01 * yy + (my - y)));
                     }
                     // The range is the same for every row, so setting it once per row has the same
                     // effect as setting it once.
@@ -740,12 +740,12 @@ namespace Oblelor.Alignment
                 {
                     double x = (double)resultView.Rows[mm].Cells["XO"].Value;
                     double y = (double)resultView.Rows[mm].Cells["YO"].Value;
-                    ps.Add(new OblelorPointD(x, y));
+                    origins.Add(new OblelorPointD(x, y));
                     if (resultView.Rows[mm].Cells["XM"].Value != null && resultView.Rows[mm].Cells["YM"].Value != null)
                     {
                         double mx = (double)resultView.Rows[mm].Cells["XM"].Value;
                         double my = (double)resultView.Rows[mm].Cells["YM"].Value;
-                        rs.Add(new OblelorPointD(mx - x, my - y));
+                        measures.Add(new OblelorPointD(mx - x, my - y));
                     }
                 }
                 // In points view, only offsets are plotted, in a fixed window of ±0.03.
@@ -754,8 +754,8 @@ namespace Oblelor.Alignment
             }
 
             xyGraph.Clear();
-            xyGraph.AddMarks(ps, Color.Red, 4);
-            xyGraph.AddMarks(rs, Color.Blue, 4);
+            xyGraph.AddMarks(origins, Color.Red, 4);
+            xyGraph.AddMarks(measures, Color.Blue, 4);
         }//redraw()
         #endregion
 
