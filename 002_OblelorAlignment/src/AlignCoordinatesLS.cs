@@ -103,32 +103,32 @@ namespace Oblelor.Alignment
 				throw new Exception("Mark Position(" + p.ToString() + ") is Out of Range");
 			}
 
-			int top, left;
+			int ix, iy;
 			double x, y;
 			if (p.X<OriginX) {
 				// Floor rather than truncation so negative offsets land in the cell to the left:
 				// with PitchX 10, X 5 below origin gives -1, not 0.
-				top = (int)Math.Floor((p.X - OriginX)/PitchX);
-				left = (int)((p.Y - OriginY)/PitchY);
-				x = (p.X - OriginX - top*PitchX)/PitchX;
-				y = (p.Y - OriginY - left*PitchY)/PitchY;
+				ix = (int)Math.Floor((p.X - OriginX)/PitchX);
+				iy = (int)((p.Y - OriginY)/PitchY);
+				x = (p.X - OriginX - ix*PitchX)/PitchX;
+				y = (p.Y - OriginY - iy*PitchY)/PitchY;
 			}
 			else {
-				top = (int)((p.X - OriginX)/PitchX);
-				left = (int)((p.Y - OriginY)/PitchY);
-				x = (p.X - OriginX - top*PitchX)/PitchX;
-				y = (p.Y - OriginY - left*PitchY)/PitchY;
+				ix = (int)((p.X - OriginX)/PitchX);
+				iy = (int)((p.Y - OriginY)/PitchY);
+				x = (p.X - OriginX - ix*PitchX)/PitchX;
+				y = (p.Y - OriginY - iy*PitchY)/PitchY;
 			}
 
 			OblelorPointD[,] abs = new OblelorPointD[2,2];
-			if (top<0) {
+			if (ix<0) {
 				for (int j=0; j<2; j++) {
 					for (int i=0; i<2; i++) {
-						if (Corrections[left+j,i]==null) {
-							throw new Exception("Mark Position Offset[" + (left+j) + ", " + i + "] is Out of Range");
+						if (Corrections[iy+j,i]==null) {
+							throw new Exception("Mark Position Offset[" + (iy+j) + ", " + i + "] is Out of Range");
 						}
-						double xx = ((top+i)*PitchX + Corrections[left+j,i].X) * ScaleX + OffsetX;
-						double yy = ((left+j)*PitchY + Corrections[left+j,i].Y) * ScaleY + OffsetY;
+						double xx = ((ix+i)*PitchX + Corrections[iy+j,i].X) * ScaleX + OffsetX;
+						double yy = ((iy+j)*PitchY + Corrections[iy+j,i].Y) * ScaleY + OffsetY;
 						abs[j,i] = new OblelorPointD(
 							OriginX + xx*Math.Cos(Rotation) - yy*Math.Sin(Rotation),
 							OriginY + xx*Math.Sin(Rotation) + yy*Math.Cos(Rotation));
@@ -138,11 +138,11 @@ namespace Oblelor.Alignment
 			else {
 				for (int j=0; j<2; j++) {
 					for (int i=0; i<2; i++) {
-						if (Corrections[left+j,top+i]==null) {
-							throw new Exception("Mark Position Correction[" + (left+j) + ", " + (top+i) + "] is Out of Range");
+						if (Corrections[iy+j,ix+i]==null) {
+							throw new Exception("Mark Position Correction[" + (iy+j) + ", " + (ix+i) + "] is Out of Range");
 						}
-						double xx = ((top+i)*PitchX + Corrections[left+j,top+i].X) * ScaleX + OffsetX;
-						double yy = ((left+j)*PitchY + Corrections[left+j,top+i].Y) * ScaleY + OffsetY;
+						double xx = ((ix+i)*PitchX + Corrections[iy+j,ix+i].X) * ScaleX + OffsetX;
+						double yy = ((iy+j)*PitchY + Corrections[iy+j,ix+i].Y) * ScaleY + OffsetY;
 						abs[j,i] = new OblelorPointD(
 							OriginX + xx*Math.Cos(Rotation) - yy*Math.Sin(Rotation),
 							OriginY + xx*Math.Sin(Rotation) + yy*Math.Cos(Rotation));
