@@ -541,7 +541,7 @@ namespace Oblelor.Alignment
             MarkResults[0, 0] = new Oblelor.VisionControls.MarkResults[order.MarkPosition[0, 0].GetLength(0), order.MarkPosition[0, 0].GetLength(1)];
 
             // Counts stored marks for the log text. All marks are stored in block [0, 0].
-            int rowNo = 0;
+            int markNo = 0;
 
             for (int ch = 0; ch < order.CameraCount; ch++)
             {
@@ -639,8 +639,8 @@ namespace Oblelor.Alignment
                             MarkResult r = cameraScale.GetMarkPosition(ch, offsetX, sight.correct(results[resultCount][0]));
                             MarkResults[0, 0][aRow, aCol].Add(coordinates.Calibrate(r));
                             MarkPositions[0, 0][aRow, aCol] = new OblelorPointD(xy[count].AveX, xy[count].AveY);
-                            sb.AppendLine("AlignResult " + objectNo + ", MarkResults[" + rowNo + "] = " + results[resultCount][0].ToString() + ", " + MarkResults[0, 0][aRow, aCol][0].ToString());
-                            rowNo++;
+                            sb.AppendLine("AlignResult " + objectNo + ", MarkResults[" + markNo + "] = " + results[resultCount][0].ToString() + ", " + MarkResults[0, 0][aRow, aCol][0].ToString());
+                            markNo++;
                         }
                         resultCount++;
                     }
@@ -672,7 +672,7 @@ namespace Oblelor.Alignment
             MarkPositions[0, 0] = new OblelorPointD[order.MarkPosition[0, 0].GetLength(0), order.MarkPosition[0, 0].GetLength(1)];
             MarkResults = new Oblelor.VisionControls.MarkResults[1, 1][,];
             MarkResults[0, 0] = new Oblelor.VisionControls.MarkResults[order.MarkPosition[0, 0].GetLength(0), order.MarkPosition[0, 0].GetLength(1)];
-            int rowNo = 0;
+            int viewNo = 0;
             // The grid is filled from all cameras' views first, so a reading from one camera can
             // land on a mark listed by another camera.
             for (int ch = 0; ch < order.CameraCount; ch++)
@@ -805,7 +805,7 @@ namespace Oblelor.Alignment
                                             if (distanse < 1.5)
                                             {
                                                 MarkResults[0, 0][i, j].Add(cala);
-                                                sb.AppendLine("AlignResult " + objectNo + ", MarkResults[" + rowNo + ", " + i + ", " + j + "] = "
+                                                sb.AppendLine("AlignResult " + objectNo + ", MarkResults[" + viewNo + ", " + i + ", " + j + "] = "
                                                     + results[resultCount][rNo].ToString() + ", "
                                                     + cala.ToString());
                                                 findIt = true;
@@ -816,7 +816,7 @@ namespace Oblelor.Alignment
                             }
                             // Counts only for the log text here, so unlike MakeMeasurementResults
                             // it does not index the arrays.
-                            rowNo++;
+                            viewNo++;
                         }
                         resultCount++;
                     }
@@ -1291,7 +1291,7 @@ namespace Oblelor.Alignment
             MarkResults = new Oblelor.VisionControls.MarkResults[1, 1][,];
             MarkResults[0, 0] = new Oblelor.VisionControls.MarkResults[rows + 1, cols + 1];
 
-            int rowNo2 = 0;
+            int markNo = 0;
             int resultCount = 0;
             int cameraCount = 0;
 
@@ -1359,8 +1359,8 @@ namespace Oblelor.Alignment
 
                         MarkResults[0, 0][aRow, aCol].Add(coordinates.Calibrate(r));
                         MarkPositions[0, 0][aRow, aCol] = new OblelorPointD(xy[count].AveX, xy[count].AveY);
-                        sb.AppendLine("AlignResult " + objectNo + ", Mark " + rowNo2 + ", " + results[resultCount][0].ToString() + ", " + MarkResults[0, 0][aRow, aCol][0].ToString());
-                        rowNo2++;
+                        sb.AppendLine("AlignResult " + objectNo + ", Mark " + markNo + ", " + results[resultCount][0].ToString() + ", " + MarkResults[0, 0][aRow, aCol][0].ToString());
+                        markNo++;
                     }
                     resultCount++;
                 }
