@@ -451,36 +451,36 @@ namespace Oblelor.Alignment
                             if (0 < MarkResults[rowNo, colNo][rNo, cNo].Count) { continue; }
 
                             {   // Left
-                                int xx = 0;
-                                int yy = 0;
+                                int srcRow = 0;
+                                int srcCol = 0;
                                 int rr = 0;
                                 int cc = 0;
                                 bool alignCheckResult = false;
-                                xx = rowNo; yy = colNo - 1;
-                                if ((0 <= yy) && (MarkResults[xx, yy] != null))
+                                srcRow = rowNo; srcCol = colNo - 1;
+                                if ((0 <= srcCol) && (MarkResults[srcRow, srcCol] != null))
                                 {
                                     // Uses the same row in the left block's last column. This
                                     // assumes the left block has at least as many rows as this
                                     // one, or the index is out of range.
-                                    rr = rNo; cc = MarkResults[xx, yy].GetLength(1) - 1;
-                                    if ((0 <= cc) && (order.MarkPosition[xx, yy][rr, cc] != null)
-                                        && (order.MarkPosition[rowNo, colNo][rNo, cNo].X == order.MarkPosition[xx, yy][rr, cc].X)
-                                        && (order.MarkPosition[rowNo, colNo][rNo, cNo].Y == order.MarkPosition[xx, yy][rr, cc].Y))
+                                    rr = rNo; cc = MarkResults[srcRow, srcCol].GetLength(1) - 1;
+                                    if ((0 <= cc) && (order.MarkPosition[srcRow, srcCol][rr, cc] != null)
+                                        && (order.MarkPosition[rowNo, colNo][rNo, cNo].X == order.MarkPosition[srcRow, srcCol][rr, cc].X)
+                                        && (order.MarkPosition[rowNo, colNo][rNo, cNo].Y == order.MarkPosition[srcRow, srcCol][rr, cc].Y))
                                     {
                                         alignCheckResult = true;
                                     }
                                 }
                                 if (!alignCheckResult)
                                 {
-                                    xx = rowNo - 1; yy = colNo;
-                                    if ((0 <= xx) && (MarkResults[xx, yy] != null))
+                                    srcRow = rowNo - 1; srcCol = colNo;
+                                    if ((0 <= srcRow) && (MarkResults[srcRow, srcCol] != null))
                                     {
                                         // Uses the same column in the upper block's last row, with
                                         // the same size assumption for columns.
-                                        rr = MarkResults[xx, yy].GetLength(0) - 1; cc = cNo;
-                                        if ((0 <= rr) && (order.MarkPosition[xx, yy][rr, cc] != null)
-                                            && (order.MarkPosition[rowNo, colNo][rNo, cNo].X == order.MarkPosition[xx, yy][rr, cc].X)
-                                            && (order.MarkPosition[rowNo, colNo][rNo, cNo].Y == order.MarkPosition[xx, yy][rr, cc].Y))
+                                        rr = MarkResults[srcRow, srcCol].GetLength(0) - 1; cc = cNo;
+                                        if ((0 <= rr) && (order.MarkPosition[srcRow, srcCol][rr, cc] != null)
+                                            && (order.MarkPosition[rowNo, colNo][rNo, cNo].X == order.MarkPosition[srcRow, srcCol][rr, cc].X)
+                                            && (order.MarkPosition[rowNo, colNo][rNo, cNo].Y == order.MarkPosition[srcRow, srcCol][rr, cc].Y))
                                         {
                                             alignCheckResult = true;
                                         }
@@ -489,11 +489,11 @@ namespace Oblelor.Alignment
 
                                 if (alignCheckResult)
                                 {
-                                    for (int i = 0; i < MarkResults[xx, yy][rr, cc].Count; i++)
+                                    for (int i = 0; i < MarkResults[srcRow, srcCol][rr, cc].Count; i++)
                                     {
                                         // The readings are copied so later averaging in one block
                                         // does not change the other.
-                                        MarkResults[rowNo, colNo][rNo, cNo].Add(new MarkResult(MarkResults[xx, yy][rr, cc][i]));
+                                        MarkResults[rowNo, colNo][rNo, cNo].Add(new MarkResult(MarkResults[srcRow, srcCol][rr, cc][i]));
                                     }
                                 }
                             }
