@@ -1396,30 +1396,30 @@ namespace Oblelor.Alignment
 
             x /= cols;
             y /= cols;
-            double dx = 0.0;
-            double dy = 0.0;
+            double num = 0.0;
+            double denom = 0.0;
             for (i = 0; i < cols; i++)
             {
                 // The covariance and the X variance of the first row, whose ratio is the
                 // least-squares slope. For example, points (0, 0), (1, 0.01) and (2, 0.02) give a
                 // slope of 0.01, so th is about 0.01 rad.
-                dx += (marks[0, i].X - x) * (marks[0, i].Y - y);
-                dy += Math.Pow(marks[0, i].X - x, 2.0);
+                num += (marks[0, i].X - x) * (marks[0, i].Y - y);
+                denom += Math.Pow(marks[0, i].X - x, 2.0);
             }
-            th = Math.Atan(dx / dy);
+            th = Math.Atan(num / denom);
             Messages = Messages + "AlignMarks : th(Least Square) = " + th + Environment.NewLine;
-            int ch;
-            for (ch = 0; ch < rows; ch++)
+            int row;
+            for (row = 0; row < rows; row++)
             {
                 for (i = 0; i < cols; i++)
                 {
-                    double px = marks[ch, i].X;
-                    double py = marks[ch, i].Y;
+                    double px = marks[row, i].X;
+                    double py = marks[row, i].Y;
 
                     // Rotates each point by -th about the coordinate origin, which brings the
                     // first row level.
-                    marks[ch, i].X = px * Math.Cos(-th) - py * Math.Sin(-th);
-                    marks[ch, i].Y = px * Math.Sin(-th) + py * Math.Cos(-th);
+                    marks[row, i].X = px * Math.Cos(-th) - py * Math.Sin(-th);
+                    marks[row, i].Y = px * Math.Sin(-th) + py * Math.Cos(-th);
                 }
             }
             // Taken after the rotation, so the shift is in the levelled frame. After this step,
@@ -1427,12 +1427,12 @@ namespace Oblelor.Alignment
             double ox = marks[0, 0].X;
             double oy = marks[0, 0].Y;
             Messages = Messages + "AlignMarks : Camera Scale Origin = " + ox + ", " + oy + Environment.NewLine;
-            for (ch = 0; ch < rows; ch++)
+            for (row = 0; row < rows; row++)
             {
                 for (i = 0; i < cols; i++)
                 {
-                    marks[ch, i].X -= ox;
-                    marks[ch, i].Y -= oy;
+                    marks[row, i].X -= ox;
+                    marks[row, i].Y -= oy;
                 }
             }
         }
