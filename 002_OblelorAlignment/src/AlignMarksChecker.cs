@@ -76,11 +76,11 @@ namespace Oblelor.Alignment
 			double center_x = (ext.X + org.X) / 2.0;
 			double center_y = (ext.Y + org.Y) / 2.0;
 			double[,] last_r = new double[2, 2];
-			for (int r_x = 0; r_x < last_r.GetLength(0); r_x++)
+			for (int q_row = 0; q_row < last_r.GetLength(0); q_row++)
 			{
-				for (int r_y = 0; r_y < last_r.GetLength(1); r_y++)
+				for (int q_col = 0; q_col < last_r.GetLength(1); q_col++)
 				{
-					last_r[r_x, r_y] = 0.0;
+					last_r[q_row, q_col] = 0.0;
 				}
 			}
 			for (int block = 0; block < marks.GetLength(0); block++)
@@ -95,44 +95,44 @@ namespace Oblelor.Alignment
 							{
 								double x = marks[block, bin][i, j].X - center_x;
 								double y = marks[block, bin][i, j].Y - center_y;
-								int r_x;
-								int r_y;
+								int q_row;
+								int q_col;
 								// The quadrant index is [y sign, x sign]: the first index is 1
 								// when y >= 0, and the second is 1 when x >= 0.
 								if (x < 0.0)
 								{
 									if (y < 0.0)
 									{
-										r_x = 0;
-										r_y = 0;
+										q_row = 0;
+										q_col = 0;
 									}
 									else
 									{
-										r_x = 1;
-										r_y = 0;
+										q_row = 1;
+										q_col = 0;
 									}
 								}
 								else
 								{
 									if (y < 0.0)
 									{
-										r_x = 0;
-										r_y = 1;
+										q_row = 0;
+										q_col = 1;
 									}
 									else
 									{
-										r_x = 1;
-										r_y = 1;
+										q_row = 1;
+										q_col = 1;
 									}
 								}
 								double r = Math.Sqrt(x * x + y * y);
 								// last_r starts at 0, so a mark exactly on the center is never
 								// chosen. With "<", the first mark of equal radius wins.
-								if (last_r[r_x, r_y] < r)
+								if (last_r[q_row, q_col] < r)
 								{
-									ret_marks[r_x, r_y] = marks[block, bin][i, j];
-									ret_results[r_x, r_y] = results[block, bin][i, j];
-									last_r[r_x, r_y] = r;
+									ret_marks[q_row, q_col] = marks[block, bin][i, j];
+									ret_results[q_row, q_col] = results[block, bin][i, j];
+									last_r[q_row, q_col] = r;
 								}
 							}
 						}
