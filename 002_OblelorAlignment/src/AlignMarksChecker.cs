@@ -323,21 +323,21 @@ namespace Oblelor.Alignment
 			double ret = 0.0;
 			for (int z = 0; z < Zone.Count; z++)
 			{
-				double mr_x = Zone[z].Max.X - Zone[z].Min.X;
-				double mr_y = Zone[z].Max.Y - Zone[z].Min.Y;
-				double mm1_x = -(mr_x / 2.0);
-				double mm1_y = -(mr_y / 2.0);
-				double mm2_x = mm1_x * LastScale[z].X;
-				double mm2_y = mm1_y * LastScale[z].Y;
+				double width = Zone[z].Max.X - Zone[z].Min.X;
+				double height = Zone[z].Max.Y - Zone[z].Min.Y;
+				double left_x = -(width / 2.0);
+				double left_y = -(height / 2.0);
+				double scaled_left_x = left_x * LastScale[z].X;
+				double scaled_left_y = left_y * LastScale[z].Y;
 				// This is the Y row of a rotation applied after scaling, followed by the Y offset.
-				double mm3_2 = mm2_x * Math.Sin(LastRotate[z].X) + mm2_y * Math.Cos(LastRotate[z].Y) + LastOffset[z].Y;
-				double sub1 = Math.Abs(mm3_2 - mm1_y);
-				double mm1_x2 = (mr_x / 2.0);
-				double mm1_y2 = -(mr_y / 2.0);
-				double mm2_x2 = mm1_x2 * LastScale[z].X;
-				double mm2_y2 = mm1_y2 * LastScale[z].Y;
-				double mm3_2y = mm2_x2 * Math.Sin(LastRotate[z].X) + mm2_y2 * Math.Cos(LastRotate[z].Y) + LastOffset[z].Y;
-				double sub2 = Math.Abs(mm3_2y - mm1_y2);
+				double moved_left_y = scaled_left_x * Math.Sin(LastRotate[z].X) + scaled_left_y * Math.Cos(LastRotate[z].Y) + LastOffset[z].Y;
+				double sub1 = Math.Abs(moved_left_y - left_y);
+				double right_x = (width / 2.0);
+				double right_y = -(height / 2.0);
+				double scaled_right_x = right_x * LastScale[z].X;
+				double scaled_right_y = right_y * LastScale[z].Y;
+				double moved_right_y = scaled_right_x * Math.Sin(LastRotate[z].X) + scaled_right_y * Math.Cos(LastRotate[z].Y) + LastOffset[z].Y;
+				double sub2 = Math.Abs(moved_right_y - right_y);
 				if (ret < Math.Max(sub1, sub2))
 				{
 					ret = Math.Max(sub1, sub2);
