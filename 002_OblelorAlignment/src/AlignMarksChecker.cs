@@ -441,35 +441,35 @@ namespace Oblelor.Alignment
 			cnt = 0;
 			for (int i = min_row; i < max_row; i++)
 			{
-				List<OblelorPointD> p1 = new List<OblelorPointD>();
-				List<OblelorPointD> p2 = new List<OblelorPointD>();
+				List<OblelorPointD> design_line = new List<OblelorPointD>();
+				List<OblelorPointD> result_line = new List<OblelorPointD>();
 				for (int j = min_col; j < max_col; j++)
 				{
 					if (result[i, j] == null)
 					{
 						continue;
 					}
-					p1.Add(data[i, j]);
-					p2.Add(result[i, j]);
+					design_line.Add(data[i, j]);
+					result_line.Add(result[i, j]);
 				}
-				if (p2.Count < 2)
+				if (result_line.Count < 2)
 				{
 					continue;
 				}
-				double inter;
-				double theta;
-				double theta2;
-				RegressionLine.CreateSlope(p1, out theta, out inter);
-				RegressionLine.CreateSlope(p2, out theta2, out inter);
+				double intercept;
+				double design_slope;
+				double result_slope;
+				RegressionLine.CreateSlope(design_line, out design_slope, out intercept);
+				RegressionLine.CreateSlope(result_line, out result_slope, out intercept);
 				// Rotation for a line is the angle of the measured line minus the angle of the
 				// design line. Only rows and columns with at least two results contribute.
-				theta_x += Math.Atan(theta2) - Math.Atan(theta);
+				theta_x += Math.Atan(result_slope) - Math.Atan(design_slope);
 				cnt++;
 			}
 			for (int j = min_col; j < max_col; j++)
 			{
-				List<OblelorPointD> p1 = new List<OblelorPointD>();
-				List<OblelorPointD> p2 = new List<OblelorPointD>();
+				List<OblelorPointD> design_line = new List<OblelorPointD>();
+				List<OblelorPointD> result_line = new List<OblelorPointD>();
 				for (int i = min_row; i < max_row; i++)
 				{
 					if (result[i, j] == null)
@@ -479,19 +479,19 @@ namespace Oblelor.Alignment
 					// Each column is passed as (Y, -X), turning a near-vertical column into a
 					// near-horizontal line. Its slope stays finite, and its angle has the same
 					// sign as a row's, so row and column angles can be averaged together.
-					p1.Add(new OblelorPointD(data[i, j].Y, -data[i, j].X));
-					p2.Add(new OblelorPointD(result[i, j].Y, -result[i, j].X));
+					design_line.Add(new OblelorPointD(data[i, j].Y, -data[i, j].X));
+					result_line.Add(new OblelorPointD(result[i, j].Y, -result[i, j].X));
 				}
-				if (p2.Count < 2)
+				if (result_line.Count < 2)
 				{
 					continue;
 				}
-				double inter;
-				double theta;
-				double theta2;
-				RegressionLine.CreateSlope(p1, out theta, out inter);
-				RegressionLine.CreateSlope(p2, out theta2, out inter);
-				theta_x += Math.Atan(theta2) - Math.Atan(theta);
+				double intercept;
+				double design_slope;
+				double result_slope;
+				RegressionLine.CreateSlope(design_line, out design_slope, out intercept);
+				RegressionLine.CreateSlope(result_line, out result_slope, out intercept);
+				theta_x += Math.Atan(result_slope) - Math.Atan(design_slope);
 				cnt++;
 			}
 			// theta_x is the mean over every contributing row and column, or 0.0 when none do.
