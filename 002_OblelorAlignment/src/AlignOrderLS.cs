@@ -58,12 +58,12 @@ namespace Oblelor.Alignment
             double ylow, yhi;
             // This is the lower Y edge of the whole camera array. With defaults and TableCenter.Y
             // 0, it is -(85.4*6/2) - (43.008-42.7)/2 = -256.354, plus the capture offset.
-            double yhi2 = (TableCenter.Y - CameraPitch * CameraCount / 2.0 - (LineScanWidth - LineScanPitch) / 2.0)
+            double arrayMinY = (TableCenter.Y - CameraPitch * CameraCount / 2.0 - (LineScanWidth - LineScanPitch) / 2.0)
                    + ((OblelorPointD)CaptureOffset[cam_no, scan_no]).Y;
 
             // Each camera adds CameraPitch and each scan adds LineScanPitch. Camera 1, scan 1 adds
             // 85.4 + 42.7 = 128.1.
-            double y = yhi2 + (CameraPitch * cam_no + LineScanPitch * scan_no);
+            double y = arrayMinY + (CameraPitch * cam_no + LineScanPitch * scan_no);
 
             // These are exact double comparisons, so only PixelSize values stored as exactly these
             // literals select a branch.
