@@ -664,14 +664,14 @@ namespace Oblelor.Alignment
                 NumMeasureMarkRowCount = col_offset;
                 marks = new CameraViewInfoLS[MarkRowCount, MarkColumnCount];
                 MarkSearchRegion = new CameraViewInfoLS[MarkRowCount, MarkColumnCount];
-                for (int a = 0; a < MarkRowCount; ++a)
+                for (int row = 0; row < MarkRowCount; ++row)
                 {
-                    for (int r = 0; r < MarkColumnCount; ++r)
+                    for (int col = 0; col < MarkColumnCount; ++col)
                     {
-                        if (tempMarks[a, r] != null)
+                        if (tempMarks[row, col] != null)
                         {
-                            marks[a, r] = tempMarks[a, r];
-                            MarkSearchRegion[a, r] = tempServachMarks[a, r];
+                            marks[row, col] = tempMarks[row, col];
+                            MarkSearchRegion[row, col] = tempServachMarks[row, col];
                         }
                     }
                 }
