@@ -173,8 +173,8 @@ namespace Oblelor.Alignment
 			// Origin and pitch are taken at full precision from the grid, not from the text boxes.
 			double org = coordinates.OriginX;
 			double pitch = coordinates.PitchX;
-			double[] xx = new double[coordinates.Offset.GetLength(1)];
-			double[] yy = new double[coordinates.Offset.GetLength(1)];
+			double[] colDx = new double[coordinates.Offset.GetLength(1)];
+			double[] colDy = new double[coordinates.Offset.GetLength(1)];
 			// With fewer than two adjustment rows nothing is interpolated and every column keeps
 			// zero correction.
 			for (int i=0; i<adjTable.Rows.Count-1; i++) {
@@ -200,8 +200,8 @@ namespace Oblelor.Alignment
 					// p*pitch in the same frame. Equal X values in adjacent rows make x1-x0 zero
 					// and the result infinite or NaN.
 					double per = (p*pitch - x0)/(x1-x0);
-					xx[p] = dx0 + (dx1-dx0)*per;
-					yy[p] = dy0 + (dy1-dy0)*per;
+					colDx[p] = dx0 + (dx1-dx0)*per;
+					colDy[p] = dy0 + (dy1-dy0)*per;
 				}
 			}
 
@@ -214,8 +214,8 @@ namespace Oblelor.Alignment
 			for (int i=0; i<posTable.Rows.Count; i++) {
 				int xno = (int)posTable.Rows[i]["XNO"];
 				// Always recomputed from the original XO/YO, so repeated runs do not accumulate.
-				posTable.Rows[i]["XM"] = (double)posTable.Rows[i]["XO"] + xx[xno];
-				posTable.Rows[i]["YM"] = (double)posTable.Rows[i]["YO"] + yy[xno];
+				posTable.Rows[i]["XM"] = (double)posTable.Rows[i]["XO"] + colDx[xno];
+				posTable.Rows[i]["YM"] = (double)posTable.Rows[i]["YO"] + colDy[xno];
 			}
 			posCells.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 			posCells.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
