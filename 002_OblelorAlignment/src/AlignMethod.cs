@@ -339,9 +339,9 @@ namespace Oblelor.Alignment
             OblelorPointD d0 = modData[0, 0], d1 = modData[modData.GetLength(0) - 1, modData.GetLength(1) - 1];
             MarkResult m0 = modResult[0, 0], m1 = modResult[modResult.GetLength(0) - 1, modResult.GetLength(1) - 1];
 
-            double crlen = Math.Sqrt(Math.Pow(d1.X - d0.X, 2) + Math.Pow(d1.Y - d0.Y, 2));
-            double brlen = Math.Sqrt(Math.Pow(m1.X - m0.X, 2) + Math.Pow(m1.Y - m0.Y, 2));
-            Pe[0, 0, 0] = brlen - crlen * CreatedScale.X;
+            double designLen = Math.Sqrt(Math.Pow(d1.X - d0.X, 2) + Math.Pow(d1.Y - d0.Y, 2));
+            double measuredLen = Math.Sqrt(Math.Pow(m1.X - m0.X, 2) + Math.Pow(m1.Y - m0.Y, 2));
+            Pe[0, 0, 0] = measuredLen - designLen * CreatedScale.X;
 
             Messages += "PE Limit Range = " + PeLimit.Min.ToString("F4") + ", " + PeLimit.Max.ToString("F4") + Environment.NewLine;
             Messages += "Pitch Error = " + Pe[0, 0, 0].ToString("F4") + Environment.NewLine;
