@@ -631,19 +631,19 @@ namespace Oblelor.Alignment
 			for ( int x = 0; x < MAX_X;  )
 			{
 				int xs;
-				for ( xs = x; xs < 99; ++xs )
+				for ( xs = x; xs < MAX_X - 1; ++xs )
 					if ( Offset[top,xs] != null )
 						break;
 
 				int xe;
-				for ( xe = xs + 1; xe < 99; ++xe )
+				for ( xe = xs + 1; xe < MAX_X - 1; ++xe )
 					if ( Offset[top,xe] != null )
 						break;
 
 				int cp = xe - xs;
 				if ( 2 <= cp && Offset[top,xs] != null && Offset[top,xe] != null )
 				{
-					for ( int y = top; y < 249; ++y )
+					for ( int y = top; y < MAX_Y - 1; ++y )
 					{
 						if ( Offset[y,xs] == null || Offset[y,xe] == null )
 							break;
