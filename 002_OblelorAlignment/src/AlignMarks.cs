@@ -1177,12 +1177,12 @@ namespace Oblelor.Alignment
             // Averages each mark in place into its first entry. A mark named by several views is
             // visited more than once, but after the first visit it has a single entry, so later
             // visits leave it unchanged.
-            for (int rowNo = 0; rowNo < xy.Count; rowNo++)
+            for (int viewNo = 0; viewNo < xy.Count; viewNo++)
             {
-                if (xy[rowNo].Count == 0) { continue; }
+                if (xy[viewNo].Count == 0) { continue; }
 
-                int aRow = xy[rowNo][0].MarkRowNo;
-                int aCol = xy[rowNo][0].MarkColNo;
+                int aRow = xy[viewNo][0].MarkRowNo;
+                int aCol = xy[viewNo][0].MarkColNo;
 
                 if (MarkResults[0, 0][aRow, aCol] == null || MarkResults[0, 0][aRow, aCol].Count == 0) { continue; }
 
@@ -1274,15 +1274,15 @@ namespace Oblelor.Alignment
             int rows = 0;
             int cols = 0;
 
-            for (int rowNo = 0; rowNo < xy.Count; rowNo++)
+            for (int viewNo = 0; viewNo < xy.Count; viewNo++)
             {
-                for (int count = 0; count < xy[rowNo].Count; count++)
+                for (int count = 0; count < xy[viewNo].Count; count++)
                 {
                     // Takes the largest index rather than a count, so the arrays below need one
                     // more in each direction. With no mark views both sizes stay 0, giving a 1 by
                     // 1 grid.
-                    rows = Math.Max(rows, xy[rowNo][count].MarkRowNo);
-                    cols = Math.Max(cols, xy[rowNo][count].MarkColNo);
+                    rows = Math.Max(rows, xy[viewNo][count].MarkRowNo);
+                    cols = Math.Max(cols, xy[viewNo][count].MarkColNo);
                 }
             }
 
