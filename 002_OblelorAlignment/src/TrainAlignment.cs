@@ -430,16 +430,16 @@ namespace Oblelor.Alignment {
                 else {
                     // The general quad needs the inverse bilinear, which means solving p_2*x² +
                     // p_1*x + p_0 = 0 for x.
-                    double aaa = this.modData[0, 1].X - this.modData[0, 0].X;
-                    double bbb = this.modData[0, 1].Y - this.modData[0, 0].Y;
-                    double ccc = this.modData[1, 1].X - this.modData[1, 0].X;
-                    double ddd = this.modData[1, 1].Y - this.modData[1, 0].Y;
-                    double eee = this.modData[1, 0].X - this.modData[0, 0].X;
-                    double fff = this.modData[1, 0].Y - this.modData[0, 0].Y;
+                    double row0Dx = this.modData[0, 1].X - this.modData[0, 0].X;
+                    double row0Dy = this.modData[0, 1].Y - this.modData[0, 0].Y;
+                    double row1Dx = this.modData[1, 1].X - this.modData[1, 0].X;
+                    double row1Dy = this.modData[1, 1].Y - this.modData[1, 0].Y;
+                    double col0Dx = this.modData[1, 0].X - this.modData[0, 0].X;
+                    double col0Dy = this.modData[1, 0].Y - this.modData[0, 0].Y;
 
-                    double p_2 = aaa * (ddd - bbb) - bbb * (ccc - aaa);
-                    double p_1 = (py - this.modData[0, 0].Y) * (ccc - aaa) - bbb * eee + aaa * fff - (ddd - bbb) * (px - this.modData[0, 0].X);
-                    double p_0 = (py - this.modData[0, 0].Y) * eee - (px - this.modData[0, 0].X) * fff;
+                    double p_2 = row0Dx * (row1Dy - row0Dy) - row0Dy * (row1Dx - row0Dx);
+                    double p_1 = (py - this.modData[0, 0].Y) * (row1Dx - row0Dx) - row0Dy * col0Dx + row0Dx * col0Dy - (row1Dy - row0Dy) * (px - this.modData[0, 0].X);
+                    double p_0 = (py - this.modData[0, 0].Y) * col0Dx - (px - this.modData[0, 0].X) * col0Dy;
 
                     // A zero leading term or a negative discriminant has no usable root, so it
                     // throws instead of returning NaN.
