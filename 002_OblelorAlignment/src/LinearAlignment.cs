@@ -260,15 +260,15 @@ namespace Oblelor.Alignment {
         tx = dx / (modData[0, 1].X - modData[0, 0].X);
         ty = dy / (modData[1, 0].Y - modData[0, 0].Y);
       } else {
-        var ia0 = (modData[0, 1].X - modData[0, 0].X);
-        var ia1 = (modData[0, 1].Y - modData[0, 0].Y);
-        var ix0 = (modData[1, 1].X - modData[1, 0].X);
-        var ix1 = (modData[1, 1].Y - modData[1, 0].Y);
-        var ixx0 = (modData[1, 0].X - modData[0, 0].X);
-        var ixx1 = (modData[1, 0].Y - modData[0, 0].Y);
-        var ia = (ia0 * (ix1 - ia1) - ia1 * (ix0 - ia0));
-        var ib = (y - modData[0, 0].Y) * (ix0 - ia0) - ia1 * ixx0 + ia0 * ixx1 - (ix1 - ia1) * (x - modData[0, 0].X);
-        var ic = (y - modData[0, 0].Y) * ixx0 - (x - modData[0, 0].X) * ixx1;
+        var row0Dx = (modData[0, 1].X - modData[0, 0].X);
+        var row0Dy = (modData[0, 1].Y - modData[0, 0].Y);
+        var row1Dx = (modData[1, 1].X - modData[1, 0].X);
+        var row1Dy = (modData[1, 1].Y - modData[1, 0].Y);
+        var col0Dx = (modData[1, 0].X - modData[0, 0].X);
+        var col0Dy = (modData[1, 0].Y - modData[0, 0].Y);
+        var ia = (row0Dx * (row1Dy - row0Dy) - row0Dy * (row1Dx - row0Dx));
+        var ib = (y - modData[0, 0].Y) * (row1Dx - row0Dx) - row0Dy * col0Dx + row0Dx * col0Dy - (row1Dy - row0Dy) * (x - modData[0, 0].X);
+        var ic = (y - modData[0, 0].Y) * col0Dx - (x - modData[0, 0].X) * col0Dy;
         if (ia == 0) throw new Exception("Vector_Transform_Algorithm_Error");
         if (ib * ib - 4 * ia * ic < 0) throw new Exception("Vector_Transform_Algorithm_Error");
         tx = (-ib + Math.Sqrt(ib * ib - 4 * ia * ic)) / (2 * ia);
