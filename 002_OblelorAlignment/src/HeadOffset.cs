@@ -141,36 +141,36 @@ namespace Oblelor.Alignment
             {
                 Message += "Gap Y" + head + " = " + ygap[head].ToString(4) + Environment.NewLine;
             }
-            int i2;
-            // i2 is the number of heads left out of the line fit. It starts at zero, so the fewest
+            int skipCount;
+            // skipCount is the number of heads left out of the line fit. It starts at zero, so the fewest
             // exclusions that pass are always preferred. At most HeadNum/2 - 1 heads can be left
             // out.
-            for (i2 = 0; i2 < headNum / 2; i2++)
+            for (skipCount = 0; skipCount < headNum / 2; skipCount++)
             {
                 // Every subset of heads is enumerated as a bitmask, with bit h set meaning head h
                 // is excluded. For 8 heads that is 256 masks per pass, so the cost grows as
                 // 2^HeadNum.
-                int row = (int)Math.Pow(2, headNum);				// bit pattern
+                int maskCount = (int)Math.Pow(2, headNum);				// bit pattern
                 // Starts at the largest double, so any passing mask can be kept whatever its
                 // in-limit offset spread.
-                double max = double.MaxValue;
-                int index = -1;
-                for (int rot = 0; rot < row; rot++)
+                double bestSpread = double.MaxValue;
+                int bestMask = -1;
+                for (int mask = 0; mask < maskCount; mask++)
                 {
                     int excludedCount = 0;
                     for (int head = 0; head < headNum; head++)
                     {
-                        if (((rot >> head) & 1) == 1) excludedCount++;
+                        if (((mask >> head) & 1) == 1) excludedCount++;
                     }
-                    // Only masks that exclude exactly i2 heads are tried in this pass.
-                    if (excludedCount != i2) { // 未選択のヘッドは↓の計算に含めない
+                    // Only masks that exclude exactly skipCount heads are tried in this pass.
+                    if (excludedCount != skipCount) { // 未選択のヘッドは↓の計算に含めない
                         continue;
                     }
                     List<OblelorPointD> xldata = new List<OblelorPointD>();
                     List<OblelorPointD> xrdata = new List<OblelorPointD>();
                     for (int head = 0; head < headNum; head++)
                     {
-                        if (((rot >> head) & 1) == 0)
+                        if (((mask >> head) & 1) == 0)
                         {
                             xldata.Add(xgap[head]);
                         }
@@ -184,10 +184,10 @@ namespace Oblelor.Alignment
                     {
                         xrdata.Add(new OblelorPointD(xgap[head].X, xa * xgap[head].X + xb));
                     }
-                    // When every head is over the limit, min1 and max1 keep these seeds and the
+                    // When every head is over the limit, minOffset and maxOffset keep these seeds and the
                     // spread comes out as -2.
-                    double min1 = 1;
-                    double max1 = -1;
+                    double minOffset = 1;
+                    double maxOffset = -1;
                     int cntover = 0;
                     for (int head = 0; head < headNum; head++)
                     {
@@ -196,13 +196,13 @@ namespace Oblelor.Alignment
                         offset[head].X = (xgap[head].Y - xrdata[head].Y);
                         if (-limit <= offset[head].X && offset[head].X <= limit)
                         {
-                            if (offset[head].X < min1)
+                            if (offset[head].X < minOffset)
                             {
-                                min1 = offset[head].X;
+                                minOffset = offset[head].X;
                             }
-                            if (max1 < offset[head].X)
+                            if (maxOffset < offset[head].X)
                             {
-                                max1 = offset[head].X;
+                                maxOffset = offset[head].X;
                             }
                         }
                         else
@@ -212,25 +212,25 @@ namespace Oblelor.Alignment
                     }
                     // A mask passes if no more heads exceed Limit than were excluded. Among
                     // passing masks, the one with the smallest spread of in-limit offsets is kept.
-                    if (cntover <= i2)
+                    if (cntover <= skipCount)
                     {
-                        Message += "Passed, Offset Min = " + min1.ToString("0.0000") + ", Offset Max = " + max1.ToString("0.0000") + Environment.NewLine;
-                        if ((max1 - min1) < max)
+                        Message += "Passed, Offset Min = " + minOffset.ToString("0.0000") + ", Offset Max = " + maxOffset.ToString("0.0000") + Environment.NewLine;
+                        if ((maxOffset - minOffset) < bestSpread)
                         {
-                            max = max1 - min1;
-                            index = rot;
+                            bestSpread = maxOffset - minOffset;
+                            bestMask = mask;
                         }
                     }
                 }
-                // The first i2 that yields a passing mask wins. The line is then refitted with
+                // The first skipCount that yields a passing mask wins. The line is then refitted with
                 // that mask so offset[] holds its values, and the search stops.
-                if (index != -1)
+                if (bestMask != -1)
                 {
                     List<OblelorPointD> xldata = new List<OblelorPointD>();
                     List<OblelorPointD> xrdata = new List<OblelorPointD>();
                     for (int head = 0; head < headNum; head++)
                     {
-                        if (((index >> head) & 1) == 0)
+                        if (((bestMask >> head) & 1) == 0)
                         {
                             xldata.Add(xgap[head]);
                         }
@@ -265,26 +265,26 @@ namespace Oblelor.Alignment
             // The loop only runs to its end when no exclusion count up to HeadNum/2 - 1 produced a
             // passing mask. Message is completed before the throw so the log survives the
             // exception.
-            if (i2 == headNum / 2)
+            if (skipCount == headNum / 2)
             {
                 Message += "Many Head Offset X to adjust, Cannot Find Head Origin" + Environment.NewLine;
                 throw new Exception("Many Head Offset to adjust, Cannot Find Head Origin");
             }
             // This repeats the X search for the Y gaps. The X results are already stored at this
             // point and are kept if this part throws.
-            for (i2 = 0; i2 < headNum / 2; i2++)
+            for (skipCount = 0; skipCount < headNum / 2; skipCount++)
             {
-                int row = (int)Math.Pow(2, headNum);  // bit pattern
-                double max = double.MaxValue;
-                int index = -1;
-                for (int rot = 0; rot < row; rot++)
+                int maskCount = (int)Math.Pow(2, headNum);  // bit pattern
+                double bestSpread = double.MaxValue;
+                int bestMask = -1;
+                for (int mask = 0; mask < maskCount; mask++)
                 {
                     int excludedCount = 0;
                     for (int head = 0; head < headNum; head++)
                     {
-                        if (((rot >> head) & 1) == 1) excludedCount++;
+                        if (((mask >> head) & 1) == 1) excludedCount++;
                     }
-                    if (excludedCount != i2)
+                    if (excludedCount != skipCount)
                     { // 未選択のヘッドは↓の計算に含めない
                         continue;
                     }
@@ -293,7 +293,7 @@ namespace Oblelor.Alignment
                     List<OblelorPointD> yrdata = new List<OblelorPointD>();
                     for (int head = 0; head < headNum; head++)
                     {
-                        if (((rot >> head) & 1) == 0)
+                        if (((mask >> head) & 1) == 0)
                         {
                             yldata.Add(ygap[head]);
                         }
@@ -306,21 +306,21 @@ namespace Oblelor.Alignment
                         yrdata.Add(new OblelorPointD(ygap[head].X, ya * ygap[head].X + yb));
                     }
 
-                    double min1 = 1;
-                    double max1 = -1;
+                    double minOffset = 1;
+                    double maxOffset = -1;
                     int cntover = 0;
                     for (int head = 0; head < headNum; head++)
                     {
                         offset[head].Y = (ygap[head].Y - yrdata[head].Y);
                         if (-limit <= offset[head].Y && offset[head].Y <= limit)
                         {
-                            if (offset[head].Y < min1)
+                            if (offset[head].Y < minOffset)
                             {
-                                min1 = offset[head].Y;
+                                minOffset = offset[head].Y;
                             }
-                            if (max1 < offset[head].Y)
+                            if (maxOffset < offset[head].Y)
                             {
-                                max1 = offset[head].Y;
+                                maxOffset = offset[head].Y;
                             }
                         }
                         else
@@ -328,24 +328,24 @@ namespace Oblelor.Alignment
                             cntover++;
                         }
                     }
-                    if (cntover <= i2)
+                    if (cntover <= skipCount)
                     {
-                        Message += "Passed, Offset Min = " + min1.ToString("0.0000") + ", Offset Max = " + max1.ToString("0.0000") + Environment.NewLine;
-                        if ((max1 - min1) < max)
+                        Message += "Passed, Offset Min = " + minOffset.ToString("0.0000") + ", Offset Max = " + maxOffset.ToString("0.0000") + Environment.NewLine;
+                        if ((maxOffset - minOffset) < bestSpread)
                         {
-                            max = max1 - min1;
-                            index = rot;
+                            bestSpread = maxOffset - minOffset;
+                            bestMask = mask;
 
                         }
                     }
                 }
-                if (index != -1)
+                if (bestMask != -1)
                 {
                     List<OblelorPointD> yldata = new List<OblelorPointD>();
                     List<OblelorPointD> yrdata = new List<OblelorPointD>();
                     for (int head = 0; head < headNum; head++)
                     {
-                        if (((index >> head) & 1) == 0)
+                        if (((bestMask >> head) & 1) == 0)
                         {
                             yldata.Add(ygap[head]);
                         }
@@ -377,7 +377,7 @@ namespace Oblelor.Alignment
             }
             // Reaching here means no Y mask passed. The exception text is the same as for X; only
             // Message tells which axis failed.
-            if (i2 == headNum / 2)
+            if (skipCount == headNum / 2)
             {
                 Message += "Many Head Offset Y to adjust, Cannot Find Head Origin" + Environment.NewLine;
                 throw new Exception("Many Head Offset to adjust, Cannot Find Head Origin");
