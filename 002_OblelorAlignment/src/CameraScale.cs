@@ -94,12 +94,12 @@ namespace Oblelor.Alignment
         /// <exception cref="Exception"></exception>
         public void SetCameraPosition(int camno, double len, MarkResult pos)
         {
-            double[] pitch = new double[10];
+            double[] readings = new double[10];
             // This builds a window of 10 candidate marks, starting 5 marks before the one nearest
             // to len. Each candidate's value is its expected Y reading relative to the camera
             // after it moves len. For example, with len 95 and pitch 10, ind0 is 9 - 5 = 4, so the
             // candidates are marks 4 to 13, with readings from -55 to 35.
-            int ind0 = (int)(len / markPitch) - (pitch.Length / 2);
+            int ind0 = (int)(len / markPitch) - (readings.Length / 2);
             // Near the start of the scale the window is clamped to mark 0, so it cannot use
             // negative indices. Near the far end the window can run past the last mark, and that
             // case is caught by the range check below.
@@ -108,19 +108,19 @@ namespace Oblelor.Alignment
                 ind0 = 0;
             }
             
-            for (int i = 0; i < pitch.Length; i++)
+            for (int i = 0; i < readings.Length; i++)
             {
-                pitch[i] = (ind0 + i)*markPitch - len;
+                readings[i] = (ind0 + i)*markPitch - len;
             }
             int ind1 = 0;
             // This picks the candidate whose expected reading is closest to the measured Y. On
             // ties, the earlier index is kept.
-            double max = Math.Abs(pos.Y - pitch[0]);
-            for (int i = 1; i < pitch.Length; i++)
+            double nearestDiff = Math.Abs(pos.Y - readings[0]);
+            for (int i = 1; i < readings.Length; i++)
             {
-                if (Math.Abs(pos.Y - pitch[i]) < max)
+                if (Math.Abs(pos.Y - readings[i]) < nearestDiff)
                 {
-                    max = Math.Abs(pos.Y - pitch[i]);
+                    nearestDiff = Math.Abs(pos.Y - readings[i]);
                     ind1 = i;
                 }
             }
