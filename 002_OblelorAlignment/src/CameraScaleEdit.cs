@@ -129,14 +129,14 @@ namespace Oblelor.Alignment
 		{
 			set
 			{
-				double[,] params2 = value;
+				double[,] segments = value;
 				skewTable.Clear();
-				for (int i = 0; i < params2.GetLength(0); i++)
+				for (int i = 0; i < segments.GetLength(0); i++)
 				{
 					DataRow row = skewTable.NewRow();
-					row["S"] = params2[i, 0];
-					row["E"] = params2[i, 1];
-					row["ADJ"] = params2[i, 2];
+					row["S"] = segments[i, 0];
+					row["E"] = segments[i, 1];
+					row["ADJ"] = segments[i, 2];
 					skewTable.Rows.Add(row);
 				}
 			}
@@ -146,14 +146,14 @@ namespace Oblelor.Alignment
 		{
 			set
 			{
-				double[,] params2 = value;
+				double[,] segments = value;
 				scaleTable.Clear();
-				for (int i = 0; i < params2.GetLength(0); i++)
+				for (int i = 0; i < segments.GetLength(0); i++)
 				{
 					DataRow row = scaleTable.NewRow();
-					row["S"] = params2[i, 0];
-					row["E"] = params2[i, 1];
-					row["ADJ"] = params2[i, 2];
+					row["S"] = segments[i, 0];
+					row["E"] = segments[i, 1];
+					row["ADJ"] = segments[i, 2];
 					scaleTable.Rows.Add(row);
 				}
 			}
@@ -188,10 +188,10 @@ namespace Oblelor.Alignment
 			{
 				// With no scale rows, one identity segment from 0 to 700 with ADJ 1 is used. The
 				// skew default below keeps ADJ at 0, so it adds no drift.
-				double[,] ap = new double[1, 3];
-				ap[0, 1] = 700;
-				ap[0, 2] = 1;
-				scales = ap;
+				double[,] defaultSegment = new double[1, 3];
+				defaultSegment[0, 1] = 700;
+				defaultSegment[0, 2] = 1;
+				scales = defaultSegment;
 			}
 			else
 			{
@@ -208,9 +208,9 @@ namespace Oblelor.Alignment
 			double[,] skews;
 			if (skewTable.Rows.Count == 0)
 			{
-				double[,] ap = new double[1, 3];
-				ap[0, 1] = 700;
-				skews = ap;
+				double[,] defaultSegment = new double[1, 3];
+				defaultSegment[0, 1] = 700;
+				skews = defaultSegment;
 			}
 			else
 			{
