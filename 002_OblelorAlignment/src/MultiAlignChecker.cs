@@ -774,10 +774,10 @@ namespace Oblelor.Alignment
                                         // scale. Both need an entry in AreaRotate/AreaScale at
                                         // index n, which exists only when calculate() finished
                                         // that area with no judge errors.
-                                        double result_x_roatae  = result_x * Math.Cos(-AreaRotate[n].X) - result_y * Math.Sin(-AreaRotate[n].Y);
-                                        double result_y_roatae  = result_x * Math.Sin(-AreaRotate[n].X) + result_y * Math.Cos(-AreaRotate[n].Y);
-                                        double result_x_unscale = result_x_roatae / AreaScale[n].X;
-                                        double result_y_unscale = result_y_roatae / AreaScale[n].Y;
+                                        double result_x_rotate  = result_x * Math.Cos(-AreaRotate[n].X) - result_y * Math.Sin(-AreaRotate[n].Y);
+                                        double result_y_rotate  = result_x * Math.Sin(-AreaRotate[n].X) + result_y * Math.Cos(-AreaRotate[n].Y);
+                                        double result_x_unscale = result_x_rotate / AreaScale[n].X;
+                                        double result_y_unscale = result_y_rotate / AreaScale[n].Y;
 
                                         MarkResult result = CalculatedAlign[row, column].GetResult(data_row, data_column);
                                         writer.WriteLine("MarkResult, " + n + ", " + row + ", " + column + ", " +
