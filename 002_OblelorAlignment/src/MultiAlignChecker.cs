@@ -1336,8 +1336,8 @@ namespace Oblelor.Alignment
                     OblelorPointD scaleSum = new OblelorPointD();
                     OblelorPointD offsetSum = new OblelorPointD();
                     OblelorPointD jeSum = new OblelorPointD();
-                    OblelorPointD scls = new OblelorPointD();
-                    OblelorPointD thes = new OblelorPointD();
+                    OblelorPointD zoneScaleSum = new OblelorPointD();
+                    OblelorPointD zoneRotateSum = new OblelorPointD();
                     //
                     // Outside Interpolate
                     //
@@ -1361,10 +1361,10 @@ namespace Oblelor.Alignment
                         offsetSum.Y += zoneOffset[row, column - 1].Y + (zoneOffset[row, column + 1].Y - zoneOffset[row, column - 1].Y) * a;
                         jeSum.X += zoneJE[row, column - 1].X + (zoneJE[row, column + 1].X - zoneJE[row, column - 1].X) * a;
                         jeSum.Y += zoneJE[row, column - 1].Y + (zoneJE[row, column + 1].Y - zoneJE[row, column - 1].Y) * a;
-                        scls.X += (zoneScale[row, column - 1].X + zoneScale[row, column + 1].X) / 2;
-                        scls.Y += (zoneScale[row, column - 1].Y + zoneScale[row, column + 1].Y) / 2;
-                        thes.X += (zoneRotate[row, column - 1].X + zoneRotate[row, column + 1].X) / 2;
-                        thes.Y += (zoneRotate[row, column - 1].Y + zoneRotate[row, column + 1].Y) / 2;
+                        zoneScaleSum.X += (zoneScale[row, column - 1].X + zoneScale[row, column + 1].X) / 2;
+                        zoneScaleSum.Y += (zoneScale[row, column - 1].Y + zoneScale[row, column + 1].Y) / 2;
+                        zoneRotateSum.X += (zoneRotate[row, column - 1].X + zoneRotate[row, column + 1].X) / 2;
+                        zoneRotateSum.Y += (zoneRotate[row, column - 1].Y + zoneRotate[row, column + 1].Y) / 2;
                         count++;
                     }
                     else if (column - 2 >= min_col && CalculatedAlign[row, column - 2] != null && CalculatedAlign[row, column - 2].Status == AlignMethod.AlignStatus.OK &&
@@ -1386,10 +1386,10 @@ namespace Oblelor.Alignment
                         offsetSum.Y += zoneOffset[row, column - 2].Y + (zoneOffset[row, column - 1].Y - zoneOffset[row, column - 2].Y) * a;
                         jeSum.X += zoneJE[row, column - 2].X + (zoneJE[row, column - 1].X - zoneJE[row, column - 2].X) * a;
                         jeSum.Y += zoneJE[row, column - 2].Y + (zoneJE[row, column - 1].Y - zoneJE[row, column - 2].Y) * a;
-                        scls.X += (zoneScale[row, column - 2].X + zoneScale[row, column - 1].X) / 2;
-                        scls.Y += (zoneScale[row, column - 2].Y + zoneScale[row, column - 1].Y) / 2;
-                        thes.X += (zoneRotate[row, column - 2].X + zoneRotate[row, column - 1].X) / 2;
-                        thes.Y += (zoneRotate[row, column - 2].Y + zoneRotate[row, column - 1].Y) / 2;
+                        zoneScaleSum.X += (zoneScale[row, column - 2].X + zoneScale[row, column - 1].X) / 2;
+                        zoneScaleSum.Y += (zoneScale[row, column - 2].Y + zoneScale[row, column - 1].Y) / 2;
+                        zoneRotateSum.X += (zoneRotate[row, column - 2].X + zoneRotate[row, column - 1].X) / 2;
+                        zoneRotateSum.Y += (zoneRotate[row, column - 2].Y + zoneRotate[row, column - 1].Y) / 2;
                         count++;
                     }
                     else if (column < max_col - 2 && CalculatedAlign[row, column + 1] != null && CalculatedAlign[row, column + 1].Status == AlignMethod.AlignStatus.OK &&
@@ -1412,10 +1412,10 @@ namespace Oblelor.Alignment
                         offsetSum.Y += zoneOffset[row, column + 2].Y + (zoneOffset[row, column + 2].Y - zoneOffset[row, column + 1].Y) * a;
                         jeSum.X += zoneJE[row, column + 2].X + (zoneJE[row, column + 2].X - zoneJE[row, column + 1].X) * a;
                         jeSum.Y += zoneJE[row, column + 2].Y + (zoneJE[row, column + 2].Y - zoneJE[row, column + 1].Y) * a;
-                        scls.X += (zoneScale[row, column + 1].X + zoneScale[row, column + 2].X) / 2;
-                        scls.Y += (zoneScale[row, column + 1].Y + zoneScale[row, column + 2].Y) / 2;
-                        thes.X += (zoneRotate[row, column + 1].X + zoneRotate[row, column + 2].X) / 2;
-                        thes.Y += (zoneRotate[row, column + 1].Y + zoneRotate[row, column + 2].Y) / 2;
+                        zoneScaleSum.X += (zoneScale[row, column + 1].X + zoneScale[row, column + 2].X) / 2;
+                        zoneScaleSum.Y += (zoneScale[row, column + 1].Y + zoneScale[row, column + 2].Y) / 2;
+                        zoneRotateSum.X += (zoneRotate[row, column + 1].X + zoneRotate[row, column + 2].X) / 2;
+                        zoneRotateSum.Y += (zoneRotate[row, column + 1].Y + zoneRotate[row, column + 2].Y) / 2;
                         count++;
                     }
                     // The vertical estimate is added to the horizontal one, using the same order:
@@ -1437,10 +1437,10 @@ namespace Oblelor.Alignment
                         offsetSum.Y += zoneOffset[row - 1, column].Y + (zoneOffset[row + 1, column].Y - zoneOffset[row - 1, column].Y) * a;
                         jeSum.X += zoneJE[row - 1, column].X + (zoneJE[row + 1, column].X - zoneJE[row - 1, column].X) * a;
                         jeSum.Y += zoneJE[row - 1, column].Y + (zoneJE[row + 1, column].Y - zoneJE[row - 1, column].Y) * a;
-                        scls.X += (zoneScale[row - 1, column].X + zoneScale[row + 1, column].X) / 2;
-                        scls.Y += (zoneScale[row - 1, column].Y + zoneScale[row + 1, column].Y) / 2;
-                        thes.X += (zoneRotate[row - 1, column].X + zoneRotate[row + 1, column].X) / 2;
-                        thes.Y += (zoneRotate[row - 1, column].Y + zoneRotate[row + 1, column].Y) / 2;
+                        zoneScaleSum.X += (zoneScale[row - 1, column].X + zoneScale[row + 1, column].X) / 2;
+                        zoneScaleSum.Y += (zoneScale[row - 1, column].Y + zoneScale[row + 1, column].Y) / 2;
+                        zoneRotateSum.X += (zoneRotate[row - 1, column].X + zoneRotate[row + 1, column].X) / 2;
+                        zoneRotateSum.Y += (zoneRotate[row - 1, column].Y + zoneRotate[row + 1, column].Y) / 2;
                         count++;
                     }
                     else if (row - 2 >= min_row && CalculatedAlign[row - 2, column] != null && CalculatedAlign[row - 2, column].Status == AlignMethod.AlignStatus.OK &&
@@ -1460,10 +1460,10 @@ namespace Oblelor.Alignment
                         offsetSum.Y += zoneOffset[row - 2, column].Y + (zoneOffset[row - 1, column].Y - zoneOffset[row - 2, column].Y) * a;
                         jeSum.X += zoneJE[row - 2, column].X + (zoneJE[row - 1, column].X - zoneJE[row - 2, column].X) * a;
                         jeSum.Y += zoneJE[row - 2, column].Y + (zoneJE[row - 1, column].Y - zoneJE[row - 2, column].Y) * a;
-                        scls.X += (zoneScale[row - 2, column].X + zoneScale[row - 1, column].X) / 2;
-                        scls.Y += (zoneScale[row - 2, column].Y + zoneScale[row - 1, column].Y) / 2;
-                        thes.X += (zoneRotate[row - 2, column].X + zoneRotate[row - 1, column].X) / 2;
-                        thes.Y += (zoneRotate[row - 2, column].Y + zoneRotate[row - 1, column].Y) / 2;
+                        zoneScaleSum.X += (zoneScale[row - 2, column].X + zoneScale[row - 1, column].X) / 2;
+                        zoneScaleSum.Y += (zoneScale[row - 2, column].Y + zoneScale[row - 1, column].Y) / 2;
+                        zoneRotateSum.X += (zoneRotate[row - 2, column].X + zoneRotate[row - 1, column].X) / 2;
+                        zoneRotateSum.Y += (zoneRotate[row - 2, column].Y + zoneRotate[row - 1, column].Y) / 2;
                         count++;
                     }
                     else if (row < max_row - 2 && CalculatedAlign[row + 1, column] != null && CalculatedAlign[row + 1, column].Status == AlignMethod.AlignStatus.OK &&
@@ -1483,10 +1483,10 @@ namespace Oblelor.Alignment
                         offsetSum.Y += zoneOffset[row + 2, column].Y + (zoneOffset[row + 2, column].Y - zoneOffset[row + 1, column].Y) * a;
                         jeSum.X += zoneJE[row + 2, column].X + (zoneJE[row + 2, column].X - zoneJE[row + 1, column].X) * a;
                         jeSum.Y += zoneJE[row + 2, column].Y + (zoneJE[row + 2, column].Y - zoneJE[row + 1, column].Y) * a;
-                        scls.X += (zoneScale[row + 1, column].X + zoneScale[row + 2, column].X) / 2;
-                        scls.Y += (zoneScale[row + 1, column].Y + zoneScale[row + 2, column].Y) / 2;
-                        thes.X += (zoneRotate[row + 1, column].X + zoneRotate[row + 2, column].X) / 2;
-                        thes.Y += (zoneRotate[row + 1, column].Y + zoneRotate[row + 2, column].Y) / 2;
+                        zoneScaleSum.X += (zoneScale[row + 1, column].X + zoneScale[row + 2, column].X) / 2;
+                        zoneScaleSum.Y += (zoneScale[row + 1, column].Y + zoneScale[row + 2, column].Y) / 2;
+                        zoneRotateSum.X += (zoneRotate[row + 1, column].X + zoneRotate[row + 2, column].X) / 2;
+                        zoneRotateSum.Y += (zoneRotate[row + 1, column].Y + zoneRotate[row + 2, column].Y) / 2;
                         count++;
                     }
 
@@ -1508,8 +1508,8 @@ namespace Oblelor.Alignment
 
                         zoneOffset[row, column] = new OblelorPointD(offsetSum.X / count, offsetSum.Y / count);
                         zoneJE[row, column] = new OblelorPointD(jeSum.X / count, jeSum.Y / count);
-                        zoneScale[row, column] = new OblelorPointD(scls.X / count, scls.Y / count);
-                        zoneRotate[row, column] = new OblelorPointD(thes.X / count, thes.Y / count);
+                        zoneScale[row, column] = new OblelorPointD(zoneScaleSum.X / count, zoneScaleSum.Y / count);
+                        zoneRotate[row, column] = new OblelorPointD(zoneRotateSum.X / count, zoneRotateSum.Y / count);
                     }
                 }
             }
