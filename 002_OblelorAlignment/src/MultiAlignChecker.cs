@@ -938,8 +938,7 @@ namespace Oblelor.Alignment
                 repairedList.Clear();
                 ngList.Clear();
 
-                int outside_area_no = area_select;
-                extractAligns(outside_area_no, out min_row, out max_row, out min_column, out max_column);
+                extractAligns(area_select, out min_row, out max_row, out min_column, out max_column);
 
                 for (int row = min_row; row < max_row; row++)
                 {
