@@ -692,13 +692,13 @@ namespace Oblelor.Alignment
       }
       else if (AverageMode == AverageType.YLines)
       {
-        for (int Verticle = 0; ; Verticle++)
+        for (int block = 0; ; block++)
         {
           // Each block covers PitchYno rows starting at StartYno and is clipped to the measured
           // rows. Example: StartYno = 1, PitchYno = 4 gives blocks 1–4, 5–8 and so on. Blocks
           // wholly above miny are skipped, and the loop stops at the first block below maxy.
-          int yst = position.StartYno + position.PitchYno * Verticle;
-          int yed = position.StartYno + position.PitchYno * (Verticle + 1) - 1;
+          int yst = position.StartYno + position.PitchYno * block;
+          int yed = position.StartYno + position.PitchYno * (block + 1) - 1;
 
           // The loop has no bound of its own and ends only through this break or the continue;
           // PitchYno ≤ 0 would keep it running.
@@ -1106,10 +1106,10 @@ namespace Oblelor.Alignment
       }
       else if (AverageMode == AverageType.YLines)
       {
-        for (int Verticle = 0; ; Verticle++)
+        for (int block = 0; ; block++)
         {
-          int yst = position.StartYno + position.PitchYno * Verticle;
-          int yed = position.StartYno + position.PitchYno * (Verticle + 1) - 1;
+          int yst = position.StartYno + position.PitchYno * block;
+          int yed = position.StartYno + position.PitchYno * (block + 1) - 1;
 
           if (yed < miny) continue;
           if (maxy < yst) break;
