@@ -161,8 +161,7 @@ namespace Oblelor.Alignment
 		public void Save(String path)
 		{
 			// Saving writes a fresh snapshot built from the current table and controls.
-			FixScale align = this.FixScales;
-			align.Save(path);
+			this.FixScales.Save(path);
 		}
 
 
@@ -524,8 +523,7 @@ namespace Oblelor.Alignment
 
 			for(int i = 0 ; i < rowBuf.Count ; i++)
 			{
-				int idx = rowBuf[i].Index;
-				scaleTab.Rows.Remove(tableRow(idx));
+				scaleTab.Rows.Remove(tableRow(rowBuf[i].Index));
 			}
 		}
 
