@@ -1611,7 +1611,7 @@ namespace Oblelor.Alignment
 
 
             //Make mixedMarks for making mixeOrder
-            CameraViewInfo[,] mixedPreMark = new CameraViewInfo[RowCount * 7, ColumnCount * 7];
+            CameraViewInfo[,] mixedPreMark = new CameraViewInfo[RowCount * MAX_MARKS_ROWS, ColumnCount * MAX_MARKS_COLUMNS];
 
             ViewRowCount = 0;
             ViewColumnCount = 0;
