@@ -173,27 +173,27 @@ namespace Oblelor.RecipeEditorWinLib
             if (val == null) return;
             object[] dataGridRow = new object[gridView.Columns.Count];
             dataGridRow[gridView.Columns["settingName"].Index] = val.PreSetName;
-            // Boxed as double so the later (double) unboxing in getRows and in the edit handlers
-            // succeeds whatever numeric type the property has.
-            dataGridRow[gridView.Columns["preMarkSize"].Index] = (double)val.PreMarkSize;
+            // PreMarkSize and PreAlignSetting hold doubles, so the cells are boxed as double and
+            // the later (double) unboxing in getRows and in the edit handlers succeeds.
+            dataGridRow[gridView.Columns["preMarkSize"].Index] = val.PreMarkSize;
 
             dataGridRow[gridView.Columns["cam1Spot"].Index] = val.PreLight[0];
             dataGridRow[gridView.Columns["cam2Spot"].Index] = val.PreLight[1];
             dataGridRow[gridView.Columns["cam1Ring"].Index] = val.PreLight[2];
             dataGridRow[gridView.Columns["cam2Ring"].Index] = val.PreLight[3];
 
-            dataGridRow[gridView.Columns["cam1XOffSet"].Index] = (double)val.PreAlignSetting[0];
-            dataGridRow[gridView.Columns["cam1YOffSet"].Index] = (double)val.PreAlignSetting[1];
-            dataGridRow[gridView.Columns["cam2XOffSet"].Index] = (double)val.PreAlignSetting[2];
-            dataGridRow[gridView.Columns["cam2YOffSet"].Index] = (double)val.PreAlignSetting[3];
-            dataGridRow[gridView.Columns["cam1CenterX"].Index] = (double)val.PreAlignSetting[4];
-            dataGridRow[gridView.Columns["cam1CenterY"].Index] = (double)val.PreAlignSetting[5];
-            dataGridRow[gridView.Columns["cam2CenterX"].Index] = (double)val.PreAlignSetting[6];
-            dataGridRow[gridView.Columns["cam2CenterY"].Index] = (double)val.PreAlignSetting[7];
-            dataGridRow[gridView.Columns["cam1MarginX"].Index] = (double)val.PreAlignSetting[8];
-            dataGridRow[gridView.Columns["cam1MarginY"].Index] = (double)val.PreAlignSetting[9];
-            dataGridRow[gridView.Columns["cam2MarginX"].Index] = (double)val.PreAlignSetting[10];
-            dataGridRow[gridView.Columns["cam2MarginY"].Index] = (double)val.PreAlignSetting[11];
+            dataGridRow[gridView.Columns["cam1XOffSet"].Index] = val.PreAlignSetting[0];
+            dataGridRow[gridView.Columns["cam1YOffSet"].Index] = val.PreAlignSetting[1];
+            dataGridRow[gridView.Columns["cam2XOffSet"].Index] = val.PreAlignSetting[2];
+            dataGridRow[gridView.Columns["cam2YOffSet"].Index] = val.PreAlignSetting[3];
+            dataGridRow[gridView.Columns["cam1CenterX"].Index] = val.PreAlignSetting[4];
+            dataGridRow[gridView.Columns["cam1CenterY"].Index] = val.PreAlignSetting[5];
+            dataGridRow[gridView.Columns["cam2CenterX"].Index] = val.PreAlignSetting[6];
+            dataGridRow[gridView.Columns["cam2CenterY"].Index] = val.PreAlignSetting[7];
+            dataGridRow[gridView.Columns["cam1MarginX"].Index] = val.PreAlignSetting[8];
+            dataGridRow[gridView.Columns["cam1MarginY"].Index] = val.PreAlignSetting[9];
+            dataGridRow[gridView.Columns["cam2MarginX"].Index] = val.PreAlignSetting[10];
+            dataGridRow[gridView.Columns["cam2MarginY"].Index] = val.PreAlignSetting[11];
 
             if (gridView.Columns["preDimmerFile"].Visible)
             {
