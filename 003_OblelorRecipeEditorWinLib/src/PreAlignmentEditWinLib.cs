@@ -138,9 +138,9 @@ namespace Oblelor.RecipeEditorWinLib
             _alarmMsg = alarm;
             this.envParam = envPara;
 
-            string c = this.bootCfgpPath;
+            string path = this.bootCfgpPath;
             bcfg = new OblelorBootFile();
-            if (c != null)
+            if (path != null)
             {
                 bcfg.Load(bootCfgpPath);
             }
