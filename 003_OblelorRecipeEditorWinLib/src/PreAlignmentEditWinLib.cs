@@ -356,8 +356,7 @@ namespace Oblelor.RecipeEditorWinLib
 
         private void addButton_Click(object sender, EventArgs e)
         {
-            PreAlignSettings preEdit = new PreAlignSettings();
-            AddGrid(preEdit);
+            AddGrid(new PreAlignSettings());
         }
 
 
@@ -535,8 +534,7 @@ namespace Oblelor.RecipeEditorWinLib
                 // stops the write altogether.
                 for (int i = 0; i < gridView.RowCount; i++)
                 {
-                    PreAlignSettings preEdit = getRows(i);
-                    preSet.Add(preEdit);
+                    preSet.Add(getRows(i));
                 }
                 preSet.Save(fname);
 
