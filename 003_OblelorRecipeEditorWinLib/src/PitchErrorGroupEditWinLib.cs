@@ -174,19 +174,19 @@ namespace Oblelor.RecipeEditorWinLib
 
             // Values are placed by column index, so the row follows the grid columns whatever
             // their display order.
-            object[] val0 = new object[gridView.Columns.Count];
+            object[] dataGridRow = new object[gridView.Columns.Count];
 
-            val0[gridView.Columns["groupNo"].Index] = val.Name;
+            dataGridRow[gridView.Columns["groupNo"].Index] = val.Name;
 
             // val.Value must be a PitchErrorScale, or this cast throws.
             Oblelor.McLibs.PitchErrorScale peScale = (Oblelor.McLibs.PitchErrorScale)val.Value;
-            val0[gridView.Columns["peMin"].Index] = peScale.PeRange.Min;
-            val0[gridView.Columns["peMax"].Index] = peScale.PeRange.Max;
-            val0[gridView.Columns["scaleX"].Index] = peScale.ScaleXY.X;
-            val0[gridView.Columns["scaleY"].Index] = peScale.ScaleXY.Y;
+            dataGridRow[gridView.Columns["peMin"].Index] = peScale.PeRange.Min;
+            dataGridRow[gridView.Columns["peMax"].Index] = peScale.PeRange.Max;
+            dataGridRow[gridView.Columns["scaleX"].Index] = peScale.ScaleXY.X;
+            dataGridRow[gridView.Columns["scaleY"].Index] = peScale.ScaleXY.Y;
 
             // ファイルから読み込んだものをDataGridに追加する
-            gridView.Rows.Add(val0);
+            gridView.Rows.Add(dataGridRow);
         }
 
         /// <summary>
