@@ -687,8 +687,7 @@ namespace Oblelor.RecipeEditorWinLib
             NumKeyPadForm pad = new NumKeyPadForm(_dimMsg, _alarmMsg);
             // Both callers overwrite this range and the digit count before showing the pad, so
             // these values never reach the user from this class.
-            OblelorRangeD range = new OblelorRangeD(260.0, 640.0);
-            pad.numKeyPad.Range = range;
+            pad.numKeyPad.Range = new OblelorRangeD(260.0, 640.0);
             pad.numKeyPad.EnableRangeCheck = true;
             pad.numKeyPad.Digits = 4;
 
