@@ -1310,8 +1310,7 @@ namespace Oblelor.RecipeEditorWinLib
                 // Rows are written in grid order.
                 for (int i = 0; i < gridView.RowCount; i++)
                 {
-                    RingDimmer val = getRows(i);
-                    file.Add(val);
+                    file.Add(getRows(i));
                 }
 
                 // set retry count
