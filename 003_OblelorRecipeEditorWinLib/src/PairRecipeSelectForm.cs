@@ -390,7 +390,7 @@ namespace Oblelor.RecipeEditorWinLib {
                 if( !pairRecipe.Read(pairName) ) {
                     throw new Exception(pairRecipe.ErrMsg);
                 }
-                int rowIdx = 0;
+                int rowIdx = RowIdxRecipe;
                 RefreshTableRow(rowIdx, new string[] { pairRecipe.TopName, pairRecipe.BottomName });
                 // Only the file name is shown. Save later joins a bare name to pairDir.
                 nameTextBox.Text = Path.GetFileName(pairName);
@@ -400,13 +400,13 @@ namespace Oblelor.RecipeEditorWinLib {
                 recipe[0].ReadRecipe(paramDir[0] + Path.DirectorySeparatorChar + pairRecipe.TopName);
                 recipe[1].ReadRecipe(paramDir[1] + Path.DirectorySeparatorChar + pairRecipe.BottomName);
 
-                rowIdx = 1;
+                rowIdx = RowIdxPos;
                 RefreshTableRow(rowIdx, new string[] { recipe[0].PosName, recipe[1].PosName });
-                rowIdx = 2;
+                rowIdx = RowIdxBeam;
                 RefreshTableRow(rowIdx, new string[] { recipe[0].BeamName, recipe[1].BeamName });
-                rowIdx = 3;
+                rowIdx = RowIdxAlign;
                 RefreshTableRow(rowIdx, new string[] { recipe[0].AlignName, recipe[1].AlignName });
-                rowIdx = 4;
+                rowIdx = RowIdxPlot;
                 RefreshTableRow(rowIdx, new string[] { recipe[0].PlotName, recipe[1].PlotName });
             }
             catch(Exception e) {
@@ -663,7 +663,7 @@ namespace Oblelor.RecipeEditorWinLib {
             openFileDialog.InitialDirectory = dir;
             // Row 0 holds side recipe file names and is browsed with the .xcf filter. The category
             // rows use .cfg.
-            openFileDialog.Filter = (row == 0)?pairFilter: cfgFilter;
+            openFileDialog.Filter = (row == RowIdxRecipe)?pairFilter: cfgFilter;
             // The current cell value pre-selects the file in that category's directory.
             if(path != null && path.Length > 0) {
                 openFileDialog.FileName = dir + Path.DirectorySeparatorChar + path;
@@ -819,16 +819,16 @@ namespace Oblelor.RecipeEditorWinLib {
         private void GetNameFromTable() {
             object[] iArray;
 
-            iArray = recipeTable.Rows[0].ItemArray;
+            iArray = recipeTable.Rows[RowIdxRecipe].ItemArray;
             pairRecipe.TopName = (string)iArray[1];
             pairRecipe.BottomName = (string)iArray[2];
-            iArray = recipeTable.Rows[1].ItemArray;
+            iArray = recipeTable.Rows[RowIdxPos].ItemArray;
             for(int j = 0; j < 2; j++) recipe[j].PosName = (string)iArray[j + 1];
-            iArray = recipeTable.Rows[2].ItemArray;
+            iArray = recipeTable.Rows[RowIdxBeam].ItemArray;
             for(int j = 0; j < 2; j++) recipe[j].BeamName = (string)iArray[j + 1];
-            iArray = recipeTable.Rows[3].ItemArray;
+            iArray = recipeTable.Rows[RowIdxAlign].ItemArray;
             for(int j = 0; j < 2; j++) recipe[j].AlignName = (string)iArray[j + 1];
-            iArray = recipeTable.Rows[4].ItemArray;
+            iArray = recipeTable.Rows[RowIdxPlot].ItemArray;
             for(int j = 0; j < 2; j++) recipe[j].PlotName = (string)iArray[j + 1];
         }
 
