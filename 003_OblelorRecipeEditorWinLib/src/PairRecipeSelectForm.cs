@@ -278,9 +278,7 @@ namespace Oblelor.RecipeEditorWinLib {
             // them.
             nameTextBox.Text = "";
             for(int r = 0; r < recipeTable.Rows.Count; r++) {
-                int    idx = r;
-                string[] str = { "", "" };
-                RefreshTableRow(idx, str);
+                RefreshTableRow(r, new string[] { "", "" });
             }
         }
         #endregion
