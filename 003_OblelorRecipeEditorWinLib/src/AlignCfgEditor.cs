@@ -1022,10 +1022,10 @@ public class AlignCfgEditor : System.Windows.Forms.UserControl {
     string fName = csFileTextBox.Text;
     try {
       if (recipePath.Length > 0 && fName.Length > 0 && fName != "none") {
-        string tmpBuf = recipePath
+        string path = recipePath
             + Path.DirectorySeparatorChar + fName;
         textEditor.editWinControl.BrowseMode = true;
-        textEditor.Show(tmpBuf);
+        textEditor.Show(path);
       }
       else {
         textEditor.Show();
@@ -1048,10 +1048,10 @@ public class AlignCfgEditor : System.Windows.Forms.UserControl {
     else return;
     try {
       if (recipePath.Length > 0 && fName.Length > 0 && fName != "none") {
-        string tmpBuf = recipePath
+        string path = recipePath
             + Path.DirectorySeparatorChar + fName;
         textEditor.editWinControl.BrowseMode = false;
-        textEditor.Show(tmpBuf);
+        textEditor.Show(path);
       }
       else {
         textEditor.Show();
