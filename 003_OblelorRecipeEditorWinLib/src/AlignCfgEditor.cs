@@ -1561,8 +1561,7 @@ public class AlignCfgEditor : System.Windows.Forms.UserControl {
       keyPadForm.ShowDialog();
       // OKボタン
       if (keyPadForm.DialogResult == DialogResult.OK) {
-        double val = keyPadForm.numKeyPad.RoundValue;
-        cfg.Limit.ThickMeasLimit = val;
+        cfg.Limit.ThickMeasLimit = keyPadForm.numKeyPad.RoundValue;
         RefreshThickMeasLimit();
       }
     }
