@@ -219,12 +219,12 @@ namespace Oblelor.RecipeEditorWinLib
 			plotSpeedLabel.Text = StrTools.AddLastStr(MsgNoToString.ToMsg(dimMsg, 33351, plotSpeedLabel.Text), endStr);
 			lengthLabel.Text = StrTools.AddLastStr(MsgNoToString.ToMsg(dimMsg, 33352, lengthLabel.Text), endStr);
 
-			int maxLeftPos = 2;
-			label4.Left = OblelorWinUtil.CalcControlLeftFromRight(label4, directComboBox, maxLeftPos);
-			label5.Left = OblelorWinUtil.CalcControlLeftFromRight(label5, imageModeComboBox, maxLeftPos);
-			plotSpeedLabel.Left = OblelorWinUtil.CalcControlLeftFromRight(plotSpeedLabel, plotSpeedUpDown.Left, maxLeftPos);
-			plotPitchLabel.Left = OblelorWinUtil.CalcControlLeftFromRight(plotPitchLabel, plotPitchUpDown.Left, maxLeftPos);
-			lengthLabel.Left = OblelorWinUtil.CalcControlLeftFromRight(lengthLabel, lengthUpDown.Left, maxLeftPos);
+			int margin = 2;
+			label4.Left = OblelorWinUtil.CalcControlLeftFromRight(label4, directComboBox, margin);
+			label5.Left = OblelorWinUtil.CalcControlLeftFromRight(label5, imageModeComboBox, margin);
+			plotSpeedLabel.Left = OblelorWinUtil.CalcControlLeftFromRight(plotSpeedLabel, plotSpeedUpDown.Left, margin);
+			plotPitchLabel.Left = OblelorWinUtil.CalcControlLeftFromRight(plotPitchLabel, plotPitchUpDown.Left, margin);
+			lengthLabel.Left = OblelorWinUtil.CalcControlLeftFromRight(lengthLabel, lengthUpDown.Left, margin);
 		}
 
 		/// <summary>
