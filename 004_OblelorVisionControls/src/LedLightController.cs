@@ -642,7 +642,7 @@ namespace Oblelor.VisionControls
                         this.setLightMode(i, 0);
                         if (noComError == false) { throw new Exception("ComError:" + "setLightMode(" + i + ", " + 0 + ");"); }
                     }
-                    this.setSwitch(0xff, 1);
+                    this.setSwitch(CHANNEL_ALL, 1);
                     if (noComError == false) { throw new Exception("ComError:" + "setLightMode(" + 0xff + ", " + 1 + ");"); }
                     for (int i = 0; i < 8; i++)
                     {
@@ -669,7 +669,7 @@ namespace Oblelor.VisionControls
                     {
                         this.Open(this.ip, this.portNo);
                     }
-                    this.setSwitch(0xff, 0);
+                    this.setSwitch(CHANNEL_ALL, 0);
                     if (noComError == false) { throw new Exception("ComError:" + "setLightMode(" + 0xff + ", " + 0 + ");"); }
                     Array.Clear(this.swmode, 0, this.swmode.Length);
                     for (int i = 0; i < 8; i++)
