@@ -760,9 +760,9 @@ namespace Oblelor.VisionControls
                     }
                     byte[] packet = Encoding.ASCII.GetBytes(msg + checksum.ToString("x2") + Environment.NewLine);
                     this.sock.Send(packet, packet.Length);
-                    string olddata = string.Empty;
-                    this.sock.Receive(ref olddata, 0x100);
-                    string str = olddata.Trim(new char[] { ' ', '\0', '\r', '\n' });
+                    string rawReply = string.Empty;
+                    this.sock.Receive(ref rawReply, 0x100);
+                    string str = rawReply.Trim(new char[] { ' ', '\0', '\r', '\n' });
                     // A reply under 4 characters or carrying 'N' at index 3 is only logged here.
                     // It does not set noComError, so the caller carries on as if the command
                     // succeeded.
@@ -1247,9 +1247,9 @@ namespace Oblelor.VisionControls
                     this.addText(msg);
                     byte[] bytes = Encoding.ASCII.GetBytes(msg + Environment.NewLine);
                     this.sock.Send(bytes, bytes.Length);
-                    string olddata = string.Empty;
-                    this.sock.Receive(ref olddata, 0x100);
-                    string str = olddata.Trim(new char[] { ' ', '\0', '\r', '\n' });
+                    string rawReply = string.Empty;
+                    this.sock.Receive(ref rawReply, 0x100);
+                    string str = rawReply.Trim(new char[] { ' ', '\0', '\r', '\n' });
                     if (str.Length < 4)
                     {
                         this.addText("Response Error(" + str + "), Response Count = " + str.Length);
