@@ -3315,7 +3315,7 @@ namespace Oblelor.VisionControls
 
             // The cache holds at most five models. Entry 1 is evicted, so entry 0 is never
             // replaced.
-            if (5 <= alignModels.Count)
+            if (MODEL_MAX <= alignModels.Count)
             {
                 alignModels[1].Untrain();
                 alignModels[1] = null;
