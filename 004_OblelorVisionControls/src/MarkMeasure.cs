@@ -1766,11 +1766,11 @@ namespace Oblelor.VisionControls
             double pitchY = 1;
             double theta = 0;
             double totalError = 0;
-            int errorStatue = 0;
+            int droppedCells = 0;
             for(;;)
             {
                 // After three dropped cells the grid is rejected.
-                if (3 <= errorStatue)
+                if (3 <= droppedCells)
                     return null;
 
                 for (int i = 0; i < ynum; i++)
@@ -1868,7 +1868,7 @@ namespace Oblelor.VisionControls
                     break;
                 // The worst cell is marked dead. The next pass rebuilds it from its neighbours.
                 alive[maxErrY, maxErrX] = false;
-                errorStatue++;
+                droppedCells++;
             }
 
             #region Create Scape
@@ -2112,7 +2112,7 @@ namespace Oblelor.VisionControls
 
                 // Candidates are limited to the region when one is set. Otherwise the whole image
                 // is used.
-                CogBlobResultCollection boundingBox = findBlob(image, lineWidth, polarity, Region);
+                CogBlobResultCollection blobs = findBlob(image, lineWidth, polarity, Region);
 
                 FindLineTool.InputImage = (CogImage8Grey)image;
                 FindLineTool.RunParams.NumCalipers = 20;
@@ -2135,11 +2135,11 @@ namespace Oblelor.VisionControls
                         FindLineTool.RunParams.CaliperRunParams.Edge1Polarity = CogCaliperPolarityConstants.LightToDark;
                         break;
                 }
-                for (i = 0; i < boundingBox.Count; i++)
+                for (i = 0; i < blobs.Count; i++)
                 {
                     OblelorPointD nowPoint1 = new OblelorPointD();
                     OblelorPointD nowPoint2 = new OblelorPointD();
-                    CogBlobResult nowBlob = boundingBox[i];
+                    CogBlobResult nowBlob = blobs[i];
                     CogRectangleAffine rect = nowBlob.GetBoundingBox(CogBlobAxisConstants.PixelAligned);
                     // When the bar is narrower than the rest of the box, the edges sit at ±half
                     // the bar width. Otherwise they sit at the box extents.
