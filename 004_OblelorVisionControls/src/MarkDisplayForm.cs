@@ -1641,7 +1641,7 @@ namespace Oblelor.VisionControls
                     lines[i] = lineCaliper[i].Results.GetLineSegment();
                     shapes.Add(lineCaliper[i].CreateLastRunRecord());
                 }
-                OblelorPointD[] results1 = new OblelorPointD[4];
+                OblelorPointD[] corners = new OblelorPointD[4];
                 double ps = 0.0;
                 for (int i = 0; i < 4; i++)
                 {
@@ -1657,10 +1657,10 @@ namespace Oblelor.VisionControls
                     double n23 = p2.Y - m23 * p2.X;
                     double px = (n23 - n01) / (m01 - m23);
                     double py = m01 * px + n01;
-                    results1[i] = new OblelorPointD(px, py);
+                    corners[i] = new OblelorPointD(px, py);
                     ps += lineCaliper[i].Results.RMSError;
                 }
-                OblelorPointD p = new OblelorPointD((results1[0].X + results1[1].X + results1[2].X + results1[3].X) / 4.0, (results1[0].Y + results1[1].Y + results1[2].Y + results1[3].Y) / 4.0);
+                OblelorPointD p = new OblelorPointD((corners[0].X + corners[1].X + corners[2].X + corners[3].X) / 4.0, (corners[0].Y + corners[1].Y + corners[2].Y + corners[3].Y) / 4.0);
                 ps = ps / 4.0;
                 Cognex.VisionPro.CogCircle circle = new Cognex.VisionPro.CogCircle();
                 circle.SetCenterRadius(p.X, p.Y, 100); 
