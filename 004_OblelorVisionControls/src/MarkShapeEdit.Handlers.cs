@@ -392,10 +392,10 @@ namespace Oblelor.VisionControls
                     LightChangeRequired(this, bce);
                 }
                 // 露光時間
-                ExposureChangeEvent bce1 = new ExposureChangeEvent(ch, exposure.Value);
+                ExposureChangeEvent ece = new ExposureChangeEvent(ch, exposure.Value);
                 if (ExposureChangeRequired != null)
                 {
-                    ExposureChangeRequired(this, bce1);
+                    ExposureChangeRequired(this, ece);
                 }
             }
         }
@@ -1015,7 +1015,7 @@ namespace Oblelor.VisionControls
         }
         private void exposure_ValueChanged(object sender, System.EventArgs e)
         {
-            ExposureChangeEvent bce = null;
+            ExposureChangeEvent ece = null;
             int ch = 0;
             if (camSelectCh1.Checked == true)
             {
@@ -1038,10 +1038,10 @@ namespace Oblelor.VisionControls
                 return;
             }
             // 露光
-            bce = new ExposureChangeEvent(ch, exposure.Value);
+            ece = new ExposureChangeEvent(ch, exposure.Value);
             if (ExposureChangeRequired != null)
             {
-                ExposureChangeRequired(this, bce);
+                ExposureChangeRequired(this, ece);
             }
         }
         private void lightBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
