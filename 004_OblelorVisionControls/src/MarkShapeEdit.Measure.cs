@@ -494,9 +494,9 @@ namespace Oblelor.VisionControls
 
             measure.CaptureImages(ch);
 
-            // Named limit2 because the parameter limit is already taken. It is overwritten by the
-            // last effective channel, as in MeasureMarks.
-            double[] limit2 = new double[] { 10.0, 1.0 };
+            // These defaults are overwritten by the last effective channel's trained grain limits,
+            // as in MeasureMarks.
+            double[] grainLimit = new double[] { 10.0, 1.0 };
 
             for (int i = 0; i < channelCount; i++)
             {
@@ -517,7 +517,7 @@ namespace Oblelor.VisionControls
                 }
 
                 markResults[i] = measure.SearchOverlappingMarkPositions(i, running, searchRange, weighting, limit);
-                limit2 = measure.GetLastTrainedGrainLimit(i);
+                grainLimit = measure.GetLastTrainedGrainLimit(i);
 
                 display[i].Image = measure.OutputImages[i];
                 display[i].ScaleLimit = measure.Measure[i].ScaleLimit;
@@ -530,8 +530,8 @@ namespace Oblelor.VisionControls
             }
 
             enableCommonParamsChangeEvent(false);
-            trainGrainLimitCoarse.Value = (decimal)limit2[0];
-            trainGrainLimitFine.Value = (decimal)limit2[1];
+            trainGrainLimitCoarse.Value = (decimal)grainLimit[0];
+            trainGrainLimitFine.Value = (decimal)grainLimit[1];
             enableCommonParamsChangeEvent(true);
 
             GC.Collect();
