@@ -1020,8 +1020,7 @@ namespace Oblelor.VisionControls
                 }
 
                 display[i].ClearResults();
-                double val = measure.CheckSharpness(i);
-                maxSharpnessScore[i] = Math.Max(maxSharpnessScore[i], val);
+                maxSharpnessScore[i] = Math.Max(maxSharpnessScore[i], measure.CheckSharpness(i));
                 display[i].Image = measure.OutputImages[i];
                 display[i].DisplaySharpnessResult(measure.Sharpness.SharpnessTool, maxSharpnessScore[i]);
             }
