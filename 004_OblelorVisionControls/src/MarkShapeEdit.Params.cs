@@ -238,9 +238,9 @@ namespace Oblelor.VisionControls
 				// settings, since the writer copies one set of values to every channel.
 				if( (measure == null) || (measure.Measure[0]==null) ) return;
 
-				CogPMAlignTool alignTool = (CogPMAlignTool)measure.Measure[0].AlignTool;
-				CogFindCircleTool runCircleTool = (CogFindCircleTool)measure.Measure[0].FindCircleTool;
-				CogBlobTool blobTool = (CogBlobTool)measure.Measure[0].BlobTool;
+				CogPMAlignTool alignTool = measure.Measure[0].AlignTool;
+				CogFindCircleTool runCircleTool = measure.Measure[0].FindCircleTool;
+				CogBlobTool blobTool = measure.Measure[0].BlobTool;
 				MeasureConfig.AlignParams align = measure.Measure[0].AlignParams;
 				MeasureConfig.BlobParams blob = measure.Measure[0].BlobParams;
 				MeasureConfig.FittingParams fit = measure.Measure[0].FittingParams;
@@ -406,7 +406,7 @@ namespace Oblelor.VisionControls
 				// with identical run parameters.
 				for(int ch=0; ch<measure.Config.Common.ChannelCount; ch++)
 				{
-					CogPMAlignTool alignTool = (CogPMAlignTool)measure.Measure[ch].AlignTool;
+					CogPMAlignTool alignTool = measure.Measure[ch].AlignTool;
 					CogBlobTool blobTool = measure.Measure[ch].BlobTool;
 					CogFindCircleTool circleTool = measure.Measure[ch].FindCircleTool;
 					MeasureConfig.AlignParams align = measure.Config.Align;
