@@ -557,10 +557,10 @@ namespace Oblelor.VisionControls
 			}
 			measure.Config.Common.SortWithScore = sortWithScore.Checked;
 			// The pixel map values are truncated to int when stored.
-			measure.Config.Common.PixelMapLow = (int)pixelMapLow.Value;
-			measure.Config.Common.PixelMapHigh = (int)pixelMapHigh.Value;
-			measure.Config.Common.PixelMapSlope = (int)pixelMapSlope.Value;
-			measure.Config.Common.PixelMapShift = (int)pixelMapShift.Value;
+			measure.Config.Common.PixelMapLow = pixelMapLow.Value;
+			measure.Config.Common.PixelMapHigh = pixelMapHigh.Value;
+			measure.Config.Common.PixelMapSlope = pixelMapSlope.Value;
+			measure.Config.Common.PixelMapShift = pixelMapShift.Value;
 		}
 	}
 }
