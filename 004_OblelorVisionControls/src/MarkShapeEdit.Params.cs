@@ -559,27 +559,27 @@ namespace Oblelor.VisionControls
 				// ordinary screen coordinates; the label positions are computed from the top edge
 				// for that reason.
 				g.Transform = new System.Drawing.Drawing2D.Matrix(1.0F, 0.0F, 0.0F, 1.0F, 0.0F, 0.0F);
-				SolidBrush b1 = new SolidBrush(Color.Cyan);
+				SolidBrush brush = new SolidBrush(Color.Cyan);
 				Font f = new Font("MS UI Gothic", 10);
-				float x = xl*l; g.DrawString(xl.ToString("000"), f, b1, x+15.0F, (255*l+18)); 
-				x = xh*l; g.DrawString(xh.ToString("000"), f, b1, x+15.0F, (255*l+18)); 
-				float y = (255.0F-yl)*l; g.DrawString(yl.ToString("000"), f, b1, 2.0F, y+3); 
-				y = (255.0F-yh)*l; g.DrawString(yh.ToString("000"), f, b1, 2.0F, y+3); 
+				float x = xl*l; g.DrawString(xl.ToString("000"), f, brush, x+15.0F, (255*l+18)); 
+				x = xh*l; g.DrawString(xh.ToString("000"), f, brush, x+15.0F, (255*l+18)); 
+				float y = (255.0F-yl)*l; g.DrawString(yl.ToString("000"), f, brush, 2.0F, y+3); 
+				y = (255.0F-yh)*l; g.DrawString(yh.ToString("000"), f, brush, 2.0F, y+3); 
 
 				// The mapping points add the shift s to every output level, so the drawn curve
 				// shows the unshifted line while the cameras get the shifted one.
-				List<OblelorPointD> arr = new List<OblelorPointD>();
+				List<OblelorPointD> pixelmapPoints = new List<OblelorPointD>();
 				// A flat start point at input 0 is added only when the line begins to the right of
 				// 0, so the map always covers inputs 0 to 255.
-				if(0.0F < xl) arr.Add(new OblelorPointD(0.0, yl+s));
-				arr.Add(new OblelorPointD(xl, yl+s));
-				arr.Add(new OblelorPointD(xh, yh+s));
-				if(xh < 255) arr.Add(new OblelorPointD(255.0, yh+s));
+				if(0.0F < xl) pixelmapPoints.Add(new OblelorPointD(0.0, yl+s));
+				pixelmapPoints.Add(new OblelorPointD(xl, yl+s));
+				pixelmapPoints.Add(new OblelorPointD(xh, yh+s));
+				if(xh < 255) pixelmapPoints.Add(new OblelorPointD(255.0, yh+s));
 				// Every camera channel gets the same map, so changing the curve here changes all
 				// channels at once.
 				for(int ch=0; ch<measure.Config.Common.ChannelCount; ch++)
 				{
-					measure.Capture[ch].CreatePixelMap(arr);
+					measure.Capture[ch].CreatePixelMap(pixelmapPoints);
 				}
 			}
 
