@@ -461,23 +461,23 @@ namespace Oblelor.VisionControls
             // offset of the plot origin.
             float scale = (float)(pixelMapDisplay.Width - 40)/255;
 
-            Pen red = new Pen(Color.Green, 1);
-            red.DashStyle = DashStyle.Dash;
-            g1.DrawLine(red, lowMin*scale + off, off, lowMin*scale + off, 255*scale + off);
-            g1.DrawLine(red, hghMim*scale + off, off, hghMim*scale + off, 255*scale + off);
-            g1.DrawLine(red, off, lowMax*scale + off, 255*scale + off, lowMax*scale + off);
-            g1.DrawLine(red, off, hghMax*scale + off, 255*scale + off, hghMax*scale + off);
-            g1.DrawRectangle(red, off, off, 255*scale, 255*scale);
+            Pen pen = new Pen(Color.Green, 1);
+            pen.DashStyle = DashStyle.Dash;
+            g1.DrawLine(pen, lowMin*scale + off, off, lowMin*scale + off, 255*scale + off);
+            g1.DrawLine(pen, hghMim*scale + off, off, hghMim*scale + off, 255*scale + off);
+            g1.DrawLine(pen, off, lowMax*scale + off, 255*scale + off, lowMax*scale + off);
+            g1.DrawLine(pen, off, hghMax*scale + off, 255*scale + off, hghMax*scale + off);
+            g1.DrawRectangle(pen, off, off, 255*scale, 255*scale);
 
-            red.Width = 2;
-            red.DashStyle = DashStyle.Solid;
+            pen.Width = 2;
+            pen.DashStyle = DashStyle.Solid;
             // The flat low segment is drawn only when the ramp starts after input 0; the flat high
             // segment is drawn only when it ends before 255.
             if(lowMin != 0)
-                g1.DrawLine(red, off, lowMax*scale + off, lowMin*scale + off, lowMax*scale + off);
-            g1.DrawLine(red, lowMin*scale + off, lowMax*scale + off, hghMim*scale + off, hghMax*scale + off);
+                g1.DrawLine(pen, off, lowMax*scale + off, lowMin*scale + off, lowMax*scale + off);
+            g1.DrawLine(pen, lowMin*scale + off, lowMax*scale + off, hghMim*scale + off, hghMax*scale + off);
             if(hghMim != 255)
-                g1.DrawLine(red, hghMim*scale + off, hghMax*scale + off, 255*scale + off, hghMax*scale + off);
+                g1.DrawLine(pen, hghMim*scale + off, hghMax*scale + off, 255*scale + off, hghMax*scale + off);
 
             // Resets to the identity transform so the labels are not drawn mirrored; their y
             // positions are therefore measured from the top, using 255 minus the value.
