@@ -618,8 +618,8 @@ namespace Oblelor.VisionControls
         /// </summary>
         private void makeArrowLine(int ch, double sx, double sy, double ex, double ey, CogGraphicInteractiveCollection graphics)
         {
-            OblelorPointD kk1W = new OblelorPointD(-300.0, 150.0);
-            OblelorPointD kk1 = new OblelorPointD(-300.0, -150.0);
+            OblelorPointD arrow1 = new OblelorPointD(-300.0, 150.0);
+            OblelorPointD arrow2 = new OblelorPointD(-300.0, -150.0);
             double dxx = ex - sx;
             double dyy = ey - sy;
             double theta;
@@ -653,14 +653,14 @@ namespace Oblelor.VisionControls
             line = new CogLineSegment();
             // Rotates the head offset by theta: x' = x cos - y sin, y' = x sin + y cos. At theta 0
             // the two strokes end at (ex-300, ey±150), pointing back along the line.
-            line.SetStartEnd(ex, ey, ex + kk1W.X * Math.Cos(theta) - kk1W.Y * Math.Sin(theta), ey + kk1W.X * Math.Sin(theta) + kk1W.Y * Math.Cos(theta));
+            line.SetStartEnd(ex, ey, ex + arrow1.X * Math.Cos(theta) - arrow1.Y * Math.Sin(theta), ey + arrow1.X * Math.Sin(theta) + arrow1.Y * Math.Cos(theta));
             line.Color = CogColorConstants.Magenta;
             line.LineStyle = CogGraphicLineStyleConstants.Solid;
             line.SelectedSpaceName = ".";
             graphics.Add(line);
 
             line = new CogLineSegment();
-            line.SetStartEnd(ex, ey, ex + kk1.X * Math.Cos(theta) - kk1.Y * Math.Sin(theta), ey + kk1.X * Math.Sin(theta) + kk1.Y * Math.Cos(theta));
+            line.SetStartEnd(ex, ey, ex + arrow2.X * Math.Cos(theta) - arrow2.Y * Math.Sin(theta), ey + arrow2.X * Math.Sin(theta) + arrow2.Y * Math.Cos(theta));
             line.Color = CogColorConstants.Magenta;
             line.LineStyle = CogGraphicLineStyleConstants.Solid;
             line.SelectedSpaceName = ".";
