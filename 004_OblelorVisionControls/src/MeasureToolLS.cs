@@ -525,28 +525,28 @@ namespace Oblelor.VisionControls
                 return;
             if (eventFlag)
             {
-                int[] i = new int[searchImageList.Count];   // 実行スレッド紐づけ用
+                int[] slot = new int[searchImageList.Count];   // 実行スレッド紐づけ用
                 bool[,] searchEnd = new bool[ThreadCount, searchImageList.Count / ThreadCount + 1];
                 // Slots are only reused once the earlier item on them has finished. Item j always
                 // runs on slot j mod ThreadCount, in round j / ThreadCount. Each round holds one
                 // entry per slot, and the extra column covers the last partial round. Example:
                 // ThreadCount 8 and 19 images gives rounds 0, 1 and 2, so 3 columns.
                 ICogImage[] outputImage = new ICogImage[searchImageList.Count];
-                int[] th_num = new int[searchImageList.Count]; // 終了確認用
+                int[] round = new int[searchImageList.Count]; // 終了確認用
 
                 System.Threading.Tasks.Parallel.For(0, searchImageList.Count,
                     new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = ThreadCount },
                     j =>
                     {
-                        th_num[j] = j / ThreadCount;
+                        round[j] = j / ThreadCount;
                         // The closure captures the outer eventFlag, so every item clears it.
                         // Nothing after the loop reads it again.
                         eventFlag = false;
 
                         if (j < ThreadCount)
                         {
-                            i[j] = j;
-                            searchEnd[i[j], th_num[j]] = false;
+                            slot[j] = j;
+                            searchEnd[slot[j], round[j]] = false;
                         }
                         else
                         {
@@ -555,11 +555,11 @@ namespace Oblelor.VisionControls
                             // results[ch][slot] are only ever used by one search at a time.
                             // Example: ThreadCount 8, item 11 takes slot 3 in round 1 and waits
                             // for item 3.
-                            i[j] = j - ThreadCount * th_num[j];
-                            searchEnd[i[j], th_num[j]] = false;
+                            slot[j] = j - ThreadCount * round[j];
+                            searchEnd[slot[j], round[j]] = false;
                             while (true)
                             {
-                                if (searchEnd[i[j], th_num[j] - 1])
+                                if (searchEnd[slot[j], round[j] - 1])
                                 {
                                     break;
                                 }
@@ -568,17 +568,17 @@ namespace Oblelor.VisionControls
 
                         // Each slot has its own column of CalibImage here, so only one search
                         // at a time uses it.
-                        outputImage[j] = (CogImage8Grey)CalibImage[ch, i[j]].CalibrateImage(searchImageList[j], ch);
+                        outputImage[j] = (CogImage8Grey)CalibImage[ch, slot[j]].CalibrateImage(searchImageList[j], ch);
 
-                        MarkResults results = SearchMarkPositionsParallel(ch, shapes[j], posList[j], outputImage[j], i[j]);
+                        MarkResults results = SearchMarkPositionsParallel(ch, shapes[j], posList[j], outputImage[j], slot[j]);
 
-                        SearchCaptured(this, new SearchCapturedEvent(ch, alignRows[j], alignColumns[j], markRows[j], markColumns[j], outputImage[j], i[j], posList[j]), results);
+                        SearchCaptured(this, new SearchCapturedEvent(ch, alignRows[j], alignColumns[j], markRows[j], markColumns[j], outputImage[j], slot[j], posList[j]), results);
 
                         results.Clear();
                         // Setting this flag releases the next item waiting on the same slot. It
                         // must come after the search and the SearchCaptured event, because the
                         // wait relies on that order.
-                        searchEnd[i[j], th_num[j]] = true;
+                        searchEnd[slot[j], round[j]] = true;
                         outputImage[j] = null;
                     });
                 posList.Clear();
