@@ -1581,10 +1581,10 @@ namespace Oblelor.VisionControls
         /// <returns></returns>
         public double SetMeasureMarginY(int ch)
         {
-            int magichNum = 2;     // magick number
+            int extraFrames = 2;     // magick number
             // The number of frames needed to cover the board is truncated, and 2 more frames are
             // added. The extra length beyond the board is split into a margin on each side.
-            int frameCount = (int)(BoardSize.Width / (Capture[ch].ImageHeight * Capture[ch].PixelSize)) + magichNum;      // ボード幅 / 1枚の撮像幅 + 余り　カメラ画像サイズに基づき設定
+            int frameCount = (int)(BoardSize.Width / (Capture[ch].ImageHeight * Capture[ch].PixelSize)) + extraFrames;      // ボード幅 / 1枚の撮像幅 + 余り　カメラ画像サイズに基づき設定
             double diff = 0;
             if (Capture[ch].PixelSize == 0.0035 || Capture[ch].PixelSize == 0.00175)
             {
