@@ -409,7 +409,7 @@ namespace Oblelor.VisionControls
             }
 
             // set position
-            List<OblelorPointD> marks2 = new List<OblelorPointD>();
+            List<OblelorPointD> markPoints = new List<OblelorPointD>();
 
             OblelorPointD position = new OblelorPointD(grid.X * column, grid.Y * (rowCount - row - 1));
             regions[row, column] = new OblelorRegionD(position.X - grid.X / 2 + 1, position.Y - grid.Y / 2 + 1, position.X + grid.X / 2 - 1, position.Y + grid.Y / 2 - 1); // create detection region
@@ -437,9 +437,9 @@ namespace Oblelor.VisionControls
 
 
             for (int i = 0; i < results[row, column].Count; i++)
-                marks2.Add(new OblelorPointD(grid.X * column - results[row, column][i].Y, grid.Y * (rowCount - row - 1) + results[row, column][i].X));  // detection result
+                markPoints.Add(new OblelorPointD(grid.X * column - results[row, column][i].Y, grid.Y * (rowCount - row - 1) + results[row, column][i].X));  // detection result
 
-            markPosition.AddMarks(marks2, Color.Orange, 3);         // draw check point
+            markPosition.AddMarks(markPoints, Color.Orange, 3);         // draw check point
             markPosition.Repaint();
         }
 
