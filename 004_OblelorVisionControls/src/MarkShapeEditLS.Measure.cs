@@ -48,7 +48,7 @@ namespace Oblelor.VisionControls
                     channelCount = measure.Config.Common.ChannelCount;
                     // Only 1 to 8 channels are accepted. The per-channel arrays below are indexed
                     // by channel, so a larger count is rejected here.
-                    if (channelCount <= 0 || 8 < channelCount)
+                    if (channelCount <= 0 || DISPLAY_NUM < channelCount)
                     {
                         throw new Exception("Bad Number of Camera Channel(" + channelCount + ")");
                     }
