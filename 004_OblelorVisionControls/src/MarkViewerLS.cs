@@ -495,9 +495,7 @@ namespace Oblelor.VisionControls
 
                     image = intoCogIPOneImageFlipRotate.Execute(image, CogRegionModeConstants.PixelAlignedBoundingBox, null);
 
-                    CogTransform2DLinear pixelFromRotateTransform2DLinear = new CogTransform2DLinear();
-
-                    image.PixelFromRootTransform = pixelFromRotateTransform2DLinear;
+                    image.PixelFromRootTransform = new CogTransform2DLinear();
                     image.SelectedSpaceName = "@";
                 }
             }
