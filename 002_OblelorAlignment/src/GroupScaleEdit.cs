@@ -422,13 +422,14 @@ namespace Oblelor.Alignment
 		/// </summary>
 		private void gridView_CellBeginEdit(object sender, System.Windows.Forms.DataGridViewCellCancelEventArgs e)
 		{
-			if(tableRow(e.RowIndex)[e.ColumnIndex].GetType() == System.Type.GetType("System.Int32"))
+			DataRow rowBuf = tableRow(e.RowIndex);
+			if(rowBuf[e.ColumnIndex].GetType() == System.Type.GetType("System.Int32"))
 			{
-				cellEditInt = (int)tableRow(e.RowIndex)[e.ColumnIndex];
+				cellEditInt = (int)rowBuf[e.ColumnIndex];
 			}
 			else
 			{
-				cellEditDouble = (double)tableRow(e.RowIndex)[e.ColumnIndex];
+				cellEditDouble = (double)rowBuf[e.ColumnIndex];
 			}
 		}
 
@@ -496,14 +497,15 @@ namespace Oblelor.Alignment
 		{
 			int rowIndex = e.RowIndex;
 			int columnIndex = e.ColumnIndex;
+			DataRow rowBuf = tableRow(rowIndex);
 
-			if(tableRow(rowIndex)[columnIndex].GetType() == System.Type.GetType("System.Int32"))
+			if(rowBuf[columnIndex].GetType() == System.Type.GetType("System.Int32"))
 			{
-				tableRow(rowIndex)[columnIndex] = cellEditInt;
+				rowBuf[columnIndex] = cellEditInt;
 			}
 			else
 			{
-				tableRow(rowIndex)[columnIndex] = cellEditDouble;
+				rowBuf[columnIndex] = cellEditDouble;
 			}
 		}
 
