@@ -475,7 +475,10 @@ namespace Oblelor.VisionControls
             {
                 try
                 {
-                    if ((this.SetPercentageMode ? (int)((brightness / 100f) * 255f) : brightness) != this.brightLed[ch])
+                    // In percentage mode the cache holds the raw value: for example, 50 % gives 127.5,
+                    // which is truncated to 127.
+                    int rawValue = (int)((brightness / 100f) * 255f);
+                    if ((this.SetPercentageMode ? rawValue : brightness) != this.brightLed[ch])
                     {
                         if (!this.sock.Opened)
                         {
@@ -486,18 +489,15 @@ namespace Oblelor.VisionControls
                             this.sendPercent[ch] = brightness;
                             if (!LedLightControllerOverDriveEnabled)
                             {
-                                // For example, 50 % gives 127.5, which is truncated to 127.
-                                // brightLed then holds 127, so a repeated call with 50 matches
+                                // brightLed then holds 127 for 50 %, so a repeated call with 50 matches
                                 // the cache and sends nothing.
-                                float rawValue = (brightness / 100f) * 255f;
-                                this.setLightIntensity(ch, (int)rawValue);
-                                if (noComError == false) { throw new Exception("ComError:" + "setLightIntensity(" + ch + ", " + (int)rawValue + ");"); }
-                                this.brightLed[ch] = (int)rawValue;
+                                this.setLightIntensity(ch, rawValue);
+                                if (noComError == false) { throw new Exception("ComError:" + "setLightIntensity(" + ch + ", " + rawValue + ");"); }
+                                this.brightLed[ch] = rawValue;
                             }
                             else
                             {
-                                float rawValue = (brightness / 100f) * 255f;
-                                this.flashVoltage[ch] = (int)rawValue;
+                                this.flashVoltage[ch] = rawValue;
                                 this.setVoltageOD(ch, this.flashVoltage[ch]);
                                 if (noComError == false) { throw new Exception("ComError:" + "setVoltageOD(" + ch + ", " + this.flashVoltage[ch] + ");"); }
                             }
