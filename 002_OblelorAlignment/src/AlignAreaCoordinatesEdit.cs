@@ -508,10 +508,10 @@ namespace Oblelor.Alignment
 
                 // The offset keeps the master glass term at the first cell. It is the residual
                 // translation once the glass error there is taken out.
-                offset.X = meas[rowMin, colMin].X - data[rowMin, colMin].X
-                    - (master.Offset[rowMin, colMin] != null ? master.Offset[rowMin, colMin].X : 0.0);
-                offset.Y = meas[rowMin, colMin].Y - data[rowMin, colMin].Y
-                    - (master.Offset[rowMin, colMin] != null ? master.Offset[rowMin, colMin].Y : 0.0);
+                // A null master entry counts as no glass error.
+                OblelorPointD plate = master.Offset[rowMin, colMin] ?? new OblelorPointD();
+                offset.X = meas[rowMin, colMin].X - data[rowMin, colMin].X - plate.X;
+                offset.Y = meas[rowMin, colMin].Y - data[rowMin, colMin].Y - plate.Y;
             }
 
             double s = Math.Sin(rotate);

@@ -464,10 +464,9 @@ namespace Oblelor.Alignment
                 origin.X = data[rowMin, colMin].X;
                 origin.Y = data[rowMin, colMin].Y;
 
-                offset.X = meas[rowMin, colMin].X - data[rowMin, colMin].X
-                    - (master.Corrections[rowMin, colMin] != null ? master.Corrections[rowMin, colMin].X : 0.0);
-                offset.Y = meas[rowMin, colMin].Y - data[rowMin, colMin].Y
-                    - (master.Corrections[rowMin, colMin] != null ? master.Corrections[rowMin, colMin].Y : 0.0);
+                OblelorPointD plate = master.Corrections[rowMin, colMin] ?? new OblelorPointD();
+                offset.X = meas[rowMin, colMin].X - data[rowMin, colMin].X - plate.X;
+                offset.Y = meas[rowMin, colMin].Y - data[rowMin, colMin].Y - plate.Y;
             }
             //マトリックス係数
             double Sin = Math.Sin(rotate);
