@@ -14,11 +14,8 @@ namespace Oblelor.Tests.Alignment
         /// <summary>One zone with a mark near each corner of a 300 x 250 board centred on the table</summary>
         internal static AlignParams BoardParams()
         {
-            AlignHoleInfo h = new AlignHoleInfo();
-            foreach (OblelorPointD p in new[] { new OblelorPointD(10, 10), new OblelorPointD(290, 10), new OblelorPointD(10, 240), new OblelorPointD(290, 240) })
-                h.AddPosition(p, new List<int> { 0 });
             AlignParams ap = new AlignParams();
-            ap.SetMarks(h);
+            ap.SetMarks(holes(10, 10, 290, 10, 10, 240, 290, 240));
             ap.SetMarkOffset(new MarkShape[] { new CircleMarkShape(0.5, 0, 0, 0) });
             ap.BoardSize = new OblelorBoardSizeD(300, 250, 1);
             return ap;
