@@ -675,8 +675,7 @@ namespace Oblelor.JobInfoLib
             }
             else
             {
-                report.Read(name);
-                flg = true;
+                flg = report.Read(name);
             }
 
             if (flg)
@@ -694,7 +693,7 @@ namespace Oblelor.JobInfoLib
             }
             else
             {
-                throw new OblelorException("Name=" + name[di_no], 32003);
+                throw new OblelorException("Name=" + name, 32003);
             }
         }
 

@@ -99,6 +99,22 @@ namespace Oblelor.Tests.JobInfoLib
         }
 
         [Fact]
+        public void CreateTextStamp_UnreadableReport_Throws32003()
+        {
+            using (JobInfoTestDir dir = new JobInfoTestDir())
+            {
+                CreateQueueFileParams p = Setup(dir, "Data/t.ovf");
+                new PlottingQueueFile().CreateFromPairFile(p);
+                PlottingQueueFile queue = new PlottingQueueFile();
+                Assert.True(queue.Read(dir["Queue/q1.par"]));
+                dir.Write("Jobs/P/Info/t.rpt", "TextStamp = LOT, 20.0, 5.0, 3.0, 0, 0, $LOTNO", "BoardSize = x, y, 1.6");
+                OblelorException ex = Assert.Throws<OblelorException>(() => queue.CreateTextStamp(0, queue.Info, p.MachineDir[0]));
+                Assert.Equal(32003, ex.Code);
+                Assert.False(File.Exists(dir["Settings/left/Init/text-stamp.cfg"]));
+            }
+        }
+
+        [Fact]
         public void CreateFromPairFile_MissingPatternFile_Throws32023()
         {
             using (JobInfoTestDir dir = new JobInfoTestDir())
