@@ -4409,8 +4409,10 @@ namespace Oblelor.JobInfoLib
 				}
 				catch
 				{
-					// Any write error removes every stamp file, so no partly written set is left.
+					// Any write error removes every stamp file, so no partly written set is left,
+					// and is passed on to the caller.
 					DeleteTextStampFile(path);// フル生成パターンも考慮する
+					throw;
 				}
 				#endregion // TimeStampべた出力作業中
 			}
@@ -4482,6 +4484,16 @@ namespace Oblelor.JobInfoLib
 			{
 				// Also removes the per-side files text-stamp-1.cfg and text-stamp-2.cfg.
 				fname = path + Path.DirectorySeparatorChar + "text-stamp-" + (i + 1).ToString() + ".cfg";
+				if (File.Exists(fname) == true)
+				{
+					FileUtil.Delete(fname);
+				}
+			}
+
+			for (int i = 0; i < 5; ++i)
+			{
+				// Also removes the numbered copies text-stamp0.cfg to text-stamp4.cfg.
+				fname = path + Path.DirectorySeparatorChar + StampName2 + i.ToString() + ".cfg";
 				if (File.Exists(fname) == true)
 				{
 					FileUtil.Delete(fname);

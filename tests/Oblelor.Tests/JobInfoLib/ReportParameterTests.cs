@@ -53,6 +53,12 @@ namespace Oblelor.Tests.JobInfoLib
                 Assert.True(none.Read(dir.Write("n.rpt", "JobName = N")));
                 none.CreateTextStampFile(fs);
                 Assert.False(File.Exists(Path.Combine(fs, ReportParameter.StampName)));
+                Assert.False(File.Exists(Path.Combine(fs, "text-stamp0.cfg")));
+
+                // A write error is passed on and leaves no numbered copy behind.
+                Directory.CreateDirectory(Path.Combine(fs, "text-stamp2.cfg"));
+                Assert.ThrowsAny<System.Exception>(() => rp.CreateTextStampFile(fs));
+                Assert.False(File.Exists(Path.Combine(fs, "text-stamp0.cfg")));
 
                 // A $BLOCKSEQ variable is counted even when it is the report's first stamp variable.
                 ReportParameter seq = new ReportParameter(true);
