@@ -622,6 +622,8 @@ namespace Oblelor.JobInfoLib
             for (int di = 0; di < 2; di++)
             {
                 string fname = name[di];
+                // A face whose recipe is none is skipped, as in the existence check.
+                if (FileUtil.IsNameNone(Path.GetFileName(fname))) continue;
 
                 RecipeFile.RecipeFile rfile = new RecipeFile.RecipeFile();
                 try

@@ -99,6 +99,20 @@ namespace Oblelor.Tests.JobInfoLib
         }
 
         [Fact]
+        public void CreateFromPairFile_NoneBottomRecipe_SavesQueue()
+        {
+            using (JobInfoTestDir dir = new JobInfoTestDir())
+            {
+                // A single-sided pair whose bottom recipe is none.
+                CreateQueueFileParams p = Setup(dir, "Data/t.ovf");
+                Assert.True(p.Pinfo.Read(dir.Write("Jobs/P/Info/P.par", "Top=Data/t.ovf,Info/t.rpt", "Bottom=none")));
+                dir.Write("Settings/Common/Recipe/PAIR1.xcf", "Top = top.xcf", "Bottom = none");
+                new PlottingQueueFile().CreateFromPairFile(p);
+                Assert.True(File.Exists(dir["Queue/q1.par"]));
+            }
+        }
+
+        [Fact]
         public void CreateTextStamp_UnreadableReport_Throws32003()
         {
             using (JobInfoTestDir dir = new JobInfoTestDir())
