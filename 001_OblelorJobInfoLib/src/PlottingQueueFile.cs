@@ -480,9 +480,9 @@ namespace Oblelor.JobInfoLib
 
             #region パターンファイル情報を取得
             info.DfrName = param.DfrName;
-            // The DFR name is completed with ".xcf" before it is used as a file name in the common
-            // recipe folder.
-            if (!FileUtil.CheckFileExtension(info.DfrName, ".xcf")) info.DfrName += ".xcf";
+            // A given DFR name is completed with ".xcf" before it is used as a file name in the
+            // common recipe folder.
+            if (info.DfrName != string.Empty && !FileUtil.CheckFileExtension(info.DfrName, ".xcf")) info.DfrName += ".xcf";
             info.TopName = pf[n].TopName;
             info.BotName = pf[n].BotName;
 

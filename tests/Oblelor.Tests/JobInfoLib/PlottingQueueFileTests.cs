@@ -99,12 +99,19 @@ namespace Oblelor.Tests.JobInfoLib
         }
 
         [Fact]
-        public void CreateFromPairFile_NoneBottomRecipe_SavesQueue()
+        public void CreateFromPairFile_NoDfrOrNoneBottomRecipe_SavesQueue()
         {
             using (JobInfoTestDir dir = new JobInfoTestDir())
             {
-                // A single-sided pair whose bottom recipe is none.
+                // An empty DFR name keeps the default recipes.
                 CreateQueueFileParams p = Setup(dir, "Data/t.ovf");
+                p.DfrName = "";
+                new PlottingQueueFile().CreateFromPairFile(p);
+                Assert.True(File.Exists(dir["Queue/q1.par"]));
+
+                // A single-sided pair whose bottom recipe is none.
+                File.Delete(dir["Queue/q1.par"]);
+                p.DfrName = "PAIR1";
                 Assert.True(p.Pinfo.Read(dir.Write("Jobs/P/Info/P.par", "Top=Data/t.ovf,Info/t.rpt", "Bottom=none")));
                 dir.Write("Settings/Common/Recipe/PAIR1.xcf", "Top = top.xcf", "Bottom = none");
                 new PlottingQueueFile().CreateFromPairFile(p);
