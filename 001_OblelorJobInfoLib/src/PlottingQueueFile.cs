@@ -567,13 +567,13 @@ namespace Oblelor.JobInfoLib
 
             // プロットキューファイル生成
             List<string> qfnames = new List<string>();
-            // "plotting.par" is written only when requested. The named queue is skipped when it
-            // equals "plotting.par", so the same file is never saved twice.
+            // "plotting.par" is written when requested. The named queue is skipped when it is
+            // already listed, so the same file is never saved twice.
             if (param.CreatePlottingQueue)
             {
                 qfnames.Add("plotting.par");
             }
-            if (param.QueueName != "plotting.par") qfnames.Add(param.QueueName);
+            if (!qfnames.Contains(param.QueueName)) qfnames.Add(param.QueueName);
             try
             {
                 for (int i = 0; i < qfnames.Count; i++)

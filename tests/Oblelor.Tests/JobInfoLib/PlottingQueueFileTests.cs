@@ -99,7 +99,7 @@ namespace Oblelor.Tests.JobInfoLib
         }
 
         [Fact]
-        public void CreateFromPairFile_NoDfrOrNoneBottomRecipe_SavesQueue()
+        public void CreateFromPairFile_NoDfr_NoneBottomRecipe_DefaultQueueByName_SavesQueue()
         {
             using (JobInfoTestDir dir = new JobInfoTestDir())
             {
@@ -116,6 +116,13 @@ namespace Oblelor.Tests.JobInfoLib
                 dir.Write("Settings/Common/Recipe/PAIR1.xcf", "Top = top.xcf", "Bottom = none");
                 new PlottingQueueFile().CreateFromPairFile(p);
                 Assert.True(File.Exists(dir["Queue/q1.par"]));
+
+                // The default queue asked for by name is saved without the extra default-queue request.
+                File.Delete(dir["Queue/plotting.par"]);
+                p.QueueName = "plotting.par";
+                p.CreatePlottingQueue = false;
+                new PlottingQueueFile().CreateFromPairFile(p);
+                Assert.True(File.Exists(dir["Queue/plotting.par"]));
             }
         }
 
