@@ -558,7 +558,7 @@ namespace Oblelor.Alignment
 			double lb = tay - la * tax;
 
 			double xx = ( lb - rlb ) / ( rla - la );
-			double yy = rla * tax + rlb;
+			double yy = rla * xx + rlb;
 
 			return new MarkResult( xx, yy, p.Scaling, p.Rotation, p.Score, p.Type );
 		}

@@ -51,6 +51,18 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void AlignCoordinates_RotatedGridTurnsTheMarkAboutTheOrigin()
+        {
+            // with zero offsets the cell corners are the grid turned by 0.1 rad about the origin, and so is a mark mid-cell
+            AlignCoordinates coord = new AlignCoordinates(AlignMachineType.DXP3512, 1, 125.0);
+            coord.Rotation = 0.1;
+            double dx = 108.0 - 45.0, dy = 235.5 - 53.25;
+            MarkResult p = coord.Calibrate(at(108.0, 235.5));
+            Assert.Equal(45.0 + dx * Math.Cos(0.1) - dy * Math.Sin(0.1), p.X, 6);
+            Assert.Equal(53.25 + dx * Math.Sin(0.1) + dy * Math.Cos(0.1), p.Y, 6);
+        }
+
+        [Fact]
         public void CameraScale_CameraOriginFromScaleMarkAndFileMarks()
         {
             CameraScale scale = new CameraScale();
