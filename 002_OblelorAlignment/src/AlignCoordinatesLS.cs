@@ -165,7 +165,7 @@ namespace Oblelor.Alignment
 			double s2 = (x1==x2) ? 99999999 : (y2-y1)/(x2-x1);
 			double m2 = y1 - s2*x1;
 			double px = (m2-m1)/(s1-s2);
-			double py = s1*x1+m1;
+			double py = s1*px+m1;
 			return new MarkResult(px, py, p.Scaling, p.Rotation, p.Score, p.Type);
 		}
 

@@ -102,6 +102,18 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void AlignCoordinatesLS_RotatedGridTurnsTheMarkAboutTheOrigin()
+        {
+            AlignCoordinatesLS coord = new AlignCoordinatesLS(6, 26.3, 85.4, 3.05);
+            coord.Rotation = 0.1;
+            // mid-cell of row 10, column 5: X = 52.5 + 5.5 * 10, Y = 24.775 + 10.5 * 3.05
+            double dx = 55.0, dy = 32.025;
+            MarkResult p = coord.Calibrate(new MarkResult(52.5 + dx, 24.775 + dy, 1, 0, 1, MarkResult.AlignType.PatternMatching));
+            Assert.Equal(52.5 + dx * Math.Cos(0.1) - dy * Math.Sin(0.1), p.X, 6);
+            Assert.Equal(24.775 + dx * Math.Sin(0.1) + dy * Math.Cos(0.1), p.Y, 6);
+        }
+
+        [Fact]
         public void AlignCoordinatesLS_ChangePitchInterpolatesTheGrid()
         {
             AlignCoordinatesLS coord = new AlignCoordinatesLS(6, 26.3, 85.4, 3.05);
