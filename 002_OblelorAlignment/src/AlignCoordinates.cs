@@ -96,6 +96,9 @@ namespace Oblelor.Alignment
 				case AlignMachineType.FDI5:
 				case AlignMachineType.FDI3:
 				case AlignMachineType.EXTRA10:
+				case AlignMachineType.EXTRA10_DUO:
+				case AlignMachineType.EXTRA12_DUO_T1:
+				case AlignMachineType.EXTRA12_DUO_T2:
 				case AlignMachineType.EDI5008:
 				case AlignMachineType.EDI6008:
 				case AlignMachineType.EDI8008:

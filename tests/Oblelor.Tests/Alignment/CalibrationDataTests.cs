@@ -63,6 +63,18 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void AlignCoordinates_DefaultGridOfEachModel()
+        {
+            // a mark on a node of the default (zero) grid comes back where it was
+            foreach (AlignMachineType type in new[] { AlignMachineType.EXTRA12_DUO_T1, AlignMachineType.EXTRA12_DUO_T2, AlignMachineType.EXTRA10_DUO })
+            {
+                AlignCoordinates coord = new AlignCoordinates(type, 1, 125.0);
+                double y = coord.OriginY + (coord.RowRange.Min + 1) * coord.PitchY;
+                Assert.Equal(y, coord.Calibrate(at(coord.OriginX + 36.0, y)).Y, 6);
+            }
+        }
+
+        [Fact]
         public void CameraScale_CameraOriginFromScaleMarkAndFileMarks()
         {
             CameraScale scale = new CameraScale();
