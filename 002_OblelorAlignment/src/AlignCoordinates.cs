@@ -215,6 +215,7 @@ namespace Oblelor.Alignment
 					OriginY = 54.9375;
 					Offset = new OblelorPointD[163,37];
 					break;
+				case AlignMachineType.DXP3900_NOAF:
 				case AlignMachineType.DXP3900:
 					PitchX = 18.0;
 					PitchY = 2.5;

@@ -66,7 +66,7 @@ namespace Oblelor.Tests.Alignment
         public void AlignCoordinates_DefaultGridOfEachModel()
         {
             // a mark on a node of the default (zero) grid comes back where it was
-            foreach (AlignMachineType type in new[] { AlignMachineType.EXTRA12_DUO_T1, AlignMachineType.EXTRA12_DUO_T2, AlignMachineType.EXTRA10_DUO })
+            foreach (AlignMachineType type in new[] { AlignMachineType.EXTRA12_DUO_T1, AlignMachineType.EXTRA12_DUO_T2, AlignMachineType.EXTRA10_DUO, AlignMachineType.DXP3900_NOAF })
             {
                 AlignCoordinates coord = new AlignCoordinates(type, 1, 125.0);
                 double y = coord.OriginY + (coord.RowRange.Min + 1) * coord.PitchY;
