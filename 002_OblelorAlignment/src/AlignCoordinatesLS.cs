@@ -55,7 +55,7 @@ namespace Oblelor.Alignment
 
 		/// <summary>
 		/// Deep copy: every correction point is copied, so edits to the copy leave the source
-		/// unchanged. Throws if the source grid holds a null.
+		/// unchanged. Null cells stay null.
 		/// </summary>
 		public AlignCoordinatesLS(AlignCoordinatesLS coord)
 		{
@@ -72,7 +72,7 @@ namespace Oblelor.Alignment
 
 			for (int j=0; j<Corrections.GetLength(0); j++) {
 				for (int i=0; i<Corrections.GetLength(1); i++) {
-					this.Corrections[j,i] = new OblelorPointD(coord.Corrections[j,i]);
+					if (coord.Corrections[j,i]!=null) this.Corrections[j,i] = new OblelorPointD(coord.Corrections[j,i]);
 				}
 			}
 		}
@@ -84,7 +84,7 @@ namespace Oblelor.Alignment
 		{
 			for (int j=0; j<Corrections.GetLength(0); j++) {
 				for (int i=0; i<Corrections.GetLength(1); i++) {
-					Corrections[j,i].SetXY(0, 0);
+					if (Corrections[j,i]!=null) Corrections[j,i].SetXY(0, 0);
 				}
 			}
 		}
@@ -245,7 +245,7 @@ namespace Oblelor.Alignment
 			OriginY = 0;
 			for (int j=0; j<Corrections.GetLength(0); j++) {
 				for (int i=0; i<Corrections.GetLength(1); i++) {
-					Corrections[j,i].SetXY(0, 0);
+					if (Corrections[j,i]!=null) Corrections[j,i].SetXY(0, 0);
 				}
 			}
 		}
@@ -312,10 +312,10 @@ namespace Oblelor.Alignment
 			writer.WriteLine("OffsetY = " + OffsetY.ToString("F4"));
 			writer.WriteLine("Rotation = " + Rotation.ToString("F4"));
 			// Writes the grid row by row with x first on each line, the same order setParameter
-			// reads back.
+			// reads back. Null cells, which ChangePitch leaves where it has no data, are not written.
 			for (int y=0; y<Corrections.GetLength(0); y++) {
 				for (int x=0; x<Corrections.GetLength(1); x++) {
-					writer.WriteLine(x.ToString() + ", " + y.ToString() + ", " + Corrections[y, x].X.ToString("F4") + ", " + Corrections[y,x].Y.ToString("F4"));
+					if (Corrections[y,x]!=null) writer.WriteLine(x.ToString() + ", " + y.ToString() + ", " + Corrections[y, x].X.ToString("F4") + ", " + Corrections[y,x].Y.ToString("F4"));
 				}
 			}
 		}

@@ -124,5 +124,25 @@ namespace Oblelor.Tests.Alignment
             Assert.Equal(0.002, coord.Corrections[21, 5].X, 9);
             Assert.Equal(-0.001, coord.Corrections[19, 5].Y, 9);
         }
+
+        [Fact]
+        public void AlignCoordinatesLS_GridAfterChangePitchCopiesSavesAndReloads()
+        {
+            AlignCoordinatesLS coord = new AlignCoordinatesLS(6, 26.3, 85.4, 3.05);
+            coord.Corrections[10, 5] = new OblelorPointD(0.004, -0.002);
+            // the new 250 x 100 grid holds nothing in columns 65 to 99
+            coord.ChangePitch(10, 1.525);
+            string file = Path.Combine(Path.GetTempPath(), "p002_ls_" + Guid.NewGuid().ToString("N") + ".txt");
+            try
+            {
+                coord.Save(file);
+                AlignCoordinatesLS back = new AlignCoordinatesLS(coord);
+                back.Clear();
+                back.Load(file);
+                Assert.Equal(0.004, back.Corrections[20, 5].X, 9);
+                Assert.Null(back.Corrections[0, 99]);
+            }
+            finally { File.Delete(file); }
+        }
     }
 }
