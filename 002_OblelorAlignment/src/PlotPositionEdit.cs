@@ -190,7 +190,7 @@ namespace Oblelor.Alignment
       result.RowCount = 0;
       result.ColCount = 0;
       // RowCount and ColCount are set to the furthest non-null cell + 1. Null cells inside that
-      // bound are still read below, as are the Pad entries.
+      // bound are unmeasured marks and stay null, as do their Pad entries.
       for (int yno = 0; yno < rcnt; yno++)
       {
         for (int xno = 0; xno < ccnt; xno++)
@@ -209,6 +209,7 @@ namespace Oblelor.Alignment
       {
         for (int xno = 0; xno < result.ColCount; xno++)
         {
+          if (result.Data[yno, xno] == null) continue;
           data[yno, xno] = new OblelorPointD(result.Data[yno, xno].X, result.Data[yno, xno].Y);
           plot[yno, xno] = new OblelorPointD(result.Pad[yno, xno].X, result.Pad[yno, xno].Y);
         }
@@ -238,14 +239,16 @@ namespace Oblelor.Alignment
       // Each measured point is placed on the grid by rounding (coordinate - origin) / pitch.
       // Example: X = 10.02, OriginX = 10, PitchX = 0.01 gives column 2. A point that falls outside
       // position.Offset throws, and two points that round to the same cell overwrite each other.
-      int minx = (int)Math.Round((d[0, 0].X - position.OriginX) / position.PitchX);
-      int maxx = (int)Math.Round((d[0, 0].X - position.OriginX) / position.PitchX);
-      int miny = (int)Math.Round((d[0, 0].Y - position.OriginY) / position.PitchY);
-      int maxy = (int)Math.Round((d[0, 0].Y - position.OriginY) / position.PitchY);
+      // A null point is an unmeasured mark and leaves its cell empty.
+      int minx = int.MaxValue;
+      int maxx = int.MinValue;
+      int miny = int.MaxValue;
+      int maxy = int.MinValue;
       for (int yno = 0; yno < d.GetLength(0); yno++)
       {
         for (int xno = 0; xno < d.GetLength(1); xno++)
         {
+          if (d[yno, xno] == null) continue;
           int x = (int)Math.Round((d[yno, xno].X - position.OriginX) / position.PitchX);
           int y = (int)Math.Round((d[yno, xno].Y - position.OriginY) / position.PitchY);
           minx = Math.Min(minx, x);

@@ -256,6 +256,28 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void PlotPositionEdit_MeasuredResultWithUnmeasuredMarks()
+        {
+            // 2 x 3 marks at cells [40..41, 2..4], each plotted 0.005 off; marks [0, 0] and [1, 1] are not in the file
+            string file = Path.Combine(dir, "adjust.csv");
+            List<string> lines = new List<string> { "ROW, COL, DX, DY, PX, PY, RX, RY, AX, AY" };
+            for (int r = 0; r < 2; r++)
+                for (int c = 0; c < 3; c++)
+                    if (r != c)
+                        lines.Add(r + ", " + c + ", " + (81 + c * 18) + ", " + (173.25 + r * 4.5) + ", " + (81.005 + c * 18) + ", " + (173.245 + r * 4.5) + ", 0, 0, 0, 0");
+            File.WriteAllLines(file, lines);
+            AlignAdjustResult result = new AlignAdjustResult();
+            result.Load(file);
+            using (PlotPositionEdit edit = new PlotPositionEdit())
+            {
+                edit.SetDefault(AlignMachineType.DXP3512);
+                edit.Calcurate(result);
+                // [1, 1] takes the mean of its neighbours, so every deviation is the same
+                Assert.Equal(0.0, edit.ErrorX.Max - edit.ErrorX.Min, 9);
+            }
+        }
+
+        [Fact]
         public void FixScaleEdit_EditedRangesSurviveSaveAndReload()
         {
             using (FixScaleEdit edit = new FixScaleEdit())
