@@ -199,13 +199,14 @@ namespace Oblelor.Alignment
         }
 
         /// <summary>
-        /// Space is among the separators, as are '=' and ','. A TIME value such as "24/05/01
-        /// 12:34:56" therefore reaches setParameter as two tokens, and every later field sits one
-        /// index higher than its column.
+        /// Each line reaches setParameter whole, and setParameter splits it at ',' and space,
+        /// keeping the empty fields GetRowString writes for DBNull. A TIME value such as "24/05/01
+        /// 12:34:56" therefore becomes two tokens, and every later field sits one index higher
+        /// than its column.
         /// </summary>
         public override void Load(string path)
         {
-            base.Load(path, new char[] { '=', ' ', ',', '\n', '\t', '\r' });
+            base.Load(path, new char[] { '\n', '\r' });
         }
 
         /// <summary>
@@ -907,6 +908,9 @@ namespace Oblelor.Alignment
             if (args == null || args.Count <= 0) return;
             else
             {
+                // The separators around each comma are dropped, so an empty field stays an empty
+                // token and every field keeps its index.
+                args = new List<string>(args[0].Replace(" ,", ",").Replace(", ", ",").Split(',', ' '));
                 // The header line starts with the column name TIME. It is skipped so that it is
                 // not parsed as data.
                 if (args[0] == "TIME") return;
@@ -941,57 +945,57 @@ namespace Oblelor.Alignment
                 row["SCL(DX)"] = 0.000000d;
                 row["SCL(DY)"] = 0.000000d;
                 // The indices continue at 44: JE 45 to 56, PELIMIT 57 and 58, PE 59 to 64, DT 65
-                // to 72, RE 73 to 92. A line needs at least 93 tokens. double.Parse throws on text
-                // that is not a number.
-                row["JELIMIT"] = double.Parse(args[44]);
-                row["JE(X0)"] = double.Parse(args[45]);
-                row["JE(Y0)"] = double.Parse(args[46]);
-                row["JE(R0)"] = double.Parse(args[47]);
-                row["JE(X1)"] = double.Parse(args[48]);
-                row["JE(Y1)"] = double.Parse(args[49]);
-                row["JE(R1)"] = double.Parse(args[50]);
-                row["JE(X2)"] = double.Parse(args[51]);
-                row["JE(Y2)"] = double.Parse(args[52]);
-                row["JE(R2)"] = double.Parse(args[53]);
-                row["JE(X3)"] = double.Parse(args[54]);
-                row["JE(Y3)"] = double.Parse(args[55]);
-                row["JE(R3)"] = double.Parse(args[56]);
-                row["PELIMIT(L)"] = double.Parse(args[57]);
-                row["PELIMIT(H)"] = double.Parse(args[58]);
-                row["PE(01)"] = double.Parse(args[59]);
-                row["PE(12)"] = double.Parse(args[60]);
-                row["PE(23)"] = double.Parse(args[61]);
-                row["PE(30)"] = double.Parse(args[62]);
-                row["PE(02)"] = double.Parse(args[63]);
-                row["PE(13)"] = double.Parse(args[64]);
-                row["DT(X0)"] = double.Parse(args[65]);
-                row["DT(Y0)"] = double.Parse(args[66]);
-                row["DT(X1)"] = double.Parse(args[67]);
-                row["DT(Y1)"] = double.Parse(args[68]);
-                row["DT(X2)"] = double.Parse(args[69]);
-                row["DT(Y2)"] = double.Parse(args[70]);
-                row["DT(X3)"] = double.Parse(args[71]);
-                row["DT(Y3)"] = double.Parse(args[72]);
-                row["RE(X0)"] = double.Parse(args[73]);
-                row["RE(Y0)"] = double.Parse(args[74]);
-                row["RE(D0)"] = double.Parse(args[75]);
-                row["RE(R0)"] = double.Parse(args[76]);
-                row["RE(S0)"] = double.Parse(args[77]);
-                row["RE(X1)"] = double.Parse(args[78]);
-                row["RE(Y1)"] = double.Parse(args[79]);
-                row["RE(D1)"] = double.Parse(args[80]);
-                row["RE(R1)"] = double.Parse(args[81]);
-                row["RE(S1)"] = double.Parse(args[82]);
-                row["RE(X2)"] = double.Parse(args[83]);
-                row["RE(Y2)"] = double.Parse(args[84]);
-                row["RE(D2)"] = double.Parse(args[85]);
-                row["RE(R2)"] = double.Parse(args[86]);
-                row["RE(S2)"] = double.Parse(args[87]);
-                row["RE(X3)"] = double.Parse(args[88]);
-                row["RE(Y3)"] = double.Parse(args[89]);
-                row["RE(D3)"] = double.Parse(args[90]);
-                row["RE(R3)"] = double.Parse(args[91]);
-                row["RE(S3)"] = double.Parse(args[92]);
+                // to 72, RE 73 to 92. A line needs at least 93 tokens. An empty field, written for
+                // DBNull, reads back as DBNull; double.Parse throws on other text that is not a number.
+                row["JELIMIT"] = args[44] == "" ? DBNull.Value : (object)double.Parse(args[44]);
+                row["JE(X0)"] = args[45] == "" ? DBNull.Value : (object)double.Parse(args[45]);
+                row["JE(Y0)"] = args[46] == "" ? DBNull.Value : (object)double.Parse(args[46]);
+                row["JE(R0)"] = args[47] == "" ? DBNull.Value : (object)double.Parse(args[47]);
+                row["JE(X1)"] = args[48] == "" ? DBNull.Value : (object)double.Parse(args[48]);
+                row["JE(Y1)"] = args[49] == "" ? DBNull.Value : (object)double.Parse(args[49]);
+                row["JE(R1)"] = args[50] == "" ? DBNull.Value : (object)double.Parse(args[50]);
+                row["JE(X2)"] = args[51] == "" ? DBNull.Value : (object)double.Parse(args[51]);
+                row["JE(Y2)"] = args[52] == "" ? DBNull.Value : (object)double.Parse(args[52]);
+                row["JE(R2)"] = args[53] == "" ? DBNull.Value : (object)double.Parse(args[53]);
+                row["JE(X3)"] = args[54] == "" ? DBNull.Value : (object)double.Parse(args[54]);
+                row["JE(Y3)"] = args[55] == "" ? DBNull.Value : (object)double.Parse(args[55]);
+                row["JE(R3)"] = args[56] == "" ? DBNull.Value : (object)double.Parse(args[56]);
+                row["PELIMIT(L)"] = args[57] == "" ? DBNull.Value : (object)double.Parse(args[57]);
+                row["PELIMIT(H)"] = args[58] == "" ? DBNull.Value : (object)double.Parse(args[58]);
+                row["PE(01)"] = args[59] == "" ? DBNull.Value : (object)double.Parse(args[59]);
+                row["PE(12)"] = args[60] == "" ? DBNull.Value : (object)double.Parse(args[60]);
+                row["PE(23)"] = args[61] == "" ? DBNull.Value : (object)double.Parse(args[61]);
+                row["PE(30)"] = args[62] == "" ? DBNull.Value : (object)double.Parse(args[62]);
+                row["PE(02)"] = args[63] == "" ? DBNull.Value : (object)double.Parse(args[63]);
+                row["PE(13)"] = args[64] == "" ? DBNull.Value : (object)double.Parse(args[64]);
+                row["DT(X0)"] = args[65] == "" ? DBNull.Value : (object)double.Parse(args[65]);
+                row["DT(Y0)"] = args[66] == "" ? DBNull.Value : (object)double.Parse(args[66]);
+                row["DT(X1)"] = args[67] == "" ? DBNull.Value : (object)double.Parse(args[67]);
+                row["DT(Y1)"] = args[68] == "" ? DBNull.Value : (object)double.Parse(args[68]);
+                row["DT(X2)"] = args[69] == "" ? DBNull.Value : (object)double.Parse(args[69]);
+                row["DT(Y2)"] = args[70] == "" ? DBNull.Value : (object)double.Parse(args[70]);
+                row["DT(X3)"] = args[71] == "" ? DBNull.Value : (object)double.Parse(args[71]);
+                row["DT(Y3)"] = args[72] == "" ? DBNull.Value : (object)double.Parse(args[72]);
+                row["RE(X0)"] = args[73] == "" ? DBNull.Value : (object)double.Parse(args[73]);
+                row["RE(Y0)"] = args[74] == "" ? DBNull.Value : (object)double.Parse(args[74]);
+                row["RE(D0)"] = args[75] == "" ? DBNull.Value : (object)double.Parse(args[75]);
+                row["RE(R0)"] = args[76] == "" ? DBNull.Value : (object)double.Parse(args[76]);
+                row["RE(S0)"] = args[77] == "" ? DBNull.Value : (object)double.Parse(args[77]);
+                row["RE(X1)"] = args[78] == "" ? DBNull.Value : (object)double.Parse(args[78]);
+                row["RE(Y1)"] = args[79] == "" ? DBNull.Value : (object)double.Parse(args[79]);
+                row["RE(D1)"] = args[80] == "" ? DBNull.Value : (object)double.Parse(args[80]);
+                row["RE(R1)"] = args[81] == "" ? DBNull.Value : (object)double.Parse(args[81]);
+                row["RE(S1)"] = args[82] == "" ? DBNull.Value : (object)double.Parse(args[82]);
+                row["RE(X2)"] = args[83] == "" ? DBNull.Value : (object)double.Parse(args[83]);
+                row["RE(Y2)"] = args[84] == "" ? DBNull.Value : (object)double.Parse(args[84]);
+                row["RE(D2)"] = args[85] == "" ? DBNull.Value : (object)double.Parse(args[85]);
+                row["RE(R2)"] = args[86] == "" ? DBNull.Value : (object)double.Parse(args[86]);
+                row["RE(S2)"] = args[87] == "" ? DBNull.Value : (object)double.Parse(args[87]);
+                row["RE(X3)"] = args[88] == "" ? DBNull.Value : (object)double.Parse(args[88]);
+                row["RE(Y3)"] = args[89] == "" ? DBNull.Value : (object)double.Parse(args[89]);
+                row["RE(D3)"] = args[90] == "" ? DBNull.Value : (object)double.Parse(args[90]);
+                row["RE(R3)"] = args[91] == "" ? DBNull.Value : (object)double.Parse(args[91]);
+                row["RE(S3)"] = args[92] == "" ? DBNull.Value : (object)double.Parse(args[92]);
 
                 Table.Rows.Add(row);
             }

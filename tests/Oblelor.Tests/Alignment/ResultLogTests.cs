@@ -91,6 +91,32 @@ namespace Oblelor.Tests.Alignment
         }
 
         [Fact]
+        public void AlignResults_ReloadsDieAndLineRowsWithTheirEmptySlots()
+        {
+            OblelorPointD[,] line = moved(AlignMethodTests.Grid(1, 2, 200, 0), 10, 400);
+            LineAlignment la = new LineAlignment();
+            la.SetMarks(line, null);
+            la.SetResults(AlignMethodTests.Measure(line, 1, 1, 0, AlignMethodTests.Shift));
+            la.Calculate(new OblelorPointD(0, 0));
+            AlignResults results = new AlignResults { Group = "1", Sequence = "2" };
+            results.Add(0, 0, die(0, 0, 0, 0));
+            results.Add(1, 0, la);
+            string file = Path.Combine(dir, "align.csv");
+            results.Save(file);
+
+            AlignResults back = new AlignResults();
+            back.Load(file);
+            Assert.Equal(2, back.RowCount);
+            foreach (string col in new[] { "STAT", "DT(X0)", "RE(Y0)", "RE(S0)", "JE(X1)", "PE(01)", "PE(12)", "DT(Y3)", "RE(X3)" })
+                for (int i = 0; i < 2; i++)
+                {
+                    object was = results.Table.Rows[i][col], now = back.Table.Rows[i][col];
+                    if (was is double) Assert.Equal((double)was, (double)now, 4);
+                    else Assert.Equal(was, now);
+                }
+        }
+
+        [Fact]
         public void MultiAlignChecker_LoadsLogFindsBadZoneAndSavesLocalConfig()
         {
             string file = writeDieLog();
