@@ -918,13 +918,13 @@ namespace Oblelor.Alignment
                 DataRow row = Table.NewRow();
 
                 row["TIME"] = args[0] + " " + args[1];
-                // The parsed int is stored in a String column, and DataRow converts it to text. A
-                // value that is not numeric throws here.
-                row["GRP"] = int.Parse(args[2]);
+                // GRP and SEQ are String columns and default to "none", so their text is kept as
+                // written.
+                row["GRP"] = args[2];
                 row["EMP"] = args[3];
                 row["JOB"] = args[4];
                 row["LOT"] = args[5];
-                row["SEQ"] = int.Parse(args[6]);
+                row["SEQ"] = args[6];
                 row["DATA"] = args[7];
                 row["BS(X)"] = double.Parse(args[8]);
                 row["BS(Y)"] = double.Parse(args[9]);

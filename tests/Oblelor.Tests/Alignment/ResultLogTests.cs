@@ -114,6 +114,14 @@ namespace Oblelor.Tests.Alignment
                     if (was is double) Assert.Equal((double)was, (double)now, 4);
                     else Assert.Equal(was, now);
                 }
+
+            // the group and sequence texts left at their default "none" read back as written
+            results = new AlignResults();
+            results.Add(0, 0, die(0, 0, 0, 0));
+            results.Save(file);
+            back.Load(file);
+            Assert.Equal("none", back.Table.Rows[0]["GRP"]);
+            Assert.Equal("none", back.Table.Rows[0]["SEQ"]);
         }
 
         [Fact]
