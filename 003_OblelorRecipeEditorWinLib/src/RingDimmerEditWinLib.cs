@@ -517,6 +517,8 @@ namespace Oblelor.RecipeEditorWinLib
                 else if (bcfg.CamLightColor[2].ToLower() == "green" && bcfg.CamLightColor[3].ToLower() == "transmitted")
                 {
                     // グリッドを表示は左右詰め
+                    colorLabel[4]             = colorLabel[3];  // four entries leave slot 4 empty
+                    colorGridBackGround[4]    = colorGridBackGround[3];
                     colorLabel[3]             = colorLabel[4];
                     colorLabel[4]             = "-";
                     colorGridBackGround[3]    = colorGridBackGround[4];

@@ -66,8 +66,8 @@ namespace Oblelor.Tests.RecipeEditor
                 Assert.Equal(new[] { 1, 14, 3, 4 }, new[] { d.Ring1[0], d.Ring2[1], d.Ring1[2], d.Ring1[3] });
                 Assert.Equal(Oblelor.McLibs.Values.LightPosition.Low, d.LightPosition);
                 Assert.EndsWith("-Transmitted", r5Header);
-                // Slot 3 takes slot 4's label along with its (empty) colour.
-                Assert.Contains("ColorLabel = Y, G, G, -, -, -", File.ReadAllText(dst));
+                // The transmitted label is kept in slot 3, as with five entries green, none, transmitted.
+                Assert.Contains("ColorLabel = Y, G, G, Transmitted, -, -", File.ReadAllText(dst));
             }
             finally { Directory.Delete(dir, true); }
         }
