@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Oblelor.McLibs;
 using Oblelor.RecipeEditorWinLib;
@@ -70,6 +71,27 @@ namespace Oblelor.Tests.RecipeEditor
                 Assert.Contains("ColorLabel = Y, G, G, Transmitted, -, -", File.ReadAllText(dst));
             }
             finally { Directory.Delete(dir, true); }
+        }
+
+        [Fact]
+        public void RingDimmer_ThreeLightsFourCameras_ShowsFourthCamera()
+        {
+            string boot = Path.Combine(Path.GetTempPath(), "p003_rd4_" + System.Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(boot, "CamLightColor = yellow, green, ir\nNumCam = 4\n");
+            bool[] shown = null;
+            try {
+                new UiDriver().Run(() => {
+                    RingDimmerEditWinLib edit = new RingDimmerEditWinLib();
+                    Form f = host(edit);
+                    edit.bootCfgpPath = boot;
+                    edit.ChangeLabel(null, null, null, false);
+                    DataGridView grid = UiDriver.Find<DataGridView>(edit, "gridView");
+                    shown = new[] { "Ch3_R1", "Ch3_R2", "Ch3_R3", "Ch3_R4", "Ch3_R5" }.Select(c => grid.Columns[c].Visible).ToArray();
+                    f.Dispose();
+                });
+                Assert.Equal(new[] { true, true, true, false, false }, shown);
+            }
+            finally { File.Delete(boot); }
         }
 
         [Fact]
